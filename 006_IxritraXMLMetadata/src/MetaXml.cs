@@ -1,0 +1,1009 @@
+using Ixritra.Engine.Core.SWIG;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Xml;
+
+namespace Ixritra.XML.Metadata
+{
+	public class MetaXml
+	{
+		public static string ISO_METADATA_XML_TAG = "gmd:MD_Metadata";
+		public static string ISO_FO_NAMESPACES = "http://www.w3.org/1999/XSL/Format";
+		public static string ISO_MAP_NAMESPACES = "map=urn:brgm:mapping";
+		public static string ISO_GMD_NAMESPACES = "http://www.isotc211.org/2005/gmd";
+		public static string ISO_XSI_NAMESPACES = "http://www.w3.org/2001/XMLSchema-instance";
+		public static string ISO_XLINK_NAMESPACES = "http://www.w3.org/1999/xlink";
+		public static string ISO_GML_NAMESPACES = "http://www.opengis.net/gml";
+		public static string ISO_GTS_NAMESPACES = "http://www.isotc211.org/2005/gts";
+		public static string ISO_GMX_NAMESPACES = "http://www.isotc211.org/2005/gmx";
+		public static string ISO_GFC_NAMESPACES = "http://www.isotc211.org/2005/gfc";
+		public static string ISO_GCO_NAMESPACES = "http://www.isotc211.org/2005/gco";
+		public static string FGDC_METADATA_XML_TAG = "metadata";
+		protected static bool bExists(XmlDocument oDoc, Mapping.BaseMapping oMapping, bool bRequired)
+		{
+			XmlNode documentElement = oDoc.DocumentElement;
+			if (documentElement == null)
+			{
+				return false;
+			}
+			XmlNodeList xmlNodeList = documentElement.SelectNodes(oMapping.Xml, XMLMetaUtils.CreateNamespaceMgr(oDoc));
+			if (xmlNodeList.Count == 0)
+			{
+				return false;
+			}
+			// When bRequired is set, only the first matching node is parsed and checked for
+			// validity. Without it, the presence of any node is enough.
+			if (bRequired)
+			{
+				BaseValue baseValue = BaseValue.Parse(oMapping, xmlNodeList[0]);
+				if (baseValue == null)
+				{
+					return false;
+				}
+				bool valid = baseValue.Valid();
+				baseValue.Dispose();
+				return valid;
+			}
+			return true;
+		}
+		public static CopyDataPackage Copy(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings)
+		{
+			SortedList<string, string> sortedList = new SortedList<string, string>();
+			SortedList<string, BaseValue> sortedList2 = new SortedList<string, BaseValue>();
+			GetListOfPages(oDoc, sortedList);
+			foreach (KeyValuePair<string, Mapping.BaseMapping> oMapping in oMappings)
+			{
+				Mapping.BaseMapping value = oMapping.Value;
+				// Only copyable mappings whose node exists and parses are packaged, together with
+				// the document's page ids.
+				if (!value.Copyable)
+				{
+					continue;
+				}
+				XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, value.Xml);
+				if (nodeButDontCreateIt == null)
+				{
+					continue;
+				}
+				BaseValue baseValue = BaseValue.Parse(value, nodeButDontCreateIt);
+				if (baseValue != null)
+				{
+					sortedList2.Add(oMapping.Key, baseValue);
+				}
+			}
+			return new CopyDataPackage(sortedList, sortedList2);
+		}
+		private static void GetListOfPages(XmlDocument oDoc, SortedList<string, string> oPages)
+		{
+			XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, "geo:ixritra/geo:pages");
+			if (nodeButDontCreateIt == null)
+			{
+				return;
+			}
+			// Only child nodes with a non-blank id attribute are collected. Duplicate ids are
+			// added once, and the values stay null because only the keys are used.
+			foreach (XmlNode childNode in nodeButDontCreateIt.ChildNodes)
+			{
+				XmlNode xmlNode = childNode.Attributes.GetNamedItem("id");
+				if (xmlNode != null && !string.IsNullOrWhiteSpace(xmlNode.Value) && !oPages.ContainsKey(xmlNode.Value))
+				{
+					oPages.Add(xmlNode.Value, null);
+				}
+			}
+		}
+		public static void Paste(XmlDocument oDoc, CopyDataPackage oPackage, SortedList<string, Mapping.BaseMapping> oMappings)
+		{
+			SortedList<string, BaseValue> sortedList = new SortedList<string, BaseValue>();
+			List<ProjectionValue> list = new List<ProjectionValue>();
+			foreach (Mapping.BaseMapping value in oMappings.Values)
+			{
+				string[] array = value.Id.Split('.');
+				// A current value is kept only when its id has a page prefix (the part before the
+				// first '.') that is in the package and the node already exists. Values on pages
+				// the package does not carry are lost when the document is emptied below.
+				if (array.Length >= 2 && oPackage.bContainsPage(array[0]) && bExists(oDoc, value, bRequired: false))
+				{
+					XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, value.Xml);
+					if (nodeButDontCreateIt != null)
+					{
+						BaseValue baseValue = BaseValue.Parse(value, nodeButDontCreateIt);
+						if (baseValue != null)
+						{
+							sortedList.Add(value.Id, baseValue);
+							if (baseValue is ProjectionValue)
+							{
+								list.Add((ProjectionValue)baseValue);
+							}
+						}
+					}
+				}
+			}
+			foreach (KeyValuePair<string, BaseValue> packageValue in oPackage.Values)
+			{
+				if (!oMappings.ContainsKey(packageValue.Key))
+				{
+					continue;
+				}
+				Mapping.BaseMapping baseMapping = oMappings[packageValue.Key];
+				BaseValue value2 = packageValue.Value;
+				// A package value replaces the current value with the same id, so pasted data wins
+				// over what the target held.
+				if (sortedList.ContainsKey(baseMapping.Id))
+				{
+					sortedList[baseMapping.Id] = value2;
+				}
+				else
+				{
+					sortedList.Add(baseMapping.Id, value2);
+				}
+			}
+			// The whole document element is emptied before rebuilding. Values from the current
+			// document were collected above and the package values were laid over them, so
+			// everything written back comes from that merged list and the package's pages.
+			oDoc.DocumentElement.RemoveAll();
+			foreach (string page in oPackage.Pages)
+			{
+				SetPage(oDoc, page);
+			}
+			foreach (KeyValuePair<string, BaseValue> current in sortedList)
+			{
+				if (current.Value is IndexValue)
+				{
+					bSet(oDoc, oMappings, current.Key, ((IndexValue)current.Value).Index, ((IndexValue)current.Value).Text);
+				}
+				else if (current.Value is Value)
+				{
+					bSet(oDoc, oMappings, current.Key, ((Value)current.Value).Text);
+				}
+				else if (current.Value is ProjectionValue)
+				{
+					bSet(oDoc, oMappings, current.Key, ((ProjectionValue)current.Value).IPJ, ((ProjectionValue)current.Value).MinX, ((ProjectionValue)current.Value).MinY, ((ProjectionValue)current.Value).MaxX, ((ProjectionValue)current.Value).MaxY);
+				}
+			}
+			// Projection values taken from the current document are disposed here, after they have
+			// been written back above. Their IPJ is only read while the document is being rebuilt.
+			for (int i = 0; i < list.Count; i++)
+			{
+				list[i].Dispose();
+			}
+		}
+		public static XmlDocument SetPreviousValues(XmlDocument oInputDoc, SortedList<string, Mapping.BaseMapping> oMappings)
+		{
+			// The new document has a bare "metadata" root. Because that root matches the FGDC tag,
+			// bSet also fills the FGDC paths while building it.
+			XmlDocument xmlDocument = new XmlDocument();
+			XmlElement node = xmlDocument.CreateElement("metadata");
+			xmlDocument.AppendChild(node);
+			foreach (KeyValuePair<string, Mapping.BaseMapping> oMapping in oMappings)
+			{
+				Mapping.BaseMapping value = oMapping.Value;
+				if (!value.UsePrevious)
+				{
+					continue;
+				}
+				XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oInputDoc, value.Xml);
+				if (nodeButDontCreateIt == null)
+				{
+					continue;
+				}
+				BaseValue baseValue = BaseValue.Parse(value, nodeButDontCreateIt);
+				if (baseValue != null)
+				{
+					if (baseValue is IndexValue)
+					{
+						bSet(xmlDocument, oMappings, value.Id, ((IndexValue)baseValue).Index, ((IndexValue)baseValue).Text);
+					}
+					else if (baseValue is Value)
+					{
+						bSet(xmlDocument, oMappings, value.Id, ((Value)baseValue).Text);
+					}
+					else if (baseValue is ProjectionValue)
+					{
+						bSet(xmlDocument, oMappings, value.Id, ((ProjectionValue)baseValue).IPJ, ((ProjectionValue)baseValue).MinX, ((ProjectionValue)baseValue).MinY, ((ProjectionValue)baseValue).MaxX, ((ProjectionValue)baseValue).MaxY);
+						((ProjectionValue)baseValue).Dispose();
+					}
+				}
+			}
+			return xmlDocument;
+		}
+		public static bool bGetPreviousValues(XmlDocument oPreviousValuesDoc, XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings)
+		{
+			bool result = false;
+			foreach (KeyValuePair<string, Mapping.BaseMapping> oMapping in oMappings)
+			{
+				Mapping.BaseMapping value = oMapping.Value;
+				// Only mappings with UsePrevious set whose nodes are absent in oDoc are filled, so
+				// values already present are never overwritten. The result is true when at least
+				// one value was carried over.
+				if (!value.UsePrevious || bExists(oDoc, value, bRequired: false))
+				{
+					continue;
+				}
+				XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oPreviousValuesDoc, value.Xml);
+				if (nodeButDontCreateIt == null)
+				{
+					continue;
+				}
+				BaseValue baseValue = BaseValue.Parse(value, nodeButDontCreateIt);
+				if (baseValue != null)
+				{
+					if (baseValue is IndexValue)
+					{
+						bSet(oDoc, oMappings, value.Id, ((IndexValue)baseValue).Index, ((IndexValue)baseValue).Text);
+						result = true;
+					}
+					else if (baseValue is Value)
+					{
+						bSet(oDoc, oMappings, value.Id, ((Value)baseValue).Text);
+						result = true;
+					}
+					else if (baseValue is ProjectionValue)
+					{
+						bSet(oDoc, oMappings, value.Id, ((ProjectionValue)baseValue).IPJ, ((ProjectionValue)baseValue).MinX, ((ProjectionValue)baseValue).MinY, ((ProjectionValue)baseValue).MaxX, ((ProjectionValue)baseValue).MaxY);
+						((ProjectionValue)baseValue).Dispose();
+						result = true;
+					}
+				}
+			}
+			return result;
+		}
+		public static bool bVerify(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings, IList<string> oRequiredIds)
+		{
+			bool result = true;
+			SortedList<string, string> sortedList = new SortedList<string, string>();
+			GetListOfPages(oDoc, sortedList);
+			foreach (string oRequiredId in oRequiredIds)
+			{
+				// The indexer throws KeyNotFoundException when a required id has no mapping, so
+				// every id in oRequiredIds must be a key of oMappings.
+				Mapping.BaseMapping baseMapping = oMappings[oRequiredId];
+				if (!baseMapping.Required)
+				{
+					continue;
+				}
+				// Page filtering applies only when the document lists pages. With no pages listed,
+				// every required id is checked. Ids without a '.' are checked whatever pages are
+				// listed.
+				if (sortedList.Count > 0)
+				{
+					string[] array = baseMapping.Id.Split('.');
+					if (array.Length >= 2 && !sortedList.ContainsKey(array[0]))
+					{
+						continue;
+					}
+				}
+				// The loop does not stop at the first failure. Every required mapping is
+				// evaluated, and the result is false if any one is missing or invalid.
+				if (!bExists(oDoc, baseMapping, bRequired: true))
+				{
+					result = false;
+				}
+			}
+			return result;
+		}
+		public static XmlNode CopyProjection(XmlNode oNode, XmlDocument oDestDocument)
+		{
+			// The copy is re-rooted as geo:projection. xmlns declarations are skipped because the
+			// element already carries its own namespace.
+			XmlNode xmlNode = oDestDocument.CreateElement("geo", "projection", "http://www.ixritra.com/schema/geo");
+			int count = oNode.Attributes.Count;
+			for (int i = 0; i < count; i++)
+			{
+				if (oNode.Attributes[i].Prefix != "xmlns")
+				{
+					XmlAttribute xmlAttribute = oDestDocument.CreateAttribute(oNode.Attributes[i].Name);
+					xmlAttribute.Value = oNode.Attributes[i].Value;
+					xmlNode.Attributes.Append(xmlAttribute);
+				}
+			}
+			// Child content is copied as markup text, so it is parsed again in the destination
+			// document's context.
+			xmlNode.InnerXml = oNode.InnerXml;
+			return xmlNode;
+		}
+		public static XmlNode oGetNode(XmlDocument oDoc, string strPath)
+		{
+			return XMLMetaUtils.GetNodeButDontCreateIt(oDoc, strPath);
+		}
+		public static void ClearKnownNodes(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings)
+		{
+			bool flag = false;
+			bool flag2 = false;
+			if (oDoc == null)
+			{
+				return;
+			}
+			if (oDoc.DocumentElement == null)
+			{
+				return;
+			}
+			if (string.Compare(oDoc.DocumentElement.Name, MetaXml.ISO_METADATA_XML_TAG, ignoreCase: true) == 0)
+			{
+				flag = true;
+			}
+			else if (string.Compare(oDoc.DocumentElement.Name, MetaXml.FGDC_METADATA_XML_TAG, ignoreCase: true) == 0)
+			{
+				flag2 = true;
+			}
+			// The legacy unprefixed section is removed first, then every mapped path, and the geo
+			// pages list last.
+			RemoveNode(oDoc, "ixritra");
+			foreach (KeyValuePair<string, Mapping.BaseMapping> oMapping in oMappings)
+			{
+				RemoveNode(oDoc, oMapping.Value.Xml);
+				if (flag)
+				{
+					// Any projection mapping clears the whole reference system and extent sections
+					// of the standard, not just its own path.
+					if (oMapping.Value is Mapping.ProjectionMapping || oMapping.Value is Mapping.ProjectionXMLMapping)
+					{
+						RemoveNode(oDoc, "gmd:referenceSystemInfo");
+						RemoveNode(oDoc, "gmd:identificationInfo/gmd:MD_DataIdentification/gmd:extent");
+					}
+					else if (!string.IsNullOrEmpty(oMapping.Value.ISOXml) && (oMapping.Value is Mapping.ValueMapping || oMapping.Value is Mapping.IndexValueMapping))
+					{
+						RemoveNode(oDoc, oMapping.Value.ISOXml);
+					}
+				}
+				else
+				{
+					if (!flag2)
+					{
+						continue;
+					}
+					if (oMapping.Value is Mapping.ProjectionMapping || oMapping.Value is Mapping.ProjectionXMLMapping)
+					{
+						RemoveNode(oDoc, "spref");
+						RemoveNode(oDoc, "idinfo/spdom");
+					}
+					else if (!string.IsNullOrEmpty(oMapping.Value.FgdcXml) && (oMapping.Value is Mapping.ValueMapping || oMapping.Value is Mapping.IndexValueMapping))
+					{
+						RemoveNode(oDoc, oMapping.Value.FgdcXml);
+					}
+				}
+			}
+			RemoveNode(oDoc, "geo:ixritra/geo:pages");
+		}
+		private static void RemoveNode(XmlDocument oDoc, string strPath)
+		{
+			if (oDoc == null)
+			{
+				return;
+			}
+			if (oDoc.DocumentElement == null)
+			{
+				return;
+			}
+			if (strPath == null)
+			{
+				return;
+			}
+			// Leading and trailing slashes are stripped so the path is evaluated relative to the
+			// document element. A path made only of slashes becomes empty and nothing is removed.
+			strPath = strPath.Trim('/');
+			if (string.IsNullOrEmpty(strPath))
+			{
+				return;
+			}
+			try
+			{
+				// When the path ends in a gco value wrapper (gco:Decimal, gco:CharacterString,
+				// gco:Date or gco:Integer), the parent element is removed with it. For example
+				// "a/b/gco:Decimal" becomes "a/b". A path with no slash, such as "gco:Date" on its
+				// own, is kept as it is.
+				if (strPath.EndsWith("gco:Decimal") || strPath.EndsWith("gco:CharacterString") || strPath.EndsWith("gco:Date") || strPath.EndsWith("gco:Integer"))
+				{
+					int num = strPath.LastIndexOf('/');
+					if (num > 0)
+					{
+						strPath = strPath.Substring(0, num);
+					}
+				}
+				XmlNode documentElement = oDoc.DocumentElement;
+				XmlNodeList xmlNodeList = documentElement.SelectNodes(strPath, XMLMetaUtils.CreateNamespaceMgr(oDoc));
+				if (xmlNodeList.Count > 0)
+				{
+					for (int i = 0; i < xmlNodeList.Count; i++)
+					{
+						XmlNode xmlNode = xmlNodeList[i];
+						XmlNode parentNode = xmlNode.ParentNode;
+						if (parentNode != null)
+						{
+							parentNode.RemoveChild(xmlNode);
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				_ = ex.Message;
+			}
+		}
+		public static bool bGetIndex(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings, string strId, out string strIndex)
+		{
+			Mapping.BaseMapping baseMapping = null;
+			strIndex = string.Empty;
+			if (oMappings.ContainsKey(strId))
+			{
+				baseMapping = oMappings[strId];
+			}
+			if (baseMapping == null || !(baseMapping is Mapping.IndexValueMapping))
+			{
+				return false;
+			}
+			XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, baseMapping.Xml);
+			if (nodeButDontCreateIt == null)
+			{
+				return false;
+			}
+			IndexValue indexValue = new IndexValue(nodeButDontCreateIt);
+			if (!indexValue.Valid())
+			{
+				return false;
+			}
+			strIndex = indexValue.Index;
+			return true;
+		}
+		public static bool bGet(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings, string strId, out string strValue)
+		{
+			Mapping.BaseMapping baseMapping = null;
+			strValue = string.Empty;
+			if (oMappings.ContainsKey(strId))
+			{
+				baseMapping = oMappings[strId];
+			}
+			if (baseMapping == null || !(baseMapping is Mapping.ValueMapping) && !(baseMapping is Mapping.IndexValueMapping))
+			{
+				return false;
+			}
+			XmlNode xmlNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, baseMapping.Xml);
+			// Lookup falls back in order: the mapped path, then the legacy "ixritra/<id with '.'
+			// as '/'>" node, then the ISO or FGDC path for the root type. Once a newer section
+			// exists, the older fallbacks are not tried.
+			if (xmlNode == null)
+			{
+				if (HasIxritraSection(oDoc))
+				{
+					return false;
+				}
+				// For example, the id "general.title" maps to "ixritra/general/title".
+				string text = "ixritra/" + baseMapping.Id.Replace('.', '/');
+				xmlNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, text);
+				if (xmlNode == null)
+				{
+					if (HasOldIxritraSection(oDoc))
+					{
+						return false;
+					}
+					if (oDoc.DocumentElement != null)
+					{
+						if (string.Compare(oDoc.DocumentElement.Name, MetaXml.ISO_METADATA_XML_TAG, ignoreCase: true) == 0 && !string.IsNullOrEmpty(baseMapping.ISOXml))
+						{
+							xmlNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, baseMapping.ISOXml);
+						}
+						else if (string.Compare(oDoc.DocumentElement.Name, MetaXml.FGDC_METADATA_XML_TAG, ignoreCase: true) == 0 && !string.IsNullOrEmpty(baseMapping.FgdcXml))
+						{
+							xmlNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, baseMapping.FgdcXml);
+						}
+					}
+					if (xmlNode == null)
+					{
+						return false;
+					}
+					// Standard ISO and FGDC nodes give their whole InnerText, including the text
+					// of any nested elements, and are not checked for validity.
+					strValue = xmlNode.InnerText;
+					return true;
+				}
+				// The legacy node holds its value in the xmlValue attribute. A legacy node without
+				// that attribute still returns true, with an empty value.
+				XmlNode xmlNode2 = xmlNode.Attributes.GetNamedItem("xmlValue");
+				if (xmlNode2 != null)
+				{
+					strValue = xmlNode2.Value;
+				}
+				return true;
+			}
+			Value value = new Value(xmlNode);
+			if (!value.Valid())
+			{
+				return false;
+			}
+			strValue = value.Text;
+			return true;
+		}
+		private static bool HasIxritraSection(XmlDocument oDoc)
+		{
+			XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, "geo:ixritra");
+			return nodeButDontCreateIt != null;
+		}
+		private static bool HasOldIxritraSection(XmlDocument oDoc)
+		{
+			XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, "ixritra");
+			return nodeButDontCreateIt != null;
+		}
+		private static string GetAttribute(XmlNode oNode, string strAttribute, ref bool bError)
+		{
+			XmlNode xmlNode = oNode.Attributes.GetNamedItem(strAttribute);
+			if (xmlNode != null)
+			{
+				return xmlNode.Value;
+			}
+			bError = true;
+			return string.Empty;
+		}
+		private static double GetAttributeAsDouble(XmlNode oNode, string strAttribute, ref bool bError)
+		{
+			// NegativeInfinity is returned when the attribute is missing or unparsable. bError is
+			// then set, so callers must check bError before they use the number.
+			double result = double.NegativeInfinity;
+			string attribute = GetAttribute(oNode, strAttribute, ref bError);
+			if (!double.TryParse(attribute, NumberStyles.Any, CultureInfo.InvariantCulture, out result))
+			{
+				bError = true;
+			}
+			return result;
+		}
+		public static bool bGet(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings, string strId, out IIPJ ipIPJ, out string strMinX, out string strMinY, out string strMaxX, out string strMaxY)
+		{
+			Mapping.BaseMapping baseMapping = null;
+			ipIPJ = null;
+			strMinX = string.Empty;
+			strMinY = string.Empty;
+			strMaxX = string.Empty;
+			strMaxY = string.Empty;
+			if (oMappings.ContainsKey(strId))
+			{
+				baseMapping = oMappings[strId];
+			}
+			if (baseMapping == null || !(baseMapping is Mapping.ProjectionMapping) && !(baseMapping is Mapping.ProjectionXMLMapping))
+			{
+				return false;
+			}
+			XmlNode xmlNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, baseMapping.Xml);
+			if (xmlNode == null)
+			{
+				string text = "ixritra/" + baseMapping.Id.Replace('.', '/');
+				xmlNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, text);
+				if (xmlNode == null)
+				{
+					return false;
+				}
+				// bError is shared by all eight reads, so one missing or bad attribute fails the
+				// whole legacy projection. All reads run anyway. None of them stop early.
+				bool bError = false;
+				string attribute = GetAttribute(xmlNode, "datum", ref bError);
+				string attribute2 = GetAttribute(xmlNode, "method", ref bError);
+				string attribute3 = GetAttribute(xmlNode, "unit", ref bError);
+				string attribute4 = GetAttribute(xmlNode, "localDatum", ref bError);
+				double attributeAsDouble = GetAttributeAsDouble(xmlNode, "minX", ref bError);
+				double attributeAsDouble2 = GetAttributeAsDouble(xmlNode, "maxX", ref bError);
+				double attributeAsDouble3 = GetAttributeAsDouble(xmlNode, "minY", ref bError);
+				double attributeAsDouble4 = GetAttributeAsDouble(xmlNode, "maxY", ref bError);
+				if (bError)
+				{
+					return false;
+				}
+				// The caller owns the IIPJ created here and on the non-legacy path, and must
+				// Destroy it. On failure it is destroyed here and null is returned.
+				ipIPJ = IIPJ.ipCreate();
+				if (ipIPJ.sSetGXF(string.Empty, attribute, attribute2, attribute3, attribute4) != 0)
+				{
+					ipIPJ.Destroy();
+					ipIPJ = null;
+					return false;
+				}
+				// Bounds are written back with the invariant culture, so "1.5" stays "1.5" on
+				// systems whose decimal separator is a comma.
+				strMinX = attributeAsDouble.ToString(CultureInfo.InvariantCulture);
+				strMinY = attributeAsDouble3.ToString(CultureInfo.InvariantCulture);
+				strMaxX = attributeAsDouble2.ToString(CultureInfo.InvariantCulture);
+				strMaxY = attributeAsDouble4.ToString(CultureInfo.InvariantCulture);
+				return true;
+			}
+			ProjectionValue projectionValue = new ProjectionValue(xmlNode);
+			if (!projectionValue.Valid())
+			{
+				projectionValue.Dispose();
+				return false;
+			}
+			ipIPJ = IIPJ.ipCreate();
+			// A separate IIPJ is created and filled by copying, so the returned object outlives
+			// the disposal of projectionValue below.
+			ipIPJ.sCopy(projectionValue.IPJ);
+			strMinX = projectionValue.MinX;
+			strMinY = projectionValue.MinY;
+			strMaxX = projectionValue.MaxX;
+			strMaxY = projectionValue.MaxY;
+			projectionValue.Dispose();
+			return true;
+		}
+		/// <summary>
+		/// Each call adds an id attribute to the node at geo:ixritra/geo:pages/geo:page, creating
+		/// that node and its parents when they are missing.
+		/// </summary>
+		public static void SetPage(XmlDocument oDoc, string strPageId)
+		{
+			XmlNode nodeOrCreateIncludingParentsIfNeeded = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "geo:ixritra/geo:pages/geo:page");
+			XmlAttribute xmlAttribute = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.CreateAttribute("id");
+			xmlAttribute.Value = strPageId;
+			nodeOrCreateIncludingParentsIfNeeded.Attributes.Append(xmlAttribute);
+		}
+		public static bool bSet(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings, string strId, string strValue)
+		{
+			return bSet(oDoc, oMappings, strId, null, strValue, strValue, strValue);
+		}
+		public static bool bSet(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings, string strId, string strIndex, string strValue)
+		{
+			return bSet(oDoc, oMappings, strId, strIndex, strValue, strValue, strValue);
+		}
+		public static bool bSet(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings, string strId, string strValue, string strFGDCValue, string strISOValue)
+		{
+			return bSet(oDoc, oMappings, strId, null, strValue, strFGDCValue, strISOValue);
+		}
+		public static bool bSet(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings, string strId, string strIndex, string strValue, string strFDGCValue, string strISOValue)
+		{
+			Mapping.BaseMapping baseMapping = null;
+			if (oMappings.ContainsKey(strId))
+			{
+				baseMapping = oMappings[strId];
+			}
+			if (baseMapping == null || !(baseMapping is Mapping.IndexValueMapping) && !(baseMapping is Mapping.ValueMapping))
+			{
+				return false;
+			}
+			// A null value is treated as empty. An empty or whitespace-only value leaves the
+			// node's existing text untouched, but the node is still created and the index is still
+			// applied.
+			if (string.IsNullOrEmpty(strValue))
+			{
+				strValue = string.Empty;
+			}
+			XmlNode nodeOrCreateIncludingParentsIfNeeded = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.Xml);
+			strValue = strValue.Trim();
+			if (!string.IsNullOrEmpty(strValue))
+			{
+				nodeOrCreateIncludingParentsIfNeeded.InnerText = strValue;
+				// Only the standard section matching the root element is mirrored. The FGDC or ISO
+				// specific value overrides the general one when it is not empty.
+				if (string.Compare(oDoc.DocumentElement.Name, MetaXml.FGDC_METADATA_XML_TAG, ignoreCase: true) == 0 && !string.IsNullOrEmpty(baseMapping.FgdcXml))
+				{
+					XmlNode nodeOrCreateIncludingParentsIfNeeded2 = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.FgdcXml);
+					if (string.IsNullOrEmpty(strFDGCValue))
+					{
+						nodeOrCreateIncludingParentsIfNeeded2.InnerText = strValue;
+					}
+					else
+					{
+						nodeOrCreateIncludingParentsIfNeeded2.InnerText = strFDGCValue;
+					}
+				}
+				else if (string.Compare(oDoc.DocumentElement.Name, MetaXml.ISO_METADATA_XML_TAG, ignoreCase: true) == 0 && !string.IsNullOrEmpty(baseMapping.ISOXml))
+				{
+					XmlNode nodeOrCreateIncludingParentsIfNeeded3 = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.ISOXml);
+					if (string.IsNullOrEmpty(strISOValue))
+					{
+						nodeOrCreateIncludingParentsIfNeeded3.InnerText = strValue;
+					}
+					else
+					{
+						nodeOrCreateIncludingParentsIfNeeded3.InnerText = strISOValue;
+					}
+					// Code-list entries also carry codeListValue and codeList attributes on the
+					// ISO node, which is required for ISO code lists.
+					if (baseMapping.IsISOCodeList)
+					{
+						XmlAttribute xmlAttribute = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.CreateAttribute("codeListValue");
+						if (string.IsNullOrEmpty(strISOValue))
+						{
+							xmlAttribute.Value = strValue;
+						}
+						else
+						{
+							xmlAttribute.Value = strISOValue;
+						}
+						nodeOrCreateIncludingParentsIfNeeded3.Attributes.Append(xmlAttribute);
+						xmlAttribute = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.CreateAttribute("codeList");
+						xmlAttribute.Value = baseMapping.ISOCodeList;
+						nodeOrCreateIncludingParentsIfNeeded3.Attributes.Append(xmlAttribute);
+					}
+				}
+			}
+			if (!string.IsNullOrEmpty(strIndex))
+			{
+				strIndex = strIndex.Trim();
+				// Setting an index first removes every attribute on the node, so index is the only
+				// attribute the node keeps afterwards.
+				nodeOrCreateIncludingParentsIfNeeded.Attributes.RemoveAll();
+				XmlAttribute xmlAttribute2 = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.CreateAttribute("index");
+				xmlAttribute2.Value = strIndex;
+				nodeOrCreateIncludingParentsIfNeeded.Attributes.Append(xmlAttribute2);
+			}
+			return true;
+		}
+		public static bool bSet(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings, string strId, IIPJ ipIPJ, string strMinX, string strMinY, string strMaxX, string strMaxY)
+		{
+			Mapping.BaseMapping baseMapping = null;
+			if (oMappings.ContainsKey(strId))
+			{
+				baseMapping = oMappings[strId];
+			}
+			if (baseMapping == null || !(baseMapping is Mapping.ProjectionMapping) && !(baseMapping is Mapping.ProjectionXMLMapping))
+			{
+				return false;
+			}
+			XmlNode nodeOrCreateIncludingParentsIfNeeded = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.Xml);
+			// The projection node is cleared first. Passing a null IPJ or any empty bound
+			// therefore erases the stored projection and still returns true.
+			nodeOrCreateIncludingParentsIfNeeded.RemoveAll();
+			if (ipIPJ == null || string.IsNullOrEmpty(strMinX) || string.IsNullOrEmpty(strMinY) || string.IsNullOrEmpty(strMaxX) || string.IsNullOrEmpty(strMaxY))
+			{
+				return true;
+			}
+			// The projection is exported through a temporary file and read back. Only a root
+			// element named "projection" (matched without regard to case) is copied in.
+			string tempFileName = System.IO.Path.GetTempFileName();
+			ipIPJ.sExportGeoXML(tempFileName);
+			XmlDocument xmlDocument = new XmlDocument();
+			xmlDocument.Load(tempFileName);
+			XmlNode documentElement = xmlDocument.DocumentElement;
+			if (documentElement != null && string.Compare(documentElement.Name, "projection", ignoreCase: true) == 0)
+			{
+				XmlNode newChild = CopyProjection(documentElement, nodeOrCreateIncludingParentsIfNeeded.OwnerDocument);
+				nodeOrCreateIncludingParentsIfNeeded.AppendChild(newChild);
+			}
+			File.Delete(tempFileName);
+			double result = double.NaN;
+			double result2 = double.NaN;
+			double result3 = double.NaN;
+			double result4 = double.NaN;
+			bool flag = true;
+			flag = double.TryParse(strMinX, NumberStyles.Any, CultureInfo.InvariantCulture, out result);
+			if (flag)
+			{
+				flag = double.TryParse(strMaxX, NumberStyles.Any, CultureInfo.InvariantCulture, out result3);
+			}
+			if (flag)
+			{
+				flag = double.TryParse(strMinY, NumberStyles.Any, CultureInfo.InvariantCulture, out result2);
+			}
+			if (flag)
+			{
+				flag = double.TryParse(strMaxY, NumberStyles.Any, CultureInfo.InvariantCulture, out result4);
+			}
+			if (!flag)
+			{
+				return flag;
+			}
+			// An inverted extent, for example minX 10 with maxX 5, returns false after the
+			// projection itself has already been written.
+			if (result > result3 || result2 > result4)
+			{
+				return false;
+			}
+			// The extent is stored as minx/miny/maxx/maxy attributes under the mapping's node,
+			// using the original strings rather than the parsed numbers.
+			XmlNode nodeOrCreateIncludingParentsIfNeeded2 = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.Xml + "/geo:dataextents/geo:extent2d");
+			if (nodeOrCreateIncludingParentsIfNeeded2 != null)
+			{
+				nodeOrCreateIncludingParentsIfNeeded2.RemoveAll();
+				XmlAttribute xmlAttribute = oDoc.CreateAttribute("minx");
+				xmlAttribute.Value = strMinX;
+				nodeOrCreateIncludingParentsIfNeeded2.Attributes.Append(xmlAttribute);
+				xmlAttribute = oDoc.CreateAttribute("miny");
+				xmlAttribute.Value = strMinY;
+				nodeOrCreateIncludingParentsIfNeeded2.Attributes.Append(xmlAttribute);
+				xmlAttribute = oDoc.CreateAttribute("maxx");
+				xmlAttribute.Value = strMaxX;
+				nodeOrCreateIncludingParentsIfNeeded2.Attributes.Append(xmlAttribute);
+				xmlAttribute = oDoc.CreateAttribute("maxy");
+				xmlAttribute.Value = strMaxY;
+				nodeOrCreateIncludingParentsIfNeeded2.Attributes.Append(xmlAttribute);
+			}
+			if (string.Compare(oDoc.DocumentElement.Name, MetaXml.FGDC_METADATA_XML_TAG, ignoreCase: true) == 0)
+			{
+				bSetFGDCProjection(oDoc, baseMapping.FgdcXml, ipIPJ, strMinX, strMinY, strMaxX, strMaxY);
+			}
+			else if (string.Compare(oDoc.DocumentElement.Name, MetaXml.ISO_METADATA_XML_TAG, ignoreCase: true) == 0)
+			{
+				bSetISOProjection(oDoc, baseMapping.ISOXml, ipIPJ, strMinX, strMinY, strMaxX, strMaxY);
+			}
+			return true;
+		}
+		protected static bool bSetFGDCProjection(XmlDocument oDoc, string strFGDCMapping, IIPJ ipIPJ, string strMinX, string strMinY, string strMaxX, string strMaxY)
+		{
+			XmlNode nodeOrCreateIncludingParentsIfNeeded = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "spref");
+			if (nodeOrCreateIncludingParentsIfNeeded == null)
+			{
+				return false;
+			}
+			// Both FGDC targets are emptied before the export. A failure later on therefore leaves
+			// them empty rather than holding old data.
+			nodeOrCreateIncludingParentsIfNeeded.RemoveAll();
+			XmlNode nodeOrCreateIncludingParentsIfNeeded2 = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "idinfo/spdom");
+			if (nodeOrCreateIncludingParentsIfNeeded2 == null)
+			{
+				return false;
+			}
+			nodeOrCreateIncludingParentsIfNeeded2.RemoveAll();
+			string tempFileName = System.IO.Path.GetTempFileName();
+			ipIPJ.sExportFGDCXML(tempFileName);
+			XmlDocument xmlDocument = new XmlDocument();
+			xmlDocument.Load(tempFileName);
+			XmlNode documentElement = xmlDocument.DocumentElement;
+			if (documentElement != null && documentElement.Name == "spref")
+			{
+				// Importing is needed because nodes from the temporary document cannot be appended
+				// across documents. The children move one at a time, so the loop ends when the
+				// imported node has no children left.
+				XmlNode node = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.ImportNode(documentElement, deep: true);
+				while (node.FirstChild != null)
+				{
+					nodeOrCreateIncludingParentsIfNeeded.AppendChild(node.FirstChild);
+				}
+			}
+			File.Delete(tempFileName);
+			double result = double.NaN;
+			double result2 = double.NaN;
+			double result3 = double.NaN;
+			double result4 = double.NaN;
+			bool flag = true;
+			flag = double.TryParse(strMinX, NumberStyles.Any, CultureInfo.InvariantCulture, out result);
+			if (flag)
+			{
+				flag = double.TryParse(strMaxX, NumberStyles.Any, CultureInfo.InvariantCulture, out result3);
+			}
+			if (flag)
+			{
+				flag = double.TryParse(strMinY, NumberStyles.Any, CultureInfo.InvariantCulture, out result2);
+			}
+			if (flag)
+			{
+				flag = double.TryParse(strMaxY, NumberStyles.Any, CultureInfo.InvariantCulture, out result4);
+			}
+			if (!flag)
+			{
+				return flag;
+			}
+			IIPJ iIPJ = null;
+			IPJ_ iPJ_ = null;
+			// The WGS84 projection and the transform are destroyed on every exit, including early
+			// returns. The caller's ipIPJ is never destroyed here.
+			try
+			{
+				iIPJ = IIPJ.ipCreate();
+				iIPJ.MakeWGS84();
+				// The transform maps the dataset projection to WGS84. sProjBoundingRect updates
+				// the four bounds in place to geographic limits, and those limits are what the
+				// bounding element records.
+				iPJ_ = IPJ_.ipCreate(ipIPJ, iIPJ);
+				if (iPJ_.sProjBoundingRect(ref result, ref result2, ref result3, ref result4) != 0)
+				{
+					return false;
+				}
+				XmlElement xmlElement = oDoc.CreateElement("bounding");
+				nodeOrCreateIncludingParentsIfNeeded2.AppendChild(xmlElement);
+				XmlElement xmlElement2 = oDoc.CreateElement("westbc");
+				xmlElement2.InnerText = result.ToString(CultureInfo.InvariantCulture);
+				xmlElement.AppendChild(xmlElement2);
+				xmlElement2 = oDoc.CreateElement("eastbc");
+				xmlElement2.InnerText = result3.ToString(CultureInfo.InvariantCulture);
+				xmlElement.AppendChild(xmlElement2);
+				xmlElement2 = oDoc.CreateElement("southbc");
+				xmlElement2.InnerText = result2.ToString(CultureInfo.InvariantCulture);
+				xmlElement.AppendChild(xmlElement2);
+				xmlElement2 = oDoc.CreateElement("northbc");
+				xmlElement2.InnerText = result4.ToString(CultureInfo.InvariantCulture);
+				xmlElement.AppendChild(xmlElement2);
+				return true;
+			}
+			finally
+			{
+				iPJ_?.Destroy();
+				iIPJ?.Destroy();
+			}
+		}
+		protected static bool bSetISOProjection(XmlDocument oDoc, string strFGDCMapping, IIPJ ipIPJ, string strMinX, string strMinY, string strMaxX, string strMaxY)
+		{
+			XmlNode nodeOrCreateIncludingParentsIfNeeded = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "gmd:referenceSystemInfo");
+			if (nodeOrCreateIncludingParentsIfNeeded == null)
+			{
+				return false;
+			}
+			nodeOrCreateIncludingParentsIfNeeded.RemoveAll();
+			// The geographicElement is emptied and then gets a single EX_GeographicBoundingBox.
+			// Other extent content above it is left alone.
+			XmlNode nodeOrCreateIncludingParentsIfNeeded2 = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "gmd:identificationInfo/gmd:MD_DataIdentification/gmd:extent/gmd:EX_Extent/gmd:geographicElement");
+			if (nodeOrCreateIncludingParentsIfNeeded2 == null)
+			{
+				return false;
+			}
+			nodeOrCreateIncludingParentsIfNeeded2.RemoveAll();
+			string tempFileName = System.IO.Path.GetTempFileName();
+			ipIPJ.sExportISOXML(tempFileName);
+			XmlDocument xmlDocument = new XmlDocument();
+			xmlDocument.Load(tempFileName);
+			XmlNode documentElement = xmlDocument.DocumentElement;
+			if (documentElement != null && documentElement.Name == "gmd:referenceSystemInfo")
+			{
+				XmlNode node = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.ImportNode(documentElement, deep: true);
+				while (node.FirstChild != null)
+				{
+					nodeOrCreateIncludingParentsIfNeeded.AppendChild(node.FirstChild);
+				}
+			}
+			File.Delete(tempFileName);
+			double result = double.NaN;
+			double result2 = double.NaN;
+			double result3 = double.NaN;
+			double result4 = double.NaN;
+			bool flag = true;
+			flag = double.TryParse(strMinX, NumberStyles.Any, CultureInfo.InvariantCulture, out result);
+			if (flag)
+			{
+				flag = double.TryParse(strMaxX, NumberStyles.Any, CultureInfo.InvariantCulture, out result3);
+			}
+			if (flag)
+			{
+				flag = double.TryParse(strMinY, NumberStyles.Any, CultureInfo.InvariantCulture, out result2);
+			}
+			if (flag)
+			{
+				flag = double.TryParse(strMaxY, NumberStyles.Any, CultureInfo.InvariantCulture, out result4);
+			}
+			if (!flag)
+			{
+				return flag;
+			}
+			IIPJ iIPJ = null;
+			IPJ_ iPJ_ = null;
+			try
+			{
+				iIPJ = IIPJ.ipCreate();
+				iIPJ.MakeWGS84();
+				iPJ_ = IPJ_.ipCreate(ipIPJ, iIPJ);
+				if (iPJ_ == null)
+				{
+					return false;
+				}
+				if (iPJ_.sProjBoundingRect(ref result, ref result2, ref result3, ref result4) != 0)
+				{
+					return false;
+				}
+				// Element names are resolved through the document's namespace manager so that the
+				// gmd and gco prefixes bind to the ISO namespace URIs.
+				XmlNamespaceManager xmlNamespaceManager = XMLMetaUtils.CreateNamespaceMgr(oDoc);
+				XmlElement xmlElement = oDoc.CreateElement("gmd", "EX_GeographicBoundingBox", xmlNamespaceManager.LookupNamespace("gmd"));
+				nodeOrCreateIncludingParentsIfNeeded2.AppendChild(xmlElement);
+				XmlElement xmlElement2 = oDoc.CreateElement("gmd", "westBoundLongitude", xmlNamespaceManager.LookupNamespace("gmd"));
+				XmlElement xmlElement3 = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
+				xmlElement3.InnerText = result.ToString(CultureInfo.InvariantCulture);
+				xmlElement2.AppendChild(xmlElement3);
+				xmlElement.AppendChild(xmlElement2);
+				xmlElement2 = oDoc.CreateElement("gmd", "eastBoundLongitude", xmlNamespaceManager.LookupNamespace("gmd"));
+				xmlElement3 = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
+				xmlElement3.InnerText = result3.ToString(CultureInfo.InvariantCulture);
+				xmlElement2.AppendChild(xmlElement3);
+				xmlElement.AppendChild(xmlElement2);
+				xmlElement2 = oDoc.CreateElement("gmd", "southBoundLatitude", xmlNamespaceManager.LookupNamespace("gmd"));
+				xmlElement3 = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
+				xmlElement3.InnerText = result2.ToString(CultureInfo.InvariantCulture);
+				xmlElement2.AppendChild(xmlElement3);
+				xmlElement.AppendChild(xmlElement2);
+				xmlElement2 = oDoc.CreateElement("gmd", "northBoundLatitude", xmlNamespaceManager.LookupNamespace("gmd"));
+				xmlElement3 = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
+				xmlElement3.InnerText = result4.ToString(CultureInfo.InvariantCulture);
+				xmlElement2.AppendChild(xmlElement3);
+				xmlElement.AppendChild(xmlElement2);
+				return true;
+			}
+			finally
+			{
+				iPJ_?.Destroy();
+				iIPJ?.Destroy();
+			}
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using Ixritra.Core;
+
+namespace Ixritra.CoreMocking
+{
+    /// <summary>
+    /// Grid file operations; tests can replace them to avoid real files.
+    /// </summary>
+    public interface IGridMethods
+    {
+        IGrid OpenReadOnly(string fileName);
+        IGrid OpenReadWrite(string fileName);
+        /// <summary>
+        /// Opens for writing where possible, otherwise read-only.
+        /// </summary>
+        IGrid OpenReadOrWrite(string fileName);
+        IGrid Create(string fileName, Data.DataType dataType, int sizeX, int sizeY);
+        /// <summary>
+        /// Writes a new file; the input file is not changed.
+        /// </summary>
+        void ReprojectAndWindow(string inputFileName, string outputFileName, ICoordinateSystem newCoordinateSystem, Area newArea);
+        void ClipToPolygon(string inputFileName, string outputFileName, IPolygonList polygon);
+        void Copy(string inputFileName, string outputFileName);
+        void Delete(string fileName);
+        IStatistics GetPolygonStatistics(string gridFileName, string polygonFileName);
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using Ixritra.Core;
+using Ixritra.Core.Data;
+using Ixritra.SWIG.Geolib;
+
+namespace Ixritra.CoreMocking
+{
+    /// <summary>
+    /// Math evaluates formula with each dictionary key as a variable name bound to its pager.
+    /// </summary>
+    public interface IPagerMethods
+    {
+        IPager Create(DataType type, int countX, int countY, int countZ);
+        IPager CreateSimilarTo(IPager pager);
+        void Math(IDictionary<string, IPager> pagerList, string formula);
+    }
+}

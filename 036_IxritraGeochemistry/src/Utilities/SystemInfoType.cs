@@ -1,0 +1,42 @@
+namespace Ixritra.Geochemistry.Utilities
+{
+    /// <summary>
+    /// Type of stored result object, with explicit values so saved records keep their meaning.
+    /// </summary>
+    public enum SystemInfoType
+    {
+        /// <summary>
+        /// Add new types after ParamStorage, because changing existing numbers would misread
+        /// records already stored.
+        /// </summary>
+        AssayResult = 0,
+        SurveyFeature = 1,
+        SurveyCoordinateSystem = 2,
+        LocalCoordinateTransform = 3,
+        SurveyData = 4,
+        AssayResultLeveling = 5,
+        AssayResultNormalizing = 6,
+        HistogramGraph = 7,
+        ScatterGraph = 8,
+        ProbabilityGraph = 9,
+        TernaryGraph = 10,
+        BoxplotGraph = 11,
+        MergeData = 12,
+        SurveyStandard = 13,
+        SurveyDuplicate = 14,
+        StandardGraph = 15,
+        DuplicateGraph = 16,
+        AssayAttributeGUIState = 17,
+        MultihistogramGraph = 18,
+        MultiscatterGraph = 19,
+        MultiprobabilityGraph = 20,
+        CorrelationGraph = 21,
+        DrillHole = 22,
+
+        //log file type
+        LogInfo = 23,
+
+        //parameter store
+        ParamStorage = 24
+    }
+}

@@ -1,0 +1,67 @@
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using GeoEngine.Core.GXNetX;
+namespace Ixritra.Desktop.GXNetX
+{
+	public partial class CGOLEDB : CHANDLE
+	{
+		/// <summary>
+		/// bDestroy is passed through unchanged; this class adds no handle state of its own.
+		/// </summary>
+		internal CGOLEDB(CGXNETCore gxNetShared, int iHandle, [MarshalAs(UnmanagedType.U1)] bool bDestroy)
+		: base(gxNetShared, iHandle, bDestroy)
+		{
+
+		}
+		internal CGOLEDB(CGXNETCore gxNetShared, int iHandle)
+		: base(gxNetShared, iHandle)
+		{
+
+		}
+		internal CGOLEDB()
+		{
+
+		}
+
+		private void DisposeManaged()
+		{
+			gk();
+		}
+
+
+		/// <summary>
+		/// Standard Dispose.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			// Both branches call gk(); the flag only decides whether base.Dispose gets true or
+			// false.
+			if (A_0)
+			{
+				// The finally ensures base.Dispose still runs when gk() throws.
+				try
+				{
+					DisposeManaged();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					gk();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+
+	}
+}

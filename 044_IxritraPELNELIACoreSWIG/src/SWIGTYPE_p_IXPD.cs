@@ -1,0 +1,24 @@
+namespace Ixritra.PELNELIA.Core.SWIG {
+	using System;
+	using System.Runtime.InteropServices;
+	
+	/// <summary>
+	/// IRenderContext.ipGetXPD returns this type. It has no Dispose and never frees the native
+	/// object.
+	/// </summary>
+	public class SWIGTYPE_p_IXPD {
+		private HandleRef swigCPtr;
+		
+		internal SWIGTYPE_p_IXPD(IntPtr cPtr, bool futureUse) {
+			swigCPtr = new HandleRef(this, cPtr);
+		}
+		
+		protected SWIGTYPE_p_IXPD() {
+			swigCPtr = new HandleRef(null, IntPtr.Zero);
+		}
+		
+		internal static HandleRef getCPtr(SWIGTYPE_p_IXPD obj) {
+			return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+		}
+	}
+}

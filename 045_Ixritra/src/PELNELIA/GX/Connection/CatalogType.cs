@@ -1,0 +1,11 @@
+namespace Ixritra.PELNELIA.GX.Connection
+{
+    /// <summary>
+    /// Value of ICatalogConnection.Type; default(CatalogType) is ISAPI, the first member.
+    /// </summary>
+    public enum CatalogType
+    {
+        ISAPI,
+        WCF
+    }
+}

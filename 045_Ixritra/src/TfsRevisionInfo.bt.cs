@@ -1,0 +1,26 @@
+internal class TfsRevisionInfo
+{
+    public static int ActualRevision
+    {
+        get
+        {
+            return BaseRevision + RevisionDifference;
+        }
+    }
+
+    public static int BaseRevision
+    {
+        get
+        {
+            return 69830;
+        }
+    }
+
+    public static int RevisionDifference
+    {
+        get
+        {
+            return 11914;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+namespace Ixritra.Core
+{
+    /// <summary>
+    /// A list that owns its vectors. Disposing the list disposes every vector it holds but does not
+    /// clear the list.
+    /// </summary>
+    internal class VectorListImplementation : List<Framework.Algorithm.IVector>, IVectorList
+    {
+        public void Dispose()
+        {
+            foreach (Framework.Algorithm.IVector vv in this)
+                vv.Dispose();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+
+using Workflows;
+
+namespace Ixritra.MetaDataEditor
+{
+    public interface IRole
+    {
+        /// <summary>
+        /// Connection to network.
+        /// </summary>
+        bool IsConnectedToNetwork { get; }
+
+        /// <summary>
+        /// Login status.
+        /// </summary>
+        bool IsLoggedIn { get; }
+
+        /// <summary>
+        /// Each entry pairs a string and a role with an integer, in that tuple order.
+        /// </summary>
+        IList<Tuple<string, Role, int>> ListOfRoles { get; }
+    }
+}

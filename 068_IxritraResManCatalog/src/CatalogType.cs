@@ -1,0 +1,17 @@
+namespace Ixritra.ResMan.Catalog
+{
+	public enum CatalogType
+	{
+		/// <summary>
+		/// Attribute values give the file and folder names each catalog kind uses.
+		/// </summary>
+		[FilesName("files.ixritra_resources")]
+		[CatalogName("resource_catalog.xmlz")]
+		[ResourceFileFolder("resourcefiles")]
+		Resource,
+		[CatalogName("user_catalog.xmlz")]
+		[FilesName("user_files.ixritra_resources")]
+		[ResourceFileFolder("user")]
+		User
+	}
+}
