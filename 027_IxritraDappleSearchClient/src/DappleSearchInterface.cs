@@ -157,7 +157,7 @@ namespace Ixritra.DappleSearchClient
             // unindented line.
             request.Headers["IxritraMapSearchRequest"] = Encoder.Search(keywords, AoI, numResults, offset, handle);
 
-            WebResponse response = request.GetResponse();
+            using WebResponse response = request.GetResponse();
 
             XmlDocument resultDoc = new XmlDocument();
             // No resolver, so the response cannot pull in external DTDs or entities.

@@ -26,6 +26,6 @@ namespace Ixritra.DAP.API
         [WebInvoke(Method = "POST", UriTemplate = "license")]
         [OperationContract]
         [Description("Get a list of licensed components")]
-        License GetLicense(string key);
+        DataContracts.License GetLicense(string key);
     }
 }

@@ -12,6 +12,19 @@ namespace Ixritra.ResMan.Catalog
 		[CatalogName("user_catalog.xmlz")]
 		[FilesName("user_files.ixritra_resources")]
 		[ResourceFileFolder("user")]
-		User
+		User,
+		// Names the callers use (060: Standard/Custom, 063: Resource/Catalog) for the same two kinds.
+		[FilesName("files.ixritra_resources")]
+		[CatalogName("resource_catalog.xmlz")]
+		[ResourceFileFolder("resourcefiles")]
+		Standard = Resource,
+		[CatalogName("user_catalog.xmlz")]
+		[FilesName("user_files.ixritra_resources")]
+		[ResourceFileFolder("user")]
+		Custom = User,
+		[CatalogName("user_catalog.xmlz")]
+		[FilesName("user_files.ixritra_resources")]
+		[ResourceFileFolder("user")]
+		Catalog = User
 	}
 }

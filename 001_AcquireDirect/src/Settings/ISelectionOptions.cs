@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 namespace Acquire.Direct.Settings
 {
+#if ACQUIRE_DIRECT_OLD_API // the old API; the new one (PageSettings.cs, GridDefinitions.cs, ISybeViaConnection.cs) is built
     public interface ISelectionOptions
     {
         IConnectionDetails Connection { get; }
@@ -54,6 +55,7 @@ namespace Acquire.Direct.Settings
         void AddGeometrySelection(IGeometryOperation operation, bool deleteFirst = false);
 
     }
+#endif
 
     /// <summary>
     /// This extends IPageSettings, so survey settings can be used wherever collar or assay page
@@ -79,6 +81,7 @@ namespace Acquire.Direct.Settings
     }
 
 
+#if ACQUIRE_DIRECT_OLD_API
     /// <summary>
     /// Drillholes is first, so it is the default value of OperationMode, and a zero-initialised
     /// field or setting reads as Drillholes.
@@ -91,5 +94,6 @@ namespace Acquire.Direct.Settings
         PointSamplesAggregate
 
     }
+#endif
 
 }

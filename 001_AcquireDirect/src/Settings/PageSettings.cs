@@ -112,6 +112,7 @@ namespace Acquire.Direct.Settings
         bool UseCachedData { get; set; }
     }
 
+#if ACQUIRE_DIRECT_IMPLEMENTATION // needs SybeViaConnection, the native Acq* records and the page classes, which are not in this part
     /// <summary>
     /// Aggregates every settings page; the parameterised constructor loads them from native
     /// structures, and GetParamsData writes them back.
@@ -292,4 +293,5 @@ namespace Acquire.Direct.Settings
             }
         }
     }
+#endif
 }

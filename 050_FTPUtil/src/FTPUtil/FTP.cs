@@ -904,7 +904,7 @@ namespace FTPUtil
                     nSlash = strFTPFolder.IndexOf('\\', 7);
                 }
 
-                if (nSlash < strFTPFolder.Length - 1)
+                if (nSlash != -1 && nSlash < strFTPFolder.Length - 1)
                 {
                     strResult = strFTPFolder.Substring(nSlash + 1, strFTPFolder.Length - nSlash - 1);
                 }
