@@ -1,0 +1,7 @@
+namespace Ixritra.SWIG.Geolib {
+
+public enum BF_MODE {
+  BF_READWRITE = 2
+}
+
+}

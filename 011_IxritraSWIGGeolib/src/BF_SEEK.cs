@@ -1,0 +1,7 @@
+namespace Ixritra.SWIG.Geolib {
+
+public enum BF_SEEK {
+  BF_BEGIN = 0
+}
+
+}

@@ -1,0 +1,6 @@
+namespace Ixritra.SWIG.Geolib {
+
+public enum BSTORE_MODE {
+}
+
+}

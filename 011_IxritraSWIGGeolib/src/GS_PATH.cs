@@ -1,0 +1,21 @@
+namespace Ixritra.SWIG.Geolib {
+
+public enum GS_PATH {
+  GS_PATH_NONE = 0,
+  GS_PATH_IXRITRA = 1,
+  GS_PATH_SYS = 2,
+  GS_PATH_SYSTEM = GS_PATH_SYS,
+  GS_PATH_USER = 3,
+  GS_PATH_TEMP = 4,
+  TEMP = GS_PATH_TEMP,
+  GS_PATH_GEOTEMP = 5,
+  GS_PATH_LOCAL = 6,
+  GS_PATH_LCL = GS_PATH_LOCAL,
+  GS_PATH_WINDIR = 7,
+  GS_PATH_LICENSE = 8,
+  GS_PATH_GEOSURF = 9,
+  DB = 10,
+  MAP = 11
+}
+
+}

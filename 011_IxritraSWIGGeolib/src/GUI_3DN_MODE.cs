@@ -1,0 +1,6 @@
+namespace Ixritra.SWIG.Geolib {
+
+public enum GUI_3DN_MODE {
+}
+
+}

@@ -1,0 +1,6 @@
+namespace Ixritra.SWIG.Geolib {
+
+public enum PGU_FILL_ROLLWT {
+}
+
+}

@@ -1,0 +1,25 @@
+namespace Ixritra.SWIG.Geolib {
+
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// An opaque, non-owning pointer handle. It only carries the address between native calls.
+/// </summary>
+public class SWIGTYPE_p_PLY_CLIP {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_PLY_CLIP(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_PLY_CLIP() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_PLY_CLIP obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}

@@ -1,0 +1,44 @@
+namespace Ixritra.SWIG.Geolib {
+
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Wraps the native cnup_fft2_filt; the values live on the native side.
+/// </summary>
+public class cnup_fft2_filt : IDisposable {
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+
+  public cnup_fft2_filt(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  public static HandleRef getCPtr(cnup_fft2_filt obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  ~cnup_fft2_filt() {
+    Dispose();
+  }
+
+  public virtual void Dispose() {
+    lock(this) {
+      if(swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          geolibPINVOKE.delete_cnup_fft2_filt(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+      GC.SuppressFinalize(this);
+    }
+  }
+
+  public cnup_fft2_filt() : this(geolibPINVOKE.new_cnup_fft2_filt(), true) {
+  }
+
+}
+
+}
