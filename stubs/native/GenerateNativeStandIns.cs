@@ -115,6 +115,12 @@ public class GenerateNativeStandIns : Task
                     sb.AppendLine("void *" + e.Key + "(void *ap, int size, int zero) { return calloc(1, size > 0 ? (size_t)size : 1); }");
                     continue;
                 }
+                // the ArcGIS licence: the global ArcObjects core is handed out only with a licence, so none
+                if (e.Key == "CSharp_IArcCore_ipGlobal")
+                {
+                    sb.AppendLine("void *" + e.Key + "() { return 0; }");
+                    continue;
+                }
                 switch (e.Value)
                 {
                     case "void": sb.AppendLine("void " + e.Key + "() { }"); break;
