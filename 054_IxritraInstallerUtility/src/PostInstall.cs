@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using CodeBaseUnmanaged;
 using Microsoft.Win32;
 
 namespace Ixritra.Installer.Utility

@@ -14,4 +14,24 @@ internal sealed class Resources2
 	internal Resources2()
 	{
 	}
+
+	/// <summary>
+	/// The key of the encrypted settings store, kept as the StoreKey resource. No Resources2
+	/// resources ship in the first commit, so there is no key and null is returned.
+	/// </summary>
+	internal static byte[] GetStoreKey()
+	{
+		if (resourceMan == null)
+		{
+			resourceMan = new ResourceManager("Resources2", typeof(Resources2).Assembly);
+		}
+		try
+		{
+			return (byte[])resourceMan.GetObject("StoreKey", resourceCulture);
+		}
+		catch (MissingManifestResourceException)
+		{
+			return null;
+		}
+	}
 }

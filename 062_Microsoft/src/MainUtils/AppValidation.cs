@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper.Model;
 using Ixritra.Installer;
 using Microsoft.Win32;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;

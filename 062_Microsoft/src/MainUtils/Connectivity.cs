@@ -2,7 +2,6 @@ using System;
 using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
-using Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper.Model;
 using Ixritra.Id;
 using MainUtils;
 

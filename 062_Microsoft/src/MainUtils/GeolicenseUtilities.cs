@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
-using Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper.Model;
 using Microsoft.Win32;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using MainUtils;

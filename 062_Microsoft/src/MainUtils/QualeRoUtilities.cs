@@ -1,4 +1,5 @@
 using QualeRo.Utils;
+using QualeRo.Models;
 using Ionic.Zip;
 using System;
 using System.Collections.Generic;
@@ -11,12 +12,9 @@ using Ixritra.Installer;
 using Ixritra.Services.Config;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using Microsoft.Tools.WindowsInstallerXml.UX;
-using Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper.Model;
-using Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper.Model.UIModels;
 using System.Linq;
 using System.Web;
 using LogLevel = Microsoft.Tools.WindowsInstallerXml.Bootstrapper.LogLevel;
-using Engine = Microsoft.Tools.WindowsInstallerXml.UX.MontajBootstrapper.Model.Engine;
 using System.Text;
 
 namespace MainUtils

@@ -1,4 +1,3 @@
-using QualeRo.Interfaces;
 using System;
 using System.Windows;
 using System.Windows.Controls;

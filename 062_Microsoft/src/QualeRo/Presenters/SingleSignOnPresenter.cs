@@ -1,8 +1,6 @@
-using QualeRo.Interfaces;
 using System;
 using System.Windows.Threading;
 using Ixritra.Id.Client.API;
-using MontajBootstrapper;
 using Newtonsoft.Json;
 using QualeRo.Utils;
 using MainUtils;

@@ -6,7 +6,6 @@ using Ixritra.Id.Client.API;
 using QualeRo.Models;
 using QualeRo.Presenters;
 using QualeRo.Views;
-using MontajBootstrapper;
 using MainUtils;
 
 namespace QualeRo.Utils

@@ -4,8 +4,13 @@ using System.Windows;
 using System.Windows.Navigation;
 using System.Runtime.InteropServices;
 using System.Web;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
 
 using QualeRo.Presenters;
+using QualeRo.Utils;
 
 using MainUtils;
 
@@ -71,6 +76,49 @@ namespace QualeRo.Views
                     Close();
                 }
             }
+        }
+
+        /// <summary>
+        /// Once the provider's response page has loaded, takes the code (or error) from it and
+        /// closes: Google puts it in the page title, ADFS in the BinarySecurityToken of the token
+        /// posted back (wresult), Microsoft in the query string.
+        /// </summary>
+        private void wbBrowser_LoadCompleted(object sender, NavigationEventArgs e)
+        {
+            if (e.Uri == null || !this.presenter.IsAuthenticationResponseUrl(e.Uri.AbsolutePath))
+            {
+                return;
+            }
+
+            try
+            {
+                object document = wbBrowser.Document;
+                if (this.presenter.OAuthProvider == QualeRoUtilities.OAuthProviders.Google)
+                {
+                    this.presenter.Response = (string)document.GetType().InvokeMember("title", BindingFlags.GetProperty, null, document, null);
+                    this.presenter.ParseGoogleAuthenticationResponse();
+                }
+                else if (this.presenter.OAuthProvider == QualeRoUtilities.OAuthProviders.ADFS)
+                {
+                    object root = document.GetType().InvokeMember("documentElement", BindingFlags.GetProperty, null, document, null);
+                    string page = (string)root.GetType().InvokeMember("outerHTML", BindingFlags.GetProperty, null, root, null);
+                    Match wresult = Regex.Match(page, "name=\"?wresult\"?\\s+value=\"([^\"]*)\"", RegexOptions.IgnoreCase);
+                    XElement token = XDocument.Parse(HttpUtility.HtmlDecode(wresult.Groups[1].Value))
+                        .Descendants(XName.Get(ActiveDirectoryUtil.TokenName, ActiveDirectoryUtil.SecurityNamespace)).FirstOrDefault();
+                    this.presenter.Code = token == null ? null : token.Value;
+                }
+                else
+                {
+                    NameValueCollection queryString = HttpUtility.ParseQueryString(e.Uri.Query);
+                    this.presenter.Code = queryString["code"];
+                    this.presenter.Error = queryString["error"];
+                }
+            }
+            catch (Exception ex)
+            {
+                this.presenter.Error = ex.Message;
+            }
+            Close();
         }
 
         public void Exit()

@@ -5,7 +5,6 @@ using System.Windows.Input;
 
 
 using MainUtils;
-using FrameworkAutomation.Automation;
 
 namespace Microsoft.Tools.WindowsInstallerXml.UX
 {

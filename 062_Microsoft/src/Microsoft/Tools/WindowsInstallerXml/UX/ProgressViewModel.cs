@@ -916,7 +916,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         /// </summary>
         private static string _(string str)
         {
-            return Microsoft.Tools.WindowsInstallerXml.UX.MainUtils.LanguageUtilities.GetStringFromResource(str);
+            return MainUtils.LanguageUtilities.GetStringFromResource(str);
         }
 
         private static string _n(string stringToBeTranslated)

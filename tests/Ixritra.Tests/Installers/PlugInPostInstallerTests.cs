@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using MainUtils;
+using Xunit;
+
+namespace Ixritra.Tests.Installers
+{
+    public class PlugInPostInstallerTests
+    {
+        private static bool Holds(byte[] data, byte[] part)
+        {
+            for (int i = 0; i + part.Length <= data.Length; i++)
+            {
+                int j = 0;
+                while (j < part.Length && data[i + j] == part[j]) j++;
+                if (j == part.Length) return true;
+            }
+            return false;
+        }
+
+        // Under Mono the common start-menu folder is empty, so a rooted product name puts the
+        // start-menu folder in the temp folder.
+        [Fact]
+        public void UpdateAddsAndRemovesTheStartMenuShortcutAndTheInstallFlag()
+        {
+            using (var reg = new InstallRegistry())
+            {
+                string product = Path.Combine(reg.Folder, "Start Menu", "Ixritra Test");
+                string link = Path.Combine(product, "Oasis montaj.lnk");
+
+                Utilities.UpdateOMComponent(Utilities.ProductType.OMCORE, reg.Folder, product, reg.RegName, true, false);
+
+                Assert.Equal("1", reg.Value("core_installed"));
+                byte[] bytes = File.ReadAllBytes(link);
+                Assert.Equal(0x4C, BitConverter.ToInt32(bytes, 0));
+                Assert.Equal(new Guid("00021401-0000-0000-C000-000000000046"), new Guid(bytes.Skip(4).Take(16).ToArray()));
+                Assert.Equal(1, BitConverter.ToInt32(bytes, 0x3C)); // shown normally
+                Assert.True(Holds(bytes, Encoding.Default.GetBytes(Path.Combine(reg.Folder, "bin", "oasismontaj.exe") + "\0")));
+                Assert.True(Holds(bytes, Encoding.Unicode.GetBytes(Path.Combine(reg.Folder, "bin"))));
+
+                Utilities.UpdateOMComponent(Utilities.ProductType.OMCORE, reg.Folder, product, reg.RegName, false, false);
+
+                Assert.Equal("0", reg.Value("core_installed"));
+                Assert.False(File.Exists(link));
+            }
+        }
+
+        [Fact]
+        public void LicenseShortcutsFollowTheLicensedComponents()
+        {
+            using (var reg = new InstallRegistry())
+            {
+                string product = Path.Combine(reg.Folder, "Start Menu", "Ixritra Test");
+                string license = Path.Combine(product, "License");
+
+                // the viewer alone is not licensed
+                Utilities.UpdateOMComponent(Utilities.ProductType.OMVIEWER, reg.Folder, product, reg.RegName, true, false);
+                Utilities.ModifyLicenseShortcuts(product, reg.Folder, reg.RegName);
+                Assert.False(Directory.Exists(license));
+
+                Utilities.UpdateOMComponent(Utilities.ProductType.OMEDU, reg.Folder, product, reg.RegName, true, false);
+                Utilities.ModifyLicenseShortcuts(product, reg.Folder, reg.RegName);
+                Assert.Equal(9, Directory.GetFiles(license, "*.lnk").Length);
+                byte[] view = File.ReadAllBytes(Path.Combine(license, "View License.lnk"));
+                Assert.True(Holds(view, Encoding.Unicode.GetBytes("/SHOWLIC /CLASS=Ixritra")));
+
+                Utilities.UpdateOMComponent(Utilities.ProductType.OMEDU, reg.Folder, product, reg.RegName, false, false);
+                Utilities.ModifyLicenseShortcuts(product, reg.Folder, reg.RegName);
+                Assert.False(Directory.Exists(license));
+            }
+        }
+    }
+}
