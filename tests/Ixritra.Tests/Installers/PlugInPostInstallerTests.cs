@@ -1,3 +1,4 @@
+extern alias PlugIn;
 using System;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,9 @@ using Xunit;
 
 namespace Ixritra.Tests.Installers
 {
+    // 062 holds another MainUtils.Utilities: the post-installer's is reached through its alias.
+    using Utilities = PlugIn::MainUtils.Utilities;
+
     public class PlugInPostInstallerTests
     {
         private static bool Holds(byte[] data, byte[] part)
