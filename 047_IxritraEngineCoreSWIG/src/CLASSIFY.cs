@@ -1,0 +1,9 @@
+// Written in SWIG's form from its callers: the generated proxy for this native type is not in the source.
+namespace Ixritra.Engine.Core.SWIG {
+
+public enum CLASSIFY {
+  LINE = 1,
+  CHAN = 2,
+}
+
+}

@@ -1,0 +1,11 @@
+// Written in SWIG's form from its callers: the generated proxy for this native type is not in the source.
+namespace Ixritra.Engine.Core.SWIG {
+
+public enum DB_INFO {
+  DB_INFO_CHAN_COUNT = 0,
+  DB_INFO_LINE_COUNT = 1,
+  CHAN_COUNT = DB_INFO_CHAN_COUNT,
+  LINE_COUNT = DB_INFO_LINE_COUNT,
+}
+
+}

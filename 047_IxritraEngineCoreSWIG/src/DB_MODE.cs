@@ -1,0 +1,17 @@
+// Written in SWIG's form from its callers: the generated proxy for this native type is not in the source.
+namespace Ixritra.Engine.Core.SWIG {
+
+public enum DB_MODE {
+  DB_OPEN_READ = 0,
+  DB_OPEN_WRITE = 1,
+  READONLY = DB_OPEN_READ,
+  READWRITE = DB_OPEN_WRITE,
+  READ_WRITE = DB_OPEN_WRITE,
+  DB_OPEN_READONLY = DB_OPEN_READ,
+  DB_OPEN_READWRITE = DB_OPEN_WRITE,
+  DB_OPEN = DB_OPEN_WRITE,
+  EDIT = DB_OPEN_WRITE,
+  READ = DB_OPEN_READ,
+}
+
+}

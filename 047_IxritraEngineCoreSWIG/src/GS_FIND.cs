@@ -1,0 +1,15 @@
+// Written in SWIG's form from its callers: the generated proxy for this native type is not in the source.
+namespace Ixritra.Engine.Core.SWIG {
+
+public enum GS_FIND {
+  GS_FIND_FILE = 0,
+  IGS_LOCATE_FILE = GS_FIND_FILE,
+  EXISTS = 1,
+  FIND_EXISTS_ONLY = EXISTS,
+  GS_FIRST_EXIST = EXISTS,
+  ALL = 2,
+  INSTALLATION = 3,
+  USER = 4,
+}
+
+}

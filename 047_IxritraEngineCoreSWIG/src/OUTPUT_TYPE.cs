@@ -1,0 +1,6 @@
+namespace Ixritra.Engine.Core.SWIG {
+
+public enum OUTPUT_TYPE {
+}
+
+}

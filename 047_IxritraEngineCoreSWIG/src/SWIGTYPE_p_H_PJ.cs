@@ -1,0 +1,23 @@
+// Written in SWIG's form from its callers: the generated proxy for this native type is not in the source.
+namespace Ixritra.Engine.Core.SWIG {
+
+using System;
+using System.Runtime.InteropServices;
+
+public class SWIGTYPE_p_H_PJ {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_H_PJ(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_H_PJ() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_H_PJ obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}

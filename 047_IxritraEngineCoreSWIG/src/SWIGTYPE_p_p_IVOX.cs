@@ -1,0 +1,23 @@
+// Written in SWIG's form from its callers: the generated proxy for this native type is not in the source.
+namespace Ixritra.Engine.Core.SWIG {
+
+using System;
+using System.Runtime.InteropServices;
+
+public class SWIGTYPE_p_p_IVOX {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_p_IVOX(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_p_IVOX() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_p_IVOX obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}

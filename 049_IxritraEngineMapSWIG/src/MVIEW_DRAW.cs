@@ -1,0 +1,7 @@
+namespace Ixritra.Engine.Map.SWIG {
+using Ixritra.Engine.Core.SWIG;
+
+public enum MVIEW_DRAW {
+}
+
+}
