@@ -39,7 +39,7 @@ namespace Ixritra
             /// </summary>
             /// <param name="handle">object handle</param>
             /// <returns>ApGui object</returns>
-            public static IApGui Create(Engine.IOBJ_GP handle)
+            public static IApGui Create(Ixritra.Engine.Core.SWIG.IOBJ_GP handle)
             {
                 return Interface.Create(handle);
             }
@@ -59,7 +59,7 @@ namespace Ixritra
             /// </summary>
             /// <param name="handle"></param>
             /// <returns></returns>
-            public IApGui Create(Engine.IOBJ_GP handle)
+            public IApGui Create(Ixritra.Engine.Core.SWIG.IOBJ_GP handle)
             {
                 return new ApGuiImplementation(handle);
             }
@@ -74,7 +74,7 @@ namespace Ixritra
             /// Constructor takes an object handle (G.IOBJ, G.IOBJ_GP)
             /// </summary>
             /// <param name="handle"></param>
-            public ApGuiImplementation(Engine.IOBJ_GP handle)
+            public ApGuiImplementation(Ixritra.Engine.Core.SWIG.IOBJ_GP handle)
             {
                 apgui = SWIG.IAPGUI.ipCreate(handle);
             }

@@ -183,6 +183,49 @@ namespace Ixritra
                 return lst;
             }
 
+            public void Math(Core.ILineList lines, string expression)
+            {
+                IntPtr exp = IntPtr.Zero;
+                try
+                {
+                    // The expression is compiled once and then applied to each line in turn.
+                    exp = idb.hCreateExp(expression);
+                    if (exp == IntPtr.Zero)
+                    {
+                        throw new UnmanagedException(_n("hCreateExp"));
+                    }
+                    foreach (var line in lines)
+                    {
+                        if (idb.sApplyExp(exp, ((SymbolImplementation)line).symbolID) != 0)
+                        {
+                            throw new UnmanagedException(_n("sApplyExp"));
+                        }
+                    }
+                }
+                finally
+                {
+                    if (exp != IntPtr.Zero)
+                    {
+                        idb.DestroyExp(exp);
+                    }
+                }
+            }
+
+            public void SampleGrid(Core.ILineList lines, Core.IChannel xChannel, Core.IChannel yChannel, Core.IChannel zChannel, string grid)
+            {
+                // Like RemoveMaskedRows: the channels are locked here and the engine samples the
+                // grid at each line's X, Y into Z.
+                ((SymbolImplementation)xChannel).EnsureLockedForRead();
+                ((SymbolImplementation)yChannel).EnsureLockedForRead();
+                ((SymbolImplementation)zChannel).EnsureLockedForWrite();
+                foreach (var line in lines)
+                {
+                    if (IG.IDU.sSampleGrid(idb, ((SymbolImplementation)line).symbolID, ((SymbolImplementation)xChannel).symbolID,
+                        ((SymbolImplementation)yChannel).symbolID, ((SymbolImplementation)zChannel).symbolID, grid) != 0)
+                        throw new UnmanagedException(_n("sSampleGrid"));
+                }
+            }
+
             /// <summary>
             /// The mask channel is locked for reading once, before any line is changed; each line
             /// is then processed in turn, so a failure leaves earlier lines already altered.

@@ -542,18 +542,18 @@ namespace Ixritra.Core
         /// Non-negative codes cast directly to DataType. Negative codes mean a variable-size type,
         /// and VariableSize gives their length.
         /// </summary>
-        Ixritra.Data.DataType ConvertFromIxritra(int type)
+        Ixritra.Core.Data.DataType ConvertFromIxritra(int type)
         {
             if (type >= 0)
             {
-                return (Ixritra.Data.DataType)type;
+                return (Ixritra.Core.Data.DataType)type;
             }
-            return Ixritra.Data.DataType.Variable;
+            return Ixritra.Core.Data.DataType.Variable;
         }
         #endregion
 
         #region IChannel members
-        public Ixritra.Data.DataType Type
+        public Ixritra.Core.Data.DataType Type
         {
             get
             {
@@ -606,7 +606,7 @@ namespace Ixritra.Core
                 try
                 {
                     stats = new StatisticsImplementation();
-                    using (VectorImplementation vec = new VectorImplementation(Ixritra.Data.DataType.DOUBLE))
+                    using (VectorImplementation vec = new VectorImplementation(Ixritra.Core.Data.DataType.DOUBLE))
                     {
                         // read data
                         using (ISequenceProgress prog = Progress.CreateSequence(_("Computing Channel Statistics"), selectedLines.Count()))

@@ -73,6 +73,11 @@ namespace Ixritra.Core
             /// Internal use only
             /// </summary>
             Variable = 11,
+
+            /// <summary>
+            /// The native record type of the object (GS_TYPE_DEFAULT)
+            /// </summary>
+            RECORD = -32767,
         }
 
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Ixritra.Engine.Core.SWIG;
-using Ixritra.Core.Data;
+using static Ixritra.Core.Data;
 using System.Security.Cryptography;
 namespace Ixritra.Core
 {

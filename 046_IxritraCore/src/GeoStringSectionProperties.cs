@@ -1,3 +1,5 @@
+using Ixritra.Engine.Core.SWIG;
+
 namespace Ixritra.Core
 {
 	/// <summary>

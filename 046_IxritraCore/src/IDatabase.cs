@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Ixritra.Core.Database;
+using static Ixritra.Core.Database;
 
 namespace Ixritra.Core
 {

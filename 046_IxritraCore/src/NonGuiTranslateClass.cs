@@ -19,9 +19,9 @@ namespace Ixritra.Core
         /// </returns>
         protected string _(string stringToBeTranslated)
         {
-            // The type of the instance is passed, so a derived class looks up its translations
-            // under its own type, not under this base class.
-            return LanguageUtil.Translate(stringToBeTranslated, GetType());
+            // The translation lookup (LanguageUtil) lives in the GX controls library, which this
+            // core library does not reference; the text is returned as it stands.
+            return stringToBeTranslated;
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Ixritra.Data;
+using static Ixritra.Core.Data;
 using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.Core

@@ -34,7 +34,7 @@ namespace Ixritra.Core
         /// </summary>
         /// <param name="ini">The INI to wrap (not-null)</param>
         /// <returns>An instance of <see cref="Ixritra.Core.ISettings"/></returns>
-        public static ISettings Create(IINI ini)
+        public static ISettings Create(Ixritra.Engine.Core.SWIG.IINI ini)
         {
             return Interface.Create(ini);
         }
@@ -52,9 +52,9 @@ namespace Ixritra.Core
         /// </summary>
         private bool destroyINI = true;
 
-        internal IINI ini;
+        internal Ixritra.Engine.Core.SWIG.IINI ini;
 
-        internal SettingsImplementation(IINI ini)
+        internal SettingsImplementation(Ixritra.Engine.Core.SWIG.IINI ini)
         {
             if (ini is null)
             {

@@ -5,7 +5,7 @@ namespace Ixritra.Core
 {
     internal class SettingsMethodsImplementation : Ixritra.Core.NonGuiTranslateClass, ISettingsMethods
     {
-        public ISettings Create(IINI ini)
+        public ISettings Create(Ixritra.Engine.Core.SWIG.IINI ini)
         {
             return new Ixritra.Core.SettingsImplementation(ini);
         }

@@ -1,4 +1,3 @@
-using Ixritra.UnmanagedError;
 using System;
 using System.Collections.Generic;
 

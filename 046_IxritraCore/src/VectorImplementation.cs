@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Ixritra.Engine.Core.SWIG;
-using Data = Ixritra.Framework.DataTypes.Data;
+using Data = Ixritra.Core.Data;
 
 namespace Ixritra.Core
 {

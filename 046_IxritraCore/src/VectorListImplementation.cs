@@ -6,11 +6,11 @@ namespace Ixritra.Core
     /// A list that owns its vectors. Disposing the list disposes every vector it holds but does not
     /// clear the list.
     /// </summary>
-    internal class VectorListImplementation : List<Framework.Algorithm.IVector>, IVectorList
+    internal class VectorListImplementation : List<IVector>, IVectorList
     {
         public void Dispose()
         {
-            foreach (Framework.Algorithm.IVector vv in this)
+            foreach (IVector vv in this)
                 vv.Dispose();
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.Core
@@ -284,6 +285,18 @@ namespace Ixritra.Core
                     return new Point3D(p.dX - dCellSizeX/2, p.dY - dCellSizeY/2, p.dZ - dCellSizeZ/2);
                 }
             }
+        }
+
+        /// <summary>
+        ///     The volume covered by the cells minX..maxX, minY..maxY, minZ..maxZ (inclusive
+        ///     indices), from the outer edge of the first cell to the outer edge of the last.
+        /// </summary>
+        internal Volume AlignedSubsetVolume(int minX, int minY, int minZ, int maxX, int maxY, int maxZ)
+        {
+            Point3D corner = Corner;
+            double[] sizesX = CellSizesX, sizesY = CellSizesY, sizesZ = CellSizesZ;
+            return new Volume(corner.X + sizesX.Take(minX).Sum(), corner.Y + sizesY.Take(minY).Sum(), corner.Z + sizesZ.Take(minZ).Sum(),
+                corner.X + sizesX.Take(maxX + 1).Sum(), corner.Y + sizesY.Take(maxY + 1).Sum(), corner.Z + sizesZ.Take(maxZ + 1).Sum());
         }
 
         /// <summary>

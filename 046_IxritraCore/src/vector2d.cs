@@ -348,6 +348,21 @@ namespace Ixritra.Core
     }
 
     /// <summary>
+    /// Decides which rows PruneRows removes, judged against the reference vector.
+    /// </summary>
+    public enum IVector2DPruneType
+    {
+        /// <summary>
+        /// Drops rows where the reference holds a dummy.
+        /// </summary>
+        Dummy,
+        /// <summary>
+        /// Drops rows where the reference holds a valid value.
+        /// </summary>
+        Valid
+    }
+
+    /// <summary>
     /// This owns one native IVA handle; Dispose frees it, and members used after Dispose will fail
     /// on the null handle.
     /// </summary>

@@ -286,6 +286,16 @@ public class IGrid : IDisposable {
     short ret = geoengine_corePINVOKE.IGrid_sResample(ap, pcIn, pcOut, dXo, dYo, dDx, dDy, lNx, lNy);
     return ret;
   }
+
+  public virtual short sInherit(IGrid ipSource) {
+    short ret = geoengine_corePINVOKE.IGrid_sInherit__SWIG_1(swigCPtr, IGrid.getCPtr(ipSource));
+    return ret;
+  }
+
+  public static short sClipToPolygon(IntPtr ap, string pcIn, IPPLY ipPPLY, bool bResizeToData, string pcOut) {
+    short ret = geoengine_corePINVOKE.IGrid_sClipToPolygon__SWIG_1(ap, pcIn, IPPLY.getCPtr(ipPPLY), bResizeToData, pcOut);
+    return ret;
+  }
 }
 
 }

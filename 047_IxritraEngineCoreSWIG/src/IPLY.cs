@@ -211,5 +211,12 @@ public class IPLY : IDisposable {
     short ret = geoengine_corePINVOKE.IPLY_sWriteXML(swigCPtr, IXml.getCPtr(arg0));
     return ret;
   }
+
+  // members the new generation's callers use
+  public virtual short sClipArea(bool bInside, GS_D2AREA ipArea, IPPLY ipPPLY, int lClip) {
+    short ret = geoengine_corePINVOKE.IPLY_sClipArea__SWIG_1(swigCPtr, bInside, GS_D2AREA.getCPtr(ipArea), IPPLY.getCPtr(ipPPLY), lClip);
+    if (geoengine_corePINVOKE.SWIGPendingException.Pending) throw geoengine_corePINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
 }
 }

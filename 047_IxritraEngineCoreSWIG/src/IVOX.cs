@@ -670,6 +670,11 @@ public class IVOX : IDisposable {
     return ret;
   }
 
+  public virtual short sWindowXYZ(double dMinX, double dMinY, double dMinZ, double dMaxX, double dMaxY, double dMaxZ, string pcOutputVoxelFile, bool bClipHorizontalDummies, bool bClipVerticalDummies) {
+    short ret = geoengine_corePINVOKE.IVOX_sWindowXYZ__SWIG_1(swigCPtr, dMinX, dMinY, dMinZ, dMaxX, dMaxY, dMaxZ, pcOutputVoxelFile, bClipHorizontalDummies, bClipVerticalDummies);
+    return ret;
+  }
+
   public enum VOX_XYZ {
   }
 

@@ -1402,6 +1402,9 @@ class geoengine_corePINVOKE {
   [DllImport("geoengine.core.dll", EntryPoint="CSharp_IGrid_sClipToPolygon")]
   public static extern short IGrid_sClipToPolygon(IntPtr jarg1, string jarg2, HandleRef jarg3, string jarg4);
 
+  [DllImport("geoengine.core.dll", EntryPoint="CSharp_IGrid_sClipToPolygon__SWIG_1")]
+  public static extern short IGrid_sClipToPolygon__SWIG_1(IntPtr jarg1, string jarg2, HandleRef jarg3, bool jarg4, string jarg5);
+
   [DllImport("geoengine.core.dll", EntryPoint="CSharp_IGrid_sCopy")]
   public static extern short IGrid_sCopy(HandleRef jarg1, HandleRef jarg2);
 
@@ -1437,6 +1440,9 @@ class geoengine_corePINVOKE {
 
   [DllImport("geoengine.core.dll", EntryPoint="CSharp_IGrid_sInherit")]
   public static extern short IGrid_sInherit(HandleRef jarg1, HandleRef jarg2, double jarg3, double jarg4);
+
+  [DllImport("geoengine.core.dll", EntryPoint="CSharp_IGrid_sInherit__SWIG_1")]
+  public static extern short IGrid_sInherit__SWIG_1(HandleRef jarg1, HandleRef jarg2);
 
   [DllImport("geoengine.core.dll", EntryPoint="CSharp_IGrid_sMath")]
   public static extern short IGrid_sMath(IntPtr jarg1, string jarg2, HandleRef jarg3, HandleRef jarg4);
@@ -2884,6 +2890,9 @@ class geoengine_corePINVOKE {
   [DllImport("geoengine.core.dll", EntryPoint="CSharp_IPLY_sClipArea")]
   public static extern short IPLY_sClipArea(HandleRef jarg1, bool jarg2, HandleRef jarg3, HandleRef jarg4, HandleRef jarg5);
 
+  [DllImport("geoengine.core.dll", EntryPoint="CSharp_IPLY_sClipArea__SWIG_1")]
+  public static extern short IPLY_sClipArea__SWIG_1(HandleRef jarg1, bool jarg2, HandleRef jarg3, HandleRef jarg4, int jarg5);
+
   [DllImport("geoengine.core.dll", EntryPoint="CSharp_IPLY_sClipLineInt")]
   public static extern short IPLY_sClipLineInt(HandleRef jarg1, HandleRef jarg2, HandleRef jarg3, short[] jarg4);
 
@@ -3075,6 +3084,21 @@ class geoengine_corePINVOKE {
 
   [DllImport("geoengine.core.dll", EntryPoint="CSharp_IQualeRoSWIG_bIsSiteOnline")]
   public static extern bool IQualeRoSWIG_bIsSiteOnline();
+
+  [DllImport("geoengine.core.dll", EntryPoint="CSharp_IRECTPJ_Destroy")]
+  public static extern void IRECTPJ_Destroy(HandleRef jarg1);
+
+  [DllImport("geoengine.core.dll", EntryPoint="CSharp_IRECTPJ_SampleColors__SWIG_0")]
+  public static extern void IRECTPJ_SampleColors__SWIG_0(HandleRef jarg1, uint[] jarg2, int jarg3, double[] jarg4, double[] jarg5, uint[] jarg6);
+
+  [DllImport("geoengine.core.dll", EntryPoint="CSharp_IRECTPJ_SampleColors__SWIG_1")]
+  public static extern void IRECTPJ_SampleColors__SWIG_1(HandleRef jarg1, IntPtr jarg2, int jarg3, double[] jarg4, double[] jarg5, IntPtr jarg6);
+
+  [DllImport("geoengine.core.dll", EntryPoint="CSharp_IRECTPJ_ipCreate")]
+  public static extern IntPtr IRECTPJ_ipCreate(HandleRef jarg1, HandleRef jarg2, short jarg3, int jarg4, int jarg5, double jarg6, double jarg7, double jarg8, double jarg9, ref int jarg10, ref int jarg11, ref double jarg12, ref double jarg13, ref double jarg14, ref double jarg15, uint jarg16);
+
+  [DllImport("geoengine.core.dll", EntryPoint="CSharp_IRECTPJ_sSampleLine")]
+  public static extern short IRECTPJ_sSampleLine(HandleRef jarg1, int jarg2, double[] jarg3, double[] jarg4);
 
   [DllImport("geoengine.core.dll", EntryPoint="CSharp_IREG_Destroy")]
   public static extern void IREG_Destroy(HandleRef jarg1);
@@ -3996,6 +4020,9 @@ class geoengine_corePINVOKE {
 
   [DllImport("geoengine.core.dll", EntryPoint="CSharp_IVOX_sWindowXYZ")]
   public static extern short IVOX_sWindowXYZ(HandleRef jarg1, double jarg2, double jarg3, double jarg4, double jarg5, double jarg6, double jarg7, string jarg8, bool jarg9);
+
+  [DllImport("geoengine.core.dll", EntryPoint="CSharp_IVOX_sWindowXYZ__SWIG_1")]
+  public static extern short IVOX_sWindowXYZ__SWIG_1(HandleRef jarg1, double jarg2, double jarg3, double jarg4, double jarg5, double jarg6, double jarg7, string jarg8, bool jarg9, bool jarg10);
 
   [DllImport("geoengine.core.dll", EntryPoint="CSharp_IVV_Destroy")]
   public static extern void IVV_Destroy(HandleRef jarg1);

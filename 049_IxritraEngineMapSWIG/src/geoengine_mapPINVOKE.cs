@@ -1538,6 +1538,126 @@ class geoengine_mapPINVOKE {
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_clipinfo_vector_setitem")]
   public static extern void clipinfo_vector_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
 
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_Add")]
+  public static extern void data_attribute_vector_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_AddRange")]
+  public static extern void data_attribute_vector_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_Clear")]
+  public static extern void data_attribute_vector_Clear(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_GetRange")]
+  public static extern IntPtr data_attribute_vector_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_Insert")]
+  public static extern void data_attribute_vector_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_InsertRange")]
+  public static extern void data_attribute_vector_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_RemoveAt")]
+  public static extern void data_attribute_vector_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_RemoveRange")]
+  public static extern void data_attribute_vector_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_Repeat")]
+  public static extern IntPtr data_attribute_vector_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_Reverse__SWIG_0")]
+  public static extern void data_attribute_vector_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_Reverse__SWIG_1")]
+  public static extern void data_attribute_vector_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_SetRange")]
+  public static extern void data_attribute_vector_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_capacity")]
+  public static extern uint data_attribute_vector_capacity(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_getitem")]
+  public static extern IntPtr data_attribute_vector_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_getitemcopy")]
+  public static extern IntPtr data_attribute_vector_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_reserve")]
+  public static extern void data_attribute_vector_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_setitem")]
+  public static extern void data_attribute_vector_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_attribute_vector_size")]
+  public static extern uint data_attribute_vector_size(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_attributes_get")]
+  public static extern IntPtr data_feature_attributes_get(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_attributes_set")]
+  public static extern void data_feature_attributes_set(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_name_get")]
+  public static extern IntPtr data_feature_name_get(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_name_set")]
+  public static extern void data_feature_name_set(HandleRef jarg1, string jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_Add")]
+  public static extern void data_feature_vector_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_AddRange")]
+  public static extern void data_feature_vector_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_Clear")]
+  public static extern void data_feature_vector_Clear(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_GetRange")]
+  public static extern IntPtr data_feature_vector_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_Insert")]
+  public static extern void data_feature_vector_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_InsertRange")]
+  public static extern void data_feature_vector_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_RemoveAt")]
+  public static extern void data_feature_vector_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_RemoveRange")]
+  public static extern void data_feature_vector_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_Repeat")]
+  public static extern IntPtr data_feature_vector_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_Reverse__SWIG_0")]
+  public static extern void data_feature_vector_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_Reverse__SWIG_1")]
+  public static extern void data_feature_vector_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_SetRange")]
+  public static extern void data_feature_vector_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_capacity")]
+  public static extern uint data_feature_vector_capacity(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_getitem")]
+  public static extern IntPtr data_feature_vector_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_getitemcopy")]
+  public static extern IntPtr data_feature_vector_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_reserve")]
+  public static extern void data_feature_vector_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_setitem")]
+  public static extern void data_feature_vector_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_data_feature_vector_size")]
+  public static extern uint data_feature_vector_size(HandleRef jarg1);
+
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_delete_EndsOptions")]
   public static extern void delete_EndsOptions(HandleRef jarg1);
 
@@ -1571,6 +1691,18 @@ class geoengine_mapPINVOKE {
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_delete_clipinfo_vector")]
   public static extern void delete_clipinfo_vector(HandleRef jarg1);
 
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_delete_data_attribute")]
+  public static extern void delete_data_attribute(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_delete_data_attribute_vector")]
+  public static extern void delete_data_attribute_vector(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_delete_data_feature")]
+  public static extern void delete_data_feature(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_delete_data_feature_vector")]
+  public static extern void delete_data_feature_vector(HandleRef jarg1);
+
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_delete_group_2d_info")]
   public static extern void delete_group_2d_info(HandleRef jarg1);
 
@@ -1582,6 +1714,12 @@ class geoengine_mapPINVOKE {
 
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_delete_group_3d_vector")]
   public static extern void delete_group_3d_vector(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_delete_identify_results")]
+  public static extern void delete_identify_results(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_delete_identify_results_vector")]
+  public static extern void delete_identify_results_vector(HandleRef jarg1);
 
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_delete_interpretation_geometry")]
   public static extern void delete_interpretation_geometry(HandleRef jarg1);
@@ -1862,6 +2000,72 @@ class geoengine_mapPINVOKE {
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_group_3d_vector_size")]
   public static extern uint group_3d_vector_size(HandleRef jarg1);
 
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_features_get")]
+  public static extern IntPtr identify_results_features_get(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_features_set")]
+  public static extern void identify_results_features_set(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_name_get")]
+  public static extern IntPtr identify_results_name_get(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_name_set")]
+  public static extern void identify_results_name_set(HandleRef jarg1, string jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_Add")]
+  public static extern void identify_results_vector_Add(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_AddRange")]
+  public static extern void identify_results_vector_AddRange(HandleRef jarg1, HandleRef jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_Clear")]
+  public static extern void identify_results_vector_Clear(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_GetRange")]
+  public static extern IntPtr identify_results_vector_GetRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_Insert")]
+  public static extern void identify_results_vector_Insert(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_InsertRange")]
+  public static extern void identify_results_vector_InsertRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_RemoveAt")]
+  public static extern void identify_results_vector_RemoveAt(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_RemoveRange")]
+  public static extern void identify_results_vector_RemoveRange(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_Repeat")]
+  public static extern IntPtr identify_results_vector_Repeat(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_Reverse__SWIG_0")]
+  public static extern void identify_results_vector_Reverse__SWIG_0(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_Reverse__SWIG_1")]
+  public static extern void identify_results_vector_Reverse__SWIG_1(HandleRef jarg1, int jarg2, int jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_SetRange")]
+  public static extern void identify_results_vector_SetRange(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_capacity")]
+  public static extern uint identify_results_vector_capacity(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_getitem")]
+  public static extern IntPtr identify_results_vector_getitem(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_getitemcopy")]
+  public static extern IntPtr identify_results_vector_getitemcopy(HandleRef jarg1, int jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_reserve")]
+  public static extern void identify_results_vector_reserve(HandleRef jarg1, uint jarg2);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_setitem")]
+  public static extern void identify_results_vector_setitem(HandleRef jarg1, int jarg2, HandleRef jarg3);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_identify_results_vector_size")]
+  public static extern uint identify_results_vector_size(HandleRef jarg1);
+
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_interpretation_geometry_shapeGUID_get")]
   public static extern Guid interpretation_geometry_shapeGUID_get(HandleRef jarg1);
 
@@ -2030,6 +2234,30 @@ class geoengine_mapPINVOKE {
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_clipinfo_vector__SWIG_1")]
   public static extern IntPtr new_clipinfo_vector__SWIG_1(int jarg1);
 
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_data_attribute")]
+  public static extern IntPtr new_data_attribute();
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_data_attribute_vector__SWIG_0")]
+  public static extern IntPtr new_data_attribute_vector__SWIG_0();
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_data_attribute_vector__SWIG_1")]
+  public static extern IntPtr new_data_attribute_vector__SWIG_1(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_data_attribute_vector__SWIG_2")]
+  public static extern IntPtr new_data_attribute_vector__SWIG_2(int jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_data_feature")]
+  public static extern IntPtr new_data_feature(string jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_data_feature_vector__SWIG_0")]
+  public static extern IntPtr new_data_feature_vector__SWIG_0();
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_data_feature_vector__SWIG_1")]
+  public static extern IntPtr new_data_feature_vector__SWIG_1(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_data_feature_vector__SWIG_2")]
+  public static extern IntPtr new_data_feature_vector__SWIG_2(int jarg1);
+
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_group_2d_info")]
   public static extern IntPtr new_group_2d_info();
 
@@ -2053,6 +2281,18 @@ class geoengine_mapPINVOKE {
 
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_group_3d_vector__SWIG_2")]
   public static extern IntPtr new_group_3d_vector__SWIG_2(int jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_identify_results")]
+  public static extern IntPtr new_identify_results(string jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_identify_results_vector__SWIG_0")]
+  public static extern IntPtr new_identify_results_vector__SWIG_0();
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_identify_results_vector__SWIG_1")]
+  public static extern IntPtr new_identify_results_vector__SWIG_1(HandleRef jarg1);
+
+  [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_identify_results_vector__SWIG_2")]
+  public static extern IntPtr new_identify_results_vector__SWIG_2(int jarg1);
 
   [DllImport("geoengine.map.dll", EntryPoint="CSharp_new_interpretation_geometry")]
   public static extern IntPtr new_interpretation_geometry();

@@ -1,5 +1,5 @@
 using System;
-using Ixritra.SWIG.Geolib;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.Core
 {
@@ -92,5 +92,11 @@ namespace Ixritra.Core
 
         [Obsolete("This will be either removed or go into a Utility.", false)]
         int GetCRC();
+
+        IStatistics GetStatistics();
+        IVector GetValuesAtPoints(IVector xV, IVector yV);
+        void InheritCoordinateSystem(ICoordinateSystem coord, double cellSize, double pctExpansion);
+        void InheritCoordinateSystem(IGrid source);
+        void TransferPositionTo3DOrientation();
     }
 }

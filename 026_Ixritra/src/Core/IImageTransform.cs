@@ -13,5 +13,13 @@ namespace Ixritra.Core
         /// </summary>
         /// <param name="value">Current value</param>
         Color GetColorForValue(double value);
+
+        bool hasTransform();
+        void SetLinear(double minimum, double maximum, double contour);
+        void SetLogLinear(double minimum, double maximum, double contour);
+        void SetEqualArea(IStatistics stats, double contour);
+        void SetNormal(double stdDev, double mean, double expansion, double contour);
+        void Serialize(string filename);
+        void SerializeAsZoneFile(string filename);
     }
 }

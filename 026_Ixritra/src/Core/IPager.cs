@@ -1,5 +1,5 @@
 using System;
-using Ixritra.Data;
+using static Ixritra.Core.Data;
 
 namespace Ixritra.Core
 {
@@ -111,5 +111,9 @@ namespace Ixritra.Core
         /// Returns a new statistics object that the caller must dispose.
         /// </summary>
         IStatistics GetStatistics();
+
+        void InterpolateLinear(double valueToRollOffTo, int rollDistance, int mxF, int mxP, double absLimitOnAmplitudes, double absLimitOnEdgeAmplitudes, int edgeWidth);
+        void InterpolateSquare(double valueToRollOffTo, int rollDistance, int mxF, int mxP, double absLimitOnAmplitudes, double absLimitOnEdgeAmplitudes, int edgeWidth);
+        void Replace(double valueToSearchFor, double valueToReplaceWith);
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Ixritra.SWIG.Geolib;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.Core
 {
@@ -31,7 +31,6 @@ namespace Ixritra.Core
         /// </summary>
         void SetPoints(IList<Point2D> points);
 
-
         /// <summary>
         /// Returns the polygon's coordinate system.
         /// </summary>
@@ -51,5 +50,9 @@ namespace Ixritra.Core
         /// Returns the IPLY value.
         /// </summary>
         IPLY IPLY { get;  }
+
+        void ChangeCoordinateSystem(ICoordinateSystem coord);
+        void ClipToArea(Area area, IPolygonList polygonList);
+        void ClipLine(Point2D p1, Point2D p2, IVector x, IVector y, out bool isFirstPointOfLineInsidePolygon);
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using Ixritra.SWIG.Geolib;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.Core
 {
@@ -62,5 +62,7 @@ namespace Ixritra.Core
         /// </summary>
         /// <param name="fileName">The file path to save the polygon file to.</param>
         void Save(string fileName);
+
+        void Reproject(ICoordinateSystem newCoordinateSystem);
     }
 }

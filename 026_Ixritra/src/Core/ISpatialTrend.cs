@@ -1,5 +1,5 @@
 using System;
-using Ixritra.SWIG.Geolib;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.Core
 {

@@ -173,5 +173,9 @@ namespace Ixritra.Core
         /// <param name="vector">vector of data, must be double data type.</param>
         /// <remarks>Includes data vector into the statistics computation with user specified initialization parameters.</remarks>
         void AddData(IVector vector);
+
+        double NonDummyPercentage { get; }
+        double DummyPercentage { get; }
+        void InitHistogramBins(int binCount, double minValue, double maxValue);
     }
 }

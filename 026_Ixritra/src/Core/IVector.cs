@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Ixritra.Data;
+using static Ixritra.Core.Data;
 
 namespace Ixritra.Core
 {
@@ -256,5 +256,14 @@ namespace Ixritra.Core
         /// Gets the statistics of the specified vector.
         /// </summary>
         IStatistics GetStatistics();
+
+        int ItemSize { get; }
+        void DummyOutsideRangeWithInclusiveBounds(double min, double max);
+        int FindFristDummyFromStart(int start, int end);
+        int FindFristNonDummyFromStart(int start, int end);
+        int FindFristDummyFromEnd(int start, int end);
+        int FindFristNonDummyFromEnd(int start, int end);
+        IStatistics GetExactStatistics();
+        void Interpolate(InterpolationMethod interpolationMethod, EdgeInterpolationMethod edgeInterpolationMethod);
     }
 }

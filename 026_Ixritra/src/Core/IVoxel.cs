@@ -108,7 +108,7 @@ namespace Ixritra.Core
         /// </summary>
         /// <param name="outputFileName">Name of the output file that will contain the interpolated voxel.  Can be the same's as the original voxel's to interpolate in place.</param>
         /// <param name="fillValue">Dummies value to fill in with.</param>
-        void Interpolate(string outputFileName, double fillValue);
+        void Interpolate(string outputFileName, int interpOption, double fillValue);
 
         /// <summary>
         /// True if this is a thematic voxel.
@@ -116,5 +116,17 @@ namespace Ixritra.Core
         bool IsThematic { get; }
 
         #endregion
+
+        void GridFillInterpolate(string outputFileName, double fillValue);
+        bool IsVectorVoxel { get; }
+        void SetCoordinateSystem(ICoordinateSystem cs);
+        void SetOrigin(Point3D origin);
+        IStatistics GetExactStatistics();
+        void ExtractDEM(string outputGridFileName);
+        void GetVectorVoxelVectors(IVector locations, IVector vectors, double cutoff, int maxVectors, out int decimation);
+        void TransferPositionTo3DOrientation();
+        void ExportXml(string destination);
+        void LinearInterpolateAlongAxis(string outputFilename, int axis, int edgeControl, double fillValue);
+        void GenerateConstantCopy(string outputFilename, double value);
     }
 }

@@ -1,5 +1,6 @@
+using System.Collections.Generic;
 using Ixritra.Core;
-using Ixritra.SWIG.Geolib;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.CoreMocking
 {
@@ -21,6 +22,9 @@ namespace Ixritra.CoreMocking
         /// </summary>
         System.Collections.Generic.IList<System.Collections.Generic.KeyValuePair<string, string>>
             ListUnitsWithDescription();
+
+        IList<string> ListCoordinateSystems();
+        IList<string> ListLocalDatumsByName(string datumFilter);
     }
 
     /// <summary>
@@ -30,10 +34,12 @@ namespace Ixritra.CoreMocking
     public interface ICoordinateSystemMethods
     {
         Ixritra.Core.ICoordinateSystem Create();
-        Ixritra.Core.ICoordinateSystem Create(Ixritra.SWIG.Geolib.IIPJ ipj);
+        Ixritra.Core.ICoordinateSystem Create(Ixritra.Engine.Core.SWIG.IIPJ ipj);
         Ixritra.Core.ICoordinateSystem CreateLL();
         Ixritra.Core.ICoordinateSystem CreateFromXML(string xml);
         Ixritra.Core.ICoordinateSystem CreateFromXMLFile(string xmlFileName);
         Ixritra.Core.ICoordinateSystem CreateFromWMSCoordinateString(string wmsString);
+
+        ICoordinateSystem Create(System.IntPtr ipj, bool destroy);
     }
 }

@@ -1,5 +1,5 @@
 using Ixritra.Core;
-using Ixritra.SWIG.Geolib;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.CoreMocking
 {

@@ -18,9 +18,13 @@ namespace Ixritra.CoreMocking
         /// Writes a new file; the input file is not changed.
         /// </summary>
         void ReprojectAndWindow(string inputFileName, string outputFileName, ICoordinateSystem newCoordinateSystem, Area newArea);
-        void ClipToPolygon(string inputFileName, string outputFileName, IPolygonList polygon);
+        void ClipToPolygon(string inputFileName, string outputFileName, IPolygonList polygon, bool resizeToData);
         void Copy(string inputFileName, string outputFileName);
         void Delete(string fileName);
         IStatistics GetPolygonStatistics(string gridFileName, string polygonFileName);
+
+        void Math(string expression, System.Collections.Generic.IDictionary<string, IGrid> inputs);
+        void ReprojectReInterpolateAndWindow(string inputFileName, string outputFileName, ICoordinateSystem newCoordinateSystem, Area newArea, double cellSizeX, double cellSizeY);
+        void Resample(string inputFileName, string outputFileName, double originX, double originY, double dX, double dY, int nX, int nY);
     }
 }

@@ -1,5 +1,5 @@
 using Ixritra.Core;
-using Ixritra.SWIG.Geolib;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.CoreMocking
 {
@@ -9,5 +9,9 @@ namespace Ixritra.CoreMocking
     public interface IImageTransformMethods
     {
         bool IsValidTransformFile(string fileName);
+
+        IImageTransform Create();
+        IImageTransform GridZone(string colourTable, TransformMethod method, double contour, params string[] gridFileNames);
+        IImageTransform OpenReadOnly(string fileName);
     }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Ixritra.Core;
-using Ixritra.Core.Data;
-using Ixritra.SWIG.Geolib;
+using static Ixritra.Core.Data;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.CoreMocking
 {

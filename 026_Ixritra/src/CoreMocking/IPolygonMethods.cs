@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Ixritra.Core;
-using Ixritra.SWIG.Geolib;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.CoreMocking
 {

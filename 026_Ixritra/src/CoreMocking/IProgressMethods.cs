@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Ixritra.Core;
-using Ixritra.Core.Progress;
+using static Ixritra.Core.Progress;
 
 namespace Ixritra.CoreMocking
 {

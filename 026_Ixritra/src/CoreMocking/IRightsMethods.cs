@@ -13,10 +13,6 @@ namespace Ixritra.CoreMocking
         bool HaveLicenseRight(Rights.Right right);
         bool IsLicenseSupported();
 
-        string GetCurrentLicenseUserName();
-
-        string GetCurrentLicenseUserCompany();
-
         bool IsQualeRoSignedIn();
 
         void QualeRoSignIn();
@@ -27,22 +23,19 @@ namespace Ixritra.CoreMocking
 
         string QualeRoGetEmail();
 
-        int QualeRoGetAvailableTokens();
-
-        /// <summary>
-        /// Parameters map each name to a list of values; returns the token cost.
-        /// </summary>
-        int QualeRoGetQuoteCost(string serviceName, Dictionary<string, List<String>> dictionaryOfParameters);
-        
-        /// <summary>
-        /// Accepting a quote returns the ticket ID for the request.
-        /// </summary>
-        int QualeRoAcceptQuoteAndGetTicketId(string serviceName, Dictionary<string, List<String>> dictionaryOfParameters);
-        
         /// <summary>
         /// Returns the bitmap together with the area it covers.
         /// </summary>
         Tuple<Bitmap, Area> QualeRoRenderServerImage(string type, string url, string layerId, Area area, ICoordinateSystem coordinateSystem,
                                                             int sizeX, int sizeY);
+
+        bool IsSiteOnline();
+        bool QualeRoGetTicket(string serviceName, Dictionary<string, List<string>> dictionaryOfParameters, out string ticketIdentifier, out string missingRights, out string missingRightsErrorStr);
+        bool QualeRoGetRights(Rights.Product productName, out Dictionary<string, double> listOfRightsAndDaysLeft);
+        string QualeRoGetProfileUrl();
+        string QualeRoGetPurchaseUrl(string rights);
+        void AuthenticateAndNavigate(string url);
+        void LogPerformance(string eventType, string eventName, string version, Dictionary<string, string> parameters);
+        System.IDisposable MakeMathExpressionLogFilterContext();
     }
 }

@@ -1,5 +1,5 @@
 using Ixritra.Core;
-using Ixritra.SWIG.Geolib;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.CoreMocking
 {
@@ -8,6 +8,6 @@ namespace Ixritra.CoreMocking
     /// </summary>
     public interface ISettingsMethods
     {
-        ISettings Create(IINI ini);
+        ISettings Create(Ixritra.Engine.Core.SWIG.IINI ini);
     }
 }

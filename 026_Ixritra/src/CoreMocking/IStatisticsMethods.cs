@@ -8,5 +8,7 @@ namespace Ixritra.CoreMocking
         /// Statistics factory seam.
         /// </summary>
         IStatistics Create();
+
+        IStatistics CreateExact();
     }
 }

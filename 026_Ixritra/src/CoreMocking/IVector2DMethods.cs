@@ -1,5 +1,5 @@
 using Ixritra.Core;
-using Ixritra.Core.Data;
+using static Ixritra.Core.Data;
 
 namespace Ixritra.CoreMocking
 {

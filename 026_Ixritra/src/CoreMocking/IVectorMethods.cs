@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Ixritra.Core;
-using Ixritra.Core.Data;
+using static Ixritra.Core.Data;
 
 namespace Ixritra.CoreMocking
 {
@@ -9,6 +9,7 @@ namespace Ixritra.CoreMocking
     /// </summary>
     public interface IVectorMethods
     {
+        IVector Create(System.IntPtr hVV);
         IVector Create(double[] values);
         IVector Create(float[] values);
         IVector Create(int[] values);
@@ -25,5 +26,8 @@ namespace Ixritra.CoreMocking
         /// Works across the list together, so the vectors stay aligned with one another.
         /// </summary>
         void RemoveDummies(IList<IVector> vectorList);
+
+        IVector CreateGXX(System.IntPtr hGVV);
+        void Spline(IVector X, IVector Y, IVector newY, int outputLength, double startingLocation, double separationDistance, double maximumGapToInterpolate, double distanceToExtend, SplineMethod splineMethod);
     }
 }

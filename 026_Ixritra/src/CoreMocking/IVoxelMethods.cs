@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Ixritra.Core;
-using Ixritra.Core.Data;
-using Ixritra.SWIG.Geolib;
+using static Ixritra.Core.Data;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.CoreMocking
 {
@@ -61,5 +61,18 @@ namespace Ixritra.CoreMocking
         /// bClipDummies controls whether dummy cells take part in the clip.
         /// </summary>
         void ClipToPolygon(string inputFileName, IPolygonList polygon, string outputFileName, bool bClipDummies);
+
+        void CreateVectorVoxel(string xVoxel, string yVoxel, string zVoxel, double inc, double dec, bool rotated, string outputFileName);
+        void ExtractRotatedVoxelsFromVectorVoxel(string vectorVoxelFileName, double inc, double dec, string xVoxel, string yVoxel, string zVoxel);
+        void ExtractVoxelsFromVectorVoxel(string vectorVoxelFileName, bool rotated, string xVoxel, string yVoxel, string zVoxel, out double inc, out double dec);
+        void GenerateConstantValue(string outputFilename, double value, Point3I cellCounts, Data.DataType type, Point3D origin, Point3D cellSizes, ICoordinateSystem ipj);
+        void GetLimits(string inputFileName, out int minx, out int miny, out int minz, out int maxx, out int maxy, out int maxz);
+        Volume GetLimitsXYZ(string inputFileName);
+        void GetVectorVoxelRotationInfo(string vectorVoxelFileName, out bool rotated, out double inc, out double dec);
+        bool HasSameGeometry(string voxel1, string voxel2);
+        void Math(IDictionary<string, string> variables, string formula, string masterVoxelName, string masterVoxelVariable, string outputVoxelName, string outputVoxelVariable, Data.DataType outputDataType, VoxelInterpolationMethod interpolation);
+        void WindowToCellIndices(string inputFileName, int minX, int minY, int minZ, int maxX, int maxY, int maxZ, string outputFileName, bool bClipHorizontalDummies, bool bClipVerticalDummies);
+        void WindowToVolume(string inputFileName, Volume volume, string outputFileName, bool bClipDummies);
+        void WindowToVolume(string inputFileName, Volume volume, string outputFileName, bool bClipHorizontalDummies, bool bClipVerticalDummies);
     }
 }

@@ -14,7 +14,7 @@ namespace Ixritra.Map
         /// Swappable factory so tests can replace the native view creation used by the internal
         /// constructor.
         /// </summary>
-        internal static Func<IMap, string, MVIEW_MODE, IMView> CreateIMView = (map, name, mode) => IMView.ipCreate(map, name, mode);
+        internal static Func<Engine.Map.SWIG.IMap, string, MVIEW_MODE, IMView> CreateIMView = (map, name, mode) => IMView.ipCreate(map, name, mode);
 
         private IMView mview;
 
@@ -24,7 +24,7 @@ namespace Ixritra.Map
         /// Creates its own view from the map and mode. The other constructor shares a view owned by
         /// the caller.
         /// </summary>
-        internal MapPlaneImplementation(IMap map, string name, MVIEW_MODE mode)
+        internal MapPlaneImplementation(Engine.Map.SWIG.IMap map, string name, MVIEW_MODE mode)
         {
             mview = CreateIMView(map, name, mode);
             Name = name;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Ixritra.Data;
+using static Ixritra.Core.Data;
 using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.Core.Interface.Prototype
@@ -73,7 +73,7 @@ namespace Ixritra.Core.Interface.Prototype
         /// http://msdn.microsoft.com/en-us/library/s1ax56ch(v=VS.80).aspx
         /// </summary>
         /// <typeparam name="T">Vector Type</typeparam>
-        public class Vector<T> : Interface.Prototype.Collection, IVectorBuiltOnVV, Interface.Prototype.IVector<T>, ICollection, IDisposable
+        public class Vector<T> : Interface.Prototype.Collection, IVectorBuiltOnVV, IVector<T>, ICollection, IDisposable
             where T : struct
         {
 

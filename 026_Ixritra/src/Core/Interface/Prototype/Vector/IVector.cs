@@ -10,7 +10,7 @@ namespace Ixritra.Core.Interface.Prototype.Vector
         /// <summary>
         /// The wrapped native vector that this vector's data lives in.
         /// </summary>
-        SWIG.Geolib.IVV BaseVV { get; }
+        Engine.Core.SWIG.IVV BaseVV { get; }
     }
 
     /// <summary>

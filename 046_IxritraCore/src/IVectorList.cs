@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Ixritra.Core
+{
+    /// <summary>
+    /// A list of vectors; disposing it disposes the vectors.
+    /// </summary>
+    public interface IVectorList : System.IDisposable, IList<IVector>
+    {
+    }
+}

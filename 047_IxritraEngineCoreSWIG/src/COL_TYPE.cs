@@ -1,0 +1,9 @@
+// Written in SWIG's form from its callers: the generated proxy for this native type is not in the source.
+namespace Ixritra.Engine.Core.SWIG {
+
+public enum COL_TYPE {
+  NULL = 0,
+  RGB = 1,
+}
+
+}
