@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 
+using GeoEngine.Core.GXNet;
 namespace Ixritra.GXNet
 {
     /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Ixritra.SWIG.Geolib;
+using Ixritra.Engine.Map.SWIG;
 
 
 namespace Ixritra.Managed

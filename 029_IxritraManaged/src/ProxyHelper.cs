@@ -27,7 +27,7 @@ namespace Ixritra.Managed
         /// </summary>
         static void EnsureInit()
         {
-            using (Ixritra.SWIG.Geolib.ProxySettings ps = Ixritra.SWIG.Geolib.ISys.GetProxySettings())
+            using (Ixritra.Engine.Core.SWIG.ProxySettings ps = Ixritra.Engine.Core.SWIG.ISys.GetProxySettings())
             {
                 if (firstInit ||
                     useProxySetting != ps.useProxy ||
@@ -60,7 +60,7 @@ namespace Ixritra.Managed
             string bypass = string.Empty;
             // If we are running tests we use a socket in our Mock version of HttpWebRequest which means
             // we cannot use any of the advanced stuff like Windows Credentials.
-            if (!Ixritra.SWIG.Geolib.ISys.bTestingSystemMode())
+            if (!Ixritra.Engine.Core.SWIG.ISys.bTestingSystemMode())
             {
                 // If no proxy is configured in the application, the system proxy is probed, and if
                 // one is found it is used through the Windows settings.
@@ -151,7 +151,7 @@ namespace Ixritra.Managed
                 else
                     // Bypass lists are not supported in Windows proxy settings.
                     webReq.Proxy = new WebProxy(
-                        string.Format(_n("{0}:{1}"), proxyAddress, proxyPort.ToString()), !Ixritra.SWIG.Geolib.ISys.bTestingSystemMode());
+                        string.Format(_n("{0}:{1}"), proxyAddress, proxyPort.ToString()), !Ixritra.Engine.Core.SWIG.ISys.bTestingSystemMode());
 
 
                 if (Credentials != null)

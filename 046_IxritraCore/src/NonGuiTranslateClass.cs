@@ -1,3 +1,5 @@
+using Ixritra.GX.Controls.Helpers;
+
 namespace Ixritra.Core
 {
     /// <summary>
@@ -19,9 +21,9 @@ namespace Ixritra.Core
         /// </returns>
         protected string _(string stringToBeTranslated)
         {
-            // The translation lookup (LanguageUtil) lives in the GX controls library, which this
-            // core library does not reference; the text is returned as it stands.
-            return stringToBeTranslated;
+            // The type of the instance is passed, so a derived class looks up its translations
+            // under its own type, not under this base class.
+            return LanguageUtil.Translate(stringToBeTranslated, GetType());
         }
 
         /// <summary>

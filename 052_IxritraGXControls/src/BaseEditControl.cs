@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using Ixritra.GX.DotNetCommon;
 using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Controls

@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using Ixritra.Desktop.GXNet;
-using Ixritra.GUI.GXNet;
 using Ixritra.DotNetTools;
-using Ixritra.Desktop.Translation;
-using Ixritra.DotNetTools.Utility;
 
 using GeoEngine.Core.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Controls
 {
@@ -575,7 +574,9 @@ namespace Ixritra.GX.Controls
         #region Event handlers
         private void BaseForm_MouseHover(object sender, EventArgs e)
         {
-            foreach(Control ctrl in this.Controls)
+            // A copy of the list is walked: under Mono GetError adds the provider's icon control to
+            // the form's Controls, and walking the live list would never end.
+            foreach(Control ctrl in new List<Control>(this.Controls.Cast<Control>()))
             {
                 String error = ControlErrorProvider.GetError(ctrl);
                 if (!string.IsNullOrEmpty(error))

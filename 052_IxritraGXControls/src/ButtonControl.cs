@@ -15,7 +15,7 @@ namespace Ixritra.GX.Controls
     /// protected Clear methods.
     /// </summary>
     [
-    System.ComponentModel.Designer(typeof(ButtonBaseDesigner)),
+    System.ComponentModel.Designer("System.Windows.Forms.Design.ButtonBaseDesigner, System.Design"),
     System.Drawing.ToolboxBitmap(typeof(ButtonControl),"ButtonControl.bmp"),
     System.ComponentModel.ToolboxItem(true)
     ]

@@ -7,6 +7,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 
 using GeoEngine.Core.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Controls
 {

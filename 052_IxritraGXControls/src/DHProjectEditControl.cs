@@ -4,6 +4,7 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using Ixritra.GX.Controls.Design;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Controls
 {
@@ -183,6 +184,44 @@ namespace Ixritra.GX.Controls
             return base.bIsValid(ref strError);
         }
 
+
+        /// <summary>
+        /// An empty location fails only when the control is required; an open control also needs
+        /// the collar database to exist.
+        /// </summary>
+        private bool bValidate(ref string strPath, ref string strError)
+        {
+            strError = "";
+            strPath = DHCollarLocation;
+            if (strPath.Length == 0)
+            {
+                if (m_bRequired)
+                {
+                    strError = _("A drill hole project is required.");
+                    return false;
+                }
+                return true;
+            }
+            if (m_bOpenFile && !File.Exists(strPath) && !Directory.Exists(strPath))
+            {
+                strError = String.Format(_("A drill hole project does not exist at \"{0}\"."), strPath);
+                return false;
+            }
+            return true;
+        }
+
+        private void btnBrowse_Click(object sender, System.EventArgs e)
+        {
+            using (BrowseDHProject dlg = new BrowseDHProject(!m_bOpenFile))
+            {
+                dlg.DHCollarLocation = DHCollarLocation;
+                dlg.Text = BrowseQuery;
+                if (dlg.ShowDialog(this.ParentForm) == DialogResult.OK)
+                {
+                    DHCollarLocation = dlg.DHCollarLocation;
+                }
+            }
+        }
 
         #region IStringControl Members
 

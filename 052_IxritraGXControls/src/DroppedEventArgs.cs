@@ -1,5 +1,4 @@
 using System;
-using GeoEngine.DataDesktop;
 
 namespace Ixritra.GX.Controls
 {

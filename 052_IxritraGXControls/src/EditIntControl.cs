@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Ixritra.GX.Controls.Design;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Controls
 {

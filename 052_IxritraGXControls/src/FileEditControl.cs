@@ -9,6 +9,7 @@ using System.Drawing.Text;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Controls
 {
@@ -1079,7 +1080,7 @@ namespace Ixritra.GX.Controls
                             {
                                 nType = 2;
                             }
-                            GetDATDefaults(nType, m_bOpenFile, out strDefault, out strDefaultExt);
+                            GetDATDefaults(nType, m_bOpenFile, ref strDefault, ref strDefaultExt);
                         }
                         else if (m_eFilters[0] == Ixritra.GX.Controls.Helpers.FileFilters.GRD)
                         {
@@ -1170,7 +1171,7 @@ namespace Ixritra.GX.Controls
                             {
                                 nType = 2;
                             }
-                            GetDATDefaults(nType, m_bOpenFile, out strDefaultExt, out strTempType);
+                            GetDATDefaults(nType, m_bOpenFile, ref strDefaultExt, ref strTempType);
                         }
                         else
                         {
@@ -1184,11 +1185,11 @@ namespace Ixritra.GX.Controls
                             // -- This prevents an out of memory exception when Overlays tries to test for unique identifier filenames during validation
                             if (m_eFilters[0] == Ixritra.GX.Controls.Helpers.FileFilters.NONE)
                             {
-                                GetFileFilter(1, out strType, out strDesc, out strDefaultExt, out nSkip);
+                                GetFileFilter(1, ref strType, ref strDesc, ref strDefaultExt, ref nSkip);
                             }
                             else
                             {
-                                GetFileFilter((int)m_eFilters[0], out strType, out strDesc, out strDefaultExt, out nSkip);
+                                GetFileFilter((int)m_eFilters[0], ref strType, ref strDesc, ref strDefaultExt, ref nSkip);
                             }
 
                         }
@@ -1704,6 +1705,7 @@ namespace Ixritra.GX.Controls
         /// <returns>True if the user selected a filename, false otherwise.</returns>
         private bool OpenFileDialog(out string strReturn)
         {
+            strReturn = string.Empty;
             string strDefault = m_strDefault;
 
             string strDefaultFileName;
@@ -1759,33 +1761,33 @@ namespace Ixritra.GX.Controls
                 {
                     if (m_bMulti)
                     {
-                        return bMultiGridOpen(this.ParentForm, BrowseQuery, strDefault, out strReturn);
+                        return bMultiGridOpen(this.ParentForm, BrowseQuery, strDefault, ref strReturn);
                     }
                     else
                     {
-                        return bGridOpen(this.ParentForm, BrowseQuery, strDefault, out strReturn);
+                        return bGridOpen(this.ParentForm, BrowseQuery, strDefault, ref strReturn);
                     }
                 }
                 else if (m_eFilters[0] == Ixritra.GX.Controls.Helpers.FileFilters.ImageFilters)
                 {
                     if (m_bMulti)
                     {
-                        return bMultiImageOpen(this.ParentForm, BrowseQuery, strDefault, out strReturn);
+                        return bMultiImageOpen(this.ParentForm, BrowseQuery, strDefault, ref strReturn);
                     }
                     else
                     {
-                        return bImageOpen(this.ParentForm, BrowseQuery, strDefault, out strReturn);
+                        return bImageOpen(this.ParentForm, BrowseQuery, strDefault, ref strReturn);
                     }
                 }
                 else
                 {
                     if (m_bMulti)
                     {
-                        return bMultiDatOpen(this.ParentForm, BrowseQuery, strDefault, out strReturn);
+                        return bMultiDatOpen(this.ParentForm, BrowseQuery, strDefault, ref strReturn);
                     }
                     else
                     {
-                        return bDatOpen(this.ParentForm, BrowseQuery, strDefault, out strReturn);
+                        return bDatOpen(this.ParentForm, BrowseQuery, strDefault, ref strReturn);
                     }
                 }
             }
@@ -1793,11 +1795,11 @@ namespace Ixritra.GX.Controls
             {
                 if (m_bMulti)
                 {
-                    return bMultiFileOpen(this.ParentForm, BrowseQuery, m_eFilters, strDefault, out strReturn);
+                    return bMultiFileOpen(this.ParentForm, BrowseQuery, m_eFilters, strDefault, ref strReturn);
                 }
                 else
                 {
-                    return bFileOpen(this.ParentForm, BrowseQuery, m_eFilters, strDefault, out strReturn);
+                    return bFileOpen(this.ParentForm, BrowseQuery, m_eFilters, strDefault, ref strReturn);
                 }
             }
         }
@@ -1810,6 +1812,7 @@ namespace Ixritra.GX.Controls
         /// <returns>True if the user selected a filename, false otherwise.</returns>
         private bool SaveFileDialog(out string strReturn)
         {
+            strReturn = string.Empty;
             string strDefault = "";
 
             strDefault = Ixritra.GX.Controls.Helpers.FileUtil.FromFileParts(new Ixritra.GX.Controls.Helpers.FileUtil.FileParts() { Drive = m_strVolume, Directory = m_strDirectory, Name = string.Empty, Ext = string.Empty, Qualifiers = string.Empty });
@@ -1829,33 +1832,33 @@ namespace Ixritra.GX.Controls
                 {
                     if (m_bMulti)
                     {
-                        return bMultiGridSave(this.ParentForm, BrowseQuery, strDefault, out strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
+                        return bMultiGridSave(this.ParentForm, BrowseQuery, strDefault, ref strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
                     }
                     else
                     {
-                        return bGridSave(this.ParentForm, BrowseQuery, strDefault, out strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
+                        return bGridSave(this.ParentForm, BrowseQuery, strDefault, ref strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
                     }
                 }
                 else if (m_eFilters[0] == Ixritra.GX.Controls.Helpers.FileFilters.ImageFilters)
                 {
                     if (m_bMulti)
                     {
-                        return bMultiImageSave(this.ParentForm, BrowseQuery, strDefault, out strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
+                        return bMultiImageSave(this.ParentForm, BrowseQuery, strDefault, ref strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
                     }
                     else
                     {
-                        return bImageSave(this.ParentForm, BrowseQuery, strDefault, out strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
+                        return bImageSave(this.ParentForm, BrowseQuery, strDefault, ref strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
                     }
                 }
                 else
                 {
                     if (m_bMulti)
                     {
-                        return bMultiDatSave(this.ParentForm, BrowseQuery, strDefault, out strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
+                        return bMultiDatSave(this.ParentForm, BrowseQuery, strDefault, ref strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
                     }
                     else
                     {
-                        return bDatSave(this.ParentForm, BrowseQuery, strDefault, out strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
+                        return bDatSave(this.ParentForm, BrowseQuery, strDefault, ref strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
                     }
                 }
             }
@@ -1863,11 +1866,11 @@ namespace Ixritra.GX.Controls
             {
                 if (m_bMulti)
                 {
-                    return bMultiFileSave(this.ParentForm, BrowseQuery, m_eFilters, strDefault, out strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
+                    return bMultiFileSave(this.ParentForm, BrowseQuery, m_eFilters, strDefault, ref strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
                 }
                 else
                 {
-                    return bFileSave(this.ParentForm, BrowseQuery, m_eFilters, strDefault, out strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
+                    return bFileSave(this.ParentForm, BrowseQuery, m_eFilters, strDefault, ref strReturn, this.displayOverwritePromptDuringValidation == DisplayOverwritePromptDuringValidationEnum.Yes);
                 }
             }
         }

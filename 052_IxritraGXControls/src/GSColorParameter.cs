@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-using Ixritra.GX.DotNetApi;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Controls
 {

@@ -1,4 +1,5 @@
 using System;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Controls
 {

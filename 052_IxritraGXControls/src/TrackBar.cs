@@ -17,7 +17,7 @@ namespace Ixritra.GX.Controls
   /// Summary description for TrackBar.
   /// </summary>
   [ToolboxBitmap(typeof(TrackBar))]
-  [Designer(typeof(TrackBarDesigner))]
+  [Designer("System.Windows.Forms.Design.TrackBarDesigner, System.Design")]
   [Description("Ixritra Track Bar")]
   public class TrackBar : System.Windows.Forms.Control, IGrowParentAnchorFamilyControlClass
   {

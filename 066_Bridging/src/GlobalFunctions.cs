@@ -9,13 +9,16 @@ using System.Security;
 using System.Security.Permissions;
 using System.Threading;
 using System.Windows.Forms;
+#if MIXED_MODE_CRT
 using CrtImplementationDetails;
+#endif
 using GeoEngine.Core.GXNetX;
 using Ixritra.Bridging;
 using Ixritra.Exceptions;
 
 internal unsafe partial class GlobalFunctions
 {
+#if MIXED_MODE_CRT // native exports and C++ runtime state of the mixed-mode original: not built here
     // Fields for startup checks and tracking
     [FixedAddressValueType]
     internal static Progress.State vtablesState;
@@ -179,6 +182,7 @@ internal unsafe partial class GlobalFunctions
     [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void terminate();
+#endif
 
     internal static void DestroyTool(void* A_0)
     {
@@ -359,10 +363,12 @@ internal unsafe partial class GlobalFunctions
         return (GXNetBridge)gchandle.Target;
     }
 
+#if MIXED_MODE_CRT
     internal static void DestroyString(std.basic_string* e)
     {
         qo(e, true, 0);
     }
+#endif
 
     internal static void delete(void* A_0, void* A_1) 
     {
@@ -492,6 +498,7 @@ internal unsafe partial class GlobalFunctions
         }
     }
 
+#if MIXED_MODE_CRT // the C++ runtime start-up of the mixed-mode original: not built here
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsSafeForManagedCode()
     {
@@ -946,4 +953,5 @@ internal unsafe partial class GlobalFunctions
         pointer = methodHandle.GetFunctionPointer();
         return (delegate*<void*>)pointer.ToPointer();
     }
+#endif
 }

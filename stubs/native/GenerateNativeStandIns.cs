@@ -96,6 +96,7 @@ public class GenerateNativeStandIns : Task
             var sb = new StringBuilder();
             sb.AppendLine("/* Generated stand-in for the native module " + mod.Key + ": every entry point that the code imports, answering plainly. */");
             sb.AppendLine("#include <stdlib.h>");
+            sb.AppendLine("#include <string.h>");
             sb.AppendLine();
             sb.AppendLine("static double stand_in_block[8192];");
             sb.AppendLine("static void *stand_in_handle(void) { return stand_in_block; }");
@@ -113,6 +114,12 @@ public class GenerateNativeStandIns : Task
                 if (e.Key == "CSharp_ISys_pAllocTempBuffer")
                 {
                     sb.AppendLine("void *" + e.Key + "(void *ap, int size, int zero) { return calloc(1, size > 0 ? (size_t)size : 1); }");
+                    continue;
+                }
+                // translation: with no translation at hand the engine answers the default (English) text
+                if (e.Key == "CSharp_ISys_TranslateMessage")
+                {
+                    sb.AppendLine("char *" + e.Key + "(const char *domain, const char *key, const char *def) { return strdup(def ? def : \"\"); }");
                     continue;
                 }
                 // the ArcGIS licence: the global ArcObjects core is handed out only with a licence, so none

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Ixritra.SWIG.Geolib;
+using Ixritra.Engine.Core.SWIG;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Resources;
 using System.Security.Permissions;
-using LanguageSettings.Resources;
+using Ixritra.GX.Controls.Helpers;
 
 namespace LanguageSettings
 {

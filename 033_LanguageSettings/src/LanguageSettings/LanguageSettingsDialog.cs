@@ -6,7 +6,6 @@ using System.ComponentModel;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 
-using LanguageSettings.Resources;
 
 namespace LanguageSettings
 {
@@ -40,9 +39,11 @@ namespace LanguageSettings
 
             AddLanguages();
 
-            SetCurrentLanguage();
-
+            // TranslateControls rebuilds the combo items, which clears the selection, so the
+            // current language is selected after it.
             TranslateControls();
+
+            SetCurrentLanguage();
         }
 
         private void AddLanguages()

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Ixritra.GX.Globalization;
+using Ixritra.GX.Controls.Helpers;
 
 
 namespace Ixritra.GX.Controls.Helpers
@@ -8,7 +8,7 @@ namespace Ixritra.GX.Controls.Helpers
     /// CoordinateSystem contains one property.  If the Coordinate system is not set it will
     /// use xyrange as its default value unless another value is provided.
     /// </summary>
-    [Ixritra.GX.Globalization.Translation("core", "GX/Controls")]
+    [Ixritra.GX.Controls.Helpers.Translation("core", "GX/Controls")]
     public class CoordinateSystem : TranslateClass
     {
         /// <summary>

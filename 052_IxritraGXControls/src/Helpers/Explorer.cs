@@ -1,4 +1,3 @@
-using Ixritra.GX.Utility;
 using Ixritra.MFC.WrappedControls;
 using System;
 using System.Collections.Generic;

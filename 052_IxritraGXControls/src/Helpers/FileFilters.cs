@@ -581,6 +581,83 @@ namespace Ixritra.GX.Controls.Helpers
 		/// <summary>
 		/// P190 format file
 		/// </summary>
-		P190 = 121
+		P190 = 121,
+
+		// Other names the callers use. Each takes the value of the declared member it means, so
+		// no new code is made; several names for one file type compare equal on purpose.
+		// No filter: 052 sends NONE and AllFilters on as code 1 (all files), so both mean AllFilters.
+		NONE = AllFilters, ALL = AllFilters, All = AllFilters, all = AllFilters, AllFiles = AllFilters,
+		AllFilesFilter = AllFilters, AllTypes = AllFilters, Any = AllFilters, AnyFiles = AllFilters,
+		OpenAll = AllFilters,
+		// Names that imply no file type map to AllFilters, the value a filter takes by default.
+		Ixritra = AllFilters, gridInfo = AllFilters, ixritra_isis_db_file = AllFilters,
+		// Grid controls (the same dialogs elsewhere pass -1, GridFilters, to these controls).
+		Grid = GridFilters, GRID = GridFilters, Grids = GridFilters, GridFiles = GridFilters,
+		Grid_Files = GridFilters, Geogrid_files = GridFilters, IxritraGrids = GridFilters,
+		AllGrids = GridFilters, AllGridDatabaseTypes = GridFilters, GridDatabase = GridFilters,
+		DatabaseFilesGrids = GridFilters, FullyRegisteredGxDashG = GridFilters, AllEligible = GridFilters,
+		DAT = GridFilters, grd = GridFilters, ArcBin = GridFilters, img = GridFilters, seg = GridFilters,
+		geotiff = GridFilters, bil = GridFilters, None = GridFilters,
+		ImageFiles = ImageFilters,
+		jpg = JPG, png = PNG, EnhancedMetafile = EMF,
+		// Colour tables: the same control in the 2D dialog passes 16, 17, 18 (TBL, ZON, ITR).
+		ColourTable = TBL, Tabular_color_table_file_tbl = TBL, tbl = TBL, Tbl = TBL, IxritraTable = TBL,
+		ThemeFiles2 = TBL,
+		RenameAllSA = ZON, Ribbon_colour_file_rib = ZON, gpj = ZON,
+		RenameIxritraFile = ITR, Photo_gte = ITR, itr = ITR,
+		// Databases
+		Database = GDB, DataBase = GDB, DATABASE = GDB, Databasegdb = GDB, Gdb = GDB, GDB_Files = GDB,
+		GDBFiles = GDB, Ixritra_Database = GDB, Ixritra_DataBase = GDB, IxritraDatabaseFiles = GDB,
+		IxritraDatabaseFilter = GDB, OpenIxritra = GDB,
+		// Maps
+		Map = MAP, Maps = MAP, MAPS = MAP, CMAP = MAP, IXRITRA_MAP_EXT = MAP,
+		IXRITRA_MAPTEMPLATE_EXT = MAPTEMPLATE,
+		MXD = ARGIS_MXD, ARCGIS_MAPS = ARGIS_MXD, IxritraLAYER = ARGIS_LYR,
+		// Voxels
+		Voxel = VOXEL, Voxels = VOXEL, VoxelsOnly = VOXEL, Voxel_File = VOXEL, Voxel_Files = VOXEL,
+		Voxel_vox = VOXEL, VoxelFiles = VOXEL, VoxelFilter = VOXEL, CrystalMaskFilter = VOXEL,
+		Vox = VOXEL, VOX = VOXEL, vox = VOXEL, IxritraVoxel = VOXEL, Ixritra_Voxel = VOXEL,
+		IXRITRA_VOXEL = VOXEL, AllVoxel = VOXEL, all_GX_voxel_files = VOXEL, OpenVoxel = VOXEL,
+		G3DFSOFTVOX = VOXEL, GVFile = VOXEL, GV4File = VOXEL, VoxelVector = VOXEL, VoxelGridVector = VOXEL,
+		VectorVoxel = VECTORVOXEL, Vox_Vector = VECTORVOXEL, ixritra_vectorvoxel = VECTORVOXEL,
+		IXRITRA_VECTORVOXEL = VECTORVOXEL,
+		VOXI = VOXEL_INVERSION,
+		// Strings and surfaces
+		Geostring = GEOSTRING, Geostrings = GEOSTRING, GeostringFiles = GEOSTRING, GxGeostringFile = GEOSTRING,
+		IxritraString = GEOSTRING,
+		Geosurface = GEOSURFACE, GeoSurface = GEOSURFACE, Geosurface_files = GEOSURFACE,
+		IxritraSurface = GEOSURFACE, Ixritra_Surface = GEOSURFACE, ixritra_surface = GEOSURFACE,
+		AddSurfaceTo3D = GEOSURFACE,
+		// GOCAD TSurf files have the .ts extension, which TS is the only code for.
+		GOCAD_TSURF = TS,
+		File3DV = IXRITRA3DV,
+		// GM-SYS: the model control reads a GMSYS projection (*.ecs) file.
+		GMS2DDocument = GMS2D, IXRITRA_GMS2D = GMS2D, gms3DFile = GMS3D, IXRITRA_GMSYS3D = GMS3D,
+		GMSYSModel = ECS,
+		// Warp (*.wrp) files are warping files.
+		Warp = GWS,
+		// Vectors and polygons: the snake tool's output is the polygon (PLY) file.
+		ply = PLY, Polygon = PLY, Polygonply = PLY, Ascii_DAT = PLY,
+		shp = SHP, ShapefileSHP = SHP, CompressedSHPFile = SHP, Dxf = DXF, DXF3d = DXF,
+		// Text, tables and spreadsheets
+		csv = CSV, Comma_Separated_Value_CSV = CSV, AsciiFiles = CSV,
+		ASCII = TXT, Document_Nonspecific = TXT,
+		Ini = INI, CustomFilter = INI,
+		Expression = EXP,
+		MicrosoftExcelFiles = XLS, ExcelWorkBookFiles = XLS,
+		MicrosoftExcel2007Files = XLSX, ExcelWorkSheetFiles = XLSX,
+		MicrosoftAccess2000Files = MDB, AccessTableFiles = MDB,
+		MicrosoftAccessFiles = ACCDB, AccessDatabaseFiles = ACCDB,
+		// Import templates: ASCII and ioGAS imports use .i3, ODBC (Excel, Access) imports use .i4.
+		SampleFileTemplateFiles = I3, TemplateAssayIoGasFiles = I3,
+		SurveyFileTemplateFiles = I4, TemplateAssayFiles = I4, Templates = I4,
+		// Other formats
+		GemcomBT2 = BT2, GemcomBPR = BPR, GemcomBPR2 = BPR2,
+		SEGY = SGY, SEGYVoxel = SGY, SegyFolders = SGY,
+		UBC2DConductivity = UBC_CON, UBC2DChargeability = UBC_CHG,
+		UBCMesh = UBC_MSH, UBC2DMesh = UBC_MSH_DAT, UBCTopography = UBC_TOPO_XYZ, UBC2DTopography = UBC_TOPO_DAT,
+		Leapfrog_Model = LEAPFROG_MODEL, IoGasFiles = IOGAS, P190FILES = P190,
+		Vulcan_Triangulation_files = VULCAN_TRIANGULATION, ixritra_input_blockmodel_file = VULCAN_BLOCK_MODEL,
+		Projection = PRJ, RES = RESOURCE_PACK
 	}
 }

@@ -7,7 +7,7 @@ using System.Windows.Forms; //DialogResult
 namespace Ixritra.GX.Controls.Helpers
 {
     /// <summary>path user interface methods.</summary>
-    [Ixritra.GX.Globalization.Translation("core","GX/Controls")]
+    [Ixritra.GX.Controls.Helpers.Translation("core","GX/Controls")]
     public static class PathUI
     {
         #region private methods
@@ -18,7 +18,7 @@ namespace Ixritra.GX.Controls.Helpers
         /// </summary>
         private static string _(string stringToBeTranslated)
         {
-            return Ixritra.GX.Globalization.LanguageUtil.Translate(stringToBeTranslated,typeof(PathUI));
+            return Ixritra.GX.Controls.Helpers.LanguageUtil.Translate(stringToBeTranslated,typeof(PathUI));
         }
 
 

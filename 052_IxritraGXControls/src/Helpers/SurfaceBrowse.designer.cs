@@ -17,12 +17,12 @@ namespace Ixritra.GX.Controls.Helpers
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SurfaceBrowse));
-			Ixritra.GX.Controls.Helpers.StringParameter fileParameter = new Ixritra.GX.Controls.Helpers.StringParameter();
+			Ixritra.GX.Controls.StringParameter fileParameter = new Ixritra.GX.Controls.StringParameter();
 			this.fileBox = new Ixritra.GX.Controls.FileEditControl();
 			this.m_panelButtons = new Ixritra.GX.Controls.PanelControl();
 			this.m_btnOK = new Ixritra.GX.Controls.ButtonControl();
 			this.m_btnCancel = new Ixritra.GX.Controls.ButtonControl();
-			this.ini = new Ixritra.GX.Controls.Helpers.INI(this.components);
+			this.ini = new Ixritra.GX.Controls.INI(this.components);
 			this.fileLabel = new Ixritra.GX.Controls.LabelControl();
 			this.surfaceLabel = new Ixritra.GX.Controls.LabelControl();
 			this.surfaceBox = new Ixritra.GX.Controls.ComboBoxControl();
@@ -71,14 +71,14 @@ namespace Ixritra.GX.Controls.Helpers
 			// 
 			this.ini.ContainerControl = this;
 			this.ini.GroupName = "SURFACEBROWSE";
-			this.ini.GSColorParameters = new Ixritra.GX.Controls.Helpers.GSColorParameter[0];
-			this.ini.IntParameters = new Ixritra.GX.Controls.Helpers.IntParameter[0];
-			this.ini.RealParameters = new Ixritra.GX.Controls.Helpers.RealParameter[0];
+			this.ini.GSColorParameters = new Ixritra.GX.Controls.GSColorParameter[0];
+			this.ini.IntParameters = new Ixritra.GX.Controls.IntParameter[0];
+			this.ini.RealParameters = new Ixritra.GX.Controls.RealParameter[0];
 			fileParameter.BuddyControl = this.fileBox;
 			fileParameter.DefaultValue = "";
 			fileParameter.HelpDescription = "(none)";
 			fileParameter.Name = "FILE";
-			this.ini.StringParameters = new Ixritra.GX.Controls.Helpers.StringParameter[] {
+			this.ini.StringParameters = new Ixritra.GX.Controls.StringParameter[] {
         fileParameter};
 			// 
 			// fileLabel
@@ -126,7 +126,7 @@ namespace Ixritra.GX.Controls.Helpers
         private Ixritra.GX.Controls.PanelControl m_panelButtons;
         private Ixritra.GX.Controls.ButtonControl m_btnOK;
         private Ixritra.GX.Controls.ButtonControl m_btnCancel;
-        private Ixritra.GX.Controls.Helpers.INI ini;
+        private Ixritra.GX.Controls.INI ini;
         private Ixritra.GX.Controls.LabelControl fileLabel;
         private Ixritra.GX.Controls.FileEditControl fileBox;
         private Ixritra.GX.Controls.ComboBoxControl surfaceBox;

@@ -1,6 +1,5 @@
 using System;
 using GeoEngine.Core.GXNet;
-using Ixritra.GX.Helpers;
 
 namespace Ixritra.GX.Controls.Helpers
 {

@@ -1,4 +1,4 @@
-using Ixritra.GXNet;
+using Ixritra.Desktop.GXNet;
 using System;
 
 namespace Ixritra.GX.Controls.Helpers

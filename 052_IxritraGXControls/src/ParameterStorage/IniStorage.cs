@@ -3,6 +3,7 @@ using System.Linq;
 using Ixritra.Engine.Core.SWIG;
 using Ixritra.Engine.Map.SWIG;
 using Ixritra.GX.Controls.Helpers;
+using GeoEngine.UTF8.Interop;
 
 namespace Ixritra.GX.Controls.ParameterStorage
 {

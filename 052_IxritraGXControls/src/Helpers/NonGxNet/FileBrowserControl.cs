@@ -1,4 +1,3 @@
-using Ixritra.GX.Utility;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

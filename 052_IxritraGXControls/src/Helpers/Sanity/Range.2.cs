@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using Ixritra.GX.DotNetApi;
 using Ixritra.GX.Controls.Helpers.Sanity;
 
 namespace Ixritra.GX.Controls.Helpers.Sanity

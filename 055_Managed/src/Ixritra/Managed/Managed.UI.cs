@@ -1,7 +1,5 @@
 using System;
 using Ixritra.GUI;
-using Ixritra.GXNet;
-using Ixritra.GXNet.Display;
 using System.Windows.Forms;
 using System.Reflection;
 

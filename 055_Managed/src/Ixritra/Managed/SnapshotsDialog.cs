@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.Managed
 {

@@ -147,7 +147,7 @@ namespace Ixritra.Bridging
                     szClass = sCommandTokens[1];
                     szMethod = sCommandTokens[2];
                     szDefaultResourceLibrary = sCommandTokens[3];
-                    oResult = RunOnTheFlyGxWithParams(GxHandle, szClass, sSourceFile, (int)(sSourceFile.Length), szMethod, szDefaultResourceLibrary, false, bError, @params);
+                    oResult = RunOnTheFlyGxWithParams(GxHandle, szDefaultResourceLibrary, sSourceFile, (int)(sSourceFile.Length), szClass, szMethod, false, bError, @params);
                 }
                 else
                 {

@@ -1,0 +1,26 @@
+// Gaps of this part's decompiled code: the native exception-pointer block that Module1's filter
+// takes, and the native release that CEMXD (fy) and CGOLEDB (gk) call on disposal.
+internal struct _EXCEPTION_POINTERS
+{
+    public System.IntPtr ExceptionRecord;
+    public System.IntPtr ContextRecord;
+}
+
+namespace Ixritra.Desktop.GXNetX
+{
+    public partial class CEMXD
+    {
+        private void fy()
+        {
+            Cleanup();
+        }
+    }
+
+    public partial class CGOLEDB
+    {
+        private void gk()
+        {
+            Cleanup();
+        }
+    }
+}

@@ -1,0 +1,2 @@
+// Constants: filled below
+namespace GeoEngine.Core.GXNet { }

@@ -1,0 +1,307 @@
+// Stand-in for the desktop host's data classes (databases, grids, projections, colour tables,
+// views, surfaces, statistics). Plain: members that let the callers run. Grids are kept in a plain
+// text file (first line "nx ny x0 y0 dx dy", then one line of nx values per row, "*" for dummies).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace GeoEngine.Core.GXNet
+{
+    public partial class CDB : CHANDLE
+    {
+        public enum Axes { x = 0, y = 1, z = 2 }
+        public enum ChannelType { DB_CHAN_TYPE_NORMAL = 0, DB_CHAN_TYPE_CALC = 1 }
+        public enum DataType { DB_DATA_TYPE_INT = 0, DB_DATA_TYPE_REAL = 1 }
+        public static class LOCK { public const int READ = 0, WRITE = 1, UPDATE = 2; }
+        public enum LockType { LOCK_TEMPORARY = 0, LOCK_PERMANENT = 1 }
+        public static class SYMB_TYPE { public const int LINE = 0, CHAN = 1; }
+        public const int iXYZ_X = 0, iXYZ_Y = 1, iXYZ_Z = 2;
+
+        internal readonly string m_szName;
+        internal readonly List<string> m_Symbols = new List<string>();
+        internal readonly Dictionary<string, CVV> m_Data = new Dictionary<string, CVV>();
+
+        internal CDB(string name) : base() { m_szName = name; }
+        internal CDB() : this("") { }
+
+        /// <summary>Creates the database file (empty here).</summary>
+        public static void Create(string name, int lines, int channels, int blobs, int users, int erase, string user, string password)
+        {
+            File.WriteAllText(GXSession.HostPath(name), "");
+        }
+
+        public static CDB Open(string name, string user, string password) { return new CDB(name); }
+
+        public int CreateSymb(string name, int type, int owner, int category)
+        {
+            int i = m_Symbols.FindIndex(s => string.Equals(s, name, StringComparison.OrdinalIgnoreCase));
+            if (i >= 0) return i;
+            m_Symbols.Add(name);
+            return m_Symbols.Count - 1;
+        }
+
+        public void LockSymb(int symb, int lockMode = 1, int wait = -1) { }
+        public void UnLockSymb(int symb) { }
+        public void UnLockAllSymb() { }
+        public void SetChanDecimal(int symb, int decimals) { }
+
+        public void PutChanVV(int line, int chan, CVV vv)
+        {
+            var copy = CVV.Create(1, 0);
+            copy.Copy(vv);
+            m_Data[line + ":" + chan] = copy;
+        }
+
+        public void GetChanVV(int line, int chan, CVV vv)
+        {
+            CVV v;
+            if (m_Data.TryGetValue(line + ":" + chan, out v)) vv.Copy(v); else vv.SetLen(0);
+        }
+
+        public void ChanLST(CLST lst)
+        {
+            lst.Clear();
+            for (int i = 0; i < m_Symbols.Count; i++) lst.AddSymbItem(m_Symbols[i], i);
+        }
+
+        public int GetXYZChanSymb(int axis) { return -1; }
+
+        public void IGetChanName(int symb, ref string name)
+        {
+            name = symb >= 0 && symb < m_Symbols.Count ? m_Symbols[symb] : "";
+        }
+
+        public int iGetChanArraySize(int symb) { return 1; }
+    }
+
+    public partial class CIMG : CHANDLE
+    {
+        public enum EDataType { dIMG_FLOAT = 4 }
+        public enum EImageFileModes { IMG_CREATE_R = 0 }
+        public enum FileMode { READ = 0, EDIT = 1, NEW = 2 }
+
+        internal int m_iNX, m_iNY;
+        internal double m_rX0, m_rY0, m_rDX = 1, m_rDY = 1;
+        internal double[,] m_Z = new double[0, 0];
+        internal string m_szFile;
+
+        internal CIMG() : base() { }
+
+        internal static bool ReadHeader(string file, out int nx, out int ny, out double x0, out double y0, out double dx, out double dy)
+        {
+            nx = ny = 0;
+            x0 = y0 = 0;
+            dx = dy = 1;
+            string path = GXSession.HostPath(file);
+            int q = path.IndexOf('(');
+            if (q > 0) path = path.Substring(0, q);
+            if (!File.Exists(path)) return false;
+            var h = File.ReadLines(path).First().Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            nx = int.Parse(h[0], CultureInfo.InvariantCulture);
+            ny = int.Parse(h[1], CultureInfo.InvariantCulture);
+            x0 = double.Parse(h[2], CultureInfo.InvariantCulture);
+            y0 = double.Parse(h[3], CultureInfo.InvariantCulture);
+            dx = double.Parse(h[4], CultureInfo.InvariantCulture);
+            dy = double.Parse(h[5], CultureInfo.InvariantCulture);
+            return true;
+        }
+
+        /// <summary>Opens a grid file; a missing grid is the host's error.</summary>
+        public static CIMG CreateFile(int type, string file, int mode)
+        {
+            var img = new CIMG();
+            img.m_szFile = file;
+            if (!ReadHeader(file, out img.m_iNX, out img.m_iNY, out img.m_rX0, out img.m_rY0, out img.m_rDX, out img.m_rDY))
+                throw new CERROR("Grid " + file + " could not be opened.");
+            img.m_Z = new double[img.m_iNY, img.m_iNX];
+            var rows = File.ReadLines(GXSession.HostPath(file)).Skip(1).ToList();
+            for (int r = 0; r < img.m_iNY; r++)
+            {
+                var vals = r < rows.Count ? rows[r].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
+                for (int c = 0; c < img.m_iNX; c++)
+                {
+                    double d;
+                    img.m_Z[r, c] = c < vals.Length && double.TryParse(vals[c], NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : CSYS.rDUMMY;
+                }
+            }
+            return img;
+        }
+
+        public int iNX() { return m_iNX; }
+        public int iNY() { return m_iNY; }
+
+        /// <summary>Value at the node nearest to (x, y); dummy outside the grid.</summary>
+        public double rGetZ(double x, double y)
+        {
+            int c = (int)Math.Round((x - m_rX0) / m_rDX);
+            int r = (int)Math.Round((y - m_rY0) / m_rDY);
+            if (c < 0 || r < 0 || c >= m_iNX || r >= m_iNY) return CSYS.rDUMMY;
+            return m_Z[r, c];
+        }
+
+        /// <summary>Reads row (or column) line, from element start, n elements (0 all) into vv.</summary>
+        public void ReadV(int line, int start, int n, CVV vv)
+        {
+            if (n <= 0) n = m_iNX - start;
+            vv.SetLen(n);
+            for (int i = 0; i < n; i++) vv.SetReal(i, line >= 0 && line < m_iNY && start + i < m_iNX ? m_Z[line, start + i] : CSYS.rDUMMY);
+        }
+    }
+
+    public partial class CIMU : CHANDLE
+    {
+        internal CIMU() : base() { }
+
+        /// <summary>Grid header: element type, size, separation, KX, origin, rotation, base and multiplier.</summary>
+        public static void GridStat(string file, ref int type, ref int nx, ref int ny, ref double dx, ref double dy, ref int kx, ref double x0, ref double y0, ref double rot, ref double basev, ref double mult)
+        {
+            if (!CIMG.ReadHeader(file, out nx, out ny, out x0, out y0, out dx, out dy))
+                throw new CERROR("Grid " + file + " could not be opened.");
+            type = 5;
+            kx = 1;
+            rot = 0;
+            basev = 0;
+            mult = 1;
+        }
+    }
+
+    public partial class CIMU
+    {
+        public static double rSlopeStandardDeviation(CIMG grid) { return 0.0; }
+    }
+
+    public partial class CST : CHANDLE
+    {
+        internal readonly List<double> m_Values = new List<double>();
+        internal CST() : base() { }
+        public static CST Create() { return new CST(); }
+
+        public void DataVV(CVV vv)
+        {
+            for (int i = 0; i < vv.iLength(); i++) { double v = vv.rGetReal(i); if (v != CSYS.rDUMMY) m_Values.Add(v); }
+        }
+    }
+
+    public partial class CPJ : CHANDLE
+    {
+        internal CPJ() : base() { }
+    }
+
+    public partial class CIPJ : CHANDLE
+    {
+        internal CIPJ() : base() { }
+        public static CIPJ Create() { return new CIPJ(); }
+        public static CIPJ CreateS(CBF bf) { return new CIPJ(); }
+    }
+
+    public partial class CBF : CHANDLE
+    {
+        internal CBF() : base() { }
+        public static CBF CreateSBF(CSBF sbf, string file, int mode) { return new CBF(); }
+    }
+
+    public partial class CSBF : CHANDLE
+    {
+        internal CSBF() : base() { }
+        public static CSBF hGetSYS() { return new CSBF(); }
+        public int iExistFile(string file) { return 0; }
+    }
+
+    public partial class CMETA : CHANDLE
+    {
+        internal CMETA() : base() { }
+        public static CMETA Create() { return new CMETA(); }
+    }
+
+    /// <summary>
+    /// Colour table: one zone per line of "r g b" (0-255) in a .tbl file; lines that do not start
+    /// with three numbers are skipped. Colours are 0x00BBGGRR as in CMVIEW.
+    /// </summary>
+    public partial class CITR : CHANDLE
+    {
+        internal readonly List<int> m_Colors = new List<int>();
+
+        internal CITR() : base() { }
+
+        /// <summary>Reads a colour table; a missing or empty table is the host's error.</summary>
+        public static CITR CreateFile(string file)
+        {
+            string path = GXSession.HostPath(file);
+            if (!File.Exists(path)) throw new CERROR("Colour table " + file + " could not be opened.");
+            var itr = new CITR();
+            foreach (var line in File.ReadAllLines(path))
+            {
+                var parts = line.Split(new[] { ' ', '\t', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                int r, g, b;
+                if (parts.Length >= 3 && int.TryParse(parts[0], out r) && int.TryParse(parts[1], out g) && int.TryParse(parts[2], out b))
+                    itr.m_Colors.Add(Math.Min(255, Math.Max(0, r)) | (Math.Min(255, Math.Max(0, g)) << 8) | (Math.Min(255, Math.Max(0, b)) << 16));
+            }
+            if (itr.m_Colors.Count == 0) throw new CERROR("Colour table " + file + " has no zones.");
+            return itr;
+        }
+
+        public int iGetSize() { return m_Colors.Count; }
+
+        public void GetZoneColor(int zone, ref int color)
+        {
+            color = zone >= 0 && zone < m_Colors.Count ? m_Colors[zone] : 0;
+        }
+
+        /// <summary>Brightness from -1 (black) through 0 (unchanged) to 1 (white).</summary>
+        public void ChangeBrightness(double brightness)
+        {
+            brightness = Math.Max(-1.0, Math.Min(1.0, brightness));
+            for (int i = 0; i < m_Colors.Count; i++)
+            {
+                int c = m_Colors[i], result = 0;
+                for (int shift = 0; shift <= 16; shift += 8)
+                {
+                    double v = (c >> shift) & 0xFF;
+                    v = brightness >= 0 ? v + (255 - v) * brightness : v * (1 + brightness);
+                    result |= ((int)Math.Round(v)) << shift;
+                }
+                m_Colors[i] = result;
+            }
+        }
+    }
+
+    public partial class CMVIEW : CHANDLE
+    {
+        internal CMVIEW() : base() { }
+
+        /// <summary>Colour as 0x00BBGGRR; descriptions are "R<r>G<g>B<b>".</summary>
+        public static void Color2RGB(int color, ref int r, ref int g, ref int b)
+        {
+            r = color & 0xFF;
+            g = (color >> 8) & 0xFF;
+            b = (color >> 16) & 0xFF;
+        }
+
+        public static int iColor(string descr)
+        {
+            int r = 0, g = 0, b = 0;
+            var m = System.Text.RegularExpressions.Regex.Matches(descr ?? "", @"([RGB])(\d+)");
+            foreach (System.Text.RegularExpressions.Match x in m)
+            {
+                int v = Math.Min(255, int.Parse(x.Groups[2].Value, CultureInfo.InvariantCulture));
+                if (x.Groups[1].Value == "R") r = v; else if (x.Groups[1].Value == "G") g = v; else b = v;
+            }
+            return r | (g << 8) | (b << 16);
+        }
+
+        public static void ColorDescr(int color, ref string descr)
+        {
+            int r = 0, g = 0, b = 0;
+            Color2RGB(color, ref r, ref g, ref b);
+            descr = "R" + r + "G" + g + "B" + b;
+        }
+    }
+
+    public partial class CSURFACE : CHANDLE
+    {
+        internal CSURFACE() : base() { }
+        public static void GetSurfaceNames(string file, CLST names) { names.Clear(); }
+    }
+}

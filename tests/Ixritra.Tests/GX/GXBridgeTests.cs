@@ -1,0 +1,294 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GeoEngine.Core.GXNet;
+using Ixritra.Bridging;
+using Xunit;
+
+namespace Ixritra.Tests.GX
+{
+    /// <summary>
+    /// The GX session (parameter store, error list) is one per process and the jobs write into the
+    /// working folder, so these tests run alone, after the parallel ones.
+    /// </summary>
+    [CollectionDefinition("GX session", DisableParallelization = true)]
+    public class GXSessionCollection
+    {
+    }
+
+    /// <summary>
+    /// GX jobs run as the desktop host runs them: a session on the API stand-in, the mode and the
+    /// parameters set, then GXNetBridge.RunGx. The session's parameter store is one per process, so
+    /// these tests run one after another.
+    /// </summary>
+    [Collection("GX session")]
+    public class GXBridgeTests : IDisposable
+    {
+        readonly string m_Dir;
+        readonly string m_OldDir;
+        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
+        readonly GXNetBridge m_Bridge = new GXNetBridge();
+
+        public GXBridgeTests()
+        {
+            m_OldDir = Environment.CurrentDirectory;
+            m_Dir = Path.Combine(Path.GetTempPath(), "gxtests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_Dir);
+            Environment.CurrentDirectory = m_Dir;
+            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("GXTests", "1.0", 0, 0, 0);
+            CSYS.ClearGroup("HELLO");
+            CSYS.iClearErrAP();
+        }
+
+        public void Dispose()
+        {
+            m_Session.Dispose();
+            Environment.CurrentDirectory = m_OldDir;
+            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+        }
+
+        unsafe bool RunGx(string command)
+        {
+            bool bError = false;
+            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), command, &bError);
+            return bError;
+        }
+
+        static string Tool(string dll)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll);
+        }
+
+        List<string> Errors()
+        {
+            var list = new List<string>();
+            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
+            {
+                string s = "";
+                CSYS.IGetErrorMessageAP(i, ref s);
+                list.Add(s);
+            }
+            return list;
+        }
+
+        static void Grid(string name, Func<int, int, double> z)
+        {
+            var lines = new List<string> { "12 10 0 0 10 10" };
+            for (int r = 0; r < 10; r++)
+                lines.Add(string.Join(" ", Enumerable.Range(0, 12).Select(c => z(c * 10, r * 10).ToString(System.Globalization.CultureInfo.InvariantCulture))));
+            File.WriteAllLines(name, lines);
+        }
+
+        /// <summary>Does the user's part: presses OK on each dialog the GX shows.</summary>
+        static Timer PressOk()
+        {
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    var ok = Buttons(form).FirstOrDefault(b => b.Visible && string.Equals(b.Text.Replace("&", ""), "OK", StringComparison.OrdinalIgnoreCase));
+                    if (ok != null) ok.PerformClick();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static IEnumerable<Button> Buttons(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                if (child is Button) yield return (Button)child;
+                foreach (var b in Buttons(child)) yield return b;
+            }
+        }
+
+        string RunNeuralNetworkJob(string group, string dll, string entry)
+        {
+            Grid("mag.grd", (x, y) => Math.Sin(x / 30.0) + Math.Cos(y / 25.0));
+            Grid("grav.grd", (x, y) => (x - 60) * (x - 60) / 3600.0 + (y - 50) * (y - 50) / 2500.0);
+            Grid("target.grd", (x, y) => Math.Abs(x - 60) < 25 && Math.Abs(y - 50) < 20 ? 1 : 0);
+            CSYS.SetInteractive(1);
+            CSYS.SetString(group, "NN_TRAIN_0", "mag.grd");
+            CSYS.SetString(group, "NN_TRAIN_1", "grav.grd");
+            CSYS.SetString(group, "NN_SIM_0", "mag.grd");
+            CSYS.SetString(group, "NN_SIM_1", "grav.grd");
+            CSYS.SetString(group, "NN_TARGET", "target.grd");
+            CSYS.SetString(group, "NN_DB", "nn.gdb");
+            var output = new StringWriter();
+            var stdout = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                using (PressOk())
+                    Assert.False(RunGx(Tool(dll) + "(" + entry + ";Run)"), string.Join("; ", Errors()));
+            }
+            finally
+            {
+                Console.SetOut(stdout);
+            }
+            return output.ToString();
+        }
+
+        [Fact]
+        public void Nn_cta_trains_on_the_grids_and_writes_its_settings()
+        {
+            string output = RunNeuralNetworkJob("DUONN2", "nn_cta.dll", "Ixritra.DotNetTools.nn_cta");
+
+            Assert.Contains("Neural network simulation has been completed successfully", output);
+            Assert.True(File.Exists(Path.Combine(m_Dir, "nn.gdb")));
+            string weight = "";
+            CSYS.GtString("DUONN2", "NN_WEIGHT_0", ref weight);
+            Assert.Equal("1", weight);
+            Assert.Contains("numTrainGrids:       2", File.ReadAllText(Path.Combine(m_Dir, "NN_CTA_log.txt")));
+        }
+
+        [Fact]
+        public void Nn_predtar_trains_on_the_grids_and_writes_its_settings()
+        {
+            string output = RunNeuralNetworkJob("DUONN", "nn_predtar.dll", "Ixritra.DotNetTools.nn_predtar");
+
+            Assert.Contains("Neural network simulation has been completed successfully", output);
+            Assert.True(File.Exists(Path.Combine(m_Dir, "nn.gdb")));
+            string algorithm = "";
+            CSYS.GtString("DUONN", "NN_SELECT", ref algorithm);
+            Assert.NotEqual("", algorithm);
+        }
+
+        [Fact]
+        public unsafe void FindEntryPoints_lists_the_marked_methods_of_a_tool()
+        {
+            sbyte* buffer = stackalloc sbyte[4096];
+            int result = m_Bridge.FindEntryPoints(m_Session.GeoGXHandle.ToPointer(), Tool("nn_cta.dll"), buffer, 4096);
+
+            Assert.Equal(0, result);
+            Assert.Equal("(Ixritra.DotNetTools.nn_cta;Run)|", GXNetBridge.UTF8ToString(buffer));
+        }
+
+        const string HelloGX = @"
+using GeoEngine.Core.GXNet;
+namespace TestGX
+{
+    public class Hello
+    {
+        public Hello(System.IntPtr gx) { }
+        [CGX("""")]
+        public void Run()
+        {
+            int n = CSYS.iGetInt(""HELLO"", ""N"");
+            if (n == CSYS.iDUMMY) CSYS.Abort(""No N was given"");
+            if (n < 0) CSYS.Cancel();
+            CSYS.SetInt(""HELLO"", ""TWICE"", 2 * n);
+            CSYS.SetString(""HELLO"", ""TEXT"", ""n="" + n);
+        }
+    }
+}";
+
+        string Source(string name, string text)
+        {
+            string file = Path.Combine(m_Dir, name);
+            File.WriteAllText(file, text);
+            return file;
+        }
+
+        [Fact]
+        public void A_cs_gx_is_compiled_on_the_fly_and_reads_and_writes_parameters()
+        {
+            CSYS.SetInteractive(0);
+            CSYS.SetString("HELLO", "N", "21");
+
+            Assert.False(RunGx(Source("hello.cs", HelloGX) + "(TestGX.Hello;Run;)"), string.Join("; ", Errors()));
+
+            Assert.Equal(42, CSYS.iGetInt("HELLO", "TWICE"));
+            string text = "";
+            CSYS.GtString("HELLO", "TEXT", ref text);
+            Assert.Equal("n=21", text);
+        }
+
+        const string StoreGX = @"
+using GeoEngine.Core.GXNet;
+namespace TestGX
+{
+    public class Store
+    {
+        [CGX]
+        public void Run()
+        {
+            CSYS.SetInt(""RESULT"", ""TEXT_AS_INT"", CSYS.iGetInt(""STORE"", ""TEXT""));
+            CSYS.SetInt(""RESULT"", ""TEXT_IS_REAL"", CSYS.iExistReal(""STORE"", ""TEXT""));
+            CSYS.SetReal(""RESULT"", ""INT_AS_REAL"", CSYS.rGetReal(""STORE"", ""INT""));
+            CSYS.ClearGroup(""STORE"");
+            string text = ""old"";
+            CSYS.GtString(""STORE"", ""TEXT"", ref text);
+            CSYS.SetString(""RESULT"", ""CLEARED"", text);
+        }
+    }
+}";
+
+        [Fact]
+        public void A_gx_reads_the_host_parameters_by_type_and_clears_a_group()
+        {
+            CSYS.SetString("STORE", "TEXT", "abc");
+            CSYS.SetInt("STORE", "INT", 7);
+
+            Assert.False(RunGx(Source("store.cs", StoreGX) + "(TestGX.Store;Run;)"), string.Join("; ", Errors()));
+
+            Assert.Equal(CSYS.iDUMMY, CSYS.iGetInt("RESULT", "TEXT_AS_INT"));
+            Assert.Equal(0, CSYS.iGetInt("RESULT", "TEXT_IS_REAL"));
+            Assert.Equal(7.0, CSYS.rGetReal("RESULT", "INT_AS_REAL"));
+            Assert.Equal(0, CSYS.iExistString("STORE", "TEXT"));
+            string cleared = null;
+            CSYS.GtString("RESULT", "CLEARED", ref cleared);
+            Assert.Equal("", cleared);
+        }
+
+        [Fact]
+        public void An_aborted_gx_reports_its_message_through_the_error_list()
+        {
+            CSYS.SetInteractive(0);
+
+            Assert.True(RunGx(Source("hello.cs", HelloGX) + "(TestGX.Hello;Run;)"));
+
+            var errors = Errors();
+            Assert.Single(errors);
+            Assert.Contains("%1=TestGX.Hello.Run", errors[0]);
+            Assert.Contains("%2=no N was given", errors[0]);
+        }
+
+        [Fact]
+        public void A_cancelled_gx_fails_without_an_error_message()
+        {
+            CSYS.SetInteractive(0);
+            CSYS.SetString("HELLO", "N", "-1");
+
+            Assert.True(RunGx(Source("hello.cs", HelloGX) + "(TestGX.Hello;Run;)"));
+
+            Assert.Equal(0, CSYS.iNumErrorsAP());
+            Assert.Equal(0, CSYS.iExistInt("HELLO", "TWICE"));
+        }
+
+        [Fact]
+        public void A_gx_that_does_not_compile_reports_the_compiler_error()
+        {
+            string file = Source("broken.cs", "namespace TestGX { public class Broken { public void Run() { int x = ; } } }");
+
+            Assert.True(RunGx(file + "(TestGX.Broken;Run;)"));
+
+            var errors = Errors();
+            Assert.Single(errors);
+            Assert.StartsWith("OMDotNetBridge.dll(31850)", errors[0]);
+            Assert.Contains("%2=1", errors[0]);
+        }
+
+        [Fact]
+        public void A_command_without_qualifiers_is_refused()
+        {
+            Assert.True(RunGx(Tool("nn_cta.dll")));
+
+            Assert.Contains("%2=missing qualifiers in command string", Errors().Single());
+        }
+    }
+}

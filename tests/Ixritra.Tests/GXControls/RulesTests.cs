@@ -1,0 +1,119 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using GeoEngine.Core.GXNet;
+using Ixritra.GX.Controls;
+using Ixritra.GX.Controls.Helpers;
+using LanguageSettings;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Ixritra.Tests.GXControls
+{
+    /// <summary>The rules the jobs rest on: parameters through INI, required fields, translation
+    /// falling back to the English text, and where the language choice is stored.</summary>
+    [Collection("GXControls")]
+    public class RulesTests
+    {
+        [Fact]
+        public void INI_saves_control_values_to_the_parameters_and_loads_them_back()
+        {
+            using (Ui.Session())
+            using (var container = new Container())
+            {
+                var name = new EditStringControl();
+                var count = new EditIntControl();
+                var ini = new INI(container) { GroupName = "GXCTEST" };
+                ini.StringParameters = new[] { new StringParameter { Name = "NAME", DefaultValue = "", BuddyControl = name } };
+                ini.IntParameters = new[] { new IntParameter { Name = "COUNT", DefaultValue = 0, BuddyControl = count } };
+
+                name.SetCurrentValue("alpha");
+                count.SetCurrentValue(7);
+                ini.SyncDiskToMatchCurrentControls();
+                string stored = "";
+                CSYS.GtString("GXCTEST", "NAME", ref stored);
+                Assert.Equal("alpha", stored);
+                Assert.Equal(7, CSYS.iGetInt("GXCTEST", "COUNT"));
+
+                CSYS.SetString("GXCTEST", "NAME", "beta");
+                CSYS.SetInt("GXCTEST", "COUNT", 3);
+                ini.SyncCurrentControlsToMatchDisk();
+                Assert.Equal("beta", name.CurrentValue());
+                Assert.Equal(3, count.CurrentValue());
+            }
+        }
+
+        [Fact]
+        public void Required_fields_block_validation_until_filled_while_the_optional_folder_may_stay_empty()
+        {
+            using (var form = new global::CustomResourcePackBuilder.CustomResourcePackBuilder())
+            {
+                string error = "";
+                Assert.False(form.bValidateDialog(ref error, false));
+                Assert.Contains("editStringResourceName", error);
+
+                string dir = Ui.TempDir();
+                JobsTests.Field<FolderEditControl>(form, "inputResourceFolder").SetCurrentValue(dir);
+                JobsTests.Field<FileEditControl>(form, "fileEditOutputFile").SetCurrentValue(Path.Combine(dir, "out.res"));
+                foreach (var v in new[] { "versionMajor", "versionMinor", "versionBuild", "versionPrivate" })
+                    JobsTests.Field<EditIntControl>(form, v).SetCurrentValue(1);
+                JobsTests.Field<EditStringControl>(form, "editStringResourceName").SetCurrentValue("MyPack");
+                JobsTests.Field<EditStringControl>(form, "editStringResourceAuthor").SetCurrentValue("Tester");
+                JobsTests.Field<EditStringControl>(form, "editStringResourceDescription").SetCurrentValue("Pack");
+                error = "";
+                Assert.True(form.bValidateDialog(ref error, false), error);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void SelectZoneFile_gx_aborts_when_no_zone_file_is_found()
+        {
+            // no favourite colour table and no zone file in the category folders
+            File.Delete(JobsTests.FavouriteTable);
+            string errors;
+            using (var session = Ui.Session())
+                Assert.False(JobsTests.RunGx(session, "(Ixritra.GX.Controls.Helpers.SelectZoneFile;Run)", out errors));
+            Assert.Contains("There are no zone files in the selected category.", errors);
+        }
+
+        [Fact]
+        public void Translation_falls_back_to_the_English_text()
+        {
+            // LanguageSettingsDialog carries [Translation]; the engine has no catalogue here
+            Assert.Equal("Language Settings", LanguageUtil.Translate("Language Settings", typeof(LanguageSettingsDialog)));
+            // a form's own texts go through the same lookup when it translates its controls
+            using (var dialog = new LanguageSettingsDialog())
+                Assert.Equal("Apply", JobsTests.Field<ButtonControl>(dialog, "applyButton").Text);
+        }
+
+        [Fact]
+        public void Language_choice_is_stored_as_a_locale_code_only_under_an_existing_product_key()
+        {
+            try
+            {
+                // no key file beside the program: nothing is written
+                File.Delete(JobsTests.KeyFile);
+                Assert.False(LanguageHelper.SetLanguageSettings("Русский"));
+
+                // the environment key is never created by the helper
+                File.WriteAllText(JobsTests.KeyFile, JobsTests.Product + Environment.NewLine);
+                Assert.False(LanguageHelper.SetLanguageSettings("Русский"));
+                Assert.Null(Registry.LocalMachine.OpenSubKey(JobsTests.EnvKey));
+
+                Registry.LocalMachine.CreateSubKey(JobsTests.EnvKey).Close();
+                Assert.True(LanguageHelper.SetLanguageSettings("Iglatinpay"));
+                Assert.Equal("pl", JobsTests.StoredLanguage());
+
+                // "english" in any case is a reset, which stores "en" rather than removing the value
+                Assert.True(LanguageHelper.SetLanguageSettings("ENGLISH"));
+                Assert.Equal("en", JobsTests.StoredLanguage());
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\IXRITRA\" + JobsTests.Product, false);
+                File.Delete(JobsTests.KeyFile);
+            }
+        }
+    }
+}
