@@ -142,7 +142,7 @@ namespace Ixritra.GX.Controls
         /// Inserts the source's selected items into the target at index; a move removes
         /// them from the source first. Both lists are told through OnDropped.
         /// </summary>
-        private static void DropItems(DragDropListBox source, DragDropListBox target, int index, DropOperation operation)
+        internal static void DropItems(DragDropListBox source, DragDropListBox target, int index, DropOperation operation)
         {
             object[] items = source.GetSelectedItems();
             if (items.Length == 0)
@@ -161,15 +161,6 @@ namespace Ixritra.GX.Controls
             source.OnDropped(e);
             if (target != source)
                 target.OnDropped(e);
-        }
-
-        /// <summary>
-        /// Moves the source's selected items to the end of the destination, as a drag and drop
-        /// between them would.
-        /// </summary>
-        internal static void MoveSelectedItems(DragDropListBox source, DragDropListBox destination)
-        {
-            DropItems(source, destination, destination.Items.Count, DropOperation.Move);
         }
 
         protected override void OnDoubleClick(EventArgs e)
@@ -238,7 +229,7 @@ namespace Ixritra.GX.Controls
 
         public static void SimulateDragDropOfSelectedItemsFromSourceToDestination(DragDropListBox source, DragDropListBox destination)
         {
-            DragDropListBox.MoveSelectedItems(source, destination);
+            DragDropListBox.DropItems(source, destination, destination.Items.Count, DropOperation.Move);
         }
     }
 }
