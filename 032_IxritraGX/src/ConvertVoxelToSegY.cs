@@ -403,7 +403,7 @@ namespace Ixritra.GX
             resources.ApplyResources(this.samplingInterval, "samplingInterval");
             this.samplingInterval.GrowthAnchorFamilyBehaviour = Ixritra.GX.Controls.Helpers.GrowParentAnchorFamilyBehaviour.ChildDeterminesBoth;
             this.samplingInterval.INIComponent = null;
-            this.samplingInterval.MaximumLength = ((long)(32767));
+            this.samplingInterval.MaximumLength = ((int)(32767));
             this.samplingInterval.MinimumValue = 0;
             this.samplingInterval.MinimumValueInclusive = false;
             this.samplingInterval.Name = "samplingInterval";

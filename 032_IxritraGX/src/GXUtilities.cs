@@ -1,17 +1,12 @@
 using System.Windows.Forms;
 using System.IO;
-using Ixritra.GX.DialogEngine;
 using Ixritra.Map;
-using Ixritra.Desktop.Selection;
 using Ixritra.GX;
 using Ixritra.Desktop.GXNet;
-using Ixritra.Desktop.Selection.GXNet;
 using System.Security.Permissions;
 using Ixritra.Desktop;
 using Ionic.Zip;
-using Ixritra.Reports;
 using GeoEngine.Core.GXNet;
-using Ixritra.GX.GridUtils;
 
 namespace Ixritra.GX
 {

@@ -5,6 +5,7 @@ namespace Ixritra.GX
     using System.Globalization;
     using System.IO;
     using System.Linq;
+    using Ixritra.GX.Controls.Helpers;
 
     /// <summary>Represents qualifier data (Key-Value pair) </summary>
     [Translation("core", "GX/Qualifiers")]

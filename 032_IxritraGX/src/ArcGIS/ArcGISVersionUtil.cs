@@ -5,6 +5,7 @@ namespace Ixritra.GX.ArcGIS
     using Ixritra.GX.Controls;
 
     using GeoEngine.Core.GXNet;
+    using Ixritra.GX.Controls.Helpers;
 
     [Translation("core", "GX/ArcGIS")]
     public static class ArcGISVersionUtil

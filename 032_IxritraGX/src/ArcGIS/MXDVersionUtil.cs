@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using ESRI.ArcGIS;
 using Ixritra.GX.Controls;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.ArcGIS
 {

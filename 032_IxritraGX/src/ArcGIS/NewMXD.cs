@@ -6,8 +6,6 @@ using System.IO;
 
 using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet;
-using GeoEngine.Core.GXNet.Utility;
-using GeoEngine.Core.GXNet.Unicode;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Desktop.GXNet;
 using ESRI.ArcGIS.Carto;

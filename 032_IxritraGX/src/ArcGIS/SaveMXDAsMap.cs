@@ -7,6 +7,7 @@ using Ixritra.Desktop.GXNet;
 
 using GeoEngine.Core.GXNet;
 using GeoEngine.UTF8;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.ArcGIS
 {

@@ -7,6 +7,7 @@ using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls;
 
 using Ixritra.Desktop.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.ArcGIS
 {

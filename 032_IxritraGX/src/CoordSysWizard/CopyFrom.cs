@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using System.IO;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
-using Ixritra.GX.Resources;
 using Ixritra.GX;
 using Ixritra.GX.Controls;
 using Ixritra.GX.ArcGIS;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.CoordSysWizard
 {

@@ -1,5 +1,5 @@
-using Ixritra.GX.Desk;
 using System.Collections.Generic;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.CoordSysWizard
 {

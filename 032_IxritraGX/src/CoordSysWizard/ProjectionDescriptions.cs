@@ -1,3 +1,4 @@
+using Ixritra.GX.Controls.Helpers;
 namespace Ixritra.GX.CoordSysWizard
 {
 	/// <summary>

@@ -5,8 +5,6 @@ using System.Drawing;
 
 using System.ComponentModel;
 using Ixritra.DotNetTools;
-using Ixritra.GX.DAPGetDataFunctions;
-using Ixritra.GX.MapGeneration;
 using Ixritra.GX.Controls;
 using Ixritra.GX;
 using Ixritra.GX.Controls.Helpers;

@@ -1,16 +1,6 @@
-using Ixritra.Controls;
-using Ixritra.CrookedSections.Core;
-using Ixritra.GX.DialogEngine;
-using Ixritra.GX.MapEngine;
-using Ixritra.MapEngine4;
-using Ixritra.Windows.Dialogs;
-using Ixritra.Windows.Controls;
 using Ixritra.DotNetTools;
-using Ixritra.GX.DataEngine;
-using Ixritra.GXNet;
-using Ixritra.GXNet.View;
-using Ixritra.MapEngine4.Contour;
-using static Ixritra.CrookedSections.Core.VoxelSection;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GUI;
 
 

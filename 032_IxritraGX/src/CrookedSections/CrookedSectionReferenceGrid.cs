@@ -2,7 +2,8 @@ using System;
 using System.Windows.Forms;
 
 using Ixritra.GX.Controls;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls.Helpers;
 using System.Xml.Linq;
 
@@ -273,7 +274,7 @@ namespace Ixritra.GX.CrookedSections
             return bOk;
         }
 
-        [GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void Run()
         {
             try

@@ -3,7 +3,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Ixritra.GX.Controls;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GX.GridUtils;
 
 namespace Ixritra.GX.CrookedSections

@@ -151,7 +151,7 @@ namespace Ixritra.GX.CrookedSections
                 this.InitializeForm();
 
                 // Show dialog ...
-                if (Ixritra.GXNet.CSYS.iInteractive() != 0)
+                if (GeoEngine.Core.GXNet.CSYS.iInteractive() != 0)
                 {
                     dlgResult = this.ShowDialog();
                 }
@@ -162,7 +162,7 @@ namespace Ixritra.GX.CrookedSections
                 // with text aborts with that text.
                 if (ae.Message.Length > 0)
                 {
-                    Ixritra.GXNet.CSYS.Abort(ae.Message);
+                    GeoEngine.Core.GXNet.CSYS.Abort(ae.Message);
                 }
                 else
                 {
@@ -171,7 +171,7 @@ namespace Ixritra.GX.CrookedSections
             }
             catch (System.Exception e)
             {
-                Ixritra.GXNet.CSYS.Abort(this.CreateGXFailureMessage(e.Message));
+                GeoEngine.Core.GXNet.CSYS.Abort(this.CreateGXFailureMessage(e.Message));
             }
             
             return dlgResult;
@@ -201,7 +201,7 @@ namespace Ixritra.GX.CrookedSections
                 }
 
                 // May have an error mark set
-                Ixritra.GXNet.CSYS.iClearErrAP();
+                GeoEngine.Core.GXNet.CSYS.iClearErrAP();
                 this.DialogResult = DialogResult.None;
             }
         }
@@ -243,8 +243,8 @@ namespace Ixritra.GX.CrookedSections
 
             // A dummy value on either side, or a start not below the end, shows Undefined rather
             // than a zero or negative length.
-            if (startValue != Ixritra.GXNet.Constant.rDUMMY &&
-                endValue != Ixritra.GXNet.Constant.rDUMMY &&
+            if (startValue != GeoEngine.Core.GXNet.Constant.rDUMMY &&
+                endValue != GeoEngine.Core.GXNet.Constant.rDUMMY &&
                 startValue < endValue)
             {
                 // The length is rounded to one decimal, e.g. start 12.34 and end 125.0 give

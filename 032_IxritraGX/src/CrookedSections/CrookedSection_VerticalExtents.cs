@@ -138,7 +138,7 @@ namespace Ixritra.GX.CrookedSections
             this.dataMaxElevation = maxElev;
 
             // Set data extent label
-            if (this.dataMinElevation != Ixritra.GXNet.Constant.rDUMMY && this.dataMaxElevation != Ixritra.GXNet.Constant.rDUMMY)
+            if (this.dataMinElevation != GeoEngine.Core.GXNet.Constant.rDUMMY && this.dataMaxElevation != GeoEngine.Core.GXNet.Constant.rDUMMY)
             {
                 // The data range is max minus min, e.g. 450 and -120 give 570. The fill buttons
                 // copy these data limits into the boxes, so they are offered only when both limits
@@ -166,7 +166,7 @@ namespace Ixritra.GX.CrookedSections
                 this.InitializeForm();
 
                 // Show dialog ...
-                if (Ixritra.GXNet.CSYS.iInteractive() != 0)
+                if (GeoEngine.Core.GXNet.CSYS.iInteractive() != 0)
                 {
                     dlgResult = this.ShowDialog();
                 }
@@ -177,7 +177,7 @@ namespace Ixritra.GX.CrookedSections
                 // with text aborts with that text.
                 if (ae.Message.Length > 0)
                 {
-                    Ixritra.GXNet.CSYS.Abort(ae.Message);
+                    GeoEngine.Core.GXNet.CSYS.Abort(ae.Message);
                 }
                 else
                 {
@@ -186,7 +186,7 @@ namespace Ixritra.GX.CrookedSections
             }
             catch (System.Exception e)
             {
-                Ixritra.GXNet.CSYS.Abort(this.CreateGXFailureMessage(e.Message));
+                GeoEngine.Core.GXNet.CSYS.Abort(this.CreateGXFailureMessage(e.Message));
             }
 
             return dlgResult;
@@ -216,7 +216,7 @@ namespace Ixritra.GX.CrookedSections
                 }
 
                 // May have an error mark set
-                Ixritra.GXNet.CSYS.iClearErrAP();
+                GeoEngine.Core.GXNet.CSYS.iClearErrAP();
                 this.DialogResult = DialogResult.None;
             }
         }
@@ -246,7 +246,7 @@ namespace Ixritra.GX.CrookedSections
             // There is no order check here, unlike the horizontal window. A reversed pair shows a
             // negative extent, e.g. top 100 and bottom 250 give -150. The difference is not
             // rounded.
-            if (topValue != Ixritra.GXNet.Constant.rDUMMY && bottomValue != Ixritra.GXNet.Constant.rDUMMY)
+            if (topValue != GeoEngine.Core.GXNet.Constant.rDUMMY && bottomValue != GeoEngine.Core.GXNet.Constant.rDUMMY)
             {
                 double topBottom = topValue - bottomValue;
                 this.labelControlExtent.TextLeft = EditRealControl.FormatDouble(topBottom);

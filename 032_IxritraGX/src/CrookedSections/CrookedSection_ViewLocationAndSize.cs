@@ -3,10 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using Ixritra.DotNetTools.Interfaces;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace Ixritra.GX.CrookedSections
 {
@@ -270,13 +270,13 @@ namespace Ixritra.GX.CrookedSections
 				// An ApplicationException with an empty message is treated as a user cancel, while
 				// any other failure aborts.
 				if (gxe.Message.Length > 0)
-					Ixritra.GXNet.CSYS.Abort(gxe.Message);
+					GeoEngine.Core.GXNet.CSYS.Abort(gxe.Message);
 				else
 					dialogResult = DialogResult.Cancel;
 			}
 			catch (Exception e)
 			{
-				Ixritra.GXNet.CSYS.Abort(CreateGXFailureMessage(e.Message));
+				GeoEngine.Core.GXNet.CSYS.Abort(CreateGXFailureMessage(e.Message));
 			}
 
 			return dialogResult;

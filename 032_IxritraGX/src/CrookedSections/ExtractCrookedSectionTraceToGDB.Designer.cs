@@ -1,5 +1,6 @@
 using Ixritra.GX.Controls;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using System;
 namespace Ixritra.GX.CrookedSections
 {

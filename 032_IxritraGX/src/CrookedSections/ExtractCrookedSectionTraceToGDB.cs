@@ -1,7 +1,7 @@
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GXNet;
-using Ixritra.GX.NewGDB;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using System;
 using System.Windows.Forms;
 

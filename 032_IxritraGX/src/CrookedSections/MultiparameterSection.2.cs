@@ -1,17 +1,12 @@
 using GeoEngine.Core.GXNet;
 using Ixritra.GUI;
 using Ixritra.GX.Controls;
-using Ixritra.Core.Helpers;
 using Ixritra.Core;
 using Ixritra.Desktop;
 using Ixritra.Desktop.GXNet;
 using System;
 using System.Windows.Forms;
 using System.IO;
-using Ixritra.GX.MapLayerIO;
-using Ixritra.GX.MapLayerIO.Agents;
-using Ixritra.GX.MapLayerIO.Writers;
-using Ixritra.GX.ArrayChannelIO;
 using Ixritra.GX.GridUtils;
 using static Ixritra.Core.Data;
 

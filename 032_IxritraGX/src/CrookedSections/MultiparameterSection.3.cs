@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
 using GeoEngine.Core.GXNet;
-using GeoEngine.GXNet;
 using Ixritra.Core;
 using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls;

@@ -2,15 +2,8 @@ namespace Ixritra.GX.CrookedSections
 {
     using System;
     using System.Windows.Forms;
-    using Ixritra.Dap.Common;
-    using Ixritra.Dap;
-    using Ixritra.Dap.Display;
-    using Ixritra.Dap.Verity;
-    using Ixritra.Vox;
-    using Ixritra.GX.BasOpsMgr;
-    using Ixritra.GX.DAPWorkings;
-    using Ixritra.GX.DAPManagers;
     using Ixritra.GX.Controls;
+    using Ixritra.GX.Controls.Helpers;
 
     [Translation("core", "GX/CrookedSection")]
     public partial class MultiparameterSection : Ixritra.GX.Controls.BaseForm

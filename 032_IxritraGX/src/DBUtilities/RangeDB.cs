@@ -2,7 +2,7 @@ using System;
 
 using Ixritra.Desktop.GXNet;
 using GeoEngine.Core.GXNet;
-using Ixritra.GX.Exceptions;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.DBUtilities
 {

@@ -1,7 +1,8 @@
 using System;
 using Ixritra.GX.Controls;
 using System.Windows.Forms;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace Ixritra.GX.DappleGetData
 {

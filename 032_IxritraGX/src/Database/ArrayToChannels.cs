@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Database;
 using GeoEngine.Core.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Database
 {

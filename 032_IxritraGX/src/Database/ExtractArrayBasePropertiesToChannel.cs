@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 
 using Ixritra.GX.Controls;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Database
 {

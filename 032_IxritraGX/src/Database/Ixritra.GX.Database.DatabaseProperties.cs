@@ -2,6 +2,7 @@ using System;
 using GeoEngine.Core.GXNet;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Database
 {

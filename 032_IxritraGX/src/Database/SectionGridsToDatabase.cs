@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Desktop.GXNet;
-using Ixritra.GX.Controls.Helpers.Helpers;
 using GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.Database

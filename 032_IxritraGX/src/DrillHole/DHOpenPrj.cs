@@ -5,6 +5,7 @@ using System.Resources;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
 using System.IO;
+using Ixritra.GX.Controls.Helpers;
 namespace Ixritra.GX.DrillHole
 {
     #region Class DHOpenPrj

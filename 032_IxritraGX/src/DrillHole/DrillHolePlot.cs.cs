@@ -4,7 +4,6 @@ using System.IO;
 using GeoEngine.Core.GXNet;
 
 using Ixritra.Desktop.GXNet;
-using Ixritra.GX.ImportWizard;
 using Ixritra.GX.Controls;
 
 using System.Resources;

@@ -1,9 +1,7 @@
 using System;
 using Ixritra.GX.Controls.Helpers;
 using GeoEngine.Core.GXNet;
-using Ixritra.GX.DialogEngine;
 
-using Zallavo.Applications.ZallavoAPI;
 
 namespace Ixritra.GX.DrillHole
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Runtime;
 
 using Ixritra.GX.Controls;
-using Ixritra.GX.Controls.Dialogs;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Desktop.GXNet;
 using GeoEngine.Core.GXNet;

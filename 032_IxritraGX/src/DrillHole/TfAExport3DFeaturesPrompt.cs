@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using Ixritra.GX.Controls;
 using ESRI.ArcGIS;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.DrillHole
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using GeoEngine.Core.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.DrillHole
 {

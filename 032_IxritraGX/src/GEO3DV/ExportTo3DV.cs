@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using Ixritra.Desktop.GXNet;
 using GeoEngine.Core.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.GEO3DV
 {

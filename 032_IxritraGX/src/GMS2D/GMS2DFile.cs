@@ -5,7 +5,6 @@ using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.DocUtilities;
 using Ixritra.Desktop.GXNet;
 using GeoEngine.Core.GXNet;
-using Ixritra.GX.CoreTranslate;
 using Ixritra.GX.Controls;
 
 namespace Ixritra.GX.GMS2D

@@ -2,7 +2,6 @@ using System;
 using Ixritra.Desktop.GXNet;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls;
-using Ixritra.GX.CoreTranslate;
 using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.GMS2D

@@ -4,7 +4,6 @@ using System.Xml.Linq;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.DocUtilities;
 using GeoEngine.Core.GXNet;
-using Ixritra.GX.CoreTranslate;
 using Ixritra.GX.Controls;
 
 

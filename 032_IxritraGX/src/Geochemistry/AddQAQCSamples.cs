@@ -3,16 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Ixritra.Desk;
-using Ixritra.Dmp;
 using Ixritra.GX;
-using Ixritra.GX.DialogEngine;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.GeochemistryAPI;
 using GeochemistryAPI = Ixritra.GX.GeochemistryAPI;
-using Ixritra.Viewer.UI;
-using Ixritra.Vox;
-using Ixritra.GXDB;
 
 namespace Ixritra.GX.Geochemistry
 {

@@ -6,7 +6,6 @@ using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.Strings;
 
 
 namespace Ixritra.GX.Geochemistry

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
+using Ixritra.GX.Controls.Helpers;
 using static Ixritra.GX.Controls.Helpers.TranslateForm;
 
 namespace Ixritra.GX.Geochemistry

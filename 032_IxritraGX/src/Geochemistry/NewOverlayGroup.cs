@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Geochemistry
 {

@@ -1,7 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Core;

@@ -7,7 +7,8 @@ using System.Runtime.InteropServices;
 
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GX.GetData.FindDataControl.UtilityClasses;
 
 namespace Ixritra.GX.GetData

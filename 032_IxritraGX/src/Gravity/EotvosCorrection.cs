@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
-using Ixritra.GX.DataEngine;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Gravity
 {

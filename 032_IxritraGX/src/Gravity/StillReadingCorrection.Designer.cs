@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Gravity
 {

@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet;
-using GeoEngine.Core.GXNet.LocalizedResources;
 using Ixritra.Desktop.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 
 namespace Ixritra.GX.Gravity {

@@ -6,7 +6,6 @@ using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.Properties;
-using ZallavoAPI;
 
 namespace Ixritra.GX.GridUtils
 {

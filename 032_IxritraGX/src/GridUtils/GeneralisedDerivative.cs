@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.ComponentModel;
 using GeoEngine.Core.GXNet;
-using GeoEngine.Core.GXNet.Enum;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Desktop.GXNet;

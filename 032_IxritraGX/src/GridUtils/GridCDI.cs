@@ -4,7 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using System.IO;
 using System.Collections.Generic;
 
@@ -39,11 +40,11 @@ namespace Ixritra.GX.GridUtils
         private Ixritra.GX.Controls.CheckBoxControl checkBoxControlDepthsSign;
 
         // Unmanaged GXNET wrapper instance
-        protected Ixritra.GXNet.CGX_NET m_hGxNet;
-        protected Ixritra.GXNet.CEDB m_hEDB;					// Handle to the database edit
-        protected Ixritra.GXNet.CDB m_hDB;						// Handle to the database
-        protected Ixritra.GXNet.CLST hDepthChanLST;					// LST of array channels
-        protected Ixritra.GXNet.CLST hElevationChanLST;					// LST of elevation channels
+        protected Ixritra.Desktop.GXNet.CGX_NET m_hGxNet;
+        protected Ixritra.Desktop.GXNet.CEDB m_hEDB;					// Handle to the database edit
+        protected GeoEngine.Core.GXNet.CDB m_hDB;						// Handle to the database
+        protected GeoEngine.Core.GXNet.CLST hDepthChanLST;					// LST of array channels
+        protected GeoEngine.Core.GXNet.CLST hElevationChanLST;					// LST of elevation channels
         protected bool isRibbonPlot;							// TRUE if doing a ribbon plot
         protected bool isCrookedSection;							// TRUE if a crooked section
 
@@ -292,7 +293,7 @@ namespace Ixritra.GX.GridUtils
         {
             // The integer is treated as a native pointer to the GX.NET handle, and the wrapper is
             // disposed in Dispose.
-            this.m_hGxNet = new Ixritra.GXNet.CGX_NET((IntPtr)i);
+            this.m_hGxNet = new Ixritra.Desktop.GXNet.CGX_NET((IntPtr)i);
             InitializeComponent();
         }
 
@@ -335,38 +336,38 @@ namespace Ixritra.GX.GridUtils
 
             base.InitializeForm();
 
-            Ixritra.GXNet.CEMAP EMap = Ixritra.GXNet.CEMAP.Current();
+            Ixritra.Desktop.GXNet.CEMAP EMap = Ixritra.Desktop.GXNet.CEMAP.Current();
             // The crooked-view check runs before the database is locked, so a wrong view stops the
             // run without opening channel lists.
             if (isCrookedSection)
             {
                 if (!isCurrentSectionCrooked(EMap))
                 {
-                    Ixritra.GXNet.CSYS.Abort(_("this method requires that the current view be a crooked section view."));
+                    GeoEngine.Core.GXNet.CSYS.Abort(_("this method requires that the current view be a crooked section view."));
                 }
             }
 
             // Initialize combo-boxes with DB options
-            m_hEDB = Ixritra.GXNet.CEDB.Current();//  Generate handles to database
+            m_hEDB = Ixritra.Desktop.GXNet.CEDB.Current();//  Generate handles to database
             m_hDB = m_hEDB.Lock();
 
-            hDepthChanLST = Ixritra.GXNet.CLST.Create(128);
+            hDepthChanLST = GeoEngine.Core.GXNet.CLST.Create(128);
             m_hDB.ArrayLST(hDepthChanLST);
 
             // Elevation channel is optional
-            hElevationChanLST = Ixritra.GXNet.CLST.Create(128);
-            m_hDB.SymbLST(hElevationChanLST, Ixritra.GXNet.Constant.DB_SYMB_CHAN);
+            hElevationChanLST = GeoEngine.Core.GXNet.CLST.Create(128);
+            m_hDB.SymbLST(hElevationChanLST, GeoEngine.Core.GXNet.Constant.DB_SYMB_CHAN);
 
             // One array channel supplies depths and another supplies data, so fewer than two
             // cannot be gridded.
             if (hDepthChanLST.iSize() < 2)
             {
-                Ixritra.GXNet.CSYS.Abort(_("At least two array channels are required in a CDI database."));
+                GeoEngine.Core.GXNet.CSYS.Abort(_("At least two array channels are required in a CDI database."));
             }
 
-            m_cmbData.Init(hDepthChanLST, Ixritra.GXNet.Constant.LST_ITEM_NAME);
-            m_cmbDepthArray.Init(hDepthChanLST, Ixritra.GXNet.Constant.LST_ITEM_NAME);
-            comboBoxControlElevation.Init(hElevationChanLST, Ixritra.GXNet.Constant.LST_ITEM_NAME);
+            m_cmbData.Init(hDepthChanLST, GeoEngine.Core.GXNet.Constant.LST_ITEM_NAME);
+            m_cmbDepthArray.Init(hDepthChanLST, GeoEngine.Core.GXNet.Constant.LST_ITEM_NAME);
+            comboBoxControlElevation.Init(hElevationChanLST, GeoEngine.Core.GXNet.Constant.LST_ITEM_NAME);
             // The blank first entry lets the user choose no elevation channel. An empty name turns
             // off elevation handling in Execute.
             comboBoxControlElevation.Items.Insert(0, string.Empty);
@@ -383,11 +384,11 @@ namespace Ixritra.GX.GridUtils
         /// This reports whether the current map view's projection orientation equals 6. The map
         /// lock is always released, even if reading the view fails.
         /// </summary>
-        private bool isCurrentSectionCrooked(Ixritra.GXNet.CEMAP EMap)
+        private bool isCurrentSectionCrooked(Ixritra.Desktop.GXNet.CEMAP EMap)
         {
-            Ixritra.GXNet.CMAP map = null;
-            Ixritra.GXNet.CMVIEW view = null;
-            Ixritra.GXNet.CIPJ ipj = null;
+            GeoEngine.Core.GXNet.CMAP map = null;
+            GeoEngine.Core.GXNet.CMVIEW view = null;
+            GeoEngine.Core.GXNet.CIPJ ipj = null;
             int iOrientation = 0;
             try
             {
@@ -397,8 +398,8 @@ namespace Ixritra.GX.GridUtils
                 EMap.IGetCurrentView(ref sCurrentView);
 
                 map = EMap.Lock();
-                view = Ixritra.GXNet.CMVIEW.Create(map, sCurrentView, Ixritra.GXNet.Constant.MVIEW_READ);
-                ipj = Ixritra.GXNet.CIPJ.Create();
+                view = GeoEngine.Core.GXNet.CMVIEW.Create(map, sCurrentView, GeoEngine.Core.GXNet.Constant.MVIEW_READ);
+                ipj = GeoEngine.Core.GXNet.CIPJ.Create();
                 view.GetIPJ(ipj);
                 iOrientation = ipj.iGetOrientation();
             }
@@ -415,7 +416,7 @@ namespace Ixritra.GX.GridUtils
         /// Invoke GX from the GX Developer as a <c>GXNET</c> GX, using the current database and current map view. You are prompted for the current view if not already in a section view.
         /// </summary>
 
-        [Ixritra.GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
 
         public void GridCDISection()
 
@@ -430,7 +431,7 @@ namespace Ixritra.GX.GridUtils
         /// Invoke GX from the GX Developer as a <c>GXNET</c> GX, using the current database.
         /// </summary>
 
-        [Ixritra.GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
 
         public void GridCDIRibbon()
 
@@ -445,7 +446,7 @@ namespace Ixritra.GX.GridUtils
         /// Invoke GX from the GX Developer as a <c>GXNET</c> GX, using the current database and current map view. You are prompted for the current view if not already in a crooked section view.
         /// </summary>
 
-        [Ixritra.GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
 
         public void GridCDICrooked()
 
@@ -460,7 +461,7 @@ namespace Ixritra.GX.GridUtils
         /// Display modal dialog box, executing using the current database.
         /// </summary>
 
-        [Ixritra.GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
 
         public void Run()
 
@@ -473,23 +474,23 @@ namespace Ixritra.GX.GridUtils
 
                 // Without interaction the dialog is skipped, and values come from the stored
                 // settings that bind to the controls.
-                if (Ixritra.GXNet.CSYS.iInteractive() == Ixritra.GXNet.Constant.TRUE)
+                if (GeoEngine.Core.GXNet.CSYS.iInteractive() == GeoEngine.Core.GXNet.Constant.TRUE)
                 {
                     if (!isCrookedSection)
                     {
-                        if (Ixritra.GXNet.CEMAP.iHaveCurrent() != Ixritra.GXNet.Constant.FALSE)
+                        if (Ixritra.Desktop.GXNet.CEMAP.iHaveCurrent() != GeoEngine.Core.GXNet.Constant.FALSE)
                         {
-                            Ixritra.GXNet.CEMAP EMap = Ixritra.GXNet.CEMAP.Current();
+                            Ixritra.Desktop.GXNet.CEMAP EMap = Ixritra.Desktop.GXNet.CEMAP.Current();
 
-                            if (EMap.iIs3DView() == Ixritra.GXNet.Constant.FALSE)
+                            if (EMap.iIs3DView() == GeoEngine.Core.GXNet.Constant.FALSE)
                             {
-                                Ixritra.GXNet.CSYS.DisplayMessage(Text, _("This GX only works from within the 3D viewer"));
+                                GeoEngine.Core.GXNet.CSYS.DisplayMessage(Text, _("This GX only works from within the 3D viewer"));
                                 return;
                             }
                         }
                         else
                         {
-                            Ixritra.GXNet.CSYS.DisplayMessage(Text, _("This GX only works from within the 3D viewer"));
+                            GeoEngine.Core.GXNet.CSYS.DisplayMessage(Text, _("This GX only works from within the 3D viewer"));
                             return;
                         }
                     }
@@ -505,12 +506,12 @@ namespace Ixritra.GX.GridUtils
             catch (System.ApplicationException gxe)
             {
                 //  Cancel if the message is empty, else error
-                if (gxe.Message.Length > 0) Ixritra.GXNet.CSYS.Abort(gxe.Message);
+                if (gxe.Message.Length > 0) GeoEngine.Core.GXNet.CSYS.Abort(gxe.Message);
                 else result = DialogResult.Cancel;
             }
             catch (System.Exception e)
             {
-                Ixritra.GXNet.CSYS.Abort(string.Format(_("Failed to initialize the \"GridCDI\" GX ({0})"), e.Message));
+                GeoEngine.Core.GXNet.CSYS.Abort(string.Format(_("Failed to initialize the \"GridCDI\" GX ({0})"), e.Message));
             }
 
             if (result == DialogResult.OK)
@@ -521,7 +522,7 @@ namespace Ixritra.GX.GridUtils
                 }
                 catch (System.Exception gxe)
                 {
-                    if (gxe.Message.Length > 0) Ixritra.GXNet.CSYS.Abort(gxe.Message);
+                    if (gxe.Message.Length > 0) GeoEngine.Core.GXNet.CSYS.Abort(gxe.Message);
                 }
             }
         }
@@ -546,7 +547,7 @@ namespace Ixritra.GX.GridUtils
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                Ixritra.GXNet.CSYS.iClearErrAP();
+                GeoEngine.Core.GXNet.CSYS.iClearErrAP();
             }
         }
 
@@ -559,13 +560,13 @@ namespace Ixritra.GX.GridUtils
                 // in addition to having the parent (this form) as the 'owner'.  If GXDEV is active, both
                 // are required; otherwise, Rangrid keeps crashing back GXDEV.
 
-                Ixritra.GXNet.CSYS.SetInt("RANGRID", "RUNMODE", 1);
-                Ixritra.GXNet.CSYS.iRunGX(this, "rangrid.gx");
+                GeoEngine.Core.GXNet.CSYS.SetInt("RANGRID", "RUNMODE", 1);
+                GeoEngine.Core.GXNet.CSYS.iRunGX(this, "rangrid.gx");
             }
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                Ixritra.GXNet.CSYS.iClearErrAP();
+                GeoEngine.Core.GXNet.CSYS.iClearErrAP();
             }
         }
 
@@ -583,11 +584,11 @@ namespace Ixritra.GX.GridUtils
             double rIPJOriginY = 0.0;
             double rIPJAzimuth = 0.0;
 
-            int hXChan = Ixritra.GXNet.Constant.NULLSYMB;
-            int hYChan = Ixritra.GXNet.Constant.NULLSYMB;
-            int hDepthChan = Ixritra.GXNet.Constant.NULLSYMB;
-            int hDataChan = Ixritra.GXNet.Constant.NULLSYMB;
-            int hElevChan = Ixritra.GXNet.Constant.NULLSYMB;
+            int hXChan = GeoEngine.Core.GXNet.Constant.NULLSYMB;
+            int hYChan = GeoEngine.Core.GXNet.Constant.NULLSYMB;
+            int hDepthChan = GeoEngine.Core.GXNet.Constant.NULLSYMB;
+            int hDataChan = GeoEngine.Core.GXNet.Constant.NULLSYMB;
+            int hElevChan = GeoEngine.Core.GXNet.Constant.NULLSYMB;
 
             CVV hVVLineXValues = null;
             CVV hVVLineYValues = null;
@@ -612,13 +613,13 @@ namespace Ixritra.GX.GridUtils
                 string sDataChannel = this.m_cmbData.strGetName();
                 string sElevChannel = this.comboBoxControlElevation.strGetName();
                 bool bUseHeightsAsDepths = this.checkBoxControlDepthsSign.Checked;
-                Ixritra.GXNet.CEMAP EMap = Ixritra.GXNet.CEMAP.Current();
+                Ixritra.Desktop.GXNet.CEMAP EMap = Ixritra.Desktop.GXNet.CEMAP.Current();
 
                 if (isCrookedSection)
                 {
                     if (!isCurrentSectionCrooked(EMap))
                     {
-                        Ixritra.GXNet.CSYS.Abort(_("this method requires that the current view be a crooked section view."));
+                        GeoEngine.Core.GXNet.CSYS.Abort(_("this method requires that the current view be a crooked section view."));
                     }
                     EMap.IGetCurrentView(ref sName);
                 }
@@ -627,14 +628,14 @@ namespace Ixritra.GX.GridUtils
                     // In interactive mode the 3D view name is saved so a later non-interactive run
                     // can reuse it. Without a saved name, the non-interactive run falls back to
                     // "3D".
-                    if (Ixritra.GXNet.CSYS.iInteractive() != Ixritra.GXNet.Constant.FALSE)
+                    if (GeoEngine.Core.GXNet.CSYS.iInteractive() != GeoEngine.Core.GXNet.Constant.FALSE)
                     {
                         EMap.IGet3DViewName(ref sName);
-                        Ixritra.GXNet.CSYS.SetString("GRIDCDI", "VIEW", sName);
+                        GeoEngine.Core.GXNet.CSYS.SetString("GRIDCDI", "VIEW", sName);
                     }
                     else
                     {
-                        Ixritra.GXNet.CSYS.GtString("GRIDCDI", "VIEW", ref sName);
+                        GeoEngine.Core.GXNet.CSYS.GtString("GRIDCDI", "VIEW", ref sName);
                         if (sName.Length == 0) sName = "3D";
                     }
                 }
@@ -649,28 +650,28 @@ namespace Ixritra.GX.GridUtils
                 hDataChan = m_hDB.FindChan(sDataChannel);
 
                 //  Points to be grid are on lines...
-                if (hDepthChan == Ixritra.GXNet.Constant.NULLSYMB)
+                if (hDepthChan == GeoEngine.Core.GXNet.Constant.NULLSYMB)
                 {
-                    Ixritra.GXNet.CSYS.Abort(string.Format(_("The specified depth channel \"{0}\" was not found in the current database."), sDepthChannel));
+                    GeoEngine.Core.GXNet.CSYS.Abort(string.Format(_("The specified depth channel \"{0}\" was not found in the current database."), sDepthChannel));
                 }
 
-                if (hDataChan == Ixritra.GXNet.Constant.NULLSYMB)
+                if (hDataChan == GeoEngine.Core.GXNet.Constant.NULLSYMB)
                 {
-                    Ixritra.GXNet.CSYS.Abort(string.Format(_("The specified data channel \"{0}\" was not found in the current database."), sDataChannel));
+                    GeoEngine.Core.GXNet.CSYS.Abort(string.Format(_("The specified data channel \"{0}\" was not found in the current database."), sDataChannel));
                 }
 
                 // Lock channels
-                m_hDB.LockSymb(hDepthChan, Ixritra.GXNet.Constant.DB_LOCK_READONLY, Ixritra.GXNet.Constant.DB_WAIT_INFINITY);
-                m_hDB.LockSymb(hDataChan, Ixritra.GXNet.Constant.DB_LOCK_READONLY, Ixritra.GXNet.Constant.DB_WAIT_INFINITY);
+                m_hDB.LockSymb(hDepthChan, GeoEngine.Core.GXNet.Constant.DB_LOCK_READONLY, GeoEngine.Core.GXNet.Constant.DB_WAIT_INFINITY);
+                m_hDB.LockSymb(hDataChan, GeoEngine.Core.GXNet.Constant.DB_LOCK_READONLY, GeoEngine.Core.GXNet.Constant.DB_WAIT_INFINITY);
 
                 if (bElevationChannel)
                 {
                     hElevChan = m_hDB.FindChan(sElevChannel);
-                    if (hElevChan == Ixritra.GXNet.Constant.NULLSYMB)
+                    if (hElevChan == GeoEngine.Core.GXNet.Constant.NULLSYMB)
                     {
-                        Ixritra.GXNet.CSYS.Abort(_("The specified elevation channel was not found in the current database."));
+                        GeoEngine.Core.GXNet.CSYS.Abort(_("The specified elevation channel was not found in the current database."));
                     }
-                    m_hDB.LockSymb(hElevChan, Ixritra.GXNet.Constant.DB_LOCK_READONLY, Ixritra.GXNet.Constant.DB_WAIT_INFINITY);
+                    m_hDB.LockSymb(hElevChan, GeoEngine.Core.GXNet.Constant.DB_LOCK_READONLY, GeoEngine.Core.GXNet.Constant.DB_WAIT_INFINITY);
                 }
 
                 // Depth and data are paired item by item, so both array channels must have the
@@ -678,75 +679,75 @@ namespace Ixritra.GX.GridUtils
                 int iChanArraySize = m_hDB.iGetChanArraySize(hDepthChan);
                 if (m_hDB.iGetChanArraySize(hDataChan) != iChanArraySize)
                 {
-                    Ixritra.GXNet.CSYS.Abort(_("The depth and data channels do not have the same number of items (columns) per row."));
+                    GeoEngine.Core.GXNet.CSYS.Abort(_("The depth and data channels do not have the same number of items (columns) per row."));
                 }
 
-                hXChan = m_hDB.GetXYZChanSymb(Ixritra.GXNet.Constant.DB_CHAN_X);
-                hYChan = m_hDB.GetXYZChanSymb(Ixritra.GXNet.Constant.DB_CHAN_Y);
+                hXChan = m_hDB.GetXYZChanSymb(GeoEngine.Core.GXNet.Constant.DB_CHAN_X);
+                hYChan = m_hDB.GetXYZChanSymb(GeoEngine.Core.GXNet.Constant.DB_CHAN_Y);
 
-                if (hXChan == Ixritra.GXNet.Constant.NULLSYMB)
+                if (hXChan == GeoEngine.Core.GXNet.Constant.NULLSYMB)
                 {
-                    Ixritra.GXNet.CSYS.Abort(_("The current X channel was not found in the current database."));
+                    GeoEngine.Core.GXNet.CSYS.Abort(_("The current X channel was not found in the current database."));
                 }
 
-                if (hYChan == Ixritra.GXNet.Constant.NULLSYMB)
+                if (hYChan == GeoEngine.Core.GXNet.Constant.NULLSYMB)
                 {
-                    Ixritra.GXNet.CSYS.Abort(_("The current Y channel was not found in the current database."));
+                    GeoEngine.Core.GXNet.CSYS.Abort(_("The current Y channel was not found in the current database."));
                 }
 
                 // Lock channels
-                m_hDB.LockSymb(hXChan, Ixritra.GXNet.Constant.DB_LOCK_READONLY, Ixritra.GXNet.Constant.DB_WAIT_INFINITY);
-                m_hDB.LockSymb(hYChan, Ixritra.GXNet.Constant.DB_LOCK_READONLY, Ixritra.GXNet.Constant.DB_WAIT_INFINITY);
+                m_hDB.LockSymb(hXChan, GeoEngine.Core.GXNet.Constant.DB_LOCK_READONLY, GeoEngine.Core.GXNet.Constant.DB_WAIT_INFINITY);
+                m_hDB.LockSymb(hYChan, GeoEngine.Core.GXNet.Constant.DB_LOCK_READONLY, GeoEngine.Core.GXNet.Constant.DB_WAIT_INFINITY);
 
                 // Use database file name for first part of grid file name...
-                m_hDB.IGetName(Ixritra.GXNet.Constant.DB_NAME_FILE, ref sTableFile);
+                m_hDB.IGetName(GeoEngine.Core.GXNet.Constant.DB_NAME_FILE, ref sTableFile);
 
                 // Strip off path...
-                Ixritra.GXNet.CSTR.IFileNamePart(sTableFile, ref sGridPrefix, Ixritra.GXNet.Constant.STR_FILE_PART_NAME);
+                GeoEngine.Core.GXNet.CSTR.IFileNamePart(sTableFile, ref sGridPrefix, GeoEngine.Core.GXNet.Constant.STR_FILE_PART_NAME);
 
                 // Datum/projection
-                hLineIpj = Ixritra.GXNet.CIPJ.Create();
+                hLineIpj = GeoEngine.Core.GXNet.CIPJ.Create();
                 m_hDB.GetIPJ(hXChan, hLineIpj);
 
                 // A projection copy is taken before the loop changes hLineIpj for each line.
-                hGridIpj = Ixritra.GXNet.CIPJ.Create();
+                hGridIpj = GeoEngine.Core.GXNet.CIPJ.Create();
                 hLineIpj.Copy(hGridIpj);
 
                 // Make sure that some lines are selected...
-                Ixritra.GXNet.CLST LineLST = Ixritra.GXNet.CLST.Create((2 * Ixritra.GXNet.Constant.STR_DB_SYMBOL));
+                GeoEngine.Core.GXNet.CLST LineLST = GeoEngine.Core.GXNet.CLST.Create((2 * GeoEngine.Core.GXNet.Constant.STR_DB_SYMBOL));
                 m_hDB.SelectedLineLST(LineLST);
 
                 if (LineLST.iSize() == 0)
                 {
-                    Ixritra.GXNet.CSYS.Abort(_("No lines are selected in the current database."));
+                    GeoEngine.Core.GXNet.CSYS.Abort(_("No lines are selected in the current database."));
                 }
 
                 // Variants for line X and Y values and a working column
-                hVVLineXValues = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
-                hVVLineYValues = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
-                hVVToAddLineColumn = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
+                hVVLineXValues = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
+                hVVLineYValues = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
+                hVVToAddLineColumn = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
 
                 // Variant arrays for depths and data
-                hChanDepths = Ixritra.GXNet.CVA.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0, iChanArraySize);
-                hChanData = Ixritra.GXNet.CVA.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0, iChanArraySize);
+                hChanDepths = GeoEngine.Core.GXNet.CVA.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0, iChanArraySize);
+                hChanData = GeoEngine.Core.GXNet.CVA.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0, iChanArraySize);
 
                 // Variants to hold elevation, distance and grid positions
-                hVVElevData = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
-                hVVDistance = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
-                hVVdeps = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
+                hVVElevData = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
+                hVVDistance = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
+                hVVdeps = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
 
                 // Working variants
-                hVVToAddLine = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
-                hVVToAddLineColumnData = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
-                hDepths = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
-                hData = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
-                hZs = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
+                hVVToAddLine = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
+                hVVToAddLineColumnData = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
+                hDepths = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
+                hData = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
+                hZs = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
 
                 List<string> gridNameList = new List<string>();
                 List<string> gridReliefNameList = new List<string>();
                 List<string> existingGridsList = new List<string>();
                 int iLines = LineLST.iSize();
-                int iMapLine = Ixritra.GXNet.Constant.NULLSYMB;
+                int iMapLine = GeoEngine.Core.GXNet.Constant.NULLSYMB;
 
                 for (int i = 0; i < iLines; i++)
                 {
@@ -773,7 +774,7 @@ namespace Ixritra.GX.GridUtils
 
                 // The overwrite question is asked only when running interactively. Answering No
                 // ends the GX before any grid is written.
-                if ((existingGridsList.Count > 0) && (1 == Ixritra.GXNet.CSYS.iInteractive()))
+                if ((existingGridsList.Count > 0) && (1 == GeoEngine.Core.GXNet.CSYS.iInteractive()))
                 {
                     string sMessage = _("Overwrite the following grids?\r\n");
                     foreach (string sGridname in existingGridsList)
@@ -783,23 +784,23 @@ namespace Ixritra.GX.GridUtils
                     DialogResult res = MessageBox.Show(sMessage, _("Existing grids"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (System.Windows.Forms.DialogResult.No == res)
                     {
-                        Ixritra.GXNet.CSYS.Exit();
+                        GeoEngine.Core.GXNet.CSYS.Exit();
                     }
                 }
 
-                Ixritra.GXNet.CSYS.Progress(1);
-                Ixritra.GXNet.CSYS.ProgName(_("Gridding"), Ixritra.GXNet.Constant.TRUE);
+                GeoEngine.Core.GXNet.CSYS.Progress(1);
+                GeoEngine.Core.GXNet.CSYS.ProgName(_("Gridding"), GeoEngine.Core.GXNet.Constant.TRUE);
                 for (int iLine = 0; iLine < iLines; iLine++)
                 {
                     LineLST.GtSymbItem(iLine, ref sLineValue, ref iMapLine);
 
-                    Ixritra.GXNet.CSYS.Progress(1);
+                    GeoEngine.Core.GXNet.CSYS.Progress(1);
                     string display = string.Format(_("Gridding line {0}"), sLineValue);
-                    Ixritra.GXNet.CSYS.ProgName(display, Ixritra.GXNet.Constant.FALSE);
-                    Ixritra.GXNet.CSYS.ProgUpdateL(iLine, iLines);
+                    GeoEngine.Core.GXNet.CSYS.ProgName(display, GeoEngine.Core.GXNet.Constant.FALSE);
+                    GeoEngine.Core.GXNet.CSYS.ProgUpdateL(iLine, iLines);
 
                     // Check stop condition
-                    if (Ixritra.GXNet.CSYS.iCheckStop() == Ixritra.GXNet.Constant.TRUE) { Ixritra.GXNet.CSYS.Cancel(); }
+                    if (GeoEngine.Core.GXNet.CSYS.iCheckStop() == GeoEngine.Core.GXNet.Constant.TRUE) { GeoEngine.Core.GXNet.CSYS.Cancel(); }
 
                     double rStart = m_hDB.rGetFidStart(iMapLine, hXChan);
                     double rIncrement = m_hDB.rGetFidIncr(iMapLine, hXChan);
@@ -811,20 +812,20 @@ namespace Ixritra.GX.GridUtils
                         rStart != m_hDB.rGetFidStart(iMapLine, hDepthChan) ||
                         rStart != m_hDB.rGetFidStart(iMapLine, hDataChan))
                     {
-                        Ixritra.GXNet.CSYS.Abort(_("Unable to grid data with differing fiducial start or increments."));
+                        GeoEngine.Core.GXNet.CSYS.Abort(_("Unable to grid data with differing fiducial start or increments."));
                     }
                     if (rIncrement != m_hDB.rGetFidIncr(iMapLine, hYChan) ||
                         rIncrement != m_hDB.rGetFidIncr(iMapLine, hDepthChan) ||
                         rIncrement != m_hDB.rGetFidIncr(iMapLine, hDataChan))
                     {
-                        Ixritra.GXNet.CSYS.Abort(_("Unable to grid data with differing fiducial start or increments."));
+                        GeoEngine.Core.GXNet.CSYS.Abort(_("Unable to grid data with differing fiducial start or increments."));
                     }
                     if (bElevationChannel)
                     {
                         if ((rStart != m_hDB.rGetFidStart(iMapLine, hElevChan)) ||
                             (rIncrement != m_hDB.rGetFidIncr(iMapLine, hElevChan)))
                         {
-                            Ixritra.GXNet.CSYS.Abort(_("Unable to grid data with differing fiducial start or increments."));
+                            GeoEngine.Core.GXNet.CSYS.Abort(_("Unable to grid data with differing fiducial start or increments."));
                         }
                     }
 
@@ -847,14 +848,14 @@ namespace Ixritra.GX.GridUtils
                     // exactly before they are paired.
                     if ((hVVLineYValues.iLength() != iDatumLength) || (hChanDepths.iLen() != iDatumLength) || (hChanData.iLen() != iDatumLength))
                     {
-                        Ixritra.GXNet.CSYS.Abort(_("Error: Different data lengths found for X, Y, Depth or Data."));
+                        GeoEngine.Core.GXNet.CSYS.Abort(_("Error: Different data lengths found for X, Y, Depth or Data."));
                     }
 
                     if (bElevationChannel)
                     {
                         if (bElevationChannel && (hVVElevData.iLength() != iDatumLength))
                         {
-                            Ixritra.GXNet.CSYS.Abort(_("Error: Different data lengths found for Data and Elevation."));
+                            GeoEngine.Core.GXNet.CSYS.Abort(_("Error: Different data lengths found for Data and Elevation."));
                         }
                     }
 
@@ -865,7 +866,7 @@ namespace Ixritra.GX.GridUtils
                         //adjust the depth array columns by sign and elevation
                         for (int iArrayColumn = 0; iArrayColumn < iChanArraySize; iArrayColumn++)
                         {
-                            hChanDepths.GetVV(iArrayColumn, Ixritra.GXNet.Constant.VA_COL, hVVToAddLine);  //get the column of this line from the depth array
+                            hChanDepths.GetVV(iArrayColumn, GeoEngine.Core.GXNet.Constant.VA_COL, hVVToAddLine);  //get the column of this line from the depth array
                             if (!bUseHeightsAsDepths)
                             {
                                 //if we dont do this, negative elevations are high (in the +ve sense).
@@ -879,11 +880,11 @@ namespace Ixritra.GX.GridUtils
                                 // signed depth. For example, elevation 300 with depth 50 flipped
                                 // to -50 gives 250.
                                 hVVToAddLine.Add(hVVElevData, hVVToAddLineColumnData);
-                                hChanDepths.SetVV(iArrayColumn, Ixritra.GXNet.Constant.VA_COL, hVVToAddLineColumnData);     //add them all up, and then replace the column
+                                hChanDepths.SetVV(iArrayColumn, GeoEngine.Core.GXNet.Constant.VA_COL, hVVToAddLineColumnData);     //add them all up, and then replace the column
                             }
                             else
                             {
-                                hChanDepths.SetVV(iArrayColumn, Ixritra.GXNet.Constant.VA_COL, hVVToAddLine);     //replace the column
+                                hChanDepths.SetVV(iArrayColumn, GeoEngine.Core.GXNet.Constant.VA_COL, hVVToAddLine);     //replace the column
                             }
                         }
                     }
@@ -891,7 +892,7 @@ namespace Ixritra.GX.GridUtils
                     // Get VVs...
                     CVV hVVDepths = hChanDepths.GetFullVV();
                     CVV hVVData = hChanData.GetFullVV();
-                    CVV hVV_Zs = Ixritra.GXNet.CVV.CreateExt(Ixritra.GXNet.Constant.GS_DOUBLE, 0);
+                    CVV hVV_Zs = GeoEngine.Core.GXNet.CVV.CreateExt(GeoEngine.Core.GXNet.Constant.GS_DOUBLE, 0);
 
                     // Strip out FID and grid...
                     if (isCrookedSection)
@@ -899,15 +900,15 @@ namespace Ixritra.GX.GridUtils
                         //  For crooked section, we need an orientation in the IPJ so that the
                         //  sense of "X" is based on the cumulative distance along the line as
                         //  defined by X and Y.
-                        if (rStart == Ixritra.GXNet.Constant.rDUMMY)
+                        if (rStart == GeoEngine.Core.GXNet.Constant.rDUMMY)
                         {
                             rStart = 0.0;
                         }
-                        if (rIncrement == Ixritra.GXNet.Constant.rDUMMY)
+                        if (rIncrement == GeoEngine.Core.GXNet.Constant.rDUMMY)
                         {
                             rIncrement = 1.0;
                         }
-                        Ixritra.GXNet.CVVU.Distance(hVVLineXValues, hVVLineYValues, hVVDistance, rStart, rIncrement, rStart, rIncrement);
+                        Ixritra.Desktop.GXNet.CVVU.Distance(hVVLineXValues, hVVLineYValues, hVVDistance, rStart, rIncrement, rStart, rIncrement);
                         // The crooked section view maps cumulative distance back to the line's X
                         // and Y, so the grid follows the line path.
                         hLineIpj.SetCrookedSectionView(hVVDistance, hVVLineXValues, hVVLineYValues, 0);
@@ -968,12 +969,12 @@ namespace Ixritra.GX.GridUtils
                             /*
                                 *  General case, compute the azimuth of the section.
                                 */
-                            rIPJAzimuth = Ixritra.GXNet.CMATH.rArcTan2(rXEnd - rXStart, rYEnd - rYStart);
+                            rIPJAzimuth = GeoEngine.Core.GXNet.CMATH.rArcTan2(rXEnd - rXStart, rYEnd - rYStart);
 
                             /*
                                 *  Convert the azimuth to degrees
                                 */
-                            rIPJAzimuth = (rIPJAzimuth * 180.0) / Ixritra.GXNet.CMATH.rArcCos(-1.0);
+                            rIPJAzimuth = (rIPJAzimuth * 180.0) / GeoEngine.Core.GXNet.CMATH.rArcCos(-1.0);
                         }
 
                         // The section view is rebuilt for each line from that line's own origin
@@ -994,20 +995,20 @@ namespace Ixritra.GX.GridUtils
                         // Locations that move backwards along the section are counted here. They
                         // are removed only when at least one exists, and the count is reported to
                         // the user at the end.
-                        int iBackTracks = Ixritra.GXNet.CVVU.iDummyBackTracks(hDepths);
+                        int iBackTracks = Ixritra.Desktop.GXNet.CVVU.iDummyBackTracks(hDepths);
                         if (iBackTracks > 0)
                         {
                             /*
                             *  Remove the back-tracking locations from the warped positions.
                             */
-                            Ixritra.GXNet.CVVU.RemoveDummy3(hDepths, hData, hZs);
+                            Ixritra.Desktop.GXNet.CVVU.RemoveDummy3(hDepths, hData, hZs);
 
                             // If removing the backtracks leaves no positions, there is nothing to
                             // grid, so the whole run stops rather than skipping the line.
                             if (hDepths.iLength() == 0)
                             {
                                 string exceptionMessage = string.Format(_("Unable to make a ribbon plot from line {0}.  All values were dummied when removing backtracks."), sLineValue);
-                                Ixritra.GXNet.CSYS.Abort(exceptionMessage);
+                                GeoEngine.Core.GXNet.CSYS.Abort(exceptionMessage);
                             }
 
                             // The total and the line list feed the summary message shown after all
@@ -1044,20 +1045,20 @@ namespace Ixritra.GX.GridUtils
                     // RANGRID's parameters and control file are set here and rangrid.gx is run.
                     // The same control file name is then passed to RunVV, which performs the
                     // actual gridding.
-                    Ixritra.GXNet.CSYS.SetInt("RANGRID", "RUNMODE", 2);
-                    Ixritra.GXNet.CSYS.SetString("RANGRID", "CONTROL_FILE", "GridCDI_Rangrid.ctl");
+                    GeoEngine.Core.GXNet.CSYS.SetInt("RANGRID", "RUNMODE", 2);
+                    GeoEngine.Core.GXNet.CSYS.SetString("RANGRID", "CONTROL_FILE", "GridCDI_Rangrid.ctl");
                     // A dummy cell size is passed as an empty string rather than as a number.
-                    if (rgridcs == Ixritra.GXNet.Constant.rDUMMY)
+                    if (rgridcs == GeoEngine.Core.GXNet.Constant.rDUMMY)
                     {
-                        Ixritra.GXNet.CSYS.SetString("RANGRID", "CS", "");
+                        GeoEngine.Core.GXNet.CSYS.SetString("RANGRID", "CS", "");
                     }
                     else
                     {
-                        Ixritra.GXNet.CSYS.SetReal("RANGRID", "CS", rgridcs);
+                        GeoEngine.Core.GXNet.CSYS.SetReal("RANGRID", "CS", rgridcs);
                     }
-                    Ixritra.GXNet.CSYS.iRunGX(this, "rangrid.gx");
+                    GeoEngine.Core.GXNet.CSYS.iRunGX(this, "rangrid.gx");
 
-                    Ixritra.GXNet.CRGRD.RunVV(hVVdeps, hVVDepths, hVVData, hLineIpj, "GridCDI_Rangrid.ctl", sRangGrid);
+                    Ixritra.Desktop.GXNet.CRGRD.RunVV(hVVdeps, hVVDepths, hVVData, hLineIpj, "GridCDI_Rangrid.ctl", sRangGrid);
 
                     if (bRibbonPlot)
                     {
@@ -1077,7 +1078,7 @@ namespace Ixritra.GX.GridUtils
                         double rBase = 0.0;
                         double rMult = 0.0;
 
-                        Ixritra.GXNet.CIMU.GridStat(sRangGrid, ref iGridType, ref iNX, ref iNY, ref rDX, ref rDY, ref iKX, ref rX0, ref rY0, ref rRotation, ref rBase, ref rMult);
+                        GeoEngine.Core.GXNet.CIMU.GridStat(sRangGrid, ref iGridType, ref iNX, ref iNY, ref rDX, ref rDY, ref iKX, ref rX0, ref rY0, ref rRotation, ref rBase, ref rMult);
 
                         // The section grid's row count times row spacing gives the along-section
                         // span. With iNY = 100 and rDY = 2, rLineLength = 200; with rY0 = -50,
@@ -1116,41 +1117,41 @@ namespace Ixritra.GX.GridUtils
                         // This pass uses hGridIpj, the projection copied before any section view
                         // was set on hLineIpj, so no per-line orientation from hLineIpj is applied
                         // to the relief grid.
-                        Ixritra.GXNet.CRGRD.RunVV(hVVdeps, hVVDepths, hVV_Zs, hGridIpj, "GridCDI_Rangrid.ctl", sRangRelief);
+                        Ixritra.Desktop.GXNet.CRGRD.RunVV(hVVdeps, hVVDepths, hVV_Zs, hGridIpj, "GridCDI_Rangrid.ctl", sRangRelief);
                     }
 
-                    int iInteractiveSav = Ixritra.GXNet.CSYS.iInteractive();
+                    int iInteractiveSav = GeoEngine.Core.GXNet.CSYS.iInteractive();
                     // The contour image is added to the 3D view for every line of a plain section.
                     // For a ribbon plot it is added only for the first line, and for crooked
                     // sections it is never added here.
                     if (!isCrookedSection && (!bRibbonPlot || 0 == iLine))
                     {
-                        Ixritra.GXNet.CSYS.SetString("GRIDIMG3D", "GRID", sRangGrid);
-                        Ixritra.GXNet.CSYS.SetString("GRIDIMG3D", "VIEW", sName);
+                        GeoEngine.Core.GXNet.CSYS.SetString("GRIDIMG3D", "GRID", sRangGrid);
+                        GeoEngine.Core.GXNet.CSYS.SetString("GRIDIMG3D", "VIEW", sName);
                         // only image the contour surface the first time through if we are doing a ribbon plot since afterwards, we create a relief grid
                         if (bRibbonPlot)
                         {
-                            Ixritra.GXNet.CSYS.SetInt("GRIDIMG3D", "DO_NOT_PLOT_GRIDS", 1);
+                            GeoEngine.Core.GXNet.CSYS.SetInt("GRIDIMG3D", "DO_NOT_PLOT_GRIDS", 1);
                         }
                         // Child GXs are run non-interactively, and the caller's mode is restored
                         // right after each one, so the user is not prompted once per line.
-                        Ixritra.GXNet.CSYS.SetInteractive(0);
-                        Ixritra.GXNet.CSYS.iRunGX(this, "gridimg3d.gx");
-                        Ixritra.GXNet.CSYS.SetInteractive(iInteractiveSav);
+                        GeoEngine.Core.GXNet.CSYS.SetInteractive(0);
+                        GeoEngine.Core.GXNet.CSYS.iRunGX(this, "gridimg3d.gx");
+                        GeoEngine.Core.GXNet.CSYS.SetInteractive(iInteractiveSav);
                     }
 
                     // If doing a RIBBON PLOT create a separate 3-D GRID PLANE for the relief image plot...
                     if (bRibbonPlot)
                     {
                         string planeName = "";
-                        Ixritra.GXNet.CSTR.IFileNamePart(sRangGrid, ref planeName, Ixritra.GXNet.Constant.STR_FILE_PART_NAME);
+                        GeoEngine.Core.GXNet.CSTR.IFileNamePart(sRangGrid, ref planeName, GeoEngine.Core.GXNet.Constant.STR_FILE_PART_NAME);
 
-                        Ixritra.GXNet.CMAP map = EMap.Lock();
-                        Ixritra.GXNet.CMVIEW view = Ixritra.GXNet.CMVIEW.Create(map, sName, Ixritra.GXNet.Constant.MVIEW_WRITEOLD);
+                        GeoEngine.Core.GXNet.CMAP map = EMap.Lock();
+                        GeoEngine.Core.GXNet.CMVIEW view = GeoEngine.Core.GXNet.CMVIEW.Create(map, sName, GeoEngine.Core.GXNet.Constant.MVIEW_WRITEOLD);
 
-                        if (view.iIsView3D() == Ixritra.GXNet.Constant.FALSE)
+                        if (view.iIsView3D() == GeoEngine.Core.GXNet.Constant.FALSE)
                         {
-                            Ixritra.GXNet.CSYS.Abort(string.Format(_("Importing to 3D View '{0}' but it is not a 3D view"), sName));
+                            GeoEngine.Core.GXNet.CSYS.Abort(string.Format(_("Importing to 3D View '{0}' but it is not a 3D view"), sName));
                         }
 
                         // Make sure that this plane does not already exist...
@@ -1160,7 +1161,7 @@ namespace Ixritra.GX.GridUtils
                         // replaces its plane instead of adding a duplicate.
                         if (iPlaneNum != -1)
                         {
-                            view.DeletePlane(iPlaneNum, Ixritra.GXNet.Constant.TRUE);
+                            view.DeletePlane(iPlaneNum, GeoEngine.Core.GXNet.Constant.TRUE);
                         }
 
                         iPlaneNum = view.iCreatePlane(planeName);
@@ -1170,7 +1171,7 @@ namespace Ixritra.GX.GridUtils
                         // section.
                         view.SetPlaneEquation(iPlaneNum, -90.0, 0.0, rIPJAzimuth - 90.0, rIPJOriginX, rIPJOriginY, 0.0, 1.0, 1.0, 1.0);
                         view.SetPlaneSurface(iPlaneNum, sRangRelief);
-                        view.SetPlaneSurfInfo(iPlaneNum, 2, 0.0, 1.0, Ixritra.GXNet.Constant.rMIN, Ixritra.GXNet.Constant.rMAX);
+                        view.SetPlaneSurfInfo(iPlaneNum, 2, 0.0, 1.0, GeoEngine.Core.GXNet.Constant.rMIN, GeoEngine.Core.GXNet.Constant.rMAX);
                         view.Dispose();
 
                         // The map's "Data" class is temporarily pointed at the 3D view, and
@@ -1184,12 +1185,12 @@ namespace Ixritra.GX.GridUtils
 
                         // NEW = 0 and an empty COLOR make gridimg1.gx reuse the existing map and
                         // colour table.
-                        Ixritra.GXNet.CSYS.SetString("GRIDIMG1", "NEW", "0");	// use same map as before
-                        Ixritra.GXNet.CSYS.SetString("GRIDIMG1", "GRID", sRangGrid);
-                        Ixritra.GXNet.CSYS.SetString("GRIDIMG1", "COLOR", "");	// use same colour map as for contour image
-                        Ixritra.GXNet.CSYS.SetInteractive(0);
-                        Ixritra.GXNet.CSYS.iRunGX(this, "gridimg1.gx");
-                        Ixritra.GXNet.CSYS.SetInteractive(iInteractiveSav);
+                        GeoEngine.Core.GXNet.CSYS.SetString("GRIDIMG1", "NEW", "0");	// use same map as before
+                        GeoEngine.Core.GXNet.CSYS.SetString("GRIDIMG1", "GRID", sRangGrid);
+                        GeoEngine.Core.GXNet.CSYS.SetString("GRIDIMG1", "COLOR", "");	// use same colour map as for contour image
+                        GeoEngine.Core.GXNet.CSYS.SetInteractive(0);
+                        GeoEngine.Core.GXNet.CSYS.iRunGX(this, "gridimg1.gx");
+                        GeoEngine.Core.GXNet.CSYS.SetInteractive(iInteractiveSav);
 
                         // Restore original data class name
                         map = EMap.Lock();
@@ -1199,18 +1200,18 @@ namespace Ixritra.GX.GridUtils
                     else if (isCrookedSection)
                     {
                         // Image section grid into map
-                        Ixritra.GXNet.CSYS.SetString("GRIDIMG1", "NEW", "0");	// use same map as before
-                        Ixritra.GXNet.CSYS.SetString("GRIDIMG1", "GRID", sRangGrid);
-                        Ixritra.GXNet.CSYS.SetString("GRIDIMG1", "COLOR", "");	// use same colour map as for contour image
-                        Ixritra.GXNet.CSYS.SetInteractive(0);
-                        Ixritra.GXNet.CSYS.iRunGX(this, "gridimg1.gx");
-                        Ixritra.GXNet.CSYS.SetInteractive(iInteractiveSav);
+                        GeoEngine.Core.GXNet.CSYS.SetString("GRIDIMG1", "NEW", "0");	// use same map as before
+                        GeoEngine.Core.GXNet.CSYS.SetString("GRIDIMG1", "GRID", sRangGrid);
+                        GeoEngine.Core.GXNet.CSYS.SetString("GRIDIMG1", "COLOR", "");	// use same colour map as for contour image
+                        GeoEngine.Core.GXNet.CSYS.SetInteractive(0);
+                        GeoEngine.Core.GXNet.CSYS.iRunGX(this, "gridimg1.gx");
+                        GeoEngine.Core.GXNet.CSYS.SetInteractive(iInteractiveSav);
                     }
                 }
 
                 // The backtrack summary is shown only in interactive mode, and only when at least
                 // one location was removed.
-                if (iTracksRemoved > 0 && Ixritra.GXNet.CSYS.iInteractive() == 1)
+                if (iTracksRemoved > 0 && GeoEngine.Core.GXNet.CSYS.iInteractive() == 1)
                 {
                     string sMessage;
                     if (iLinesExecuted == 1)
@@ -1221,21 +1222,21 @@ namespace Ixritra.GX.GridUtils
                     {
                         sMessage = string.Format(_("A total of {0} back-tracking locations were removed for lines {1}."), iTracksRemoved, sLinesExecuted);
                     }
-                    Ixritra.GXNet.CSYS.DisplayMessage(_("Ribbon Plot"), sMessage);
+                    GeoEngine.Core.GXNet.CSYS.DisplayMessage(_("Ribbon Plot"), sMessage);
                 }
 
-                Ixritra.GXNet.CSYS.Progress(0);
+                GeoEngine.Core.GXNet.CSYS.Progress(0);
             }
             finally
             {
                 /*
                     * Unlock the channels
                     */
-                if (hXChan != Ixritra.GXNet.Constant.NULLSYMB) m_hDB.UnLockSymb(hXChan);
-                if (hYChan != Ixritra.GXNet.Constant.NULLSYMB) m_hDB.UnLockSymb(hYChan);
-                if (hDepthChan != Ixritra.GXNet.Constant.NULLSYMB) m_hDB.UnLockSymb(hDepthChan);
-                if (hDataChan != Ixritra.GXNet.Constant.NULLSYMB) m_hDB.UnLockSymb(hDataChan);
-                if (hElevChan != Ixritra.GXNet.Constant.NULLSYMB) m_hDB.UnLockSymb(hElevChan);
+                if (hXChan != GeoEngine.Core.GXNet.Constant.NULLSYMB) m_hDB.UnLockSymb(hXChan);
+                if (hYChan != GeoEngine.Core.GXNet.Constant.NULLSYMB) m_hDB.UnLockSymb(hYChan);
+                if (hDepthChan != GeoEngine.Core.GXNet.Constant.NULLSYMB) m_hDB.UnLockSymb(hDepthChan);
+                if (hDataChan != GeoEngine.Core.GXNet.Constant.NULLSYMB) m_hDB.UnLockSymb(hDataChan);
+                if (hElevChan != GeoEngine.Core.GXNet.Constant.NULLSYMB) m_hDB.UnLockSymb(hElevChan);
 
                 if (hVVLineXValues != null) hVVLineXValues.Dispose();
                 if (hVVLineYValues != null) hVVLineYValues.Dispose();

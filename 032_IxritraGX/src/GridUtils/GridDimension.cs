@@ -1,13 +1,5 @@
-using Ixritra.GX.DataMaps;
-using Ixritra.Maps;
-using Ixritra.GX.MapGeneration;
-using Ixritra.GX.MapView;
-using Ixritra.Viewer;
-using Ixritra.Plot;
-using Ixritra.Symbol;
-using Ixritra.GXNet;
-using Ixritra.Messaging;
-using Ixritra.DotNetTools.Localization;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace Ixritra.GX.GridUtils
 {

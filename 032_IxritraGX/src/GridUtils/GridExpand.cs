@@ -6,6 +6,7 @@ using Ixritra.GX.Controls;
 
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.GridUtils
 {

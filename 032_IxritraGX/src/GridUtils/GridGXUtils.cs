@@ -6,6 +6,7 @@ using DU = Ixritra.Desktop.GXNet;
 using System.Windows.Forms;
 using System.IO;
 using Ionic.Zip;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.GridUtils
 {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 
 using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.GridUtils
 {

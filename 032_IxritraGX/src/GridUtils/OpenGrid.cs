@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet; // Added for CGXAttribute
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.GridUtils
 {         

@@ -4,7 +4,6 @@ using System.IO;
 
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.Controls.Helpers.AttributeTypes;
 
 using GeoEngine.Core.GXNet;
 using Ixritra.Core;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.GridUtils.Helpers;
 using GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.GridUtils

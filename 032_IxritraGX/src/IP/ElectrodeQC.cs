@@ -4,6 +4,7 @@ using Ixritra.GX.Controls;
 using Ixritra.Core;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.IP
 {

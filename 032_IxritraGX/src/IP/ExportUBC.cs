@@ -1,15 +1,12 @@
 using System.Windows.Forms;
 
-using Ixritra.Dap;
-using Ixritra.Dap.Common;
-using Ixritra.GX.DAPGetDataDialog;
 using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.IP
 {
     /// <exclude />
-    [Ixritra.GX.TranslationAttribute("ip", "GX")]
+    [Ixritra.GX.Controls.Helpers.TranslationAttribute("ip", "GX")]
     public partial class ExportUBC : Ixritra.GX.Controls.BaseForm
     {
         protected GeoEngine.Core.GXNet.CGXNETCore m_hGxNet;

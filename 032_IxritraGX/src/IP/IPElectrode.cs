@@ -1,10 +1,5 @@
 using Ixritra.GX;
-using Ixritra.GX.DataView;
 using Ixritra.GX.GridUtils;
-using Ixritra.GX.MapView;
-using Ixritra.Viewer;
-using Ixritra.Symbol;
-using Ixritra.Plot;
 
 namespace Ixritra.GX.IP
 {

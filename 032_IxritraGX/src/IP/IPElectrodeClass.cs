@@ -1,7 +1,7 @@
 using System;
 using Ixritra.Desktop.GXNet;
-using Ixritra.GX.TranslationSchema;
 using GeoEngine.Core.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.IP
 {

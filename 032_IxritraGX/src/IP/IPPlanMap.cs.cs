@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Ixritra.Desktop.GXNet;
-using Ixritra.GX.DotNET.Controls;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using GeoEngine.Core.GXNet;

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Ixritra.GX.IP.IPTools;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.ChannelIdentificationForm;
 using Ixritra.Desktop.GXNet;
 
 using GeoEngine.Core.GXNet;

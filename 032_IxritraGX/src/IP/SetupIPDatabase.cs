@@ -7,6 +7,7 @@ using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Database;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.IP
 {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Ixritra.GX.Map
 {
-	[global::Ixritra.GX.Controls.Translation("core", "GX/Map")]
+	[global::Ixritra.GX.Controls.Helpers.Translation("core", "GX/Map")]
 	public class DrawEMF : global::Ixritra.GX.Controls.BaseForm
 	{
 		protected const int COLLAPSEDHEIGHT = 149;

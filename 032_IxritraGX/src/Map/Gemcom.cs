@@ -8,7 +8,6 @@ using Ixritra.GX.CoordSysWizard;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.Controls.Enums;
 
 namespace Ixritra.GX.Map
 {

@@ -4,7 +4,6 @@ using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.CoordSysWizard;
 using GeoEngine.Core.GXNet;
-using ZallavoAPI;
 using System;
 using System.ComponentModel;
 using System.Drawing;

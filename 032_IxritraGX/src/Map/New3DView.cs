@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
 using GeoEngine.Core.GXNet;
-using GeoEngine.Core.GXNet.Db;
 using Ixritra.GX;
 using Ixritra.Desktop.GXNet;
 using System.IO;

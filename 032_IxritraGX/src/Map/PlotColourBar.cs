@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls;
+using Ixritra.GX.Controls.Helpers;
 	
 #endregion // Using
 

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Map;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.Map
 {

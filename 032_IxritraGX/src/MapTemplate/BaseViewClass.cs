@@ -6,7 +6,6 @@ using Ixritra.PropertyHelpers;
 using Ixritra.GX.Controls.Helpers;
 using maptemplate;
 using GeoEngine.Core.GXNet;
-using Ixritra.Desk.Interface;
 
 namespace Ixritra.GX.MapTemplate
 {

@@ -3,6 +3,7 @@ namespace Ixritra.GX.MapTemplate
     using System.ComponentModel;
     using System.Windows.Forms;
     using Ixritra.GX.Controls;
+    using Ixritra.GX.Controls.Helpers;
 
     /// <summary>
     /// Template editing class.

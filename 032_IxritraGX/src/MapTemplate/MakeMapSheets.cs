@@ -10,8 +10,6 @@ using System.Windows.Forms;
 
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.Controls.Ixritra;
-using Ixritra.Imaging;
 using Ixritra.Desktop.GXNet;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.UtilityForms;

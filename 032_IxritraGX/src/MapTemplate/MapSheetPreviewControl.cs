@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Reflection;
-using Ixritra.Dap.Common;
-using Ixritra.MapGeneral;
 
 namespace Ixritra.GX.MapTemplate
 {

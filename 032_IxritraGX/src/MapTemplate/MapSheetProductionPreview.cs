@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.MapTemplate
 {

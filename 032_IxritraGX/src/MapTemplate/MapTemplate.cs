@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Windows.Forms;
-using Ixritra.GX.DotNetCore;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.UtilityForms;
 using Ixritra.Desktop.GXNet;

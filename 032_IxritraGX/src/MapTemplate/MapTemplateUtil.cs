@@ -7,7 +7,7 @@ namespace Ixritra.GX.MapTemplate
     /// <summary>
     /// Contains MapTemplate utility functions.
     /// </summary>
-    [Ixritra.GX.TranslationAttribute("core","GX/Map")]
+    [Ixritra.GX.Controls.Helpers.TranslationAttribute("core","GX/Map")]
     public class MapTemplateUtil
     {
         //Ensure that all calls to GetMapTemplateObject and ReleaseMapTemplateObject are ones that do not leak this.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.MapTemplate
 {

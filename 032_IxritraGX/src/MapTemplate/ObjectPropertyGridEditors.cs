@@ -1,5 +1,6 @@
 using System;
 using GeoEngine.Core.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.MapTemplate
 {

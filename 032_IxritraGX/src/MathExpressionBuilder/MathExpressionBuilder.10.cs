@@ -2,16 +2,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using Ixritra.GX.Controls;
-using Ixritra.GX.Viewer;
-using Ixritra.GX.DatabaseAccess;
-using Ixritra.Geodatabase;
-using Ixritra.Zallavo;
 using Ixritra.DotNetTools;
-using Ixritra.DotNetTools.Interface;
-using Ixritra.GXDK;
-using Ixritra.Msg;
-using Ixritra.GXNet.Office;
-using Ixritra.Graphing;
 
 namespace Ixritra.GX.MathExpressionBuilder
 {

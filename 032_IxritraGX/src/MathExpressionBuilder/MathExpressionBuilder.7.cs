@@ -1,15 +1,10 @@
 using System;
 using System.Xml.XPath;
 
-using Ixritra.GX.DotNetCall;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX;
 using GeoEngine.Core.GXNet;
-using Ixritra.Desktop.GXNet.Controls;
-using Ixritra.Desktop.GXNet.Forms;
-using Ixritra.Desktop.GXNet.Services;
-using Ixritra.Desktop.GXNet.Wrappers;
 
 
 using System.Collections.Generic;

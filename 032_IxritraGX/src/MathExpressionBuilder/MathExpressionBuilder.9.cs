@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Ixritra.DotNetTools;
 using Ixritra.GX.Controls;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.MathExpressionBuilder
 {

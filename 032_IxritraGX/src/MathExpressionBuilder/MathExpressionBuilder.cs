@@ -20,7 +20,7 @@ namespace Ixritra.GX.MathExpressionBuilder
     ///<summary>
     ///MathExpressionBuilder constructs and evaluates mathematical expressions.
     ///</summary>
-    [Ixritra.GX.Translation.Translation("core", "GX/Math")]
+    [Ixritra.GX.Controls.Helpers.Translation("core", "GX/Math")]
     public partial class MathExpressionBuilder : BaseForm
     {
         #region apository

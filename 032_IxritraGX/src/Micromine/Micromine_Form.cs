@@ -11,7 +11,6 @@ using System.Globalization;
 using Ixritra.GX;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.Internal;
 using Ixritra.Desktop.GXNet;
 using Ixritra.GX.CoordSysWizard;
 using GeoEngine.Core.GXNet;

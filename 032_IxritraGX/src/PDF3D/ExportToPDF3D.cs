@@ -13,7 +13,6 @@ using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using GeoEngine.Core.GXNet;
-using GX.Common;
 
 namespace Ixritra.GX.PDF3D
 {

@@ -10,6 +10,7 @@ using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls;
 using System.Text.RegularExpressions;
 using System.IO;
+using Ixritra.GX.Controls.Helpers;
 
 
 

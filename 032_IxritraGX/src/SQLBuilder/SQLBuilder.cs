@@ -15,7 +15,7 @@ namespace Ixritra.GX.SQLBuilder
    /// Note that advanced users can benefit from the Settings File Option. 
    /// 
    /// </summary>
-   [Translation.Translation(Translation.Modules.core, @"GX/Database")]
+   [Ixritra.GX.Controls.Helpers.Translation(Translation.Modules.core, @"GX/Database")]
    public class SQLBuilder : BaseForm
    {
       #region Protected Enumerations

@@ -7,8 +7,8 @@ using Ixritra.GX.DAPView;
 using Ixritra.GX.GetData.FindDataControl.ServerMonitorForm;
 using Ixritra.GX.GetData.FindDataControl.UtilityClasses;
 using Ixritra.GX.GetData.FindDataControl.UtilityClasses.DapServerConfigurationForm;
-using Ixritra.GX.SYS;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -16,7 +16,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using Constant = Ixritra.GXNet.Constant;
+using Constant = GeoEngine.Core.GXNet.Constant;
 
 namespace Ixritra.GX.Seeker
 {
@@ -108,10 +108,10 @@ namespace Ixritra.GX.Seeker
 
             #region Initialize default Dap browser map values
 
-            DefaultDapBrowserMapMinX = Ixritra.GXNet.Constant.GS_R8DM;
-            DefaultDapBrowserMapMinY = Ixritra.GXNet.Constant.GS_R8DM;
-            DefaultDapBrowserMapMaxX = Ixritra.GXNet.Constant.GS_R8DM;
-            DefaultDapBrowserMapMaxY = Ixritra.GXNet.Constant.GS_R8DM;
+            DefaultDapBrowserMapMinX = GeoEngine.Core.GXNet.Constant.GS_R8DM;
+            DefaultDapBrowserMapMinY = GeoEngine.Core.GXNet.Constant.GS_R8DM;
+            DefaultDapBrowserMapMaxX = GeoEngine.Core.GXNet.Constant.GS_R8DM;
+            DefaultDapBrowserMapMaxY = GeoEngine.Core.GXNet.Constant.GS_R8DM;
 
             #endregion
 
@@ -378,7 +378,7 @@ namespace Ixritra.GX.Seeker
                 if (dapServer != null)
                 {
                     useBing = dapServer.UseBingAsBrowserMap() && Ixritra.Core.Rights.IsLicenseSupported()
-                        && 1 == Ixritra.GXNet.CSYS.iCheckIntrinsic(100, "OasisMontaj");
+                        && 1 == GeoEngine.Core.GXNet.CSYS.iCheckIntrinsic(100, "OasisMontaj");
                 }
 
                 return useBing;
@@ -494,9 +494,9 @@ namespace Ixritra.GX.Seeker
             // The saved browser map is used only when the image and all four bounds and five CS
             // values were loaded. GS_R8DM in any bound, set in the constructor, means "not
             // loaded". Otherwise the map is worked out again on the thread pool.
-            if (!String.IsNullOrEmpty(DefaultDapBrowserMapImage) && Ixritra.GXNet.Constant.GS_R8DM != DefaultDapBrowserMapMinX
-                && Ixritra.GXNet.Constant.GS_R8DM != DefaultDapBrowserMapMinY && Ixritra.GXNet.Constant.GS_R8DM != DefaultDapBrowserMapMaxX
-                && Ixritra.GXNet.Constant.GS_R8DM != DefaultDapBrowserMapMaxY && DefaultDapBrowserMapCS1 != null && DefaultDapBrowserMapCS2 != null
+            if (!String.IsNullOrEmpty(DefaultDapBrowserMapImage) && GeoEngine.Core.GXNet.Constant.GS_R8DM != DefaultDapBrowserMapMinX
+                && GeoEngine.Core.GXNet.Constant.GS_R8DM != DefaultDapBrowserMapMinY && GeoEngine.Core.GXNet.Constant.GS_R8DM != DefaultDapBrowserMapMaxX
+                && GeoEngine.Core.GXNet.Constant.GS_R8DM != DefaultDapBrowserMapMaxY && DefaultDapBrowserMapCS1 != null && DefaultDapBrowserMapCS2 != null
                 && DefaultDapBrowserMapCS3 != null && DefaultDapBrowserMapCS4 != null && DefaultDapBrowserMapCS5 != null)
             {
                 searchPageControl.LoadDefaultDapServerBrowserMapFromSettings(DefaultDapBrowserMapImage, DefaultDapBrowserMapMinX, DefaultDapBrowserMapMinY,

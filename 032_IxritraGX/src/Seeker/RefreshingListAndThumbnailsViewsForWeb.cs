@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Ixritra.DappleSearchClient;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.CategoryInfo;
 using Ixritra.Dap.Common;
 using System.Windows.Forms;
 using System.Drawing;

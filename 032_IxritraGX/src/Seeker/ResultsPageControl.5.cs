@@ -16,7 +16,6 @@ using Ixritra.GX.GetData.GxFilterControl;
 using Ixritra.GX.GetData.FindDataControl.UtilityDialogs;
 using Coordinates = Ixritra.GX.GetData.RegionSelector.Coordinates;
 
-using DateTimeCusomtControl;
 using ESRI.ArcGIS.esriSystem;
 
 namespace Ixritra.GX.Seeker

@@ -1,7 +1,7 @@
 #region Namespaces...
 
-	using Ixritra.GX.DataViewer;
-	using Ixritra.GXNet;
+	using GeoEngine.Core.GXNet;
+	using Ixritra.Desktop.GXNet;
 	using Ixritra.GX.GetData.FindDataControl.UtilityClasses;
 	using Ixritra.GX.GetData.FindDataControl.UtilityDialogs;
 	using System;

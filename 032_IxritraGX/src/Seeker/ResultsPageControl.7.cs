@@ -6,14 +6,10 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Ixritra.DotNetTools;
-using Ixritra.DotNetTools.Utility;
 using Ixritra.GX.GetData;
 
 using Ixritra.GX.Seeker;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.Controls.Helpers.ImageHelpers;
-using Ixritra.Core.Utility;
-using Ixritra.DotNetTools.Utility.Json;
 using Ixritra.Dap.Common;
 
 namespace Ixritra.GX.Seeker

@@ -6,7 +6,6 @@ using System.Xml.Linq;
 using System.Runtime.InteropServices;
 
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.Controls.Helpers.ServerAndUserPreferencesDatabase;
 using Ixritra.GX;
 using Ixritra.GX.GetData.FindDataControl.ResultControlStuffWeAreUsing;
 using Ixritra.GX.GetData.ParserAndRequestMaker;
@@ -15,7 +14,6 @@ using Ixritra.GX.DAPPlugIn.XMLParsingHelpers;
 using Ixritra.GX.GetData.FindDataControl.UtilityClasses;
 using Ixritra.GX.GetData.FindDataControl.ResultPaneAndTreeViewClasses;
 using Ixritra.GX.GetData.FindDataControl.ResultClasses;
-using Ixritra.GX.SoapClients;
 using CmnGlbls = Ixritra.GX.Controls.Helpers.CommonGlobals;
 using Dap = Ixritra.GX.GetData.FindDataControl.DapSearchPageControlClasses;
 using RC = Ixritra.GX.GetData.FindDataControl.ResultClasses

@@ -5,13 +5,11 @@ using System.Windows.Forms;
 using System.Xml;
 
 using Ixritra.Dap.Common;
-using Ixritra.DispatchInterfaces;
 using Ixritra.GX.GetData.FindDataControl.UtilityClasses;
 using Ixritra.GX.Seeker.GxNetUITFP;
 using SeekerContracts.Aip.DownloadService;
 using SeekerContracts.Aip.DownloadService.Local.FileSystem;
 using SeekerContracts.Aip.QueryService;
-using Tracer;
 
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Ixritra.GX.DapGetDataDialog;
-using Ixritra.GX.Controls.ListViewControls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.Seeker;
 

@@ -11,14 +11,13 @@ using Ixritra.GX.Controls;
 using Ixritra.GX.GetData.FindDataControl.Forms;
 using Ixritra.GX.GetData.FindDataControl.UtilityControls;
 using Ixritra.GX.GetData.FindDataControl;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using System.Xml;
 using System.IO;
 using System.Threading;
 using System.Globalization;
-using Xfer;
 using System.Windows.Forms.VisualStyles;
-using dotnetcliux;
 using Configuration = Ixritra.GX.GetData.FindDataControl.UtilityClasses.Configuration;
 
 namespace Ixritra.GX.Seeker

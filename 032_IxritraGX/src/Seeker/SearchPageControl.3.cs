@@ -6,13 +6,13 @@ using System.Threading;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using Ixritra.Web.Mapping;
 using Ixritra.GX.GetData.FindDataControl.UtilityClasses;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Dap;
 using Ixritra.Dap.Common;
 using Ixritra.Core;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace Ixritra.GX.Seeker
 {
@@ -149,7 +149,7 @@ namespace Ixritra.GX.Seeker
         /// Returns true after the window has exited. When the caller passes a handle, that handle
         /// is disposed before returning true.
         /// </summary>
-        public bool WindowIsClosedStoppedRunningBackgroundThreads(Ixritra.GXNet.CGX_NET temporyGXHandleOnThisThread)
+        public bool WindowIsClosedStoppedRunningBackgroundThreads(Ixritra.Desktop.GXNet.CGX_NET temporyGXHandleOnThisThread)
         {
             if (hasExited)
             {
@@ -237,7 +237,7 @@ namespace Ixritra.GX.Seeker
 
                     // Projection is only possible when a geo GX handle exists. Without one, the
                     // extents are kept in their native units as if they were already WGS84.
-                    if ((IntPtr)0 != Ixritra.GXNet.CGX_NET.GetGeoGXHandle())
+                    if ((IntPtr)0 != Ixritra.Desktop.GXNet.CGX_NET.GetGeoGXHandle())
                     {
                         CIPJ coordinateSystem = CIPJ.Create();
                         coordinateSystem.SetGXF(s1, s2, s3, s4, s5);
@@ -257,7 +257,7 @@ namespace Ixritra.GX.Seeker
                     if (!viewPrivelegesOnly)
                     {
                         //then use the open map if it exists
-                        if ((IntPtr)0 != Ixritra.GXNet.CGX_NET.GetGeoGXHandle() && (Ixritra.GXNet.CSYS.iExistInt("SEEKER", "WAS_PREVIOUSLY_RUN_IN_THIS_OM_SESSION") == 0 || Ixritra.GXNet.CSYS.iGetInt("SEEKER", "WAS_PREVIOUSLY_RUN_IN_THIS_OM_SESSION") == 0) && Configuration.HasOpenMap)
+                        if ((IntPtr)0 != Ixritra.Desktop.GXNet.CGX_NET.GetGeoGXHandle() && (GeoEngine.Core.GXNet.CSYS.iExistInt("SEEKER", "WAS_PREVIOUSLY_RUN_IN_THIS_OM_SESSION") == 0 || GeoEngine.Core.GXNet.CSYS.iGetInt("SEEKER", "WAS_PREVIOUSLY_RUN_IN_THIS_OM_SESSION") == 0) && Configuration.HasOpenMap)
                         {
                             //project the open map's bounds onto the browser map's coordinate system
                             double omMinX = Configuration.OpenMapMinX;
@@ -881,7 +881,7 @@ namespace Ixritra.GX.Seeker
             // whether a newer refresh has been queued since.
             DelegateWorkToThreadPool.QueueWorkItem(new WaitCallback(RefreshImagesWorker), new object[]{++refreshImagesThreadCount, 
                                                                                                        mapSize, 
-                                                                                                       Ixritra.GXNet.CGX_NET.GetGeoGXHandle()});
+                                                                                                       Ixritra.Desktop.GXNet.CGX_NET.GetGeoGXHandle()});
         }
 
         #endregion

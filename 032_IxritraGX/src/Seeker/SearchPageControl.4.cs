@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.Dap.Common;
 using Ixritra.DappleSearchClient;
 using Ixritra.DappleSearch.DataStore;
@@ -8,7 +9,6 @@ using Ixritra.GX.GetData.FindDataControl.UtilityClasses;
 using System.Drawing;
 using Ixritra.GX.Controls.Helpers;
 using System.Resources;
-using Ixritra.GX.Controls.Utility;
 using System.Threading;
 using System.Xml;
 using System.IO;

@@ -5,11 +5,10 @@ using System.IO;
 using Irony;
 using Ixritra.GX.GetData.FindDataControl;
 using Ixritra.GX.GetData.FindDataControl.UtilityClasses;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.Dap.Common;
-using Ixritra.GX.DataFileStylerService;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.Controls.Extensions;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Extensions;
 
@@ -58,7 +57,7 @@ namespace Ixritra.GX.Seeker
 				double maxY = Constant.GS_R8DM;
 				if (dialog.FileName.ToLower().EndsWith(".map"))
 				{
-					GXNet.CMAP map = null;
+					GeoEngine.Core.GXNet.CMAP map = null;
 					CEMAP mapCEMAP = null;
 					try
 					{
@@ -144,7 +143,7 @@ namespace Ixritra.GX.Seeker
 				else {
 					if (dialog.FileName.ToLower().EndsWith(".gdb"))
 					{
-						GXNet.CDB database = null;
+						GeoEngine.Core.GXNet.CDB database = null;
 						CEDB databaseCEDB = null;
 						try
 						{

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.Properties;
-using Ixritra.GX.Startup.Configuration;
 
 namespace Ixritra.GX.Startup
 {

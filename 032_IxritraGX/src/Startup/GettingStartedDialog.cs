@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.Startup.Configuration;
 using Ixritra.GX.Properties;
 
 namespace Ixritra.GX.Startup

@@ -5,7 +5,7 @@ using GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.Surface
 {
-  [GeoEngine.Core.GXNet.Translation("core", "GX/Surface")]
+  [Ixritra.GX.Controls.Helpers.Translation("core", "GX/Surface")]
   public partial class SurfaceValidationProperties : Controls.BaseForm
   {
     public SurfaceValidationProperties()

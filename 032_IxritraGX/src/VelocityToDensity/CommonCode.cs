@@ -2,7 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.VelocityToDensity

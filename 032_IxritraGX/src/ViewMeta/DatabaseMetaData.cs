@@ -20,7 +20,7 @@ namespace Ixritra.GX.ViewMeta
         }
 
         public DatabaseMetaData(int i)
-            : base(i)
+            : base((IntPtr)i)
         {
             InitializeComponent();
         }
@@ -156,7 +156,7 @@ namespace Ixritra.GX.ViewMeta
         #endregion
 
         #region GX Run/RunDirect
-        [Ixritra.GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void Run()
         {
             System.Windows.Forms.DialogResult ret = System.Windows.Forms.DialogResult.OK;
@@ -167,15 +167,15 @@ namespace Ixritra.GX.ViewMeta
                 InitializeForm();
 
                 // Are we running interactive ?
-                if (Ixritra.GXNet.CSYS.iInteractive() == Ixritra.GXNet.Constant.GS_TRUE)
+                if (GeoEngine.Core.GXNet.CSYS.iInteractive() == GeoEngine.Core.GXNet.Constant.GS_TRUE)
                 {
                     // Get the last used database in the session
-                    if (Ixritra.GXNet.CEDB.iHaveCurrent() != 0)
+                    if (Ixritra.Desktop.GXNet.CEDB.iHaveCurrent() != 0)
                     {
                         // Suggests the database open in the session; when none is current the
                         // control keeps the stored setting.
                         string strDatabase = "";
-                        Ixritra.GXNet.CEDB database = Ixritra.GXNet.CEDB.Current();
+                        Ixritra.Desktop.GXNet.CEDB database = Ixritra.Desktop.GXNet.CEDB.Current();
                         database.IGetName(ref strDatabase);
                         m_FEditGrid.SetFilePath(strDatabase);
                     }
@@ -190,13 +190,13 @@ namespace Ixritra.GX.ViewMeta
                 // An empty-message ApplicationException acts as a quiet cancel and skips Execute;
                 // a non-empty message aborts.
                 if (e.Message.Length > 0)
-                    Ixritra.GXNet.CSYS.Abort(e.Message);
+                    GeoEngine.Core.GXNet.CSYS.Abort(e.Message);
                 else
                     ret = System.Windows.Forms.DialogResult.Cancel;
             }
             catch (Exception e)
             {
-                Ixritra.GXNet.CSYS.Abort(CreateGXFailureMessage(e.Message));
+                GeoEngine.Core.GXNet.CSYS.Abort(CreateGXFailureMessage(e.Message));
             }
 
 
@@ -212,7 +212,7 @@ namespace Ixritra.GX.ViewMeta
                 catch (Exception e)
                 {
                     if (e.Message.Length > 0)
-                        Ixritra.GXNet.CSYS.Abort(e.Message);
+                        GeoEngine.Core.GXNet.CSYS.Abort(e.Message);
                 }
             }
         }
@@ -239,7 +239,7 @@ namespace Ixritra.GX.ViewMeta
                 // is cleared either way.
                 if (ex.Message.Length > 0)
                     MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                Ixritra.GXNet.CSYS.iClearErrAP();
+                GeoEngine.Core.GXNet.CSYS.iClearErrAP();
                 this.DialogResult = DialogResult.None;
             }
         }
@@ -248,7 +248,7 @@ namespace Ixritra.GX.ViewMeta
         {
             try
             {
-                Ixritra.GXNet.CSYS.DisplayHelp("geogxnet", "Ixritra_GX_MetaData_Database");
+                GeoEngine.Core.GXNet.CSYS.DisplayHelp("geogxnet", "Ixritra_GX_MetaData_Database");
             }
             catch (Exception ex)
             {
@@ -256,12 +256,12 @@ namespace Ixritra.GX.ViewMeta
             }
         }
 
-        [Ixritra.GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void RunDirect(string strDatabase)
         {
             // Forces interactive mode because this path hands the file straight to the viewer and
             // never shows the dialog.
-            Ixritra.GXNet.CSYS.SetInteractive(Ixritra.GXNet.Constant.GS_TRUE);
+            GeoEngine.Core.GXNet.CSYS.SetInteractive(GeoEngine.Core.GXNet.Constant.GS_TRUE);
             LaunchTool(strDatabase);
         }
         #endregion
@@ -272,14 +272,14 @@ namespace Ixritra.GX.ViewMeta
             string strDatabase = string.Empty;
             // Takes the path from the settings written by OK, not from the control, so both run
             // modes go through the same value.
-            Ixritra.GXNet.CSYS.GtString("METADATA", "DATABASE", ref strDatabase);
+            GeoEngine.Core.GXNet.CSYS.GtString("METADATA", "DATABASE", ref strDatabase);
             LaunchTool(strDatabase);
         }
 
         private void LaunchTool(string strDatabase)
         {
             // The path is made absolute in place before the viewer opens it.
-            Ixritra.GXNet.CSYS.IAbsoluteFileName(strDatabase, ref strDatabase);
+            GeoEngine.Core.GXNet.CSYS.IAbsoluteFileName(strDatabase, ref strDatabase);
             ViewMetadata viewMeta = new ViewMetadata();
             viewMeta.Run(strDatabase, MetadataTypes.Database);
         }

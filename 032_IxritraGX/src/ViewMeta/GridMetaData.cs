@@ -2,7 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 
@@ -35,7 +36,7 @@ namespace Ixritra.GX.ViewMeta
         /// Constructor.
         /// </summary>
         public GridMetaData(int i)
-            : base(i)
+            : base((IntPtr)i)
         {
             this.InitializeComponent();
         }
@@ -158,7 +159,7 @@ namespace Ixritra.GX.ViewMeta
         /// <summary>
         /// Runs the metaDATA_GRID GX.
         /// </summary>
-        [GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void Run()
         {
             // Starts as OK so that the non-interactive path, which never shows the dialog, still
@@ -220,7 +221,7 @@ namespace Ixritra.GX.ViewMeta
         /// Directly run with IXRITRA CRG by passing grid name.
         /// </summary>
         /// <param name="strGrid">Grid file name.</param>
-        [GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void RunDirect(String strGrid)
         {
             // Forces interactive mode so the viewer can show its window, even when the caller was

@@ -20,7 +20,7 @@ namespace Ixritra.GX.ViewMeta
         }
 
         public MapMetaData(int i)
-            : base(i)
+            : base((IntPtr)i)
         {
             InitializeComponent();
         }
@@ -149,7 +149,7 @@ namespace Ixritra.GX.ViewMeta
         #endregion
 
         #region GX Run/RunDirect
-        [Ixritra.GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void Run()
         {
             System.Windows.Forms.DialogResult ret = System.Windows.Forms.DialogResult.OK;
@@ -160,15 +160,15 @@ namespace Ixritra.GX.ViewMeta
                 InitializeForm();
 
                 // Are we running interactive ?
-                if (Ixritra.GXNet.CSYS.iInteractive() == Ixritra.GXNet.Constant.GS_TRUE)
+                if (GeoEngine.Core.GXNet.CSYS.iInteractive() == GeoEngine.Core.GXNet.Constant.GS_TRUE)
                 {
                     // Get the last used map in the session
-                    if (Ixritra.GXNet.CEMAP.iHaveCurrent() != 0)
+                    if (Ixritra.Desktop.GXNet.CEMAP.iHaveCurrent() != 0)
                     {
                         // Preselects the map open in the session; without a current map the
                         // control keeps whatever the settings hold.
                         string strMap = "";
-                        Ixritra.GXNet.CEMAP map = Ixritra.GXNet.CEMAP.Current();
+                        Ixritra.Desktop.GXNet.CEMAP map = Ixritra.Desktop.GXNet.CEMAP.Current();
                         map.IGetName(ref strMap);
                         m_FEditGrid.SetFilePath(strMap);
                     }
@@ -183,13 +183,13 @@ namespace Ixritra.GX.ViewMeta
                 // An ApplicationException with an empty message counts as a silent cancel, so
                 // Execute is skipped; any other message aborts the run.
                 if (e.Message.Length > 0)
-                    Ixritra.GXNet.CSYS.Abort(e.Message);
+                    GeoEngine.Core.GXNet.CSYS.Abort(e.Message);
                 else
                     ret = System.Windows.Forms.DialogResult.Cancel;
             }
             catch (Exception e)
             {
-                Ixritra.GXNet.CSYS.Abort(CreateGXFailureMessage(e.Message));
+                GeoEngine.Core.GXNet.CSYS.Abort(CreateGXFailureMessage(e.Message));
             }
 
 
@@ -205,7 +205,7 @@ namespace Ixritra.GX.ViewMeta
                 catch (Exception e)
                 {
                     if (e.Message.Length > 0)
-                        Ixritra.GXNet.CSYS.Abort(e.Message);
+                        GeoEngine.Core.GXNet.CSYS.Abort(e.Message);
                 }
             }
         }
@@ -232,7 +232,7 @@ namespace Ixritra.GX.ViewMeta
                     MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 // The error state is cleared so the failure shown here does not stay pending once
                 // the dialog carries on.
-                Ixritra.GXNet.CSYS.iClearErrAP();
+                GeoEngine.Core.GXNet.CSYS.iClearErrAP();
                 this.DialogResult = DialogResult.None;
             }
         }
@@ -241,7 +241,7 @@ namespace Ixritra.GX.ViewMeta
         {
             try
             {
-                Ixritra.GXNet.CSYS.DisplayHelp("geogxnet", "Ixritra_GX_MetaData_Database");
+                GeoEngine.Core.GXNet.CSYS.DisplayHelp("geogxnet", "Ixritra_GX_MetaData_Database");
             }
             catch (Exception ex)
             {
@@ -249,12 +249,12 @@ namespace Ixritra.GX.ViewMeta
             }
         }
 
-        [Ixritra.GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void RunDirect(string strMap)
         {
             // Forces interactive mode before opening the viewer, as this entry point takes the
             // path directly and skips the dialog.
-            Ixritra.GXNet.CSYS.SetInteractive(Ixritra.GXNet.Constant.GS_TRUE);
+            GeoEngine.Core.GXNet.CSYS.SetInteractive(GeoEngine.Core.GXNet.Constant.GS_TRUE);
             LaunchTool(strMap);
         }
         #endregion
@@ -265,14 +265,14 @@ namespace Ixritra.GX.ViewMeta
             string strMap = string.Empty;
             // Reads back the value that OK saved or that the settings already held, so the dialog
             // control is not read here.
-            Ixritra.GXNet.CSYS.GtString("METADATA", "MAP", ref strMap);
+            GeoEngine.Core.GXNet.CSYS.GtString("METADATA", "MAP", ref strMap);
             LaunchTool(strMap);
         }
 
         private void LaunchTool(string strMap)
         {
             // Relative names are resolved in place before the viewer gets them.
-            Ixritra.GXNet.CSYS.IAbsoluteFileName(strMap, ref strMap);
+            GeoEngine.Core.GXNet.CSYS.IAbsoluteFileName(strMap, ref strMap);
             ViewMetadata viewMeta = new ViewMetadata();
             viewMeta.Run(strMap, MetadataTypes.Map);
         }

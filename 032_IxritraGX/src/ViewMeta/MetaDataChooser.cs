@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using GeoEngine.Core.GXNet;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.ViewMeta {
     /// <summary>

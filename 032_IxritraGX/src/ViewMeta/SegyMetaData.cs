@@ -4,7 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace Ixritra.GX.ViewMeta
 {
@@ -41,7 +42,7 @@ namespace Ixritra.GX.ViewMeta
         // Description:     internal to allow spawning (non-dXF2)
         // Returns:         N/A
         /////////////////////////////////////////////////////////////////////////////
-        public SegyMetaData(int i) : base(i)
+        public SegyMetaData(int i) : base((IntPtr)i)
         {
             InitializeComponent();
         }

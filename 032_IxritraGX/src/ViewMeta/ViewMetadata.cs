@@ -18,11 +18,12 @@ using Ixritra.Engine.Core.SWIG;
 using Ixritra.GUI.SWIG;
 using Ixritra.Desktop.GXNet;
 using Ixritra.Core;
+using GeoEngine.UTF8.Interop;
 
 namespace Ixritra.GX.ViewMeta
 {
     [Translation("core", "GX/Metadata")]
-    public partial class ViewMetadata : GX.BaseForm
+    public partial class ViewMetadata : GX::BaseForm
     {
         #region Private Members
 
@@ -392,7 +393,7 @@ namespace Ixritra.GX.ViewMeta
             {
                 // Opening the geostring for reading is enough to sync it; the using block releases
                 // it straight away.
-                using (GeoString gsm = GeoString.OpenRead(m_strFileName))
+                using (IGeoString gsm = GeoString.OpenRead(m_strFileName))
                 {
                     // no need to do anything just opening the database is enought to sync it
                 }

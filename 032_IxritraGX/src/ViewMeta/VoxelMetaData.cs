@@ -20,7 +20,7 @@ namespace Ixritra.GX.ViewMeta
         }
 
         public VoxelMetaData(int i)
-            : base(i)
+            : base((IntPtr)i)
         {
             InitializeComponent();
         }
@@ -149,7 +149,7 @@ namespace Ixritra.GX.ViewMeta
         #endregion
 
         #region GX Run/RunDirect
-        [Ixritra.GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void Run()
         {
             System.Windows.Forms.DialogResult ret = System.Windows.Forms.DialogResult.OK;
@@ -160,7 +160,7 @@ namespace Ixritra.GX.ViewMeta
                 InitializeForm();
 
                 // Are we running interactive ?
-                if (Ixritra.GXNet.CSYS.iInteractive() == Ixritra.GXNet.Constant.GS_TRUE)
+                if (GeoEngine.Core.GXNet.CSYS.iInteractive() == GeoEngine.Core.GXNet.Constant.GS_TRUE)
                 {
                     // No file from the session is suggested here, so the control starts from the
                     // stored setting alone.
@@ -175,13 +175,13 @@ namespace Ixritra.GX.ViewMeta
                 // An ApplicationException with no message is taken as cancel and skips Execute;
                 // with a message the run aborts.
                 if (e.Message.Length > 0)
-                    Ixritra.GXNet.CSYS.Abort(e.Message);
+                    GeoEngine.Core.GXNet.CSYS.Abort(e.Message);
                 else
                     ret = System.Windows.Forms.DialogResult.Cancel;
             }
             catch (Exception e)
             {
-                Ixritra.GXNet.CSYS.Abort(CreateGXFailureMessage(e.Message));
+                GeoEngine.Core.GXNet.CSYS.Abort(CreateGXFailureMessage(e.Message));
             }
 
 
@@ -197,17 +197,17 @@ namespace Ixritra.GX.ViewMeta
                 catch (Exception e)
                 {
                     if (e.Message.Length > 0)
-                        Ixritra.GXNet.CSYS.Abort(e.Message);
+                        GeoEngine.Core.GXNet.CSYS.Abort(e.Message);
                 }
             }
         }
 
-        [Ixritra.GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void RunDirect(string strVoxel)
         {
             // Forces interactive mode since this entry point gives the path directly and bypasses
             // the dialog.
-            Ixritra.GXNet.CSYS.SetInteractive(Ixritra.GXNet.Constant.GS_TRUE);
+            GeoEngine.Core.GXNet.CSYS.SetInteractive(GeoEngine.Core.GXNet.Constant.GS_TRUE);
             LaunchTool(strVoxel);
         }
         #endregion
@@ -232,7 +232,7 @@ namespace Ixritra.GX.ViewMeta
                 if (ex.Message.Length > 0)
                     MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 // Clears the error state after reporting so the dialog can carry on.
-                Ixritra.GXNet.CSYS.iClearErrAP();
+                GeoEngine.Core.GXNet.CSYS.iClearErrAP();
                 this.DialogResult = DialogResult.None;
             }
         }
@@ -241,7 +241,7 @@ namespace Ixritra.GX.ViewMeta
         {
             try
             {
-                Ixritra.GXNet.CSYS.DisplayHelp("geogxnet", "Ixritra_GX_MetaData_Voxel");
+                GeoEngine.Core.GXNet.CSYS.DisplayHelp("geogxnet", "Ixritra_GX_MetaData_Voxel");
             }
             catch (Exception ex)
             {
@@ -253,14 +253,14 @@ namespace Ixritra.GX.ViewMeta
         {
             string strVoxel = string.Empty;
             // Uses the value saved to the settings by OK rather than reading the control.
-            Ixritra.GXNet.CSYS.GtString("METADATA", "VOXEL", ref strVoxel);
+            GeoEngine.Core.GXNet.CSYS.GtString("METADATA", "VOXEL", ref strVoxel);
             LaunchTool(strVoxel);
         }
 
         private void LaunchTool(string strVox)
         {
             // The path is resolved to an absolute name in place before the viewer gets it.
-            Ixritra.GXNet.CSYS.IAbsoluteFileName(strVox, ref strVox);
+            GeoEngine.Core.GXNet.CSYS.IAbsoluteFileName(strVox, ref strVox);
             ViewMetadata viewMeta = new ViewMetadata();
             viewMeta.Run(strVox, MetadataTypes.Voxel);
         }

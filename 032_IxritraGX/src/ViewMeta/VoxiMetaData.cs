@@ -2,7 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 
@@ -35,7 +36,7 @@ namespace Ixritra.GX.ViewMeta
         /// Constructor.
         /// </summary>
         public VoxiMetaData(int i)
-            : base(i)
+            : base((IntPtr)i)
         {
             this.InitializeComponent();
         }
@@ -155,7 +156,7 @@ namespace Ixritra.GX.ViewMeta
         /// <summary>
         /// Runs the metaDATA_VOXIGX.
         /// </summary>
-        [GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void Run()
         {
             System.Windows.Forms.DialogResult dlgResult = DialogResult.OK;
@@ -210,7 +211,7 @@ namespace Ixritra.GX.ViewMeta
         /// Directly run with IXRITRA CRG by passing VOXI document name
         /// </summary>
         /// <param name="strVoxiDoc">VOXI document file name.</param>
-        [GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void RunDirect(String strVoxiDoc)
         {
             CSYS.SetInteractive(Constant.GS_TRUE);

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.DotNetServer;
 using System.ComponentModel;
 
 namespace Ixritra.GX.VoxUtils

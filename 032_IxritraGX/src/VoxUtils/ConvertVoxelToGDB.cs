@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.GXVoxUtils;
-using Ixritra.GX.GXVoxUtils.CEnums;
 using GeoEngine.Core.GXNet;
 using GeoEngine.UTF8.Interop;
 using Ixritra.Desktop.GXNet;

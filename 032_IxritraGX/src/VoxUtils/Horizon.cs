@@ -1,6 +1,5 @@
 using System;
 using Ixritra.Core;
-using Ixritra.GX.Desalination;
 
 namespace Ixritra.GX.VoxUtils
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.Monitor;
 using GeoEngine.UTF8.Interop;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desk;

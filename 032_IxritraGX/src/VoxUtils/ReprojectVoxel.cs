@@ -7,7 +7,6 @@ using GeoEngine.UTF8.Interop;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.CoordSysWizard;
-using Ixritra.GX.MapWindow;
 
 namespace Ixritra.GX.VoxUtils
 {

@@ -6,6 +6,7 @@ using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
 using System.IO;
 using System.Drawing;
+using Ixritra.GX.Controls.Helpers;
 
 // Uses a voxel to sample channels.
 namespace Ixritra.GX.VoxUtils

@@ -12,10 +12,8 @@ using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.GridUtils;
-using Ixritra.GX.Output;
 using Ixritra.GX.Properties;
 using Ixritra.GX.VoxUtils;
-using Ixritra.GX.Warning;
 
 namespace Ixritra.GX.VoxUtils
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using Ixritra.GX.Controls;
 using Ixritra.GX.GridUtils;
-using Ixritra.GX.MapUtils;
 using Ixritra.GX.Controls.Helpers;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;

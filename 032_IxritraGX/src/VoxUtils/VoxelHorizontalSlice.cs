@@ -9,7 +9,6 @@ using Ixritra.GX.Controls.Helpers;
 using System.IO;
 using System.Drawing;
 using GeoEngine.Core.GXNet;
-using Ixritra.Desktop.GXNet.Viewer;
 
 #endregion
 

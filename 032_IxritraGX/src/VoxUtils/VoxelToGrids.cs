@@ -6,8 +6,6 @@ using System.IO;
 
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.DotNetView;
-using Ixritra.GX.MapAndVocel;
 using Ixritra.GX.VoxUtils;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;

@@ -1,6 +1,7 @@
 using System;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace Ixritra.GX.Voxi
 {

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls.Helpers;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -68,7 +69,7 @@ namespace Ixritra.GX.Voxi
         /// <summary>
         /// Interactively Saves current VOXI document to a new location (and new name).
         /// </summary>
-        [GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void SaveAs()
         {
             CEDOC handle = null;
@@ -119,7 +120,7 @@ namespace Ixritra.GX.Voxi
         /// <summary>
         /// Saves as current VOXI document non-interactively based on GX arguments.
         /// </summary>
-        [GXNet.CGXAttribute("")]
+        [GeoEngine.Core.GXNet.CGXAttribute("")]
         public void SaveAsNonInteractive()
         {
             string sourceFilename = "";

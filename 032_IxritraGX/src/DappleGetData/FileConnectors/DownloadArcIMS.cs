@@ -6,7 +6,8 @@ using Ixritra.DappleSearch;
 using Ixritra.DappleSearch.DataStore;
 
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

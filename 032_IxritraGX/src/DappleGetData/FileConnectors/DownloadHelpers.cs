@@ -8,7 +8,8 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
     using System.Reflection;
     using Ixritra.Dap.Common;
     using Ixritra.GX.Controls.Helpers;
-    using Ixritra.GXNet;
+    using GeoEngine.Core.GXNet;
+    using Ixritra.Desktop.GXNet;
     using Ionic.Zip;
     using System.Text.RegularExpressions;
 

@@ -1,7 +1,7 @@
 using System.IO;
 
 using Ixritra.GX.Controls.Helpers;
-using SystemConstant = Ixritra.GXNet;
+using SystemConstant = GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

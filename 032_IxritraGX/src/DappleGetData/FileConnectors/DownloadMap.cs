@@ -3,7 +3,7 @@ using System.IO;
 
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Dap.Common;
-using SystemConstant = Ixritra.GXNet;
+using SystemConstant = GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

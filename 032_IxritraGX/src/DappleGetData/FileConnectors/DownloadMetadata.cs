@@ -5,7 +5,7 @@ using System.Xml;
 using Ixritra.GX.Controls.Helpers;
 using Ionic.Zip;
 
-using SystemConstant = Ixritra.GXNet;
+using SystemConstant = GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

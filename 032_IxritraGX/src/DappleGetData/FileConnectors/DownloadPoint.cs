@@ -2,7 +2,8 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
 {
     using System;
     using Ixritra.GX.Controls.Helpers;
-    using Ixritra.GXNet;
+    using GeoEngine.Core.GXNet;
+    using Ixritra.Desktop.GXNet;
     using Options.Client;
 
     /// <summary>

@@ -1,8 +1,8 @@
 using System.IO;
 
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.Options.GIS;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

@@ -3,7 +3,8 @@ using System.Linq;
 using Ixritra.DappleSearch;
 using Ixritra.DappleSearch.DataStore;
 using Ixritra.GX.DappleGetData.Options.Picture;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.DappleGetData.Options.Client;

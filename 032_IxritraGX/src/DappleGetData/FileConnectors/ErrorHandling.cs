@@ -5,7 +5,7 @@ using System.IO;
 using System.Globalization;
 
 using Ixritra.GX.Controls.Helpers;
-using SystemConstant = Ixritra.GXNet;
+using SystemConstant = GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

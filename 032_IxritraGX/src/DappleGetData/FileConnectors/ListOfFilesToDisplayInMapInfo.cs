@@ -1,7 +1,8 @@
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {
     using Ixritra.GX.Controls.Helpers;
-    using Ixritra.GXNet;
+    using GeoEngine.Core.GXNet;
+    using Ixritra.Desktop.GXNet;
     using System.IO;
     using System.Collections.Generic;
 

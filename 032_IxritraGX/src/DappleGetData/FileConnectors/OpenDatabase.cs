@@ -3,7 +3,8 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
     using System;
     using System.IO;
     using Ixritra.GX.Controls.Helpers;
-    using Ixritra.GXNet;
+    using GeoEngine.Core.GXNet;
+    using Ixritra.Desktop.GXNet;
     using Options.Client;
 
     /// <summary>

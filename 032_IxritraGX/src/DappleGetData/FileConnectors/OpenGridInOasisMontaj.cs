@@ -2,7 +2,8 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
 {
     using Ixritra.GX.Controls.Helpers;
     using Options.Grid;
-    using Ixritra.GXNet;
+    using GeoEngine.Core.GXNet;
+    using Ixritra.Desktop.GXNet;
     using System.IO;
 
     /// <summary>

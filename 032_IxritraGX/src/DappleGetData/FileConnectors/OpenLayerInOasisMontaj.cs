@@ -1,5 +1,6 @@
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

@@ -3,7 +3,8 @@ using System.Globalization;
 using System.IO;
 
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

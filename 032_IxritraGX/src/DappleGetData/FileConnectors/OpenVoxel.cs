@@ -4,7 +4,7 @@ using System.Globalization;
 
 using Ixritra.Dap.Common;
 using Ixritra.GX.Controls.Helpers;
-using SystemConstant = Ixritra.GXNet;
+using SystemConstant = GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

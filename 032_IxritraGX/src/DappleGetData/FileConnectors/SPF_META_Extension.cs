@@ -1,4 +1,5 @@
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors

@@ -7,7 +7,7 @@ namespace Ixritra.GX.FFT1D.Filters
 	/// <summary>
 	/// High-pass filter
 	/// </summary>
-	[Ixritra.GX.Controls.Translation("core", "GX/FFT")]
+	[Ixritra.GX.Controls.Helpers.Translation("core", "GX/FFT")]
 #pragma warning restore CS1591 // Missing XML comment for publicly visible type or member
 	public partial class HighPassFilter : FFT1DFilterUserControl
 	{

@@ -1,3 +1,4 @@
+using Ixritra.GX.Controls.Helpers;
 namespace Ixritra.GX.FFT2D.Filters
 {
     /// <summary>

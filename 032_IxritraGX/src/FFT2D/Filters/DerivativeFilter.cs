@@ -1,4 +1,5 @@
 using System.Drawing;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.FFT2D.Filters
 {

@@ -2,6 +2,7 @@ using Ixritra.GX.Controls;
 using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.FFT2D.Filters
 {

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.FFT2D.Filters
 {

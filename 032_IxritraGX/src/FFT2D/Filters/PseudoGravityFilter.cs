@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Ixritra.GX.DotNetView.ControlFiles.FFT2DControlEng;
 using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.FFT2D.Filters

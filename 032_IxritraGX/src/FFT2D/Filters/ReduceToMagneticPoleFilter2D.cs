@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Ixritra.GX;
-using Ixritra.GX.DotNetView.ControlFiles.FFT2DControlEng;
 using Ixritra.GX.Controls.Helpers;
 using GS = Ixritra.GX;
 namespace Ixritra.GX.FFT2D.Filters

@@ -1,6 +1,7 @@
 using Ixritra.GX.Controls;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.FFT2D.Filters {
     /// <summary>

@@ -16,7 +16,8 @@ using Ixritra.GX.DappleGetData.Options;
 using Ixritra.GX.GetData.FindDataControl.Dataset;
 using Ixritra.GX.GetData.FindDataControl.UtilityClasses;
 using Ixritra.GX.Seeker;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.Dap.Common;
 using Ixritra.Managed;
 

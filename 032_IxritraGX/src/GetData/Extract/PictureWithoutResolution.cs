@@ -108,7 +108,7 @@ namespace Ixritra.GX.GetData.Extract
             // 500 extent it is 0.5 and the key for size 400 is 1000 / 400 = 2.5 units per pixel. A
             // zero extent on one axis gives scale 0; a zero extent on both gives NaN.
             SortedList<double, int> resolutions = CalculateResolutions(Math.Max(imageWidthInGroundCoordinates, imageHeightInGroundCoordinates), scale);
-            Ixritra.GXNet.CIPJ cipj;
+            GeoEngine.Core.GXNet.CIPJ cipj;
             // Any dataset that is not a DapDataset is cast to GeorefImageDataset here, and any
             // other type throws InvalidCastException. Save checks the type instead.
             if (m_dataset is DapDataset)

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GX.GetData.FindDataControl.Dataset.Attribute;
 using Ixritra.GX.GetData.FindDataControl.VectorTag;
 using Attributes = Ixritra.GX.GetData.FindDataControl.Dataset.Attribute;
@@ -17,7 +18,7 @@ namespace Ixritra.GX.GetData.FindDataControl.Dataset
   {
     #region Properties
 
-    public GXNet.CMETA Properties { get; set; }
+    public GeoEngine.Core.GXNet.CMETA Properties { get; set; }
 
     public string Type { get; set; }
 

@@ -1,6 +1,7 @@
 using System;
 
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GX.GetData.FindDataControl.Dataset.Attribute;
 using Ixritra.GX.GetData.FindDataControl.UtilityClasses;
 using Ixritra.GX.GetData.FindDataControl.VectorTag;

@@ -1,7 +1,8 @@
 using System;
 using System.IO;
 
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.GX.GetData.FindDataControl.Dataset.Attribute;
 using Ixritra.GX.GetData.FindDataControl.VectorTag;
 

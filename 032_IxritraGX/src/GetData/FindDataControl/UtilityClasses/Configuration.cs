@@ -17,7 +17,8 @@ using Ixritra.DappleSearch.DataStore;
 using Ixritra.DappleSearchClient;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.Seeker;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace Ixritra.GX.GetData.FindDataControl.UtilityClasses
 {
