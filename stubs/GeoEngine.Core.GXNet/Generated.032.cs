@@ -18,3 +18,34 @@ namespace GeoEngine.Core.GXNet
         public static void Sync(string p0) {  }
     }
 }
+
+namespace GeoEngine.Core.GXNet
+{
+    // Constant holders that geogxnet's files name (values from 007's IntConstants: GS_TRUE,
+    // GS_FALSE, iDUMMY; the real dummy as in CONSTANTS).
+    public static class CConstants
+    {
+        public const int GS_FALSE = 0;
+        public const int GS_TRUE = 1;
+        public const double rDUMMY = -1.0E32;
+    }
+
+    public static class UniversalConstants
+    {
+        public const int GS_FALSE = 0;
+        public const int GS_TRUE = 1;
+        public const int iDUMMY = -2147483647;
+    }
+
+    public static class IXRITRA_CONSTANTS
+    {
+        public const int iDUMMY = -2147483647;
+        public const double rqDUMMY = -1.0E32;
+    }
+
+    public static class IntegerDefines
+    {
+        public const int iDUMMY = -2147483647;
+        public const int iYES = 1;
+    }
+}

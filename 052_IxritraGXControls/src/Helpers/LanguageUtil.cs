@@ -10,7 +10,7 @@ namespace Ixritra.GX.Controls.Helpers
     /// <summary>
     /// Contains extension methods useful for translating strings and control text.
     /// </summary>
-    public static class LanguageUtil
+    public static partial class LanguageUtil
     {
         /// <summary>
         /// Extension method to define translation logic for a string.
