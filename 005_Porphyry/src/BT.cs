@@ -32,9 +32,9 @@ namespace Porphyry
         private LabelControl labelControl1;
         private EditRealControl gamma;
         private LabelControl labelControl3;
-        private TrackBar gammaSlider;
-        private TrackBar betaSlider;
-        private TrackBar alphaSlider;
+        private System.Windows.Forms.TrackBar gammaSlider;
+        private System.Windows.Forms.TrackBar betaSlider;
+        private System.Windows.Forms.TrackBar alphaSlider;
         private AdvancedButtonControl advancedButtonControl1;
         private GroupBoxControl groupBoxControl2;
         private CheckBox mapOption;
@@ -360,9 +360,9 @@ namespace Porphyry
             this.CentreInputFileControl = new FileEditControl();
             this.label1 = new Label();
             this.groupBoxControl1 = new GroupBoxControl();
-            this.gammaSlider = new TrackBar();
-            this.betaSlider = new TrackBar();
-            this.alphaSlider = new TrackBar();
+            this.gammaSlider = new System.Windows.Forms.TrackBar();
+            this.betaSlider = new System.Windows.Forms.TrackBar();
+            this.alphaSlider = new System.Windows.Forms.TrackBar();
             this.gamma = new EditRealControl();
             this.labelControl3 = new LabelControl();
             this.beta = new EditRealControl();

@@ -53,7 +53,7 @@ namespace Porphyry
         private LabelControl labelControl5;
         private LabelControl labelControl8;
         private LabelControl labelControl7;
-        private TrackBar alphaSlider;
+        private System.Windows.Forms.TrackBar alphaSlider;
         private EditRealControl alpha;
         /// <summary>
         /// Whole metres per cell, set from the input grid; 1 until a grid is read.

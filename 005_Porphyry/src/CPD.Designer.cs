@@ -754,7 +754,7 @@ namespace Porphyry
             // 
             this.meters.AutoSize = true;
             this.meters.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.meters.EnumValue = ((long)(-2147483647));
+            this.meters.EnumValue = ((int)(-2147483647));
             this.meters.ErrorProviderBuddy = null;
             this.meters.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.meters.Location = new System.Drawing.Point(210, 21);
@@ -772,7 +772,7 @@ namespace Porphyry
             this.cells.AutoSize = true;
             this.cells.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.cells.Checked = true;
-            this.cells.EnumValue = ((long)(-2147483647));
+            this.cells.EnumValue = ((int)(-2147483647));
             this.cells.ErrorProviderBuddy = null;
             this.cells.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cells.Location = new System.Drawing.Point(161, 21);
@@ -801,7 +801,7 @@ namespace Porphyry
             // 
             this.depressionRadio.AutoSize = true;
             this.depressionRadio.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.depressionRadio.EnumValue = ((long)(0));
+            this.depressionRadio.EnumValue = ((int)(0));
             this.depressionRadio.ErrorProviderBuddy = null;
             this.depressionRadio.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.depressionRadio.Location = new System.Drawing.Point(30, 42);
@@ -819,7 +819,7 @@ namespace Porphyry
             this.elevationRadio.AutoSize = true;
             this.elevationRadio.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.elevationRadio.Checked = true;
-            this.elevationRadio.EnumValue = ((long)(1));
+            this.elevationRadio.EnumValue = ((int)(1));
             this.elevationRadio.ErrorProviderBuddy = null;
             this.elevationRadio.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.elevationRadio.Location = new System.Drawing.Point(30, 21);
@@ -1050,7 +1050,7 @@ namespace Porphyry
             // 
             this.rangeThresh.AutoSize = true;
             this.rangeThresh.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.rangeThresh.EnumValue = ((long)(0));
+            this.rangeThresh.EnumValue = ((int)(0));
             this.rangeThresh.ErrorProviderBuddy = null;
             this.rangeThresh.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.rangeThresh.Location = new System.Drawing.Point(235, 23);
@@ -1068,7 +1068,7 @@ namespace Porphyry
             this.singleThresh.AutoSize = true;
             this.singleThresh.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.singleThresh.Checked = true;
-            this.singleThresh.EnumValue = ((long)(1));
+            this.singleThresh.EnumValue = ((int)(1));
             this.singleThresh.ErrorProviderBuddy = null;
             this.singleThresh.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.singleThresh.Location = new System.Drawing.Point(175, 23);
