@@ -303,7 +303,6 @@ namespace GeoEngine.Core.GXNet
         public int iQueryKX() { return 0; }
         public int iSetDefITR(CITR p0) { return 0; }
         public double rGetRealParameter(string p0) { return 0.0; }
-        public double rQuery(int p0) { return 0.0; }
         public static CIMG CreateNewFile(int p0, int p1, int p2, int p3, string p4) { return new CIMG(); }
         public static CIMG CreateOutFile(int p0, string p1, CIMG p2) { return new CIMG(); }
         public static int RefreshGI(string p0) { return 0; }
@@ -318,7 +317,6 @@ namespace GeoEngine.Core.GXNet
         public static int GridPLY(CIMG p0, CPLY p1, int p2) { return 0; }
         public static void GridST(string p0, CST p1) {  }
         public static int GridStatComp(string p0, ref int p1, ref int p2, ref int p3, ref double p4, ref double p5, ref int p6, ref double p7, ref double p8, ref double p9, ref double p10, ref double p11, ref double p12) { return 0; }
-        public static int GridStatExt(string p0, int p1, ref int p2, ref int p3, ref double p4, ref double p5, ref double p6, ref double p7) { return 0; }
         public static int GridStatTrendExt(string p0, ref int p1, ref int p2, ref double p3, ref double p4, CVM p5) { return 0; }
         public static int ProfileVV(CIMG p0, CVV p1, CVV p2, CVV p3) { return 0; }
         public static int RangeGrids(string p0, CIPJ p1, ref double p2, ref double p3, ref double p4, ref double p5) { return 0; }
