@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GeoEngine.Core.GXNet;
+using Ixritra.Bridging;
+using Xunit;
+
+namespace Ixritra.Tests.GridAnalysis
+{
+    /// <summary>
+    /// The grid analysis (004) and porphyry (005) GX commands as the desktop host runs them: a GX
+    /// session, the parameters set, GXNetBridge.RunGx. The analyses are the native stand-in's (it
+    /// answers success); a command that reached its native call adds the outputs it named to the
+    /// project. The GX session and open forms are one per process: run this area in a test process
+    /// of its own.
+    /// </summary>
+    public class AnalysisCommandsTests : IDisposable
+    {
+        readonly string m_Dir;
+        readonly string m_OldDir;
+        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
+        readonly GXNetBridge m_Bridge = new GXNetBridge();
+
+        public AnalysisCommandsTests()
+        {
+            m_OldDir = Environment.CurrentDirectory;
+            m_Dir = Path.Combine(Path.GetTempPath(), "gatests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_Dir);
+            Environment.CurrentDirectory = m_Dir;
+            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("GATests", "1.0", 0, 0, 0);
+            CSYS.iClearErrAP();
+            // 12 x 10 cells of 10 m
+            var lines = new List<string> { "12 10 0 0 10 10" };
+            for (int r = 0; r < 10; r++)
+                lines.Add(string.Join(" ", Enumerable.Range(0, 12).Select(c => (Math.Sin(c / 3.0) + Math.Cos(r / 2.5)).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture))));
+            File.WriteAllLines("mag.grd", lines);
+            File.WriteAllText("in.gdb", "");
+        }
+
+        public void Dispose()
+        {
+            m_Session.Dispose();
+            Environment.CurrentDirectory = m_OldDir;
+            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+        }
+
+        unsafe bool RunGx(string dll, string entry, int interactive, params string[] settings)
+        {
+            CSYS.SetInteractive(interactive);
+            foreach (var s in settings)
+            {
+                var p = s.Split('.', '=');
+                CSYS.SetString(p[0], p[1], s.Substring(s.IndexOf('=') + 1));
+            }
+            bool bError = false;
+            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll) + "(" + entry + ";Run)", &bError);
+            return bError;
+        }
+
+        string Errors()
+        {
+            var list = new List<string>();
+            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
+            {
+                string s = "";
+                CSYS.IGetErrorMessageAP(i, ref s);
+                list.Add(s);
+            }
+            return string.Join("; ", list);
+        }
+
+        static List<string> Documents(string type)
+        {
+            var vv = CVV.Create(-256, 0);
+            Ixritra.Desktop.GXNet.CPROJ.iListDocuments(vv, type);
+            var list = new List<string>();
+            for (int i = 0; i < vv.iLength(); i++)
+            {
+                string s = "";
+                vv.IGetString(i, ref s);
+                list.Add(s);
+            }
+            return list;
+        }
+
+        [Fact]
+        public void A_grid_analysis_form_opens_and_its_run_reaches_the_analysis_with_the_paths_given()
+        {
+            string title = null;
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.AcceptButton != null);
+                if (form == null) return;
+                title = form.Text;
+                ((Button)form.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            try
+            {
+                Assert.False(RunGx("GridAnalysis.dll", "GridAnalysis.AmpThresh", 1,
+                    "NMSTHRESH.INPUTFILE=mag.grd", "NMSTHRESH.OUTPUTFILE=ridges.grd", "NMSTHRESH.THRESH=0.5"), Errors());
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+
+            Assert.Equal("Amplitude Thresholding", title);
+            Assert.Contains("./ridges.grd", Documents("Grid"));
+            string skeleton = "";
+            CSYS.GtString("THINNINGGX", "OUTPUTFILE", ref skeleton);
+            Assert.Equal("./ridges_SKEL.gdb", skeleton);
+        }
+
+        [Fact]
+        public void A_window_wider_than_the_grid_is_refused_before_the_analysis()
+        {
+            Assert.True(RunGx("GridAnalysis.dll", "GridAnalysis.OE", 0,
+                "ORIENTENTGX.INPUTFILE=mag.grd", "ORIENTENTGX.GDBFILE=in.gdb", "ORIENTENTGX.OUTPUTFILE=oe.grd", "ORIENTENTGX.WINSIZE=20"));
+
+            Assert.Contains("An integer in the range 3 < 10 is required", Errors());
+            Assert.DoesNotContain("./oe.grd", Documents("Grid"));
+        }
+
+        [Fact]
+        public void Central_peak_detection_writes_one_database_a_threshold_step()
+        {
+            Assert.False(RunGx("Porphyry.dll", "Porphyry.CPD", 0,
+                "THRESHGX.INPUTFILE=mag.grd", "THRESHGX.OUTPUTFILE=peaks.gdb", "THRESHGX.EXCLUDERAD=3",
+                "THRESHGX.RANGETHRESH=1", "THRESHGX.STARTTHRESH=1", "THRESHGX.ENDTHRESH=5", "THRESHGX.THRESHINC=2"), Errors());
+
+            Assert.Equal(new[] { "./peaks_t1.gdb", "./peaks_t3.gdb", "./peaks_t5.gdb" }, Documents("Database").Where(d => d.Contains("peaks")));
+            string bounds = "";
+            CSYS.GtString("SNAKEGX", "OUTPUTFILE", ref bounds);
+            Assert.Equal("./peaks_BOUNDS_t1.ply", bounds);
+        }
+    }
+}
