@@ -89,13 +89,16 @@ namespace Ixritra.Tests.GridAnalysis
         public void A_grid_analysis_form_opens_and_its_run_reaches_the_analysis_with_the_paths_given()
         {
             string title = null;
+            int ticks = 0;
             var timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
                 var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.AcceptButton != null);
                 if (form == null) return;
                 title = form.Text;
-                ((Button)form.AcceptButton).PerformClick();
+                // a form that stays open (its check refused the settings) is closed: the run fails
+                if (++ticks > 10) form.Close();
+                else ((Button)form.AcceptButton).PerformClick();
             };
             timer.Start();
             try
