@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using System.Collections.Generic;
 
 using Ixritra.GX.Controls.Helpers;
+using ixritra.GX.DotNETCommon;
 
 namespace PostInstalls
 {

@@ -10,7 +10,7 @@ using ixritra.GX.DotNETCommon;
 using Ixritra.GX.Controls.Helpers;
 using Microsoft.Win32;
 using PostInstalls.Utils;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
 using Ixritra.Installer;
 
 namespace PostInstalls
@@ -202,7 +202,7 @@ namespace PostInstalls
         private static void InitializePaths()
         {
             htPaths.Add("SYSTEMPATH", Environment.GetFolderPath(Environment.SpecialFolder.System));
-            htPaths.Add("WINDOWSPATH", Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System)));
+            htPaths.Add("WINDOWSPATH", Environment.GetFolderPath(Environment.SpecialFolder.Windows));
             htPaths.Add("TEMPPATH", Path.GetTempPath());
         }
 
@@ -467,7 +467,7 @@ namespace PostInstalls
                 }
                 else if (componetType.Equals("check_arcenginewithsp", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    if (ArcGISInstallUtils.bHasArcEngine10_1orGreater())
+                    if (ArcGISInstallUtils.GetArcEngine10_1orGreater() != ArcGISInstallUtils.ArcGISVersion.Ten)
                         return true;
 
                     string strArcEngineMajorVersion = ArcGISInstallUtils.GetArcEngine94orGreater();

@@ -3,7 +3,8 @@ using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using ixritra.GX.DotNETCommon;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 
 namespace PostInstalls
 {
