@@ -18,7 +18,8 @@ using Ixritra.GX.Controls;
 using Ixritra.UpdateLibrary;
 using Ixritra.SWIG;
 using Ixritra.SWIG.Geolib;
-using Ixritra.GXNet;
+using GeoEngine.Core.GXNet;
+using Ixritra.Desktop.GXNet;
 using Ixritra.ResMan.Catalog;
 
 namespace Ixritra.GeoRefresh
@@ -1112,7 +1113,7 @@ namespace Ixritra.GeoRefresh
 
                 if (cl["complete_resource_update"] != null)
                 {
-                    Application.Run(new ResourcesDlg());
+                    Application.Run(new PostInstalls.ResourcesDlg(ixritra.GX.DotNETCommon.Language.ENGLISH));
                     return;
                 }
 

@@ -1,0 +1,81 @@
+using System.IO;
+using Ixritra.ResMan.Catalog;
+using Xunit;
+
+namespace Ixritra.Tests.InstallerPrograms
+{
+    /// <summary>060 InstallResources.exe: INSTALLRESOURCES COMMAND BinPath ResourcePath UserResourcePath ResourceFilePath.</summary>
+    public class InstallResourcesTests
+    {
+        [Fact]
+        public void InstallThenUninstallOfAPack()
+        {
+            using (var folder = new ProgramFolder())
+            {
+                folder.MakePack(Path.Combine("resources", "core"));
+                string resources = folder.Path_("packs", "resources"), records = folder.Path_("user", "resources"), files = folder.Path_("files");
+
+                Assert.Equal(0, folder.Run("InstallResources.exe", "INSTALL", "", resources, records, files));
+                Assert.Equal("a,b", File.ReadAllText(Path.Combine(files, "table.csv")));
+                Assert.Equal("<x/>", File.ReadAllText(Path.Combine(files, "maps", "style.xml")));
+                Assert.True(File.Exists(Path.Combine(records, "core", "resource_catalog.xmlz")));
+
+                Assert.Equal(0, folder.Run("InstallResources.exe", "UNINSTALL", "", resources, records, files));
+                Assert.False(File.Exists(Path.Combine(files, "table.csv")));
+                Assert.False(File.Exists(Path.Combine(files, "maps", "style.xml")));
+                Assert.False(File.Exists(Path.Combine(records, "core", "resource_catalog.xmlz")));
+            }
+        }
+
+        // The licence manager (native stand-in) refuses every licence: the files of a catalog that
+        // names licences go, with the catalog; a catalog naming none stays.
+        [Fact]
+        public void RemoveUnlicensedStopsAtTheLicenceRefusal()
+        {
+            using (var folder = new ProgramFolder())
+            {
+                folder.MakePack(Path.Combine("resources", "licensed"), "MARBLE_A;MARBLE_B");
+                string resources = folder.Path_("packs", "resources"), records = folder.Path_("user", "resources"), files = folder.Path_("files");
+                Assert.Equal(0, folder.Run("InstallResources.exe", "INSTALL", "", resources, records, files));
+                Assert.True(File.Exists(Path.Combine(files, "table.csv")));
+
+                Assert.Equal(0, folder.Run("InstallResources.exe", "REMOVEUNLICENSED", "", resources, records, files));
+                Assert.False(File.Exists(Path.Combine(files, "table.csv")));
+                Assert.False(Directory.Exists(Path.Combine(files, "maps")));
+                Assert.False(File.Exists(Path.Combine(records, "licensed", "resource_catalog.xmlz")));
+            }
+        }
+
+        [Fact]
+        public void InstallFromAMissingFolderFailsWithItsMessage()
+        {
+            using (var folder = new ProgramFolder())
+            {
+                string missing = folder.Path_("nothere");
+                Assert.Equal(1, folder.Run("InstallResources.exe", "INSTALL", "", missing, folder.Path_("user"), folder.Path_("files")));
+                Assert.Equal("The resource folder " + missing + " does not exist.", File.ReadAllText(folder.Path_("InstallResources.error")));
+                Assert.False(Directory.Exists(folder.Path_("user")));
+            }
+        }
+
+        // REPAIR and the online update install without force: a pack no newer than its record is skipped.
+        [Fact]
+        public void InstallWithoutForceSkipsAPackNotNewerThanItsRecord()
+        {
+            using (var folder = new ProgramFolder())
+            {
+                folder.MakePack(Path.Combine("resources", "core"));
+                string resources = folder.Path_("packs", "resources"), records = folder.Path_("user"), files = folder.Path_("files");
+                string error = null;
+                Assert.True(ClientUtil.InstallIxritraResources(null, resources, records, files, null, ref error, CatalogType.Standard, false, null));
+                File.Delete(Path.Combine(files, "table.csv"));
+
+                Assert.True(ClientUtil.InstallIxritraResources(null, resources, records, files, null, ref error, CatalogType.Standard, false, null));
+                Assert.False(File.Exists(Path.Combine(files, "table.csv")));
+
+                Assert.True(ClientUtil.InstallIxritraResources(null, resources, records, files, null, ref error, CatalogType.Standard, true, null));
+                Assert.True(File.Exists(Path.Combine(files, "table.csv")));
+            }
+        }
+    }
+}
