@@ -128,6 +128,7 @@ namespace MXDPackager
                         if (pArc == null)
                         {
                             Console.WriteLine(messageStrings.NO_LICENSE);
+                            bRes = false;
                         }
                         else
                         {

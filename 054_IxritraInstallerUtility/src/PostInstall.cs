@@ -710,12 +710,12 @@ namespace Ixritra.Installer.Utility
                             //----------------------------------
                             // Copy ixritra.key to tools Dir
                             //----------------------------------
-                            File.Copy(Path.Combine(szIxritraDirectory, "ixritra.key"), Path.Combine(programDirValues[i], @"tools\ixritra.key"), true);
+                            File.Copy(Path.Combine(szIxritraDirectory, "ixritra.key"), Path.Combine(programDirValues[i], "tools", "ixritra.key"), true);
 
                             //----------------------------------
                             // Copy migeosetup.mbx to tools Dir
                             //----------------------------------
-                            File.Copy(Path.Combine(szMapInfoDirectory, @"tools\migeosetup.mbx"), Path.Combine(programDirValues[i], @"tools\migeosetup.mbx"), true);
+                            File.Copy(Path.Combine(szMapInfoDirectory, "tools", "migeosetup.mbx"), Path.Combine(programDirValues[i], "tools", "migeosetup.mbx"), true);
                         }
                     }
                 }
@@ -742,8 +742,8 @@ namespace Ixritra.Installer.Utility
                     files.Add("ixritra.key");
                     files.Add("geomapinfo.rhl");
                     files.Add("geodist.dll");
-                    files.Add(@"tools\ixritra.key");
-                    files.Add(@"tools\migeosetup.mbx");
+                    files.Add(Path.Combine("tools", "ixritra.key"));
+                    files.Add(Path.Combine("tools", "migeosetup.mbx"));
 
                     for (int i = 0; i < programDirValues.Count; i++)
                     {
@@ -819,7 +819,7 @@ namespace Ixritra.Installer.Utility
                                     // Every version key points at the first MapInfo program
                                     // directory found. If that list is empty, indexing throws, the
                                     // catch below swallows it, and no keys are written.
-                                    userKey.SetValue("Location", Path.Combine(programDirValues[0], @"tools\migeosetup.mbx"), RegistryValueKind.String);
+                                    userKey.SetValue("Location", Path.Combine(programDirValues[0], "tools", "migeosetup.mbx"), RegistryValueKind.String);
                                     userKey.SetValue("Description", MAPINFO_PRODUCT_DESCRIPTION, RegistryValueKind.String);
                                     userKey.SetValue("Autoload", 1, RegistryValueKind.DWord);
                                     userKey.Close();

@@ -659,8 +659,9 @@ namespace Ixritra.DotNetTools
 
               //==Database Creation Section==
               GeoEngine.Core.GXNet.CSYS.GtString("DUONN2", "NN_DB", ref sBuff);
-              // The name is appended to the working directory without adding a separator.
-              sNewDB = sLocalPath + sBuff;
+              // The name is appended to the working directory without adding a separator; an empty
+              // name stays empty, so the default output name below applies.
+              sNewDB = sBuff.Length != 0 ? sLocalPath + sBuff : sBuff;
               // A database already open in the editor is unloaded first, so it can be recreated
               // under the same name.
               if (Ixritra.Desktop.GXNet.CEDB.iLoaded(sNewDB)==1)  

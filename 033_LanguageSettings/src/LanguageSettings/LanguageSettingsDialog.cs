@@ -62,7 +62,7 @@ namespace LanguageSettings
             
             // "Iglatinpay" is offered only when its compiled catalogue exists under the
             // translations directory.
-            string templateFile = Path.Combine(gxTranslations, TranslateForm._n(@"gui\mo\pl\LC_MESSAGES\core.mo"));
+            string templateFile = Path.Combine(gxTranslations, "gui", "mo", "pl", "LC_MESSAGES", "core.mo");
 
             if (File.Exists(templateFile))
             {

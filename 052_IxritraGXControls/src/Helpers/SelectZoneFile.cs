@@ -271,6 +271,7 @@ namespace Ixritra.GX.Controls.Helpers
                 // folder also matches.
                 if (currentZoneFile.Equals(fileName))
                 {
+                    this.dataGrid.CurrentCell = dRow.Cells[1];
                     dRow.Selected = true;
                     currentZoneFileExists = true;
                     // This scrolls the grid so the preselected row is visible.
@@ -282,8 +283,30 @@ namespace Ixritra.GX.Controls.Helpers
             if (!currentZoneFileExists)
             {
                 DataGridViewRow row = this.dataGrid.Rows[0];
+                this.dataGrid.CurrentCell = row.Cells[1];
                 row.Selected = true;
             }
+        }
+
+        /// <summary>
+        /// Mono makes the grid's first row current when the dialog first shows (the grid's handle
+        /// and binding are made then), which would take that row's zone file: the row selected
+        /// above is kept and made current again.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            bool current = this.isConstructing;
+            this.isConstructing = true;
+            try
+            {
+                base.SetVisibleCore(value);
+            }
+            finally
+            {
+                this.isConstructing = current;
+            }
+            if (value && !current)
+                this.SelectCurrentZoneFileRow();
         }
 
         /// <summary>
@@ -562,6 +585,7 @@ namespace Ixritra.GX.Controls.Helpers
                     // separator in ZoneFile prevents a match.
                     if (fullpath.Equals(this.ZoneFile))
                     {
+                        this.dataGrid.CurrentCell = this.dataGrid.Rows[i].Cells[1];
                         this.dataGrid.Rows[i].Selected = true;
                         return;
                     }
@@ -816,13 +840,13 @@ namespace Ixritra.GX.Controls.Helpers
                 dir = Path.Combine(szTisaDir, cat);
             }
 
-            // Remove a trailing "\\".
+            // Remove a trailing separator.
             //
-            if (dir.EndsWith("\\"))
+            if (dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                // Only one trailing backslash is removed, so category paths compare equal to
+                // Only one trailing separator is removed, so category paths compare equal to
                 // Path.GetDirectoryName results, which have no trailing separator.
-                dir = dir.Remove(dir.LastIndexOf('\\'));
+                dir = dir.Remove(dir.LastIndexOf(Path.DirectorySeparatorChar));
             }
 
             return dir;

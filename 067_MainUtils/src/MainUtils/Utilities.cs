@@ -649,7 +649,7 @@ namespace MainUtils
     /// <param name="add">True or 1 to register, false or 0 to unregister</param>
     private static void RunArcGISPostboostrap(string installDirectory, bool add)
     {
-      string arcgispostbootstrapexe = Path.Combine(installDirectory, "bin\\arcgispostbootstrap.exe");
+      string arcgispostbootstrapexe = Path.Combine(installDirectory, "bin", "arcgispostbootstrap.exe");
       if (File.Exists(arcgispostbootstrapexe))
       {
         Process process = new Process();
@@ -1172,8 +1172,8 @@ namespace MainUtils
               File.Copy(Path.Combine(mapinfoInstallBinFolder, "geomapinfo.rhl"), Path.Combine(directories[i], "geomapinfo.rhl"), true);
               File.Copy(Path.Combine(mapinfoInstallBinFolder, "geodist.dll"), Path.Combine(directories[i], "geodist.dll"), true);
 
-              File.Copy(Path.Combine(installBinFolder, "ixritra.key"), Path.Combine(directories[i], "tools\\ixritra.key"), true);
-              File.Copy(Path.Combine(mapinfoInstallBinFolder, "tools\\migeosetup.mbx"), Path.Combine(directories[i], "tools\\migeosetup.mbx"), true);
+              File.Copy(Path.Combine(installBinFolder, "ixritra.key"), Path.Combine(directories[i], "tools", "ixritra.key"), true);
+              File.Copy(Path.Combine(mapinfoInstallBinFolder, "tools", "migeosetup.mbx"), Path.Combine(directories[i], "tools", "migeosetup.mbx"), true);
             }
           }
         }
@@ -1197,8 +1197,8 @@ namespace MainUtils
           ixritraFiles.Add("ixritra.key");
           ixritraFiles.Add("geomapinfo.rhl");
           ixritraFiles.Add("geodist.dll");
-          ixritraFiles.Add("tools\\ixritra.key");
-          ixritraFiles.Add("tools\\migeosetup.mbx");
+          ixritraFiles.Add(Path.Combine("tools", "ixritra.key"));
+          ixritraFiles.Add(Path.Combine("tools", "migeosetup.mbx"));
           for (int i = 0; i < directories.Count; i++)
           {
             foreach (string fileName in ixritraFiles)
@@ -1260,7 +1260,7 @@ namespace MainUtils
                   // Owner                    
                   installKey.SetValue("Owner", MAPINFO_INSTALL_TYPE, RegistryValueKind.String);
                   // Location
-                  installKey.SetValue("Location", Path.Combine(directories[0], "tools\\migeosetup.mbx"), RegistryValueKind.String);
+                  installKey.SetValue("Location", Path.Combine(directories[0], "tools", "migeosetup.mbx"), RegistryValueKind.String);
                   // Description
                   installKey.SetValue("Description", MAPINFO_PRODUCT_DESCRIPTION, RegistryValueKind.String);
                   // Autoload

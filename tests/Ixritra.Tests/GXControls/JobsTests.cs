@@ -169,12 +169,12 @@ namespace Ixritra.Tests.GXControls
 
         unsafe delegate void SelectColourRampDisplay(void* pGeo, sbyte* inputzoneFile, sbyte* selectedFilename, int selectedFilenameSize);
 
-        [Fact]
-        public unsafe void SharedDialogs_SelectColourRamp_returns_the_zone_file_chosen_in_SelectZoneFile()
+        /// <summary>066's entry as the host calls it, OK clicked; a message box shown fails the call.</summary>
+        static unsafe string SelectColourRamp(string zoneFile)
         {
-            File.WriteAllText(FavouriteTable, "0 0 255\n0 255 0\n255 0 0\n");
-            IntPtr input = Marshal.StringToHGlobalAnsi(FavouriteTable);
+            IntPtr input = Marshal.StringToHGlobalAnsi(zoneFile);
             IntPtr selected = Marshal.AllocHGlobal(1024);
+            string message = null;
             try
             {
                 var entry = (SelectColourRampDisplay)Delegate.CreateDelegate(typeof(SelectColourRampDisplay), typeof(GXNetBridge).Assembly
@@ -183,15 +183,53 @@ namespace Ixritra.Tests.GXControls
                 {
                     using (var session = Ui.Session())
                     using (Ui.Answer("SelectZoneFile", f => ((IButtonControl)f.AcceptButton).PerformClick()))
+                    using (Ui.Answer("MessageBox", f => { message = message ?? f.Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t.Length > 0); f.Close(); }))
                         entry(session.GeoGXHandle.ToPointer(), (sbyte*)input, (sbyte*)selected, 1024);
                 });
-                Assert.Equal(FavouriteTable, Marshal.PtrToStringAnsi(selected));
+                Assert.Null(message);
+                return Marshal.PtrToStringAnsi(selected);
             }
             finally
             {
                 Marshal.FreeHGlobal(input);
                 Marshal.FreeHGlobal(selected);
+            }
+        }
+
+        [Fact]
+        public void SharedDialogs_SelectColourRamp_returns_the_zone_file_chosen_in_SelectZoneFile()
+        {
+            File.WriteAllText(FavouriteTable, "0 0 255\n0 255 0\n255 0 0\n");
+            try
+            {
+                Assert.Equal(FavouriteTable, SelectColourRamp(FavouriteTable));
+            }
+            finally
+            {
                 File.Delete(FavouriteTable);
+            }
+        }
+
+        [Fact]
+        public void SharedDialogs_SelectColourRamp_keeps_a_zone_file_of_the_current_folder_beside_a_user_table_folder()
+        {
+            // the user's table folder ("Custom" category, listed before "Current Directory") holds a table
+            string custom = Path.Combine(Path.GetTempPath(), "GXHost", "2", "tbl", Guid.NewGuid().ToString("N") + ".tbl");
+            Directory.CreateDirectory(Path.GetDirectoryName(custom));
+            File.WriteAllText(custom, "0 0 255\n");
+            string dir = Ui.TempDir(), cwd = Environment.CurrentDirectory;
+            foreach (string name in new[] { "a.tbl", "b.tbl", "c.tbl" })
+                File.WriteAllText(Path.Combine(dir, name), "0 0 255\n255 0 0\n");
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                Assert.Equal(Path.Combine(dir, "b.tbl"), SelectColourRamp(Path.Combine(dir, "b.tbl")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                File.Delete(custom);
+                Directory.Delete(dir, true);
             }
         }
     }

@@ -588,7 +588,7 @@ namespace Ixritra.Installer
             }
             string szVersionMajorMinor = GetMajorMinorVersion();
             
-            string regAsmPath = Path.Combine(szCommonInstallDir, @"bin\ESRIRegAsm.exe");
+            string regAsmPath = Path.Combine(szCommonInstallDir, "bin", "ESRIRegAsm.exe");
             if (!File.Exists(regAsmPath))
             {
                 if (writer != null)
@@ -755,7 +755,7 @@ namespace Ixritra.Installer
                 return false;
             }
 
-            string regAsmPath = Path.Combine(szCommonInstallDir, @"bin\ESRIRegAsm.exe");
+            string regAsmPath = Path.Combine(szCommonInstallDir, "bin", "ESRIRegAsm.exe");
             if (!File.Exists(regAsmPath))
             {
                 return false;
@@ -1857,7 +1857,7 @@ namespace Ixritra.Installer
                         string[] rs = r1.GetSubKeyNames();
                         foreach (string s in rs)
                         {
-                            if ("InprocServer32" == s)
+                            if (string.Equals("InprocServer32", s, StringComparison.OrdinalIgnoreCase))
                             {
                                 using (RegistryKey r2 = r1.OpenSubKey("InprocServer32"))
                                 {
