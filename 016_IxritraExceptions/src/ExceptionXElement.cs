@@ -49,7 +49,7 @@ namespace Ixritra.Exceptions
                     exception.Message != null ? new XElement("Message", exception.Message) : null,
                     !omitStackTrace && exception.StackTrace != null ? new XElement("StackTrace",
                         from frame in exception.StackTrace.Split('\n')
-                        let prettierFrame = frame.Substring(Math.Min(6, frame.Length)).Trim()
+                        let prettierFrame = Regex.Replace(frame, @"^\s*at ", "").Trim()
                         select new XElement("Frame", prettierFrame)) : null,
                     exception.Data.Count > 0 ? new XElement("Data",
                         from entry in exception.Data.Cast<DictionaryEntry>()

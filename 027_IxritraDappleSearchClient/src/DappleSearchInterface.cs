@@ -194,9 +194,12 @@ namespace Ixritra.DappleSearchClient
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ThumbnailUri(layerID));
             request.UseDefaultCredentials = true;
             request.CookieContainer = cookieJar;
-            WebResponse response = request.GetResponse();
-            // The Bitmap reads from the response stream, which is not disposed here.
-            return new Bitmap(response.GetResponseStream());
+            using (WebResponse response = request.GetResponse())
+            using (Bitmap image = new Bitmap(response.GetResponseStream()))
+            {
+                // The copy no longer reads from the response stream, which is disposed here.
+                return new Bitmap(image);
+            }
         }
 
         /// <summary>
