@@ -28,20 +28,17 @@ namespace Ixritra.Tests.ArcGIS
         }
 
         [Fact]
-        public void PackageRunsTheChildAndPacksNoLayerWithoutArcObjects()
+        public void PackageFailsWhenTheChildIsRefusedTheLicence()
         {
-            // The child asks 011's IArcCore for the licence, then packages through ArcObjects. Here
-            // the licence must be refused (NO_LICENSE, exit 0, an empty package) or, where the
-            // stand-in objects reach ReleaseComObject, the child fails: either way no layer comes out.
+            // The child asks 011's IArcCore for the licence, which the native stand-in refuses: the
+            // refusal is a failure (exit -1), so the parent packs nothing and 020 reports the error.
             string dir = ArcFixture.NewFolder();
             string zip = Path.Combine(dir, "out.zip");
             string output;
             int rc = ArcFixture.RunMain(Program, new[] { "PACKAGE", Mxd(dir, "sample.mxd"), "default", zip, "false", "false", "true" }, out output);
-            Assert.True(output.Contains("Unable to initialize ESRI license request.") || output.StartsWith("Unexpected exception caught."), output);
-            Assert.Equal(File.Exists(zip) ? 0 : -1, rc);
-            if (File.Exists(zip))
-                using (ZipFile z = ZipFile.Read(zip))
-                    Assert.Empty(z.Entries);
+            Assert.Contains("Unable to initialize ESRI license request.", output);
+            Assert.Equal(-1, rc);
+            Assert.False(File.Exists(zip));
         }
 
         [Fact]
