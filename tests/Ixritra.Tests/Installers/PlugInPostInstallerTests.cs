@@ -75,5 +75,33 @@ namespace Ixritra.Tests.Installers
                 Assert.False(Directory.Exists(license));
             }
         }
+
+        [Fact]
+        public void TfaUpdateRunsThePostBootstrapStepOfTheBinFolder()
+        {
+            using (var reg = new InstallRegistry())
+            {
+                string runs = InstallRegistry.Recorder(Path.Combine(reg.Folder, "bin", "arcgispostbootstrap.exe"));
+                Utilities.UpdateTFAComponent(reg.Folder, reg.RegName, true);
+                Assert.Equal("1", reg.Value("tfa_installed"));
+                // the earlier registration is undone first, then the add-ins are registered
+                Assert.Equal(new[] { "-unregister", "" }, File.ReadAllLines(runs));
+            }
+        }
+
+        [Fact]
+        public void MapInfoPluginPutsItsFilesIntoTheMapInfoProgramFolderAndTakesThemOut()
+        {
+            using (var reg = new InstallRegistry())
+            {
+                string program = reg.MapInfo();
+                Utilities.UpdatePluginForMapInfoComponent(reg.Folder, reg.RegName, true);
+                Assert.Equal(new[] { "geodist.dll", "geomapinfo.rhl", "ixritra.key", Path.Combine("tools", "ixritra.key"), Path.Combine("tools", "migeosetup.mbx") },
+                    InstallRegistry.MapInfoFiles(program));
+                Assert.Equal(Path.Combine(program, "tools", "migeosetup.mbx"), reg.MapInfoTool());
+                Utilities.UpdatePluginForMapInfoComponent(reg.Folder, reg.RegName, false);
+                Assert.Empty(InstallRegistry.MapInfoFiles(program));
+            }
+        }
     }
 }
