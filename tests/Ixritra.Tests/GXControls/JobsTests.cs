@@ -43,6 +43,8 @@ namespace Ixritra.Tests.GXControls
         {
             File.WriteAllText(KeyFile, Product + Environment.NewLine);
             Registry.LocalMachine.CreateSubKey(EnvKey).Close();
+            // the engine's translations folder is the working folder here
+            string dir = Ui.TempDir(), cwd = Environment.CurrentDirectory;
             try
             {
                 LanguageHelper.SetLanguageSettings("Русский");
@@ -57,9 +59,18 @@ namespace Ixritra.Tests.GXControls
                     Assert.True((bool)apply.Invoke(dialog, null));
                 }
                 Assert.Equal("zh_CN", StoredLanguage());
+
+                // the test language is offered when its catalogue is in the translations folder
+                Directory.CreateDirectory(Path.Combine(dir, "gui", "mo", "pl", "LC_MESSAGES"));
+                File.WriteAllText(Path.Combine(dir, "gui", "mo", "pl", "LC_MESSAGES", "core.mo"), "");
+                Environment.CurrentDirectory = dir;
+                using (var dialog = new LanguageSettingsDialog())
+                    Assert.Contains("Iglatinpay", Field<ComboBox>(dialog, "languageComboBox").Items.Cast<string>());
             }
             finally
             {
+                Environment.CurrentDirectory = cwd;
+                Directory.Delete(dir, true);
                 Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\IXRITRA\" + Product, false);
                 File.Delete(KeyFile);
             }
