@@ -24,6 +24,9 @@ public class GenerateNativeStandIns : Task
         @"(?<ret>[\w.:<>?*]+(?:\s*\[\s*\])?)\s+@?(?<name>\w+)\s*\(", RegexOptions.Compiled);
     static readonly Regex Const = new Regex(@"const\s+string\s+(\w+)\s*=\s*""([^""]*)""", RegexOptions.Compiled);
     static readonly Regex Ident = new Regex(@"^[A-Za-z_][A-Za-z_0-9]*$", RegexOptions.Compiled);
+    // "IntPtr p = xPINVOKE.Member(" whose result the proxy frees with Marshal.FreeBSTR(p) before its next call
+    static readonly Regex PointerCall = new Regex(@"IntPtr\s+(\w+)\s*=\s*[\w.:]*PINVOKE\.(\w+)\(", RegexOptions.Compiled);
+    static readonly Regex NextCall = new Regex(@"PINVOKE\.(?!SWIGPendingException)\w+\(", RegexOptions.Compiled);
 
     static bool Skip(string path)
     {
@@ -39,6 +42,17 @@ public class GenerateNativeStandIns : Task
         foreach (var t in texts)
             foreach (Match m in Const.Matches(t))
                 consts[m.Groups[1].Value] = m.Groups[2].Value;
+
+        // members whose pointer the proxies read as a BSTR and free: they answer an empty BSTR
+        var bstrMembers = new HashSet<string>(StringComparer.Ordinal);
+        foreach (var t in texts)
+            foreach (Match m in PointerCall.Matches(t))
+            {
+                int end = m.Index + m.Length;
+                Match next = NextCall.Match(t, end);
+                string span = t.Substring(end, (next.Success ? next.Index : t.Length) - end);
+                if (Regex.IsMatch(span, @"FreeBSTR\(\s*" + m.Groups[1].Value + @"\s*\)")) bstrMembers.Add(m.Groups[2].Value);
+            }
 
         // module -> entry point -> C return kind
         var modules = new SortedDictionary<string, SortedDictionary<string, string>>(StringComparer.Ordinal);
@@ -75,6 +89,7 @@ public class GenerateNativeStandIns : Task
                     continue;
                 }
                 string kind = Kind(m.Groups["ret"].Value, m.Groups["attrs"].Value);
+                if (kind == "ptr" && bstrMembers.Contains(m.Groups["name"].Value)) kind = "bstr";
                 SortedDictionary<string, string> eps;
                 string lower = module.ToLowerInvariant();
                 if (!modules.TryGetValue(lower, out eps)) modules[lower] = eps = new SortedDictionary<string, string>(StringComparer.Ordinal);
@@ -101,6 +116,8 @@ public class GenerateNativeStandIns : Task
             sb.AppendLine("static double stand_in_block[8192];");
             sb.AppendLine("static void *stand_in_handle(void) { return stand_in_block; }");
             sb.AppendLine("static char *stand_in_string(void) { return (char *)calloc(1, 4); }");
+            // an empty BSTR: a zero length before the pointer, a zero character after it (freed from the length)
+            sb.AppendLine("static void *stand_in_bstr(void) { int *b = (int *)calloc(1, 8); return b + 1; }");
             sb.AppendLine();
             foreach (var e in mod.Value)
             {
@@ -138,6 +155,7 @@ public class GenerateNativeStandIns : Task
                     case "ptr": sb.AppendLine("void *" + e.Key + "() { return stand_in_handle(); }"); break;
                     case "null": sb.AppendLine("void *" + e.Key + "() { return 0; }"); break;
                     case "string": sb.AppendLine("char *" + e.Key + "() { return stand_in_string(); }"); break;
+                    case "bstr": sb.AppendLine("void *" + e.Key + "() { return stand_in_bstr(); }"); break;
                 }
             }
             string path = Path.Combine(OutputDirectory, mod.Key + ".c");

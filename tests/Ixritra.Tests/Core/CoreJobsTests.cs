@@ -23,6 +23,8 @@ namespace Ixritra.Tests.Core
             using (IStatistics stats = grid.GetStatistics())
             {
                 Assert.Equal(0, stats.NonDummyCount);
+                // the engine hands the unit name as a string that the caller frees
+                Assert.Equal("", grid.GetCoordinateSystemUnits());
             }
         }
 
@@ -51,6 +53,7 @@ namespace Ixritra.Tests.Core
             using (ICoordinateSystem geographic = CoordinateSystem.CreateLL())
             {
                 Assert.False(plain.IsSameAs(geographic));
+                Assert.Equal("", geographic.AbbreviatedUnitName);
             }
         }
 
