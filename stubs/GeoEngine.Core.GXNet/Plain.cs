@@ -1,11 +1,13 @@
 // Stand-in for the desktop host's data classes (databases, grids, projections, colour tables,
-// views, surfaces, statistics). Plain: members that let the callers run. Grids are kept in a plain
+// views, surfaces, statistics). Plain: members that let the callers run. A database keeps the
+// channels written to it in its plain text file and reads them back. Grids are kept in a plain
 // text file (first line "nx ny x0 y0 dx dy", then one line of nx values per row, "*" for dummies).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 
 namespace GeoEngine.Core.GXNet
 {
@@ -26,13 +28,61 @@ namespace GeoEngine.Core.GXNet
         internal CDB(string name) : base() { m_szName = name; }
         internal CDB() : this("") { }
 
-        /// <summary>Creates the database file (empty here).</summary>
+        /// <summary>Creates the database file (empty until channels are written to it).</summary>
         public static void Create(string name, int lines, int channels, int blobs, int users, int erase, string user, string password)
         {
             File.WriteAllText(GXSession.HostPath(name), "");
         }
 
-        public static CDB Open(string name, string user, string password) { return new CDB(name); }
+        /// <summary>Opens a database: the channels kept in its file are read back.</summary>
+        public static CDB Open(string name, string user, string password)
+        {
+            var db = new CDB(name);
+            db.Load();
+            return db;
+        }
+
+        // The database file is plain text: a block a line ("LINE name", the channel names, then one
+        // row a fiducial with a value a channel, "*" a dummy).
+        void Save()
+        {
+            var text = new StringBuilder();
+            foreach (int line in m_Data.Keys.Select(k => int.Parse(k.Split(':')[0])).Distinct())
+            {
+                var chans = m_Data.Keys.Where(k => k.StartsWith(line + ":")).Select(k => int.Parse(k.Split(':')[1])).ToList();
+                text.AppendLine("LINE " + m_Symbols[line]);
+                text.AppendLine(string.Join(" ", chans.Select(c => m_Symbols[c])));
+                int rows = chans.Max(c => m_Data[line + ":" + c].iLength());
+                for (int r = 0; r < rows; r++)
+                    text.AppendLine(string.Join(" ", chans.Select(c =>
+                    {
+                        string v = "*";
+                        if (r < m_Data[line + ":" + c].iLength()) m_Data[line + ":" + c].IGetString(r, ref v);
+                        return v;
+                    })));
+            }
+            File.WriteAllText(GXSession.HostPath(m_szName), text.ToString());
+        }
+
+        void Load()
+        {
+            string path = GXSession.HostPath(m_szName);
+            if (!File.Exists(path)) return;
+            string[] rows = File.ReadAllLines(path);
+            for (int i = 0; i + 1 < rows.Length; i++)
+            {
+                if (!rows[i].StartsWith("LINE ")) continue;
+                int line = CreateSymb(rows[i].Substring(5), SYMB_TYPE.LINE, 0, 0);
+                int[] chans = rows[++i].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(n => CreateSymb(n, SYMB_TYPE.CHAN, 0, 0)).ToArray();
+                CVV[] vvs = chans.Select(c => CVV.Create(1, 0)).ToArray();
+                for (int r = 0; i + 1 < rows.Length && !rows[i + 1].StartsWith("LINE "); r++)
+                {
+                    string[] values = rows[++i].Split(' ');
+                    for (int c = 0; c < chans.Length; c++) vvs[c].SetString(r, c < values.Length ? values[c] : "*");
+                }
+                for (int c = 0; c < chans.Length; c++) m_Data[line + ":" + chans[c]] = vvs[c];
+            }
+        }
 
         public int CreateSymb(string name, int type, int owner, int category)
         {
@@ -52,6 +102,7 @@ namespace GeoEngine.Core.GXNet
             var copy = CVV.Create(1, 0);
             copy.Copy(vv);
             m_Data[line + ":" + chan] = copy;
+            Save();
         }
 
         public void GetChanVV(int line, int chan, CVV vv)

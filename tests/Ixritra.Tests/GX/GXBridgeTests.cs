@@ -106,7 +106,7 @@ namespace Ixritra.Tests.GX
             }
         }
 
-        string RunNeuralNetworkJob(string group, string dll, string entry)
+        string RunNeuralNetworkJob(string group, string dll, string entry, string database)
         {
             Grid("mag.grd", (x, y) => Math.Sin(x / 30.0) + Math.Cos(y / 25.0));
             Grid("grav.grd", (x, y) => (x - 60) * (x - 60) / 3600.0 + (y - 50) * (y - 50) / 2500.0);
@@ -117,7 +117,7 @@ namespace Ixritra.Tests.GX
             CSYS.SetString(group, "NN_SIM_0", "mag.grd");
             CSYS.SetString(group, "NN_SIM_1", "grav.grd");
             CSYS.SetString(group, "NN_TARGET", "target.grd");
-            CSYS.SetString(group, "NN_DB", "nn.gdb");
+            CSYS.SetString(group, "NN_DB", database);
             var output = new StringWriter();
             var stdout = Console.Out;
             Console.SetOut(output);
@@ -133,13 +133,23 @@ namespace Ixritra.Tests.GX
             return output.ToString();
         }
 
+        /// <summary>The output database holds the simulated channel at every node of the simulation grids.</summary>
+        static void AssertSimulated(string database, string line)
+        {
+            string[] rows = File.ReadAllLines(database);
+            Assert.Equal("LINE " + line, rows[0]);
+            Assert.Equal("X Y NNsimCH", rows[1]);
+            Assert.Equal(2 + 120, rows.Length);
+        }
+
         [Fact]
         public void Nn_cta_trains_on_the_grids_and_writes_its_settings()
         {
-            string output = RunNeuralNetworkJob("DUONN2", "nn_cta.dll", "Ixritra.DotNetTools.nn_cta");
+            // no output database named: the default name of the chosen network (LM) applies
+            string output = RunNeuralNetworkJob("DUONN2", "nn_cta.dll", "Ixritra.DotNetTools.nn_cta", "");
 
             Assert.Contains("Neural network simulation has been completed successfully", output);
-            Assert.True(File.Exists(Path.Combine(m_Dir, "nn.gdb")));
+            AssertSimulated(Path.Combine(m_Dir, "LMNN_out"), "D0");
             string weight = "";
             CSYS.GtString("DUONN2", "NN_WEIGHT_0", ref weight);
             Assert.Equal("1", weight);
@@ -149,10 +159,10 @@ namespace Ixritra.Tests.GX
         [Fact]
         public void Nn_predtar_trains_on_the_grids_and_writes_its_settings()
         {
-            string output = RunNeuralNetworkJob("DUONN", "nn_predtar.dll", "Ixritra.DotNetTools.nn_predtar");
+            string output = RunNeuralNetworkJob("DUONN", "nn_predtar.dll", "Ixritra.DotNetTools.nn_predtar", "nn.gdb");
 
             Assert.Contains("Neural network simulation has been completed successfully", output);
-            Assert.True(File.Exists(Path.Combine(m_Dir, "nn.gdb")));
+            AssertSimulated(Path.Combine(m_Dir, "nn.gdb"), "D");
             string algorithm = "";
             CSYS.GtString("DUONN", "NN_SELECT", ref algorithm);
             Assert.NotEqual("", algorithm);
