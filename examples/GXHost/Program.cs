@@ -37,6 +37,16 @@ namespace GXHost
             return result;
         }
 
+        static void PrintErrors()
+        {
+            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
+            {
+                string message = "";
+                CSYS.IGetErrorMessageAP(i, ref message);
+                Console.WriteLine("  error: " + message);
+            }
+        }
+
         [STAThread]
         static unsafe int Main(string[] args)
         {
@@ -51,9 +61,10 @@ namespace GXHost
                 if (a == "-i") interactive = 1;
                 else if (a == "-b") interactive = 0;
                 else if (a == "-list" && i + 1 < args.Length) list = args[++i];
-                else if (entry == null && a.Contains("(")) entry = a;
-                else if (entry == null && a.Contains("=") && a.IndexOf('.') > 0 && a.IndexOf('.') < a.IndexOf('='))
+                // GROUP.PARAM=value is a parameter, whatever its value holds (a "(" too)
+                else if (entry == null && a.Contains("=") && a.IndexOf('.') > 0 && a.IndexOf('.') < a.IndexOf('=') && !a.Substring(0, a.IndexOf('=')).Contains("("))
                     settings.Add(new KeyValuePair<string, string>(a.Substring(0, a.IndexOf('=')), a.Substring(a.IndexOf('=') + 1)));
+                else if (entry == null && a.Contains("(")) entry = a;
                 else if (entry != null) extra.Add(a);
                 else return Usage();
             }
@@ -74,6 +85,7 @@ namespace GXHost
                         int r = bridge.FindEntryPoints(pGXX, Path.GetFullPath(list), buffer, 65536);
                         foreach (var e in GXNetBridge.UTF8ToString(buffer).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
                             Console.WriteLine(e);
+                        PrintErrors();
                         return r;
                     }
 
@@ -98,12 +110,7 @@ namespace GXHost
                     else
                     {
                         Console.WriteLine("GXHost: aborted");
-                        for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
-                        {
-                            string message = "";
-                            CSYS.IGetErrorMessageAP(i, ref message);
-                            Console.WriteLine("  error: " + message);
-                        }
+                        PrintErrors();
                         status = 1;
                     }
 
