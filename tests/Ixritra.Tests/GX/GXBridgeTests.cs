@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -291,6 +292,34 @@ namespace TestGX
             Assert.Single(errors);
             Assert.StartsWith("OMDotNetBridge.dll(31850)", errors[0]);
             Assert.Contains("%2=1", errors[0]);
+        }
+
+        static int Host(out string output, params string[] args)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + Tool("GXHost.exe") + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            using (var process = Process.Start(start))
+            {
+                output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return process.ExitCode;
+            }
+        }
+
+        /// <summary>examples/GXHost as the README runs it, in a process of its own.</summary>
+        [Fact]
+        public void GXHost_takes_each_GROUP_PARAM_argument_as_a_parameter_and_lists_with_errors()
+        {
+            string output;
+            Assert.Equal(0, Host(out output, "-b", "HELLO.N=21", "HELLO.NOTE=Levenberg-Marquardt (LM)", Source("hello.cs", HelloGX) + "(TestGX.Hello;Run;)"));
+            Assert.Contains("GXHost: done", output);
+            Assert.Contains("HELLO.TWICE=42", output);
+
+            Assert.Equal(1, Host(out output, "-list", Path.Combine(m_Dir, "missing.dll")));
+            Assert.Contains("  error: ", output);
         }
 
         [Fact]
