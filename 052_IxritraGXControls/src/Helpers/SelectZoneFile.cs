@@ -546,6 +546,13 @@ namespace Ixritra.GX.Controls.Helpers
                 // selects rows by list index.
                 CVVU.RemoveDummy(this.zoneFilesVV);
 
+                // The first row is the current and selected one until a row of the zone file is
+                // found, so that a row is always selected here (a grid without its window has none).
+                if (this.dataGrid.Rows.Count > 0)
+                {
+                    this.dataGrid.CurrentCell = this.dataGrid.Rows[0].Cells[1];
+                    this.dataGrid.Rows[0].Selected = true;
+                }
                 if (!String.IsNullOrEmpty(this.ZoneFile))
                     this.SelectedZoneFileInDataGrid();
 

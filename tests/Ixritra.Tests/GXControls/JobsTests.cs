@@ -194,10 +194,10 @@ namespace Ixritra.Tests.GXControls
                 {
                     using (var session = Ui.Session())
                     using (Ui.Answer("SelectZoneFile", f => ((IButtonControl)f.AcceptButton).PerformClick()))
-                    using (Ui.Answer("MessageBox", f => { message = message ?? f.Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t.Length > 0); f.Close(); }))
+                    using (Ui.Answer("MessageBox", f => { message = message ?? f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as string ?? f.Text; f.Close(); }))
                         entry(session.GeoGXHandle.ToPointer(), (sbyte*)input, (sbyte*)selected, 1024);
                 });
-                Assert.Null(message);
+                Assert.True(message == null, message);
                 return Marshal.PtrToStringAnsi(selected);
             }
             finally
@@ -228,19 +228,24 @@ namespace Ixritra.Tests.GXControls
             string custom = Path.Combine(Path.GetTempPath(), "GXHost", "2", "tbl", Guid.NewGuid().ToString("N") + ".tbl");
             Directory.CreateDirectory(Path.GetDirectoryName(custom));
             File.WriteAllText(custom, "0 0 255\n");
-            string dir = Ui.TempDir(), cwd = Environment.CurrentDirectory;
+            string dir = Ui.TempDir(), elsewhere = Ui.TempDir(), cwd = Environment.CurrentDirectory;
             foreach (string name in new[] { "a.tbl", "b.tbl", "c.tbl" })
                 File.WriteAllText(Path.Combine(dir, name), "0 0 255\n255 0 0\n");
             try
             {
                 Environment.CurrentDirectory = dir;
                 Assert.Equal(Path.Combine(dir, "b.tbl"), SelectColourRamp(Path.Combine(dir, "b.tbl")));
+
+                // a zone file in no category's folder: the first category shows, its first table is chosen
+                File.WriteAllText(Path.Combine(elsewhere, "x.tbl"), "0 0 255\n");
+                Assert.Equal(custom, SelectColourRamp(Path.Combine(elsewhere, "x.tbl")));
             }
             finally
             {
                 Environment.CurrentDirectory = cwd;
                 File.Delete(custom);
                 Directory.Delete(dir, true);
+                Directory.Delete(elsewhere, true);
             }
         }
     }
