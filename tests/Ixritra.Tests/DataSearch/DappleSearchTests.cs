@@ -1,0 +1,39 @@
+using System;
+using Ixritra.DappleSearchClient;
+using Xunit;
+
+namespace Ixritra.Tests.DataSearch
+{
+    /// <summary>027's DappleSearch client against the data-server stand-in.</summary>
+    public class DappleSearchTests : IClassFixture<DataServerFixture>
+    {
+        private readonly DataServerFixture fixture;
+
+        public DappleSearchTests(DataServerFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        [Fact]
+        public void SearchByKeywordAndAreaFindsTheCatalogLayers()
+        {
+            var client = new DappleSearchInterface(new Uri(fixture.Server.DappleSearchUrl));
+
+            var soil = client.Search("copper");
+            Assert.Equal(1, soil.TotalResults);
+            var dap = Assert.IsType<DAPLayer>(soil[0]);
+            Assert.Equal("Soil geochemistry", dap.LayerTitle);
+            Assert.Equal(fixture.Server.DapUrl, dap.Url);
+
+            // the grid comes as a DAP layer and as a layer of the server's WMS; the point
+            // database lies outside the area
+            var area = client.Search(new BoundingBox(119.5, -30.5, 120.05, -29.0));
+            Assert.Equal(2, area.Count);
+            Assert.Equal("magnetics", ((DAPLayer)area[0]).LayerTitle);
+            Assert.Equal("1.1.1", ((WMSLayer)area[1]).WMSServerVersion);
+            Assert.Equal(fixture.Server.WmsUrl, area[1].Url);
+
+            Assert.Equal(100, client.GetThumbnail(dap.DappleSearchLayerID).Width);
+        }
+    }
+}
