@@ -1,6 +1,6 @@
-using Ixritra.PELNELIA.Client.Library.FileMapping.Extension;
+using static Ixritra.PELNELIA.Client.Library.FileMapping.Extension;
+using Ixritra.Engine.Map.SWIG;
 using Ixritra.Engine.Core.SWIG;
-using Ixritra.Engine.Interoperability.SWIG;
 using System;
 using System.IO;
 

@@ -4,7 +4,6 @@ using Ixritra.PELNELIA.Core.SWIG;
 using System.IO;
 using Ixritra.Engine;
 using Ixritra.Engine.Core.SWIG;
-using Ixritra.Engine.Interoperability.SWIG;
 
 namespace Ixritra.PELNELIA.Client.Library
 {

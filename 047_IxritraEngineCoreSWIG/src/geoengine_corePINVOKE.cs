@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace Ixritra.Engine.Core.SWIG {
 
-class geoengine_corePINVOKE {
+partial class geoengine_corePINVOKE {
 
   public class SWIGPendingException {
     [ThreadStatic]

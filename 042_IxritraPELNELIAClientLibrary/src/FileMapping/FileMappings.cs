@@ -771,7 +771,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping
                         // check for raster mif, tab files
                         if (String.Compare(Path.GetExtension(strFileName), ".tab", true) == 0)
                         {
-                            if (Ixritra.Engine.Interoperability.SWIG.IGIS.bIsMIRaster(strFileName))
+                            if (Ixritra.Engine.Map.SWIG.IGIS.bIsMIRaster(strFileName))
                             {
                                 throw new ApplicationException(String.Format(@"{0} has been detected as a tab file containing a raster image. Raster tab files are not currently supported; please catalog the raster directly.", strFileName));
                             }

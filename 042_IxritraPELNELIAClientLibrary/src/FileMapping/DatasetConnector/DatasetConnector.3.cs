@@ -1,6 +1,4 @@
 using System;
-using Ixritra.DotNetTools;
-using Ixritra.WinForms;
 using Ixritra.Engine.Core.SWIG;
 using Ixritra.Engine.Map.SWIG;
 using Ixritra.PELNELIA.Core.SWIG;

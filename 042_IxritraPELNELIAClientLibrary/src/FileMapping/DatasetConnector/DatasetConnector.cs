@@ -34,7 +34,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 		/// <summary>
 		/// Client's content type
 		/// </summary>
-		protected Ixritra.PELNELIA.Client.Library.Extension.DatasetType m_eClientType;
+		protected Ixritra.PELNELIA.Client.Library.FileMapping.Extension.DatasetType m_eClientType;
 		/// <summary>
 		/// Server's content type
 		/// </summary>
@@ -64,7 +64,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 		/// <param name="eServerType">The server content type</param>
 		/// <param name="strQualifiers">The processing qualifiers for the dataset</param>
 		/// <exception cref="ArgumentNullException">Thrown if (strFileName == null) || (strQualifiers == null)</exception>
-		protected DatasetConnector(string strFileName, Ixritra.PELNELIA.Client.Library.Extension.DatasetType eClientType, IDapConnector.DatasetType eServerType, string strQualifiers)
+		protected DatasetConnector(string strFileName, Ixritra.PELNELIA.Client.Library.FileMapping.Extension.DatasetType eClientType, IDapConnector.DatasetType eServerType, string strQualifiers)
 		{
 			if (strFileName == null)
 				throw new ArgumentNullException("strFileName");
@@ -345,7 +345,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 		/// </summary>
 		/// <param name="strKey">The keyword used to identify the dataset.  Keys are returned by bIterate.</param>
 		/// <returns>The client content type</returns>
-		public virtual Ixritra.PELNELIA.Client.Library.Extension.DatasetType ClientType(string strKey)
+		public virtual Ixritra.PELNELIA.Client.Library.FileMapping.Extension.DatasetType ClientType(string strKey)
 		{
 			return m_eClientType;
 		}

@@ -1,5 +1,6 @@
-using Ixritra.Engine.Interoperability.SWIG;
 using System;
+using Ixritra.Engine.Core.SWIG;
+using Ixritra.Engine.Map.SWIG;
 
 namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 {
@@ -11,7 +12,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         /// <summary>
         /// GIS document handle
         /// </summary>
-        protected Engine.Interoperability.SWIG.IGIS m_oGIS;
+        protected Engine.Map.SWIG.IGIS m_oGIS;
 
         public GIS(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
             : base(strFileName, Extension.DatasetType.GIS,
@@ -54,7 +55,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
                     throw new ApplicationException("Unknown file extension");
 
                 // Create a GIS handle
-                m_oGIS = Engine.Interoperability.SWIG.IGIS.ipCreate(strFileName, string.Empty, GIStype);
+                m_oGIS = Engine.Map.SWIG.IGIS.ipCreate(strFileName, string.Empty, GIStype);
 
                 if (m_oGIS == null)
                     throw new ApplicationException("Error creating GIS handle");
@@ -112,7 +113,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
                 }
 
                 // Create a GIS handle
-                m_oGIS = Engine.Interoperability.SWIG.IGIS.ipCreate(strFileName, string.Empty, GIStype);
+                m_oGIS = Engine.Map.SWIG.IGIS.ipCreate(strFileName, string.Empty, GIStype);
 
                 if (m_oGIS == null)
                     throw new ApplicationException("Error creating GIS handle");

@@ -1,9 +1,8 @@
 using System;
 using System.IO;
-using Ixritra.Drawing;
 using Ixritra.PELNELIA.Core.SWIG;
-using Ixritra.Engine.Core; using Ixritra.Engine.Core.MapView; using Ixritra.Engine.Core.SWIG;
-using Ixritra.Engine.Map; using Ixritra.Engine.Map.SWIG; using Ixritra.Engine.Map.VertexInterfaces;
+using Ixritra.Engine.Core; using Ixritra.Engine.Core.SWIG;
+using Ixritra.Engine.Map; using Ixritra.Engine.Map.SWIG;
 using Ixritra.PELNELIA.Client.Library.MetaData;
 
 namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
@@ -13,7 +12,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         #region Constructors and Destructors
 
         public Grid(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents, bool createDewarpedCachedVersion)
-            : base(strFileName, Library.Extension.DatasetType.Grid, IDapConnector.DatasetType.Grid, strQualifiers)
+            : base(strFileName, FileMapping.Extension.DatasetType.Grid, IDapConnector.DatasetType.Grid, strQualifiers)
         {
             int iDS = Context.iDebugStack();
             IITR iTR = null;

@@ -1,7 +1,7 @@
 using System;
 using Ixritra.PELNELIA.Core.SWIG;
 using Ixritra.Engine.Core; using Ixritra.Engine.Core.SWIG;
-using Ixritra.Engine.Map; using Ixritra.Engine.Map.SWIG; using Ixritra.Engine.Map.VertexInterfaces;
+using Ixritra.Engine.Map; using Ixritra.Engine.Map.SWIG;
 using Ixritra.PELNELIA.Client.Library.MetaData;
 
 namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
@@ -11,7 +11,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         #region Constructors and Destructors
 
         public HyperGrid(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
-            : base(strFileName, Library.Extension.DatasetType.HyperGrid, IDapConnector.DatasetType.HyperGrid, strQualifiers)
+            : base(strFileName, FileMapping.Extension.DatasetType.HyperGrid, IDapConnector.DatasetType.HyperGrid, strQualifiers)
         {
             int iDS = Context.iDebugStack();
             try
@@ -60,7 +60,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         /// with the file's own, and written back to the file before extents are read.
         /// </summary>
         public HyperGrid(string strFileName, string strQualifiers, IMETA oMeta)
-            : base(strFileName, Library.Extension.DatasetType.HyperGrid, IDapConnector.DatasetType.HyperGrid, strQualifiers)
+            : base(strFileName, FileMapping.Extension.DatasetType.HyperGrid, IDapConnector.DatasetType.HyperGrid, strQualifiers)
         {
             int iDS = Context.iDebugStack();
             IMETA iMETA = null;

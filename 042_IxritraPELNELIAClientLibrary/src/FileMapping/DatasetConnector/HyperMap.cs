@@ -1,7 +1,7 @@
 using System;
 using Ixritra.PELNELIA.Core.SWIG;
-using Ixritra.Engine.Core.MapView; using Ixritra.Engine.Core.SWIG;
-using Ixritra.Engine.Map; using Ixritra.Engine.Map.SWIG; using Ixritra.Engine.Map.VertexInterfaces;
+ using Ixritra.Engine.Core.SWIG;
+using Ixritra.Engine.Map; using Ixritra.Engine.Map.SWIG;
 using Ixritra.PELNELIA.Client.Library.MetaData;
 
 namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
@@ -15,7 +15,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         /// fatal only when required.
         /// </summary>
         public HyperMap(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
-            : base(strFileName, Library.Extension.DatasetType.HyperMap, IDapConnector.DatasetType.HyperMap, strQualifiers)
+            : base(strFileName, FileMapping.Extension.DatasetType.HyperMap, IDapConnector.DatasetType.HyperMap, strQualifiers)
         {
             int iDS = Context.iDebugStack();
             try

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using Ixritra.PELNELIA.Core.SWIG;
 using Ixritra.Engine.Core; using Ixritra.Engine.Core.SWIG;
-using Ixritra.Engine.Map; using Ixritra.Engine.Map.SWIG; using Ixritra.Engine.Map.VertexInterfaces;
+using Ixritra.Engine.Map; using Ixritra.Engine.Map.SWIG;
 using Ixritra.PELNELIA.Client.Library.MetaData;
 
 namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
@@ -16,7 +16,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         /// destroys it on Dispose, also when construction fails.
         /// </summary>
         public HyperXYZ(IHXYZ oHXYZ, string strFileName, string strQualifiers)
-            : base(strFileName, Library.Extension.DatasetType.HyperXYZ, IDapConnector.DatasetType.HyperXYZ, strQualifiers)
+            : base(strFileName, FileMapping.Extension.DatasetType.HyperXYZ, IDapConnector.DatasetType.HyperXYZ, strQualifiers)
         {
             int iDS = Context.iDebugStack();
             try
@@ -46,7 +46,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         /// when required.
         /// </summary>
         public HyperXYZ(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
-            : base(strFileName, Library.Extension.DatasetType.HyperXYZ, IDapConnector.DatasetType.HyperXYZ, strQualifiers)
+            : base(strFileName, FileMapping.Extension.DatasetType.HyperXYZ, IDapConnector.DatasetType.HyperXYZ, strQualifiers)
         {
             int iDS = Context.iDebugStack();
             try

@@ -135,7 +135,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 		}
 
 
-		public override void RenderToBitmap(string strKey, nint oGDIGraphics, int iBitmapWidth, int iBitmapHeight)
+		public override void RenderToBitmap(string strKey, IntPtr oGDIGraphics, int iBitmapWidth, int iBitmapHeight)
 		{
 			IDapConnector hDAP = null;
 			IDapConnectorConfiguration hConfg = null;

@@ -4,12 +4,11 @@ using System.Data.Common;
 using System.IO;
 using System.Security.Cryptography;
 using System.Xml;
-using Ixritra.PELNELIA.Client.Library.FileMapping.Extension;
+using static Ixritra.PELNELIA.Client.Library.FileMapping.Extension;
 using Ixritra.PELNELIA.Client.Library.MetaData;
 using Ixritra.PELNELIA.Core.SWIG;
 using Ixritra.Engine.Core.SWIG;
 using Ixritra.SQL.Database;
-using UTF8Graphics.Interop;
 
 namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 {

@@ -4,7 +4,7 @@ namespace Ixritra.GUI.SWIG {
 using System;
 using System.Runtime.InteropServices;
 
-public class IAPGUI : IDisposable {
+public partial class IAPGUI : IDisposable {
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 

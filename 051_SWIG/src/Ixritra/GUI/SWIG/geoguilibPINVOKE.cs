@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace Ixritra.GUI.SWIG {
 
-class geoguilibPINVOKE {
+partial class geoguilibPINVOKE {
 
   public class SWIGPendingException {
     [ThreadStatic]

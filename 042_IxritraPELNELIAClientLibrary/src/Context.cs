@@ -1,26 +1,28 @@
 using System;
-using Ixritra.Dap.Library.Logging;
+using Ixritra.PELNELIA.Client.Library.Logging;
 using System.IO;
-using Ixritra.SWIG.Geoguilib;
-using Ixritra.SWIG.Geolib;
+using Ixritra.GUI.SWIG;
+using Ixritra.Engine.Core.SWIG;
+using Ixritra.Engine.Map.SWIG;
+using Ixritra.PELNELIA.Core.SWIG;
 using System.Management;
 
-namespace Ixritra.Dap.Library
+namespace Ixritra.PELNELIA.Client.Library
 {
     public class Context : IDisposable
     {
         protected static Context m_gThis;
-        protected Ixritra.SWIG.Geolib.IRenderContextFactory m_ipFactory;
+        protected Ixritra.PELNELIA.Core.SWIG.IRenderContextFactory m_ipFactory;
         protected System.IntPtr m_ipAP = System.IntPtr.Zero;
         protected string m_strExeDir;
         protected string m_strError = string.Empty;
         protected System.Windows.Forms.Form m_oForm;
         protected uint m_uiProgress;
         protected bool m_bError;
-        protected Ixritra.SWIG.Geolib.IArcCore m_oArcCore;
-        protected Ixritra.SWIG.Geolib.IArcCore.ARC_LICENSE_TYPES m_eArcLicenseType;
+        protected Ixritra.Engine.Map.SWIG.IArcCore m_oArcCore;
+        protected Ixritra.Engine.Map.SWIG.IArcCore.ARC_LICENSE_TYPES m_eArcLicenseType;
         protected bool m_bDesktopCataloger;
-        protected Ixritra.SWIG.Geoguilib.IAPGUI m_ipAPGUI = null;
+        protected Ixritra.GUI.SWIG.IAPGUI m_ipAPGUI = null;
 
         public static Context Instance
         {
@@ -32,12 +34,12 @@ namespace Ixritra.Dap.Library
             get { return Instance.m_ipAP; }
         }
 
-        public static Ixritra.SWIG.Geoguilib.IAPGUI APGUI
+        public static Ixritra.GUI.SWIG.IAPGUI APGUI
         {
             get { return Instance.m_ipAPGUI; }
         }
 
-        public static Ixritra.SWIG.Geolib.IRenderContextFactory RenderContextFactory
+        public static Ixritra.PELNELIA.Core.SWIG.IRenderContextFactory RenderContextFactory
         {
             get { return Instance.m_ipFactory; }
         }
@@ -63,12 +65,12 @@ namespace Ixritra.Dap.Library
             }
         }
 
-        public static Ixritra.SWIG.Geolib.IArcCore ArcCore
+        public static Ixritra.Engine.Map.SWIG.IArcCore ArcCore
         {
             get { return Instance.m_oArcCore; }
         }
 
-        public static Ixritra.SWIG.Geolib.IArcCore.ARC_LICENSE_TYPES ArcLicType
+        public static Ixritra.Engine.Map.SWIG.IArcCore.ARC_LICENSE_TYPES ArcLicType
         {
             get { return Instance.m_eArcLicenseType; }
         }
@@ -88,6 +90,22 @@ namespace Ixritra.Dap.Library
             get { return Instance.m_bDesktopCataloger; }
             set { Instance.m_bDesktopCataloger = value; }
         }
+
+        /// <summary>
+        /// Whether ArcGIS is licensed: InitESRI found the engine and a licence type. Until then,
+        /// or when the licence is refused, false.
+        /// </summary>
+        public static bool HaveESRILicense
+        {
+            get { return Instance.m_oArcCore != null && Instance.m_eArcLicenseType != Ixritra.Engine.Map.SWIG.IArcCore.ARC_LICENSE_TYPES.ARC_LICENSE_ENGINENOTPRESENT; }
+        }
+
+        /// <summary>
+        /// Extensions (with their dot, any case) of the files a cache folder keeps when it is
+        /// cleared: the metadata and the ESRI auxiliary files written beside an image.
+        /// </summary>
+        public static readonly System.Collections.Generic.HashSet<string> ProtectedExtensions =
+            new System.Collections.Generic.HashSet<string>(new[] { ".xml", ".aux", ".aux.xml", ".prj" }, System.StringComparer.OrdinalIgnoreCase);
 
         #region Constructors
 
@@ -151,7 +169,7 @@ namespace Ixritra.Dap.Library
                 }
                
                 // Logging starts before the native engine so later steps can write to the log.
-                Ixritra.Dap.Library.Logging.Log.Instance.bInit(eLoggingLevel, strLogFile);
+                Ixritra.PELNELIA.Client.Library.Logging.Log.Instance.bInit(eLoggingLevel, strLogFile);
 
                 //Initialize the APGUI
                 IAPGUI.LoadGeoGUILib();
@@ -213,7 +231,7 @@ namespace Ixritra.Dap.Library
 
                     // The log is closed after the native objects are destroyed, so messages
                     // written during their teardown can still reach the file.
-                    Ixritra.Dap.Library.Logging.Log.Instance.bClose();
+                    Ixritra.PELNELIA.Client.Library.Logging.Log.Instance.bClose();
                     // The native process is only terminated outside testing mode.
                     if (!ISys.bTestingSystemMode())
                         ISys.TerminateSysProc();
@@ -273,7 +291,7 @@ namespace Ixritra.Dap.Library
 
                 if (processLic.ExitCode == 12345)
                 {
-                    Ixritra.Dap.Library.Logging.Log.Instance.Write(new Ixritra.Dap.Library.Logging.Msg(Ixritra.Dap.Library.Logging.Level.Information, "esrilictester passed"));
+                    Ixritra.PELNELIA.Client.Library.Logging.Log.Instance.Write(new Ixritra.PELNELIA.Client.Library.Logging.Msg(Ixritra.PELNELIA.Client.Library.Logging.Level.Information, "esrilictester passed"));
 
                     int iLicType = 0;
 
@@ -284,20 +302,20 @@ namespace Ixritra.Dap.Library
                         Instance.m_oArcCore = IArcCore.ipGlobal(ref iLicType, false);
                         if (Instance.m_oArcCore != null)
                         {
-                            Instance.m_eArcLicenseType = (Ixritra.SWIG.Geolib.IArcCore.ARC_LICENSE_TYPES)iLicType;
+                            Instance.m_eArcLicenseType = (Ixritra.Engine.Map.SWIG.IArcCore.ARC_LICENSE_TYPES)iLicType;
                             bArcEnabled = true;
                         }
                     }
                 }
                 else
-                    Ixritra.Dap.Library.Logging.Log.Instance.Write(new Ixritra.Dap.Library.Logging.Msg(Ixritra.Dap.Library.Logging.Level.Information, string.Format ("esrilictester failed with return code {0}", processLic.ExitCode)));
+                    Ixritra.PELNELIA.Client.Library.Logging.Log.Instance.Write(new Ixritra.PELNELIA.Client.Library.Logging.Msg(Ixritra.PELNELIA.Client.Library.Logging.Level.Information, string.Format ("esrilictester failed with return code {0}", processLic.ExitCode)));
             }
 
             // Disabling is explicit so later ArcCore users see no engine rather than a
             // half-started one.
             if (!bArcEnabled)
             {
-                Ixritra.SWIG.Geolib.IArcCore.EnableDisable(false);
+                Ixritra.Engine.Map.SWIG.IArcCore.EnableDisable(false);
             }
         }
 
@@ -339,7 +357,7 @@ namespace Ixritra.Dap.Library
             }
         }
 
-        public static void ProgName(string strName, int iStack, Ixritra.SWIG.Geolib.ISys.SYS_PROG eProg)
+        public static void ProgName(string strName, int iStack, Ixritra.Engine.Core.SWIG.ISys.SYS_PROG eProg)
         {
             ISys.ProgName(Instance.m_ipAP, iStack, strName, eProg);
         }

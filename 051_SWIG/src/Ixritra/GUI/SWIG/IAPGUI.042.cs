@@ -1,0 +1,27 @@
+// members 042's callers use (Context, brought in from 013): written in SWIG's form.
+using System;
+using System.Runtime.InteropServices;
+
+namespace Ixritra.GUI.SWIG {
+
+public partial class IAPGUI {
+  public static void LoadGeoGUILib() {
+    geoguilibPINVOKE.IAPGUI_LoadGeoGUILib();
+  }
+
+  public static IAPGUI ipCreate(IntPtr hWnd) {
+    IntPtr cPtr = geoguilibPINVOKE.IAPGUI_ipCreate__SWIG_2(hWnd);
+    IAPGUI ret = (cPtr == IntPtr.Zero) ? null : new IAPGUI(cPtr, false);
+    return ret;
+  }
+}
+
+partial class geoguilibPINVOKE {
+  [DllImport("geoguilib.dll", EntryPoint="CSharp_IAPGUI_LoadGeoGUILib")]
+  public static extern void IAPGUI_LoadGeoGUILib();
+
+  [DllImport("geoguilib.dll", EntryPoint="CSharp_IAPGUI_ipCreate__SWIG_2")]
+  public static extern IntPtr IAPGUI_ipCreate__SWIG_2(IntPtr jarg1);
+}
+
+}
