@@ -1,9 +1,11 @@
 // Stand-in for the data behind the maker's DAP server, DappleSearch server and WMS server: the
-// catalog of the datasets in one folder. Grids are the plain text grids of the GX API stand-in
-// (first line "nx ny x0 y0 dx dy", then one line of nx values a row from y0 upwards, "*" a dummy);
-// point databases are .csv files with X and Y columns; any other file is a document. Extents are
-// read from the data (geographic, WGS 84); the metadata is "<file>.xml" beside the file, or is
-// written from what the data holds. Searches and extractions are computed from the request.
+// catalog of the datasets in one folder. Which files are datasets, and of which type, is decided
+// by 042's FileMappings (the cataloguer's table of extensions, loaded from file_mappings.xml).
+// Grids are the plain text grids of the GX API stand-in (first line "nx ny x0 y0 dx dy", then one
+// line of nx values a row from y0 upwards, "*" a dummy); point databases are .csv files with X and
+// Y columns; documents are served as they are. Extents are read from the data (geographic,
+// WGS 84); the metadata is "<file>.xml" beside the file, or is written from what the data holds.
+// Searches and extractions are computed from the request.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -14,6 +16,8 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using Ixritra.DAP.API.DataContracts;
+using Ixritra.PELNELIA.Client.Library.FileMapping;
+using MappedType = Ixritra.PELNELIA.Client.Library.FileMapping.Extension.DatasetType;
 
 namespace Ixritra.DataServer.StandIn
 {
@@ -58,15 +62,15 @@ namespace Ixritra.DataServer.StandIn
         public readonly string Folder;
         public readonly List<CatalogEntry> Entries = new List<CatalogEntry>();
 
-        public Catalog(string folder)
+        public Catalog(string folder, FileMappings mappings)
         {
             Folder = System.IO.Path.GetFullPath(folder);
             int n = 0;
             foreach (string file in System.IO.Directory.GetFiles(Folder, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
             {
-                if (file.EndsWith(".xml", StringComparison.OrdinalIgnoreCase) && File.Exists(file.Substring(0, file.Length - 4)))
-                    continue; // metadata of the file beside it
-                var entry = Read(file);
+                if (!mappings.IsValidFile(file))
+                    continue;
+                var entry = Read(file, mappings.GetMapping(file).Type);
                 entry.Number = ++n;
                 entry.Id = entry.Number.ToString(CultureInfo.InvariantCulture);
                 Entries.Add(entry);
@@ -96,7 +100,17 @@ namespace Ixritra.DataServer.StandIn
                 && (string.IsNullOrEmpty(path) || path == "/" || e.Hierarchy.StartsWith(path.TrimEnd('/'), StringComparison.OrdinalIgnoreCase))).ToList();
         }
 
-        private CatalogEntry Read(string file)
+        /// <summary>Loads the cataloguer's file mappings (042's form).</summary>
+        public static FileMappings LoadMappings(string file)
+        {
+            var doc = new XmlDocument();
+            doc.Load(file);
+            var mappings = new FileMappings();
+            mappings.bLoad(doc.DocumentElement);
+            return mappings;
+        }
+
+        private CatalogEntry Read(string file, MappedType mapped)
         {
             string relative = file.Substring(Folder.Length).Replace('\\', '/');
             var entry = new CatalogEntry
@@ -105,8 +119,7 @@ namespace Ixritra.DataServer.StandIn
                 Title = System.IO.Path.GetFileNameWithoutExtension(file),
                 Hierarchy = relative.Substring(0, relative.LastIndexOf('/') + 1),
             };
-            string ext = System.IO.Path.GetExtension(file).ToLowerInvariant();
-            if (ext == ".grd")
+            if (mapped == MappedType.Grid || mapped == MappedType.HyperGrid)
             {
                 entry.Type = DatasetType.Grid;
                 double[] h = Numbers(File.ReadLines(file).First());
@@ -114,7 +127,7 @@ namespace Ixritra.DataServer.StandIn
                 entry.MinX = entry.X0; entry.MinY = entry.Y0;
                 entry.MaxX = entry.X0 + (entry.NX - 1) * entry.DX; entry.MaxY = entry.Y0 + (entry.NY - 1) * entry.DY;
             }
-            else if (ext == ".csv")
+            else if (mapped == MappedType.IxritraGDB || mapped == MappedType.HyperXYZ || mapped == MappedType.acQuirePoint)
             {
                 entry.Type = DatasetType.Point;
                 var lines = File.ReadAllLines(file).Where(l => l.Trim().Length > 0).ToList();

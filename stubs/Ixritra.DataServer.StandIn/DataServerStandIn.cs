@@ -54,7 +54,7 @@ namespace Ixritra.DataServer.StandIn
                 probe.Stop();
             }
             BaseUrl = string.Format(CultureInfo.InvariantCulture, "http://127.0.0.1:{0}/", port);
-            Catalog = new Catalog(folder);
+            Catalog = new Catalog(folder, Catalog.LoadMappings(Path.Combine(Path.GetDirectoryName(typeof(Catalog).Assembly.Location), "file_mappings.xml")));
             Dap = new DapService(Catalog);
 
             AddRoutes(typeof(IAuthenticateService), "authenticate");

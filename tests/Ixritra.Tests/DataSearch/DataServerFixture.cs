@@ -8,7 +8,8 @@ namespace Ixritra.Tests.DataSearch
     /// <summary>
     /// The data-server stand-in on loopback over a folder made for the tests: a grid of 4 x 3 cells
     /// (120..120.75 E, -30..-29.5 N) under geophysics/, a point database of four samples
-    /// (120.1..122.9 E, -29.95..-27.2 N) with its metadata beside it, and a document.
+    /// (120.1..122.9 E, -29.95..-27.2 N) with its metadata beside it, a document, and a file that the
+    /// file mappings leave out.
     /// </summary>
     public sealed class DataServerFixture : IDisposable
     {
@@ -26,6 +27,7 @@ namespace Ixritra.Tests.DataSearch
             File.WriteAllText(Path.Combine(Folder, "geochemistry.csv.xml"),
                 "<metadata><title>Soil geochemistry</title><keywords>gold copper soil</keywords></metadata>");
             File.WriteAllText(Path.Combine(Folder, "report.txt"), "Survey report");
+            File.WriteAllText(Path.Combine(Folder, "notes.log"), "not a dataset");
             Server = new DataServerStandIn(Folder);
         }
 
