@@ -168,7 +168,7 @@ namespace Ixritra.SQL.Database
 
 		public abstract void Execute(string strSql);
 
-		public abstract void Execute(string strSql, DatabaseParameter[] parameters);
+		public abstract void Execute(string strSql, params DatabaseParameter[] parameters);
 
 		/// <summary>
 		/// implementation for the sql function @@identity
