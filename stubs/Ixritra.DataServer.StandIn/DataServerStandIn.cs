@@ -4,9 +4,10 @@
 //                     contracts' own UriTemplates and (de)serialized as WCF's web binding does (bare
 //                     DataContract XML). Mono's WCF host listens on every address, or not at all
 //                     when told the exact host, so the one HttpListener on 127.0.0.1 serves all.
-// - <base>dapplesearch/ the DappleSearch server's pages that 027's client calls: SearchInterfaceXML.aspx
+// - <base>dapplesearch/ the DappleSearch server: the pages that 027's client calls, SearchInterfaceXML.aspx
 //                     (the request in the IxritraMapSearchRequest header, read with 010's SearchParameters,
-//                     answered with 010's SearchResults.ToXml), AddNewServer.aspx, Thumbnail.aspx?layerid=N;
+//                     answered with 010's SearchResults.ToXml), AddNewServer.aspx, Thumbnail.aspx?layerid=N,
+//                     and 010's REST contract IDappleSearchService (search, addserver, thumbnail/N);
 // - <base>wms         a WMS 1.1.1 server: GetCapabilities (the grids as layers) and GetMap (PNG).
 using System;
 using System.Collections.Generic;
@@ -24,6 +25,7 @@ using System.Threading;
 using System.Xml;
 using Ixritra.DAP.API;
 using Ixritra.DAP.API.DataContracts;
+using Ixritra.DappleSearch.API;
 using DS = Ixritra.DappleSearch.API.DataContracts;
 
 namespace Ixritra.DataServer.StandIn
@@ -57,11 +59,12 @@ namespace Ixritra.DataServer.StandIn
             Catalog = new Catalog(folder, Catalog.LoadMappings(Path.Combine(Path.GetDirectoryName(typeof(Catalog).Assembly.Location), "file_mappings.xml")));
             Dap = new DapService(Catalog);
 
-            AddRoutes(typeof(IAuthenticateService), "authenticate");
-            AddRoutes(typeof(ICatalogService), "catalog");
-            AddRoutes(typeof(IDatasetService), "dataset");
-            AddRoutes(typeof(IService), "service");
-            AddRoutes(typeof(IStreamingService), "stream");
+            AddRoutes(typeof(IAuthenticateService), Dap, DapUrl + "REST/authenticate/");
+            AddRoutes(typeof(ICatalogService), Dap, DapUrl + "REST/catalog/");
+            AddRoutes(typeof(IDatasetService), Dap, DapUrl + "REST/dataset/");
+            AddRoutes(typeof(IService), Dap, DapUrl + "REST/service/");
+            AddRoutes(typeof(IStreamingService), Dap, DapUrl + "REST/stream/");
+            AddRoutes(typeof(IDappleSearchService), new DappleSearchService(this), DappleSearchUrl);
 
             listener.Prefixes.Add(DapUrl);
             listener.Prefixes.Add(DappleSearchUrl);
@@ -77,9 +80,10 @@ namespace Ixritra.DataServer.StandIn
             public UriTemplate Template;
             public Uri Base;
             public MethodInfo Operation;
+            public object Target;
         }
 
-        private void AddRoutes(Type contract, string name)
+        private void AddRoutes(Type contract, object target, string baseUrl)
         {
             foreach (MethodInfo m in contract.GetMethods())
             {
@@ -90,15 +94,16 @@ namespace Ixritra.DataServer.StandIn
                 {
                     Method = invoke != null ? invoke.Method : "GET",
                     Template = new UriTemplate(invoke != null ? invoke.UriTemplate : get.UriTemplate),
-                    Base = new Uri(DapUrl + "REST/" + name + "/"),
+                    Base = new Uri(baseUrl),
                     Operation = m,
+                    Target = target,
                 });
             }
         }
 
-        /// <summary>One DAP call: the operation whose UriTemplate matches, its arguments from the
+        /// <summary>One REST call: the operation whose UriTemplate matches, its arguments from the
         /// address and the body, its answer written as the web binding writes it.</summary>
-        private void DapCall(HttpListenerContext context)
+        private void RestCall(HttpListenerContext context)
         {
             UriTemplateMatch match = null;
             Route route = routes.FirstOrDefault(r => r.Method == context.Request.HttpMethod && (match = r.Template.Match(r.Base, context.Request.Url)) != null);
@@ -122,7 +127,7 @@ namespace Ixritra.DataServer.StandIn
             object result;
             try
             {
-                result = route.Operation.Invoke(Dap, args);
+                result = route.Operation.Invoke(route.Target, args);
             }
             catch (TargetInvocationException e)
             {
@@ -148,7 +153,7 @@ namespace Ixritra.DataServer.StandIn
         private static readonly Dictionary<string, string> contentTypes = new Dictionary<string, string>
         {
             { "GetMetadata", "text/xml" }, { "GetDisclaimer", "text/plain" }, { "DrawEPSGCoordinateSystem", "image/png" },
-            { "DrawBrowserMapEPSGCoordinateSystem", "image/png" },
+            { "DrawBrowserMapEPSGCoordinateSystem", "image/png" }, { "Thumbnail", "image/png" },
         };
 
         private static byte[] Serialize(Type type, object value)
@@ -199,24 +204,16 @@ namespace Ixritra.DataServer.StandIn
         private void Answer(HttpListenerContext context)
         {
             string path = context.Request.Url.AbsolutePath.ToLowerInvariant();
-            if (path.StartsWith("/dap/"))
-                DapCall(context);
-            else if (path.StartsWith("/wms"))
+            if (path.StartsWith("/wms"))
                 Wms(context);
             else if (path.EndsWith("/searchinterfacexml.aspx"))
                 Write(context, "text/xml", Encoding.UTF8.GetBytes(DappleSearch(new DS.SearchParameters(context.Request.Headers["IxritraMapSearchRequest"]))));
             else if (path.EndsWith("/addnewserver.aspx"))
                 Write(context, "text/plain", Encoding.UTF8.GetBytes(AddServer(context.Request.Headers["IxritraAddServerRequest"])));
             else if (path.EndsWith("/thumbnail.aspx"))
-            {
-                var e = Catalog.Find(context.Request.QueryString["layerid"]);
-                Write(context, "image/png", Catalog.Draw(e, 100, 100, e.MinX, e.MinY, e.MaxX, e.MaxY));
-            }
+                Write(context, "image/png", Thumbnail(context.Request.QueryString["layerid"]));
             else
-            {
-                context.Response.StatusCode = 404;
-                Write(context, "text/plain", Encoding.UTF8.GetBytes("Not found"));
-            }
+                RestCall(context);
         }
 
         /// <summary>
@@ -225,6 +222,11 @@ namespace Ixritra.DataServer.StandIn
         /// share of the layer that lies inside the area.
         /// </summary>
         public string DappleSearch(DS.SearchParameters request)
+        {
+            return Search(request).ToXml();
+        }
+
+        internal DS.SearchResults Search(DS.SearchParameters request)
         {
             double[] box = request.BoundingBox == null ? null : new[] { request.BoundingBox.MinX, request.BoundingBox.MinY, request.BoundingBox.MaxX, request.BoundingBox.MaxY };
             var layers = new List<DS.Layer>();
@@ -244,7 +246,7 @@ namespace Ixritra.DataServer.StandIn
             }
             var results = new DS.SearchResults { TotalCount = layers.Count, Offset = request.Offset };
             results.AddRange(layers.Skip(request.Offset).Take(request.MaxCount > 0 ? request.MaxCount : int.MaxValue));
-            return results.ToXml();
+            return results;
         }
 
         private static int Rank(CatalogEntry e, double[] box)
@@ -266,7 +268,11 @@ namespace Ixritra.DataServer.StandIn
             var doc = new XmlDocument();
             doc.LoadXml(requestXml);
             var node = (XmlElement)doc.SelectSingleNode("/ixritra_xml/add_server");
-            string url = node.GetAttribute("url"), type = node.GetAttribute("type");
+            return AddServer(node.GetAttribute("url"), node.GetAttribute("type")) ? "Server added" : "Failed to add server";
+        }
+
+        internal bool AddServer(string url, string type)
+        {
             try
             {
                 if (type != "DAP" && type != "WMS" && type != "ArcIMS") throw new ArgumentException(type);
@@ -278,10 +284,16 @@ namespace Ixritra.DataServer.StandIn
             }
             catch (Exception)
             {
-                return "Failed to add server";
+                return false;
             }
             lock (AddedServers) AddedServers.Add(type + " " + url);
-            return "Server added";
+            return true;
+        }
+
+        internal byte[] Thumbnail(string layerId)
+        {
+            var e = Catalog.Find(layerId);
+            return Catalog.Draw(e, 100, 100, e.MinX, e.MinY, e.MaxX, e.MaxY);
         }
 
         private void Wms(HttpListenerContext context)
@@ -368,6 +380,34 @@ namespace Ixritra.DataServer.StandIn
                 w.WriteEndElement();
             }
             return Encoding.UTF8.GetString(ms.ToArray());
+        }
+    }
+
+    /// <summary>010's REST contract of the DappleSearch server, over the same search as the pages.</summary>
+    public sealed class DappleSearchService : IDappleSearchService
+    {
+        private readonly DataServerStandIn server;
+
+        public DappleSearchService(DataServerStandIn server)
+        {
+            this.server = server;
+        }
+
+        public DS.SearchResults Search(DS.SearchParameters parameters)
+        {
+            return server.Search(parameters);
+        }
+
+        public void AddServer(DS.ServerParameters parameters)
+        {
+            if (!server.AddServer(parameters.URL, parameters.ServerType))
+                throw new DapFault("Failed to add server", HttpStatusCode.BadRequest);
+        }
+
+        public Stream Thumbnail(string layerId)
+        {
+            try { return new MemoryStream(server.Thumbnail(layerId)); }
+            catch (ArgumentException e) { throw new DapFault(e.Message, HttpStatusCode.NotFound); }
         }
     }
 }

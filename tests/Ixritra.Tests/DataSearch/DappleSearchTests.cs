@@ -1,6 +1,12 @@
 using System;
+using System.Linq;
+using System.ServiceModel.Description;
+using System.ServiceModel.Web;
+using Ixritra.DAP.API;
+using Ixritra.DappleSearch.API;
 using Ixritra.DappleSearchClient;
 using Xunit;
+using API = Ixritra.DappleSearch.API.DataContracts;
 
 namespace Ixritra.Tests.DataSearch
 {
@@ -34,6 +40,20 @@ namespace Ixritra.Tests.DataSearch
             Assert.Equal(fixture.Server.WmsUrl, area[1].Url);
 
             Assert.Equal(100, client.GetThumbnail(dap.DappleSearchLayerID).Width);
+        }
+    
+        /// <summary>The same search through 010's REST contract, as 045's DappleConnection makes it.</summary>
+        [Fact]
+        public void RestContractSearchByArea()
+        {
+            string url = fixture.Server.DappleSearchUrl;
+            var factory = new WebChannelFactory<IDappleSearchService>(DAPHelper.GetBinding(url), new Uri(url));
+            factory.Endpoint.Behaviors.Add(new WebHttpBehavior());
+            var service = factory.CreateChannel();
+
+            var results = service.Search(new API.SearchParameters(0, 10, null, new API.BoundingBox(122, -28, 123, -27)));
+            Assert.Equal(new[] { "Soil geochemistry DAP" }, results.Select(l => l.LayerTitle + " " + l.LayerServerType));
+            Assert.Empty(service.Search(new API.SearchParameters(0, 10, "copper", new API.BoundingBox(0, 0, 1, 1))));
         }
     }
 }
