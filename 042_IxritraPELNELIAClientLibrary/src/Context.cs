@@ -105,7 +105,7 @@ namespace Ixritra.PELNELIA.Client.Library
         /// cleared: the metadata and the ESRI auxiliary files written beside an image.
         /// </summary>
         public static readonly System.Collections.Generic.HashSet<string> ProtectedExtensions =
-            new System.Collections.Generic.HashSet<string>(new[] { ".xml", ".aux", ".aux.xml", ".prj" }, System.StringComparer.OrdinalIgnoreCase);
+            new System.Collections.Generic.HashSet<string>(new[] { ".xml", ".aux", ".prj" }, System.StringComparer.OrdinalIgnoreCase);
 
         #region Constructors
 
