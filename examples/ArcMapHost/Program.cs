@@ -13,12 +13,19 @@ using ESRI.ArcGIS.SystemUI;
 
 namespace ArcMapHost
 {
-    /// <summary>The ArcMap application object handed to commands.</summary>
-    public class MapApplication : IApplication
+    /// <summary>The ArcMap application object handed to commands, with its one document.</summary>
+    public class MapApplication : IApplication, ESRI.ArcGIS.ArcMapUI.IMxApplication
     {
+        public MapApplication()
+        {
+            // what AppRef hands out inside the host process
+            AppRefClass.Current = this;
+        }
+
         public virtual string Name { get { return "ArcMap"; } }
         public string Caption { get; set; } = "ArcMap";
         public int hWnd { get { return 0; } }
+        public IDocument Document { get; } = new ESRI.ArcGIS.ArcMapUI.MxDocument();
     }
 
     /// <summary>The ArcCatalog application object: an application with a selected catalog item.</summary>

@@ -40,7 +40,7 @@ namespace ESRI.ArcGIS.SystemUI
 
 namespace ESRI.ArcGIS.Framework
 {
-    public interface IApplication
+    public partial interface IApplication
     {
         string Name { get; }
         string Caption { get; set; }

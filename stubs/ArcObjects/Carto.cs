@@ -121,7 +121,7 @@ namespace ESRI.ArcGIS.Carto
     {
     }
 
-    public class FeatureLayer : DataLayer, IFeatureLayer
+    public partial class FeatureLayer : DataLayer, IFeatureLayer
     {
         private IFeatureClass featureClass;
 
@@ -398,7 +398,7 @@ namespace ESRI.ArcGIS.Carto
     }
 
     /// <summary>A map: named layers, a spatial reference and an extent; the map is its own active view.</summary>
-    public class Map : IMap, IActiveView, IMxdContents
+    public partial class Map : IMap, IActiveView, IMxdContents
     {
         internal readonly List<ILayer> layers = new List<ILayer>();
 

@@ -18,7 +18,7 @@ namespace ESRI.ArcGIS.Geodatabase
     public enum esriSelectionOption { esriSelectionOptionNormal = 1, esriSelectionOptionOnlyOne = 2, esriSelectionOptionEmpty = 3 }
     public enum esriMetadataSyncAction { esriMSAAccessed = 0, esriMSAAlways = 1, esriMSACreated = 2, esriMSANotCreated = 3, esriMSAOverwrite = 4 }
 
-    public interface IWorkspace
+    public partial interface IWorkspace
     {
         esriWorkspaceType Type { get; }
         string PathName { get; }
@@ -57,14 +57,14 @@ namespace ESRI.ArcGIS.Geodatabase
     {
     }
 
-    public interface IFeatureWorkspace
+    public partial interface IFeatureWorkspace
     {
         IFeatureDataset CreateFeatureDataset(string name, ISpatialReference spatialReference);
         IFeatureClass OpenFeatureClass(string name);
     }
 
     /// <summary>A workspace on a folder; a file geodatabase is a folder whose name ends in .gdb.</summary>
-    public class Workspace : IWorkspace, IFeatureWorkspace, IDataset
+    public partial class Workspace : IWorkspace, IFeatureWorkspace, IDataset
     {
         internal readonly Dictionary<string, FeatureClass> featureClasses = new Dictionary<string, FeatureClass>(StringComparer.OrdinalIgnoreCase);
         private static readonly Dictionary<string, Workspace> open = new Dictionary<string, Workspace>(StringComparer.OrdinalIgnoreCase);
@@ -196,14 +196,14 @@ namespace ESRI.ArcGIS.Geodatabase
         esriGeometryType GeometryType { get; }
     }
 
-    public interface IGeometryDefEdit
+    public partial interface IGeometryDefEdit
     {
         int GridCount_2 { set; }
         void set_GridSize(int index, double size);
         ISpatialReference SpatialReference_2 { set; }
     }
 
-    public class GeometryDef : IGeometryDef, IGeometryDefEdit
+    public partial class GeometryDef : IGeometryDef, IGeometryDefEdit
     {
         private readonly List<double> grids = new List<double>();
         public ISpatialReference SpatialReference { get; set; }
@@ -213,7 +213,7 @@ namespace ESRI.ArcGIS.Geodatabase
         public ISpatialReference SpatialReference_2 { set { SpatialReference = value; } }
     }
 
-    public interface IField
+    public partial interface IField
     {
         string Name { get; }
         esriFieldType Type { get; }
@@ -226,7 +226,7 @@ namespace ESRI.ArcGIS.Geodatabase
         IRasterDef RasterDef { get; set; }
     }
 
-    public class Field : IField, IFieldEdit2
+    public partial class Field : IField, IFieldEdit2
     {
         public string Name { get; set; }
         public esriFieldType Type { get; set; }
@@ -241,7 +241,7 @@ namespace ESRI.ArcGIS.Geodatabase
         int FindField(string name);
     }
 
-    public class Fields : IFields
+    public partial class Fields : IFields
     {
         public readonly List<IField> List = new List<IField>();
         public int FieldCount { get { return List.Count; } }
@@ -256,12 +256,12 @@ namespace ESRI.ArcGIS.Geodatabase
         }
     }
 
-    public interface IQueryFilter
+    public partial interface IQueryFilter
     {
         string WhereClause { get; set; }
     }
 
-    public class QueryFilter : IQueryFilter
+    public partial class QueryFilter : IQueryFilter
     {
         public string WhereClause { get; set; }
     }
@@ -288,7 +288,7 @@ namespace ESRI.ArcGIS.Geodatabase
     {
     }
 
-    public interface IRow
+    public partial interface IRow
     {
         int OID { get; }
         IFields Fields { get; }
@@ -298,11 +298,11 @@ namespace ESRI.ArcGIS.Geodatabase
         void Delete();
     }
 
-    public interface IFeature : IRow
+    public partial interface IFeature : IRow
     {
     }
 
-    public interface IFeatureCursor
+    public partial interface IFeatureCursor
     {
         IFeature NextFeature();
         void UpdateFeature(IFeature feature);
@@ -320,7 +320,7 @@ namespace ESRI.ArcGIS.Geodatabase
         int Count { get; }
     }
 
-    public interface ITable
+    public partial interface ITable
     {
         IFields Fields { get; }
         string OIDFieldName { get; }
@@ -328,7 +328,7 @@ namespace ESRI.ArcGIS.Geodatabase
         ISelectionSet Select(IQueryFilter filter, esriSelectionType type, esriSelectionOption option, IWorkspace selectionContainer);
     }
 
-    public interface IFeatureClass
+    public partial interface IFeatureClass
     {
         string AliasName { get; }
         esriGeometryType ShapeType { get; }
@@ -349,7 +349,7 @@ namespace ESRI.ArcGIS.Geodatabase
     /// A feature class or table held in memory. A where clause of the form "OBJECTID = n" selects
     /// that row; any other clause (or none) selects every row.
     /// </summary>
-    public class FeatureClass : IFeatureClass, ITable, ISchemaLock, IDataset
+    public partial class FeatureClass : IFeatureClass, ITable, ISchemaLock, IDataset
     {
         internal readonly SortedDictionary<int, Feature> rows = new SortedDictionary<int, Feature>();
         private int nextOid = 1;
@@ -441,7 +441,7 @@ namespace ESRI.ArcGIS.Geodatabase
         }
     }
 
-    public class Feature : IFeature
+    public partial class Feature : IFeature
     {
         private readonly FeatureClass owner;
         private readonly Dictionary<int, object> values = new Dictionary<int, object>();
@@ -467,7 +467,7 @@ namespace ESRI.ArcGIS.Geodatabase
         public void Delete() { owner.Remove(this); }
     }
 
-    public class FeatureCursor : IFeatureCursor
+    public partial class FeatureCursor : IFeatureCursor
     {
         private readonly Queue<Feature> rows;
         public FeatureCursor(IEnumerable<Feature> rows) { this.rows = new Queue<Feature>(rows); }

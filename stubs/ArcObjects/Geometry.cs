@@ -77,7 +77,7 @@ namespace ESRI.ArcGIS.Geometry
         double ConversionFactor { get; }
     }
 
-    public interface IGeographicCoordinateSystem : ISpatialReference
+    public partial interface IGeographicCoordinateSystem : ISpatialReference
     {
     }
 
@@ -87,7 +87,7 @@ namespace ESRI.ArcGIS.Geometry
     }
 
     /// <summary>A spatial reference held as its ESRI projection text.</summary>
-    public class SpatialReference : ISpatialReference, IESRISpatialReferenceGEN
+    public partial class SpatialReference : ISpatialReference, IESRISpatialReferenceGEN
     {
         public SpatialReference(string prj)
         {
@@ -123,7 +123,7 @@ namespace ESRI.ArcGIS.Geometry
         }
     }
 
-    public class GeographicCoordinateSystem : SpatialReference, IGeographicCoordinateSystem
+    public partial class GeographicCoordinateSystem : SpatialReference, IGeographicCoordinateSystem
     {
         public GeographicCoordinateSystem(string prj) : base(prj) { }
     }
@@ -138,7 +138,7 @@ namespace ESRI.ArcGIS.Geometry
         public double ConversionFactor { get; set; }
     }
 
-    public class ProjectedCoordinateSystem : SpatialReference, IProjectedCoordinateSystem
+    public partial class ProjectedCoordinateSystem : SpatialReference, IProjectedCoordinateSystem
     {
         public ProjectedCoordinateSystem(string prj) : base(prj) { }
 

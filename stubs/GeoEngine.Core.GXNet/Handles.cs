@@ -88,7 +88,7 @@ namespace GeoEngine.Core.GXNet
     /// The GX session of the calling thread. The handle is kept per thread in the named slot
     /// "geogx_handle"; every session shares the host's one parameter store.
     /// </summary>
-    public class CGXNETCore : IDisposable
+    public partial class CGXNETCore : IDisposable
     {
         public delegate IntPtr LockParentWindowHandler(IWin32Window parentWnd, ref IntPtr hWndPrevHandle);
         public delegate void UnlockParentWindowHandler(IntPtr hWndLockHandle, IntPtr hWndPrevHandle);

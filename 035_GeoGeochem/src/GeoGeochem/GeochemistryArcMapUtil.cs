@@ -8,7 +8,6 @@ using Ixritra.Geochemistry.GUI.Control;
 using Ixritra.Geochemistry.Objects;
 using Ixritra.Geochemistry.Dao.Workspace;
 using Ixritra.Geochemistry.Utilities;
-using Ixritra.GX;
 
 namespace GeoGeochem
 {

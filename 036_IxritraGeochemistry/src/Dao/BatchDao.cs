@@ -10,7 +10,6 @@ using Ixritra.Geochemistry.Objects;
 using System.Xml;
 using Ixritra.Geochemistry.Dao.Workspace;
 
-using Ixritra.GX;
 
 namespace Ixritra.Geochemistry.Dao
 {

@@ -1,8 +1,4 @@
-using Ixritra.Geochemistry.Constants;
-using Ixritra.Geochemistry.Dao.DataProvider;
 using Ixritra.Geochemistry.Dao.Workspace;
-using Ixritra.Geochemistry.DataAccess.Base;
-using Ixritra.Geochemistry.Filter;
 using Ixritra.Geochemistry.Objects;
 using Ixritra.Geochemistry.Utilities;
 using Ixritra.GX.Controls;

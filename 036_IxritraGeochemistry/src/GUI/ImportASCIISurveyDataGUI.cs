@@ -9,7 +9,6 @@ using System.IO;
 using Ixritra.Geochemistry.Dao.Workspace;//Geochem
 using Ixritra.Geochemistry.Objects;//Geochem
 using Ixritra.Geochemistry.Dao;
-using Ixritra.Geochemistry.Util;
 
 namespace Ixritra.Geochemistry.GUI
 {

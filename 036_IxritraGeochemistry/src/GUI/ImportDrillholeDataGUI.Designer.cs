@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Ixritra.GUI.Controls;
 
 namespace Ixritra.Geochemistry.GUI
 {

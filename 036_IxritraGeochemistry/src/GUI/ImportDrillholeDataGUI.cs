@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Ixritra.GX.DotNetCoreFakes;
 using GeoEngine.Core;
-using Ixritra.GX.DotNetCoreFakes.DatabaseAccess;
-using Ixritra.Geochemistry.Data.Provider;
-using Ixritra.Geochemistry.Interface;
 using Ixritra.Geochemistry.Dao.Workspace;
 using Ixritra.Geochemistry.Objects;
-using Ixritra.Geochemistry.Dao.GDB;
 using System.Windows.Forms.Design;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
@@ -73,7 +68,7 @@ namespace Ixritra.Geochemistry.GUI
             }
             else
             {
-                Ixritra.GX.Controls.MessageBoxGUI.Show(null, "Operation to import drillhole data stopped.", 
+                MessageBoxGUI.Show(null, "Operation to import drillhole data stopped.", 
                     "Unable to connect to database", 
                     "You may restart the application",null, 
                     MessageType.Warning);

@@ -6,7 +6,6 @@ using System.IO;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Geochemistry.Objects;
 using Ixritra.Geochemistry.Dao.Workspace;
-using Ixritra.Geochemistry.Dao.DataSource;
 
 namespace Ixritra.Geochemistry.GUI
 {

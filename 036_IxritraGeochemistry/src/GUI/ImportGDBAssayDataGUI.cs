@@ -49,7 +49,7 @@ namespace Ixritra.Geochemistry.GUI
                 const string TITLE = "Unable to connect to database";
                 const string MSG1 = "Operation to import ASCII assay data stopped.";
                 const string MSG2 = "You may restart the application";
-                MessageBoxGUI.Show(null, MSG1, TITLE, MSG2, null, Ixritra.GX.Controls.MessageType.Warning);
+                MessageBoxGUI.Show(null, MSG1, TITLE, MSG2, null, MessageType.Warning);
             }
 
             this.cbAssayAttributesFromSource.Checked = true;

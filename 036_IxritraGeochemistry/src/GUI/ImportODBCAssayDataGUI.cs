@@ -9,7 +9,7 @@ using Ixritra.Geochemistry.Dao.Workspace;
 namespace Ixritra.Geochemistry.GUI
 {
 
-    public partial class ImportODBCAssayDataGUI : Ixritra.GX.Controls.ParamBaseForm
+    public partial class ImportODBCAssayDataGUI : Ixritra.Geochemistry.GUI.ParamBaseForm
     {
         /// <summary>
         /// Maps each listed survey name to its Survey; names come from the combo box items, so

@@ -11,7 +11,6 @@ using System.Text;
 using System.IO;
 using System.Diagnostics;
 using System.Data;
-using Ixritra.Geochemistry.Dao.DataSourcDao;
 
 namespace Ixritra.Geochemistry.GUI
 {

@@ -22,7 +22,7 @@ namespace Ixritra.Geochemistry.GUI
     /// Dialog for creating a project as a file geodatabase or editing an existing one's attributes.
     /// The static members open a project or copy it under a new name.
     /// </summary>
-    public class ProjectGUI : Ixritra.GX.Controls.ParamBaseForm
+    public class ProjectGUI : Ixritra.Geochemistry.GUI.ParamBaseForm
     {
         private IApplication m_application;
         private Project project;

@@ -7,7 +7,6 @@ using Ixritra.Geochemistry.Objects;
 using Ixritra.Geochemistry.Dao.Workspace;
 using Ixritra.Geochemistry.Utilities;
 using Ixritra.GX.Controls;
-using Ixritra.GX.Menus;
 
 namespace Ixritra.Geochemistry.GUI
 {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using Ixritra.GX.DotNetCore;
 using Ixritra.Geochemistry.Utilities;
 
 namespace Ixritra.Geochemistry.Objects

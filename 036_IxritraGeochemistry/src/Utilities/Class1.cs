@@ -12,7 +12,6 @@ namespace Ixritra.Geochemistry.Utilities
     using Ixritra.GX.Controls;
 
     using Ixritra.Geochemistry.Objects;
-    using Ixritra.Geochemistry.Symbology;
     using Ixritra.Geochemistry.GUI;
     using Ixritra.Geochemistry.Dao.Workspace;
     /// <summary>

@@ -7,7 +7,6 @@ using ESRI.ArcGIS.Geodatabase;
 using Ixritra.Geochemistry.Dao.Workspace;
 using Ixritra.Geochemistry.Utilities;
 using GeoEngine.Core.GXNet;
-using Ixritra.GUI.GUI;
 
 namespace Ixritra.Geochemistry.GUI.Analysis
 {

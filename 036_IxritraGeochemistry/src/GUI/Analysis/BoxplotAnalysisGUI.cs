@@ -1,5 +1,4 @@
 using Ixritra.Geochemistry.Dao;
-using Ixritra.Geochemistry.GUI.UtilitiesGui;
 using Ixritra.Geochemistry.Objects;
 using Ixritra.Geochemistry.Objects.Model;
 using Ixritra.Geochemistry.Utilities;

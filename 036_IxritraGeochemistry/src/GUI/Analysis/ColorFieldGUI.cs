@@ -11,9 +11,7 @@ using Ixritra.GX.Controls;
 using Ixritra.Geochemistry.Objects;
 using Ixritra.Geochemistry.Objects.Model;
 using Ixritra.Geochemistry.Utilities;
-using Ixritra.Geochemistry.DotSpatial.Extension;
 
-using Ixritra.GX.MapGeochem;
 using ESRI.ArcGIS.ArcMapUI;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.CartoUI;

@@ -13,7 +13,6 @@ using ESRI.ArcGIS.ArcMapUI;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.DataSourcesGDB;
 using ESRI.ArcGIS.Geometry;
-using Ixritra.GX.Prototypes.WelcomeView;
 
 namespace Ixritra.Geochemistry.GUI.Analysis
 {

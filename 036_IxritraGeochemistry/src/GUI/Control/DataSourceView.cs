@@ -12,6 +12,7 @@ using ESRI.ArcGIS.ArcMapUI;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.GeoDatabaseUI;
+using Workspace = Ixritra.Geochemistry.Dao.Workspace;
 
 namespace Ixritra.Geochemistry.GUI.Control
 {
