@@ -71,8 +71,31 @@ namespace ESRI.ArcGIS.Geodatabase
         bool LoadOnlyMode { get; set; }
     }
 
+    /// <summary>
+    /// What the callers' indexed properties (row.Value[i], fields.Field[i]) read and write: C# can
+    /// declare no indexed property, so the property hands out this indexer.
+    /// </summary>
+    public class Indexed<T>
+    {
+        private readonly Func<int, T> get;
+        private readonly Action<int, T> set;
+        public Indexed(Func<int, T> get, Action<int, T> set) { this.get = get; this.set = set; }
+        public T this[int index] { get { return get(index); } set { set(index, value); } }
+    }
+
+    public partial interface IFields
+    {
+        Indexed<IField> Field { get; }
+    }
+
+    public partial class Fields
+    {
+        public Indexed<IField> Field { get { return new Indexed<IField>(get_Field, set_Field); } }
+    }
+
     public partial interface IRow : IRowBuffer
     {
+        Indexed<object> Value { get; }
         ITable Table { get; }
         bool HasOID { get; }
     }
@@ -464,6 +487,7 @@ namespace ESRI.ArcGIS.Geodatabase
         public GdbJoinedRow(Fields fields, object[] values, int oid) { FieldList = fields; this.values = values; OID = oid; }
         public Fields FieldList { get; private set; }
         public IFields Fields { get { return FieldList; } }
+        public Indexed<object> Value { get { return new Indexed<object>(get_Value, set_Value); } }
         public int OID { get; private set; }
         public bool HasOID { get { return false; } }
         public ITable Table { get { return null; } }
@@ -733,6 +757,7 @@ namespace ESRI.ArcGIS.Geodatabase
 
     public partial class Feature : IFeatureBuffer
     {
+        public Indexed<object> Value { get { return new Indexed<object>(get_Value, set_Value); } }
         public ITable Table { get { return owner; } }
         public bool HasOID { get { return true; } }
         public IGeometry Shape { get; set; }
@@ -885,9 +910,53 @@ namespace ESRI.ArcGIS.Geometry
         void GetParameters(ref IParameter[] parameters);
     }
 
+    public partial interface IPoint
+    {
+        double Z { get; set; }
+    }
+
+    public partial class Point
+    {
+        public double Z { get; set; }
+    }
+
+    public partial interface ISpatialReferenceFactory
+    {
+        ISpatialReference CreateESRISpatialReferenceFromPRJFile(string prjFile);
+        void ExportESRISpatialReferenceToPRJFile(string prjFile, ISpatialReference spatialReference);
+    }
+
+    /// <summary>A .prj file holds the projection text.</summary>
+    public partial class SpatialReferenceEnvironment
+    {
+        public ISpatialReference CreateESRISpatialReferenceFromPRJFile(string prjFile)
+        {
+            ISpatialReference sr; int n;
+            CreateESRISpatialReference(System.IO.File.ReadAllText(prjFile), out sr, out n);
+            return sr;
+        }
+
+        public void ExportESRISpatialReferenceToPRJFile(string prjFile, ISpatialReference spatialReference)
+        {
+            string text; int n;
+            ((IESRISpatialReferenceGEN)spatialReference).ExportToESRISpatialReference(out text, out n);
+            System.IO.File.WriteAllText(prjFile, text);
+        }
+    }
+
+    public partial interface ILinearUnit
+    {
+        string Name { get; }
+    }
+
+    public partial class LinearUnit
+    {
+        public string Name { get; set; } = "Meter";
+    }
+
     public partial class SpatialReference : IControlPrecision2, ISpatialReferenceResolution, ISpatialReferenceTolerance
     {
-        private class NamedPart : IDatum, IProjection, ILinearUnit
+        private class NamedPart : IDatum, IProjection
         {
             public string Name { get; set; }
             public double ConversionFactor { get { return 1.0; } }
@@ -1432,12 +1501,12 @@ namespace ESRI.ArcGIS.Geometry
 
     public interface ISpatialReferenceDialog2
     {
-        ISpatialReference DoModalEdit(ISpatialReference spatialReference, bool showHelperClasses, bool launchHelperClass, bool invokedByExportUI, bool restrictToCoordinateSystem, bool canShowDialog, bool useDatasetExtent, int hWnd);
+        ISpatialReference DoModalEdit(ISpatialReference spatialReference, bool showHelperClasses, bool launchHelperClass, bool invokedByExportUI, bool restrictToCoordinateSystem, bool canShowDialog, bool useDatasetExtent, bool useDomainExtent, int hWnd);
     }
 
     /// <summary>ArcMap's spatial reference dialog: shows nothing and answers "cancel" (null).</summary>
     public class SpatialReferenceDialogClass : ISpatialReferenceDialog2
     {
-        public ISpatialReference DoModalEdit(ISpatialReference spatialReference, bool showHelperClasses, bool launchHelperClass, bool invokedByExportUI, bool restrictToCoordinateSystem, bool canShowDialog, bool useDatasetExtent, int hWnd) { return null; }
+        public ISpatialReference DoModalEdit(ISpatialReference spatialReference, bool showHelperClasses, bool launchHelperClass, bool invokedByExportUI, bool restrictToCoordinateSystem, bool canShowDialog, bool useDatasetExtent, bool useDomainExtent, int hWnd) { return null; }
     }
 }

@@ -234,7 +234,7 @@ namespace ESRI.ArcGIS.Geodatabase
         public IRasterDef RasterDef { get; set; }
     }
 
-    public interface IFields
+    public partial interface IFields
     {
         int FieldCount { get; }
         IField get_Field(int index);

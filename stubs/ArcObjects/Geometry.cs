@@ -16,7 +16,7 @@ namespace ESRI.ArcGIS.Geometry
         bool IsEmpty { get; }
     }
 
-    public interface IPoint : IGeometry
+    public partial interface IPoint : IGeometry
     {
         double X { get; set; }
         double Y { get; set; }
@@ -49,7 +49,7 @@ namespace ESRI.ArcGIS.Geometry
     {
     }
 
-    public class Point : IPoint
+    public partial class Point : IPoint
     {
         public ISpatialReference SpatialReference { get; set; }
         public esriGeometryType GeometryType { get { return esriGeometryType.esriGeometryPoint; } }
@@ -72,7 +72,7 @@ namespace ESRI.ArcGIS.Geometry
         void ExportToESRISpatialReference(out string buffer, out int bytes);
     }
 
-    public interface ILinearUnit
+    public partial interface ILinearUnit
     {
         double ConversionFactor { get; }
     }
@@ -133,7 +133,7 @@ namespace ESRI.ArcGIS.Geometry
         public UnknownCoordinateSystem(string prj) : base(prj) { }
     }
 
-    public class LinearUnit : ILinearUnit
+    public partial class LinearUnit : ILinearUnit
     {
         public double ConversionFactor { get; set; }
     }
@@ -156,13 +156,13 @@ namespace ESRI.ArcGIS.Geometry
         }
     }
 
-    public interface ISpatialReferenceFactory
+    public partial interface ISpatialReferenceFactory
     {
         void CreateESRISpatialReference(string buffer, out ISpatialReference spatialReference, out int bytesRead);
         IGeographicCoordinateSystem CreateGeographicCoordinateSystem(int gcsType);
     }
 
-    public class SpatialReferenceEnvironment : ISpatialReferenceFactory
+    public partial class SpatialReferenceEnvironment : ISpatialReferenceFactory
     {
         public void CreateESRISpatialReference(string buffer, out ISpatialReference spatialReference, out int bytesRead)
         {

@@ -1,5 +1,6 @@
 using System;
 using GeoEngine.Core.GXNet;
+using GeoEngine.UTF8.Interop;
 using Ixritra.Desktop.GXNet;
 using Ixritra.Engine.Core.SWIG;
 using Ixritra.Geochemistry.Dao.Workspace;

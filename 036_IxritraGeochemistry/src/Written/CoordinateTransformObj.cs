@@ -1,5 +1,7 @@
 // Written from its callers: a survey's local coordinate system, kept serialized with the survey
-// (ConfigurationUtil.SerializeObject) and applied to local x, y before they are written.
+// (ConfigurationUtil.SerializeObject, written out as X, Y and Azimuth) and applied to local x, y
+// before they are written: the local origin lies on the map point (X, Y), the local y axis points
+// along the azimuth (degrees clockwise from north).
 using System;
 
 namespace Ixritra.Geochemistry.GUI
@@ -9,23 +11,18 @@ namespace Ixritra.Geochemistry.GUI
     {
         /// <summary>Whether the local system is applied at all.</summary>
         public bool Enabled { get; set; }
-        /// <summary>The local point that lies on the map point (MapX, MapY).</summary>
-        public double LocalX { get; set; }
-        public double LocalY { get; set; }
-        public double MapX { get; set; }
-        public double MapY { get; set; }
-        /// <summary>Counter-clockwise rotation of the local axes, in degrees.</summary>
-        public double Rotation { get; set; }
-        public double Scale { get; set; } = 1.0;
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Azimuth { get; set; }
 
         /// <summary>Local (x, y) to map coordinates.</summary>
         public void Transform(double x, double y, ref double outX, ref double outY)
         {
-            double a = Rotation * Math.PI / 180.0;
-            double dx = (x - LocalX) * Scale;
-            double dy = (y - LocalY) * Scale;
-            outX = MapX + dx * Math.Cos(a) - dy * Math.Sin(a);
-            outY = MapY + dx * Math.Sin(a) + dy * Math.Cos(a);
+            double a = Azimuth * Math.PI / 180.0;
+            double e = X + x * Math.Cos(a) + y * Math.Sin(a);
+            double n = Y - x * Math.Sin(a) + y * Math.Cos(a);
+            outX = e;
+            outY = n;
         }
     }
 }
