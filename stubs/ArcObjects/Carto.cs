@@ -361,7 +361,7 @@ namespace ESRI.ArcGIS.Carto
         void AddLayer(ILayer layer);
     }
 
-    public interface IActiveView
+    public partial interface IActiveView
     {
         IMap FocusMap { get; }
         IEnvelope Extent { get; set; }
@@ -389,11 +389,11 @@ namespace ESRI.ArcGIS.Carto
         IElement Next();
     }
 
-    public interface IPage
+    public partial interface IPage
     {
     }
 
-    public interface IPageLayout
+    public partial interface IPageLayout
     {
     }
 
@@ -447,7 +447,7 @@ namespace ESRI.ArcGIS.Carto
     }
 
     /// <summary>The page of a document: one map frame per map, in document order.</summary>
-    public class PageLayout : IPageLayout, IGraphicsContainer, IActiveView
+    public partial class PageLayout : IPageLayout, IGraphicsContainer, IActiveView
     {
         private readonly List<IElement> elements = new List<IElement>();
         private int pos;

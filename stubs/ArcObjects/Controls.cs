@@ -369,7 +369,7 @@ namespace ESRI.ArcGIS.Controls
 
     public interface ICommandPool { int Count { get; } }
     public interface IToolbarItem { int Index { get; } }
-    public interface ISymbologyStyleClass { esriSymbologyStyleClass StyleClass { get; } }
+    public partial interface ISymbologyStyleClass { esriSymbologyStyleClass StyleClass { get; } }
 
     public enum esriControlsBorderStyle { esriNoBorder = 0, esriBorder = 1 }
     public enum esriControlsAppearance { esriFlat = 0, esri3D = 1 }

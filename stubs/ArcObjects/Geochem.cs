@@ -845,6 +845,124 @@ namespace ESRI.ArcGIS.Geodatabase
 
 namespace ESRI.ArcGIS.esriSystem
 {
+    public interface IClassify
+    {
+        object ClassBreaks { get; }
+        UID ClassID { get; }
+        string MethodName { get; }
+        int NumClasses { get; set; }
+        void SetHistogramData(object values, object frequencies);
+        void Classify(ref int numClasses);
+    }
+
+    /// <summary>Class breaks over the histogram's values (lower bound first, then each class's upper bound).</summary>
+    public abstract class ClassifyBase : IClassify
+    {
+        protected double[] values = new double[0];
+        protected int[] counts = new int[0];
+        private double[] breaks;
+
+        public object ClassBreaks { get { if (breaks == null) { int n = NumClasses; Classify(ref n); } return breaks; } }
+        public UID ClassID { get { return new UIDClass { Value = GetType().Name }; } }
+        public abstract string MethodName { get; }
+        public int NumClasses { get; set; } = 5;
+
+        /// <summary>The values and their counts (arrays), or the data's maximum and minimum.</summary>
+        public void SetHistogramData(object values, object frequencies)
+        {
+            if (values is double[])
+            {
+                this.values = (double[])values;
+                this.counts = frequencies as int[] ?? this.values.Select(v => 1).ToArray();
+            }
+            else
+            {
+                double a = Convert.ToDouble(values, CultureInfo.InvariantCulture), b = Convert.ToDouble(frequencies, CultureInfo.InvariantCulture);
+                this.values = new[] { Math.Min(a, b), Math.Max(a, b) };
+                this.counts = new[] { 1, 1 };
+            }
+            breaks = null;
+        }
+
+        public void Classify(ref int numClasses)
+        {
+            NumClasses = numClasses;
+            breaks = Breaks(numClasses);
+        }
+
+        protected double Min { get { return values.Length > 0 ? values.Min() : 0; } }
+        protected double Max { get { return values.Length > 0 ? values.Max() : 0; } }
+
+        protected virtual double[] Breaks(int n)
+        {
+            double[] b = new double[n + 1];
+            for (int i = 0; i <= n; i++)
+                b[i] = Min + (Max - Min) * i / n;
+            return b;
+        }
+    }
+
+    public class EqualIntervalClass : ClassifyBase { public override string MethodName { get { return "Equal Interval"; } } }
+    public class DefinedIntervalClass : ClassifyBase { public override string MethodName { get { return "Defined Interval"; } } }
+    public class NaturalBreaksClass : QuantileClass { public override string MethodName { get { return "Natural Breaks(Genks)"; } } }
+
+    public class GeometricalIntervalClass : ClassifyBase
+    {
+        public override string MethodName { get { return "Geometrical Interval"; } }
+
+        protected override double[] Breaks(int n)
+        {
+            if (Min <= 0) return base.Breaks(n);
+            double[] b = new double[n + 1];
+            for (int i = 0; i <= n; i++)
+                b[i] = Min * Math.Pow(Max / Min, (double)i / n);
+            return b;
+        }
+    }
+
+    /// <summary>Breaks with about as many counts in each class.</summary>
+    public class QuantileClass : ClassifyBase
+    {
+        public override string MethodName { get { return "Quantile"; } }
+
+        protected override double[] Breaks(int n)
+        {
+            double[] b = new double[n + 1];
+            long total = counts.Sum(c => (long)c);
+            b[0] = Min;
+            long run = 0;
+            int k = 1;
+            for (int i = 0; i < values.Length && k < n; i++)
+            {
+                run += counts[i];
+                while (k < n && run >= total * k / n)
+                    b[k++] = values[i];
+            }
+            for (; k <= n; k++) b[k] = Max;
+            return b;
+        }
+    }
+
+    /// <summary>Breaks one standard deviation apart around the mean, clipped to the data.</summary>
+    public class StandardDeviationClass : ClassifyBase
+    {
+        public override string MethodName { get { return "Standard Deviation"; } }
+
+        protected override double[] Breaks(int n)
+        {
+            long total = counts.Sum(c => (long)c);
+            if (total == 0) return base.Breaks(n);
+            double mean = values.Select((v, i) => v * counts[i]).Sum() / total;
+            double sd = Math.Sqrt(values.Select((v, i) => (v - mean) * (v - mean) * counts[i]).Sum() / total);
+            double[] b = new double[n + 1];
+            for (int i = 0; i <= n; i++)
+                b[i] = Math.Max(Min, Math.Min(Max, mean + (i - n / 2.0) * sd));
+            b[0] = Min;
+            b[n] = Max;
+            return b;
+        }
+    }
+
     public interface IMemoryBlobStream
     {
         void LoadFromFile(string fileName);
@@ -908,6 +1026,20 @@ namespace ESRI.ArcGIS.Geometry
         IProjection Projection { get; }
         IGeographicCoordinateSystem GeographicCoordinateSystem { get; }
         void GetParameters(ref IParameter[] parameters);
+    }
+
+    public partial interface IEnvelope
+    {
+        IEnvelope Envelope { get; }
+        IPoint LowerLeft { get; }
+        IPoint UpperRight { get; }
+    }
+
+    public partial class Envelope
+    {
+        IEnvelope IEnvelope.Envelope { get { return this; } }
+        public IPoint LowerLeft { get { return new Point { X = XMin, Y = YMin }; } }
+        public IPoint UpperRight { get { return new Point { X = XMax, Y = YMax }; } }
     }
 
     public partial interface IPoint
@@ -1111,6 +1243,11 @@ namespace ESRI.ArcGIS.Display
 
 namespace ESRI.ArcGIS.Controls
 {
+    public partial interface ISymbologyStyleClass
+    {
+        ESRI.ArcGIS.Display.IStyleGalleryItem GetSelectedItem();
+    }
+
     public interface ISymbologyControl
     {
         void Clear();
@@ -1223,6 +1360,31 @@ namespace ESRI.ArcGIS.Carto
         public IFeatureCursor SearchDisplayFeatures(IQueryFilter filter, bool recycling) { return FeatureClass.Search(filter, recycling); }
     }
 
+    public partial interface IActiveView
+    {
+        IScreenDisplay ScreenDisplay { get; }
+        void Refresh();
+    }
+
+    public partial interface IPage
+    {
+        IEnvelope PrintableBounds { get; }
+    }
+
+    public partial interface IPageLayout
+    {
+        IPage Page { get; }
+    }
+
+    /// <summary>The layout's page: a letter-size sheet in inches.</summary>
+    public partial class PageLayout : IPage
+    {
+        public IPage Page { get { return this; } }
+        public IEnvelope PrintableBounds { get { return new Envelope { XMin = 0, YMin = 0, XMax = 8.5, YMax = 11 }; } }
+        public IScreenDisplay ScreenDisplay { get { return null; } }
+        public void Refresh() { }
+    }
+
     public partial class Map : IStandaloneTableCollection
     {
         private readonly List<IStandaloneTable> tables = new List<IStandaloneTable>();
@@ -1238,6 +1400,49 @@ namespace ESRI.ArcGIS.Carto
 
     public class FDOGraphicsLayer : Layer
     {
+    }
+
+    public interface ITableHistogram
+    {
+        ITable Table { get; set; }
+        string Field { get; set; }
+    }
+
+    public interface IHistogram
+    {
+        double CustomMin { get; set; }
+        double CustomMax { get; set; }
+        void GetHistogram(out object values, out object frequencies);
+    }
+
+    /// <summary>The distinct values of a field and their counts, in ascending order.</summary>
+    public class TableHistogramClass : ITableHistogram, IHistogram
+    {
+        public ITable Table { get; set; }
+        public string Field { get; set; }
+        public double CustomMin { get; set; } = double.NaN;
+        public double CustomMax { get; set; } = double.NaN;
+
+        public void GetHistogram(out object values, out object frequencies)
+        {
+            SortedDictionary<double, int> counts = new SortedDictionary<double, int>();
+            int i = Table.FindField(Field);
+            ICursor c = Table.Search(null, false);
+            IRow r;
+            while ((r = c.NextRow()) != null)
+            {
+                object v = r.get_Value(i);
+                if (v == null || v is DBNull) continue;
+                double d = Convert.ToDouble(v, CultureInfo.InvariantCulture);
+                if (!double.IsNaN(CustomMin) && d < CustomMin) continue;
+                if (!double.IsNaN(CustomMax) && d > CustomMax) continue;
+                int n;
+                counts.TryGetValue(d, out n);
+                counts[d] = n + 1;
+            }
+            values = counts.Keys.ToArray();
+            frequencies = counts.Values.ToArray();
+        }
     }
 }
 
@@ -1375,6 +1580,12 @@ namespace ESRI.ArcGIS.ArcMapUI
         public void ClearContentsViews() { views.Clear(); CurrentContentsView = null; }
     }
 
+    /// <summary>ArcMap's enhanced-metafile clipboard format: pastes nothing here (no ArcMap layout).</summary>
+    public class EnhMetaFileClipboardFormatClass
+    {
+        public void Paste(IMxDocument document) { }
+    }
+
     /// <summary>ArcMap's add-data dialog: no dialog shows here, nothing is added.</summary>
     public class AddDataDialogClass
     {
@@ -1386,25 +1597,24 @@ namespace ESRI.ArcGIS.ArcMapUI
 
 namespace ESRI.ArcGIS.CartoUI
 {
-    using ESRI.ArcGIS.Display;
+    using ESRI.ArcGIS.Carto;
+    using ESRI.ArcGIS.esriSystem;
 
     public interface IClassificationDialog
     {
-        object Classification { get; set; }
-        object ClassBreaks { get; }
-        void SetHistogramData(object histogram, object renderer);
+        UID Classification { get; set; }
+        object ClassBreaks { get; set; }
+        void SetHistogramData(IHistogram histogram);
         bool DoModal(int hWnd);
     }
 
     /// <summary>ArcMap's classification dialog: shows nothing here and answers "cancel".</summary>
     public class ClassificationDialogClass : IClassificationDialog
     {
-        public object Classification { get; set; }
-        public object ClassBreaks { get { return new double[0]; } }
-        public IColor Color { get; set; }
-        public void SetHistogramData(object histogram, object renderer) { }
+        public UID Classification { get; set; }
+        public object ClassBreaks { get; set; }
+        public void SetHistogramData(IHistogram histogram) { }
         public bool DoModal(int hWnd) { return false; }
-        public bool ShowDialog(int hWnd) { return false; }
     }
 }
 
@@ -1451,48 +1661,6 @@ namespace ESRI.ArcGIS.GeoDatabaseUI
         public void Show(bool visible) { }
     }
 
-    public interface ITableHistogram
-    {
-        ITable Table { get; set; }
-        string Field { get; set; }
-    }
-
-    public interface IHistogram
-    {
-        double CustomMin { get; set; }
-        double CustomMax { get; set; }
-        void GetHistogram(out object values, out object frequencies);
-    }
-
-    /// <summary>The distinct values of a field and their counts, in ascending order.</summary>
-    public class TableHistogramClass : ITableHistogram, IHistogram
-    {
-        public ITable Table { get; set; }
-        public string Field { get; set; }
-        public double CustomMin { get; set; } = double.NaN;
-        public double CustomMax { get; set; } = double.NaN;
-
-        public void GetHistogram(out object values, out object frequencies)
-        {
-            SortedDictionary<double, int> counts = new SortedDictionary<double, int>();
-            int i = Table.FindField(Field);
-            ICursor c = Table.Search(null, false);
-            IRow r;
-            while ((r = c.NextRow()) != null)
-            {
-                object v = r.get_Value(i);
-                if (v == null || v is DBNull) continue;
-                double d = Convert.ToDouble(v, CultureInfo.InvariantCulture);
-                if (!double.IsNaN(CustomMin) && d < CustomMin) continue;
-                if (!double.IsNaN(CustomMax) && d > CustomMax) continue;
-                int n;
-                counts.TryGetValue(d, out n);
-                counts[d] = n + 1;
-            }
-            values = counts.Keys.ToArray();
-            frequencies = counts.Values.ToArray();
-        }
-    }
 }
 
 namespace ESRI.ArcGIS.Geometry

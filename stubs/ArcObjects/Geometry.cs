@@ -22,7 +22,7 @@ namespace ESRI.ArcGIS.Geometry
         double Y { get; set; }
     }
 
-    public interface IEnvelope : IGeometry
+    public partial interface IEnvelope : IGeometry
     {
         double XMin { get; set; }
         double YMin { get; set; }
@@ -32,7 +32,7 @@ namespace ESRI.ArcGIS.Geometry
         double Height { get; }
     }
 
-    public class Envelope : IEnvelope
+    public partial class Envelope : IEnvelope
     {
         public ISpatialReference SpatialReference { get; set; }
         public esriGeometryType GeometryType { get { return esriGeometryType.esriGeometryEnvelope; } }

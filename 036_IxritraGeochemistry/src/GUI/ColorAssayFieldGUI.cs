@@ -144,8 +144,8 @@ namespace Ixritra.Geochemistry.GUI
 
 					while (e.MoveNext())
 					{
-						string field = e.Key.ToString();
-						cbField.Items.Add(field);
+						string @field = e.Key.ToString();
+						cbField.Items.Add(@field);
 					}
 
 					cbField.UpdateDropDownWidth();

@@ -308,7 +308,7 @@ namespace Ixritra.Geochemistry.GUI
           this.fecTemplate.FileMustExist = Ixritra.GX.Controls.FileMustExistEnum.Unchecked;
           this.fecTemplate.FileOpenSave = Ixritra.GX.Controls.FileOpenSaveEnum.FileSaveAs;
           this.fecTemplate.Filters = new Ixritra.GX.Controls.Helpers.FileFilters[] {
-                    null};
+                    Ixritra.GX.Controls.Helpers.FileFilters.AllFilters};
           this.fecTemplate.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
           this.fecTemplate.Location = new System.Drawing.Point(137, 116);
           this.fecTemplate.Name = "fecTemplate";

@@ -37,6 +37,10 @@ namespace Ixritra.Geochemistry.Utilities
         LogInfo = 23,
 
         //parameter store
-        ParamStorage = 24
+        ParamStorage = 24,
+
+        // the other version's names of the same kinds (its callers list them where the assay results stand)
+        AssayAdup = AssayResult,
+        OutlierFeature = AssayResult
     }
 }

@@ -156,15 +156,19 @@ namespace Ixritra.Geochemistry.Utilities
         }
 
         /// <summary>The document's layer over the feature class of the workspace, null when none.</summary>
-        public static IFeatureLayer FindIFeatureLayer(IApplication app, string name, IWorkspace workspace)
+        public static IFeatureLayer FindIFeatureLayer(IApplication app, string name, IWorkspace workspace) { return FindIFeatureLayer(Document(app), name, workspace); }
+
+        public static IFeatureLayer FindIFeatureLayer(IMxDocument doc, string name, object workspace)
         {
-            return FeatureLayers(Document(app)).FirstOrDefault(l => SameDataset(l.FeatureClass, name, workspace));
+            return FeatureLayers(doc).FirstOrDefault(l => SameDataset(l.FeatureClass, name, workspace as IWorkspace));
         }
 
         /// <summary>The document's table over the table of the workspace, null when none.</summary>
-        public static IStandaloneTable FindTable(IApplication app, string name, IWorkspace workspace)
+        public static IStandaloneTable FindTable(IApplication app, string name, IWorkspace workspace) { return FindTable(Document(app), name, workspace); }
+
+        public static IStandaloneTable FindTable(IMxDocument doc, string name, object workspace)
         {
-            return Tables(Document(app)).FirstOrDefault(t => SameDataset(t.Table, name, workspace));
+            return Tables(doc).FirstOrDefault(t => SameDataset(t.Table, name, workspace as IWorkspace));
         }
 
         private static IFeatureWorkspace CurrentWorkspace()

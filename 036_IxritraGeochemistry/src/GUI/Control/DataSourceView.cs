@@ -427,10 +427,10 @@ namespace Ixritra.Geochemistry.GUI.Control
 
                 // Drill holes are fetched by reference type only, not per project or survey. So
                 // every drill hole object is listed under the single project node.
-                List<SystemObj> earraylist1 = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRefType(SystemInfoType.DrillHole.ToString());
-                if (earraylist1.Count > 0)
+                List<SystemObj> drillholeList = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRefType(SystemInfoType.DrillHole.ToString());
+                if (drillholeList.Count > 0)
                 {
-                    foreach (SystemObj so1 in earraylist1)
+                    foreach (SystemObj so1 in drillholeList)
                     {
                         DataSourceTreeNode drillholeNode = new DataSourceTreeNode(so1, DataSourceTreeNodeType.DrillHole);
                         drillholeNode.NodeType = DataSourceTreeNodeType.DrillHole;
