@@ -54,7 +54,7 @@ namespace ESRI.ArcGIS.Carto
         string RelativeBase { get; set; }
     }
 
-    public interface IFeatureLayer : ILayer
+    public partial interface IFeatureLayer : ILayer
     {
         IFeatureClass FeatureClass { get; set; }
     }

@@ -799,6 +799,21 @@ namespace ESRI.ArcGIS.Geodatabase
         public IGeometryDef GeometryDef_2 { set { GeometryDef = value; } }
     }
 
+    public partial class SelectionSet
+    {
+        public void Add(int oid) { if (!ids.Contains(oid)) ids.Add(oid); }
+    }
+
+    /// <summary>ArcObjects' bridge helpers: adds OIDs to a selection set.</summary>
+    public class GeoDatabaseHelperClass
+    {
+        public void AddList(ISelectionSet selectionSet, ref int[] oidList)
+        {
+            SelectionSet set = (SelectionSet)selectionSet;
+            foreach (int oid in oidList) set.Add(oid);
+        }
+    }
+
     public partial class FeatureCursor
     {
         public IFields Fields { get { return new Fields(); } }
@@ -960,6 +975,40 @@ namespace ESRI.ArcGIS.esriSystem
             b[0] = Min;
             b[n] = Max;
             return b;
+        }
+    }
+
+    public interface ZipArchive
+    {
+        void OpenArchive(string archiveName);
+        void ExtractFile(string fileName, string destinationFolder);
+        void CloseArchive();
+    }
+
+    /// <summary>A zip file read through System.IO.Compression.</summary>
+    public class ZipArchiveClass : ZipArchive
+    {
+        private System.IO.Compression.ZipArchive archive;
+
+        public void OpenArchive(string archiveName)
+        {
+            archive = new System.IO.Compression.ZipArchive(System.IO.File.OpenRead(archiveName), System.IO.Compression.ZipArchiveMode.Read);
+        }
+
+        public void ExtractFile(string fileName, string destinationFolder)
+        {
+            System.IO.Compression.ZipArchiveEntry entry = archive.GetEntry(fileName);
+            if (entry == null)
+                throw new COMException("No such file in the archive: " + fileName);
+            using (System.IO.Stream from = entry.Open())
+            using (System.IO.FileStream to = System.IO.File.Create(System.IO.Path.Combine(destinationFolder, fileName)))
+                from.CopyTo(to);
+        }
+
+        public void CloseArchive()
+        {
+            if (archive != null) archive.Dispose();
+            archive = null;
         }
     }
 
@@ -1238,6 +1287,16 @@ namespace ESRI.ArcGIS.Display
     public interface IScreenDisplay
     {
         IDisplayTransformation DisplayTransformation { get; }
+        void Invalidate(IEnvelope rect, bool erase, short cacheIndex);
+    }
+
+    /// <summary>A view's screen: nothing is drawn here; map points map one to one onto pixels.</summary>
+    public class ScreenDisplay : IScreenDisplay, IDisplayTransformation
+    {
+        public IDisplayTransformation DisplayTransformation { get { return this; } }
+        public void Invalidate(IEnvelope rect, bool erase, short cacheIndex) { }
+        public IPoint ToMapPoint(int x, int y) { return new Point { X = x, Y = y }; }
+        public void FromMapPoint(IPoint point, out int x, out int y) { x = (int)point.X; y = (int)point.Y; }
     }
 }
 
@@ -1364,6 +1423,12 @@ namespace ESRI.ArcGIS.Carto
     {
         IScreenDisplay ScreenDisplay { get; }
         void Refresh();
+        short get_ScreenCacheID(esriViewDrawPhase phase, object data);
+    }
+
+    public partial interface IFeatureLayer
+    {
+        IFeatureCursor Search(IQueryFilter filter, bool recycling);
     }
 
     public partial interface IPage
@@ -1381,8 +1446,9 @@ namespace ESRI.ArcGIS.Carto
     {
         public IPage Page { get { return this; } }
         public IEnvelope PrintableBounds { get { return new Envelope { XMin = 0, YMin = 0, XMax = 8.5, YMax = 11 }; } }
-        public IScreenDisplay ScreenDisplay { get { return null; } }
+        public IScreenDisplay ScreenDisplay { get { return new ScreenDisplay(); } }
         public void Refresh() { }
+        public short get_ScreenCacheID(esriViewDrawPhase phase, object data) { return 0; }
     }
 
     public partial class Map : IStandaloneTableCollection
@@ -1393,8 +1459,9 @@ namespace ESRI.ArcGIS.Carto
         public void AddStandaloneTable(IStandaloneTable table) { tables.Add(table); }
         public void RemoveStandaloneTable(IStandaloneTable table) { tables.Remove(table); }
         public void DeleteLayer(ILayer layer) { layers.Remove(layer); }
-        public IScreenDisplay ScreenDisplay { get { return null; } }
+        public IScreenDisplay ScreenDisplay { get { return new ScreenDisplay(); } }
         public void Refresh() { }
+        public short get_ScreenCacheID(esriViewDrawPhase phase, object data) { return 0; }
         public void PartialRefresh(esriViewDrawPhase phase, object data, IEnvelope envelope) { }
     }
 
@@ -1470,7 +1537,7 @@ namespace ESRI.ArcGIS.Framework
     public interface ICommandBar
     {
         ICommandItem Find(object identifier, bool noRecurse);
-        ICommandItem Add(object identifier, object index);
+        ICommandItem Add(object identifier, ref object index);
     }
 
     public interface ICommandBars
@@ -1505,7 +1572,7 @@ namespace ESRI.ArcGIS.Framework
         public string Caption { get; set; }
         public string Name { get; set; }
         public ICommandItem Find(object identifier, bool noRecurse) { CommandBar c; return items.TryGetValue(CommandBars.Key(identifier), out c) ? c : null; }
-        public ICommandItem Add(object identifier, object index) { string k = CommandBars.Key(identifier); return items[k] = new CommandBar { Name = k, Caption = k }; }
+        public ICommandItem Add(object identifier, ref object index) { string k = CommandBars.Key(identifier); return items[k] = new CommandBar { Name = k, Caption = k }; }
     }
 
     /// <summary>The running application: there is none here outside the host (ArcMapHost sets it).</summary>
@@ -1591,7 +1658,7 @@ namespace ESRI.ArcGIS.ArcMapUI
     {
         public IDocument Document { get; set; }
         public IMap Map { get; set; }
-        public bool Show(int hWnd) { return false; }
+        public void Show(int hWnd, ref bool success) { success = false; }
     }
 }
 

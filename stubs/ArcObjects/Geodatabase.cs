@@ -475,7 +475,7 @@ namespace ESRI.ArcGIS.Geodatabase
         public void UpdateFeature(IFeature feature) { feature.Store(); }
     }
 
-    public class SelectionSet : ISelectionSet, IEnumIDs
+    public partial class SelectionSet : ISelectionSet, IEnumIDs
     {
         private readonly List<int> ids;
         private int pos;

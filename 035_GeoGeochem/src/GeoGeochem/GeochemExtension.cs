@@ -2,14 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using ESRI.ArcGIS.ADF.CATIDs;
 using ESRI.ArcGIS.Framework;
-using ESRI.ArcGIS.Desktop;
 using ESRI.ArcGIS.ArcMapUI;
-using Ixritra.Geochemistry.Dao.Data;
-using Ixritra.Geochemistry.Dao.Model;
-using Ixritra.Geochemistry.Dao.Model.Factory;
 using GeoGeochem.Command;
 using ESRI.ArcGIS.SystemUI;
-using Ixritra.Geochemistry.Dao.Workspace.Project;
 using Ixritra.Geochemistry.Dao.Workspace;
 using Ixritra.Geochemistry.GUI.Control;
 using System.Collections.Generic;
@@ -20,14 +15,9 @@ using ESRI.ArcGIS.Carto;
 using Ixritra.Geochemistry.GUI.Analysis;
 using ESRI.ArcGIS.Display;
 using System.Windows.Forms;
-using Ixritra.Geochemistry.GUI.Analysis.Helper;
 using ESRI.ArcGIS.Geometry;
-using Ixritra.Geochemistry.GUI.Image;
-using Ixritra.Geochemistry.GUI.Tools;
 using ESRI.ArcGIS.esriSystem;
-using Ixritra.Geochemistry.GUI.Tools.Helper;
 using Ixritra.Geochemistry;
-using Ixritra.ArcGIS.GeochemForArcGIS;
 
 
 namespace GeoGeochem

@@ -13,6 +13,12 @@ namespace Ixritra.Geochemistry.Utilities
         Odbc,
         Oracle,
         FileGDB,
-        None
+        None,
+
+        // the other version's names: its file geodatabase, and the provider a closed project leaves
+        FGDB = FileGDB,
+        FileGeodatabase = FileGDB,
+        NONE = None,
+        Ixritra = None
     }
 }

@@ -18,6 +18,10 @@ namespace Ixritra.Geochemistry.Utilities
         /// <summary>
         /// Delete data
         /// </summary>
-        Delete = 2
+        Delete = 2,
+
+        // the other version's names: new, update
+        N = Add,
+        U = Update
     }
 }

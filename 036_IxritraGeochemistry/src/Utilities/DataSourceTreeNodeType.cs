@@ -36,6 +36,33 @@ namespace Ixritra.Geochemistry.Utilities
         MultiscatterGraph = 19,   //The multi scatter tree node
         MultiprobabilityGraph = 20,   //The multi probability tree node
         CorrelationGraph = 21,   //The correlation matrix tree node
-        LevelAssay = 22    //The  level assay tree node
+        LevelAssay = 22,    //The  level assay tree node
+
+        // the other version's names of the same nodes
+        OP_Survey = Survey,
+        OP_LocationSet = SurveyDetail,
+        OP_AttributeSet = Assay,
+        OP_Batch = MergeData,
+        OP_Standard = Standard,
+        OP_DisplayedStandard = StandardGraph,
+        OP_DisplayedDuplicate = DuplicateGraph,
+        OP_Dataset = DrillHole,
+        ProjectValue = Project,
+        SurveyValue = Survey,
+        ElementValue = Element,
+        StandardValue = Standard,
+        // nodes only the other version has
+        OP_PseudoStandard = 23,
+        BatchValue = 24,
+        BatchAttribute = 25,
+        StandardAttribute = 26,
+        SampleAttribute = 27,
+        SampleAttributeValue = 28,
+        SampleAttributeMetadataValue = 29,
+        SampleMediaTypeValue = 30,
+        SampleMediaTypeMetadataValue = 31,
+        OxideValue = 32,
+        Ratio = 33,
+        RatioValue = 34
     }
 }

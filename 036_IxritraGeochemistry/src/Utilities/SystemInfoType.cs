@@ -41,6 +41,35 @@ namespace Ixritra.Geochemistry.Utilities
 
         // the other version's names of the same kinds (its callers list them where the assay results stand)
         AssayAdup = AssayResult,
-        OutlierFeature = AssayResult
+        OutlierFeature = AssayResult,
+        ASSAYATTRIBUTE = AssayResult,
+        GEOCHEMSURVEY = SurveyData,
+        SURVEYTABLE = MergeData,
+        SURVEYPROJECTION = SurveyCoordinateSystem,
+        Projection = SurveyCoordinateSystem,
+        CoordinateTransform = LocalCoordinateTransform,
+        STANDARD = SurveyStandard,
+        DUPLICATE = SurveyDuplicate,
+        DRILLHOLE = DrillHole,
+
+        // kinds only the other version keeps (metadata of elements, batches, standards, samples)
+        PSEUDOSTANDARD = 25,
+        DataSource = 26,
+        Project = 27,
+        Survey = 28,
+        Batch = 29,
+        Batch_Metadata = 30,
+        Element = 31,
+        Element_Metadata = 32,
+        Oxide = 33,
+        Ratio = 34,
+        Ratio_Metadata = 35,
+        SampleMediaType = 36,
+        SampleMediaType_Metadata = 37,
+        Sample_Attribute = 38,
+        Sample_Attribute_List = 39,
+        Sample_Attribute_Metadata = 40,
+        Standard = 41,
+        Standard_Metadata = 42
     }
 }

@@ -273,6 +273,27 @@ namespace Ixritra.Geochemistry.Utilities
             foreach (SystemObj o in objs.Where(o => o.RefType == type.ToString())) o.Dispose();
         }
 
+        /// <summary>Whether the document already has the extension's contents view.</summary>
+        public static bool GetDataSourceView(IApplication app)
+        {
+            IMxDocument doc = Document(app);
+            if (doc == null) return false;
+            for (int i = 0; i < doc.ContentsViewCount; i++)
+                if (string.Equals(doc.get_ContentsView(i).Name, DataSourceTOCControlTitle, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            return false;
+        }
+
+        /// <summary>Adds the contents view to the document (made current when asked) and activates it.</summary>
+        public static void AddDataSourceView(IApplication app, IContentsView view, bool makeCurrent)
+        {
+            IMxDocument doc = Document(app);
+            ((IContentsViewEdit)doc).AddContentsView(view);
+            if (makeCurrent || doc.CurrentContentsView == null)
+                doc.CurrentContentsView = view;
+            view.Activate(app.hWnd, doc);
+        }
+
         /// <summary>The name of a graph's entry in the survey's context menu.</summary>
         public static string GetContextMenuItem(Survey survey, SystemInfoType type, string detail)
         {

@@ -7,7 +7,6 @@ using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.Framework;
 
 using Ixritra.Geochemistry.Utilities;
-using GeoGeochem.Desktop;
 
 namespace GeoGeochem.Command
 {

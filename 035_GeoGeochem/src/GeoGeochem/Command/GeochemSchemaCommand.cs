@@ -2,7 +2,6 @@ using System;
 using ESRI.ArcGIS.Geodatabase;
 using Ixritra.Geochemistry.Utilities;
 using Ixritra.GX.Controls;
-using GeoGeochem.Desktop;
 using Ixritra.Desktop.GXNet;
 namespace GeoGeochem.Command
 {

@@ -18,7 +18,6 @@ using Ixritra.Geochemistry.Objects;
 using Ixritra.Geochemistry.GUI;
 using Ixritra.Geochemistry.Utilities;
 using GeoEngine.Core.GXNet;
-using Ixritra.ArcGIS.GeochemForArcGIS;
 
 using EDB = Ixritra.Desktop.GXNet.CEDB;
 
