@@ -1575,11 +1575,29 @@ namespace ESRI.ArcGIS.Framework
         public ICommandItem Add(object identifier, ref object index) { string k = CommandBars.Key(identifier); return items[k] = new CommandBar { Name = k, Caption = k }; }
     }
 
-    /// <summary>The running application: there is none here outside the host (ArcMapHost sets it).</summary>
+    /// <summary>
+    /// AppRef: the application of the running host process (the host sets Current; ArcMapHost does).
+    /// Outside a host there is none, and using it fails as AppRef does outside ArcMap.
+    /// </summary>
     [Guid("e1740ec5-9513-11d2-a2df-0000f8774fb5")]
-    public class AppRefClass
+    public class AppRefClass : IApplication, ESRI.ArcGIS.ArcMapUI.IMxApplication
     {
         public static IApplication Current { get; set; }
+
+        private static IApplication Host
+        {
+            get
+            {
+                if (Current == null)
+                    throw new COMException("AppRef is only available inside the host application.");
+                return Current;
+            }
+        }
+
+        public string Name { get { return Host.Name; } }
+        public string Caption { get { return Host.Caption; } set { Host.Caption = value; } }
+        public int hWnd { get { return Host.hWnd; } }
+        public IDocument Document { get { return Host.Document; } }
     }
 }
 
@@ -1623,9 +1641,28 @@ namespace ESRI.ArcGIS.ArcMapUI
         void UpdateContents();
     }
 
-    /// <summary>ArcMap's document: one map, its contents views and command bars, held in memory.</summary>
+    /// <summary>ArcMap's own contents view: the map's layers by drawing order, nothing selected.</summary>
+    public class TOCDisplayView : IContentsView
+    {
+        public string Name { get { return "Display"; } }
+        public bool Visible { get; set; } = true;
+        public int hWnd { get { return 0; } }
+        public object SelectedItem { get; set; }
+        public void Refresh(object item) { }
+        public void Activate(int parentHWnd, IMxDocument document) { }
+        public void Deactivate() { }
+    }
+
+    /// <summary>ArcMap's document: one map, its contents views (ArcMap's own first) and command bars, held in memory.</summary>
     public class MxDocument : IMxDocument, IContentsViewEdit
     {
+        public MxDocument()
+        {
+            TOCDisplayView display = new TOCDisplayView();
+            views.Add(display);
+            CurrentContentsView = display;
+        }
+
         private readonly List<IContentsView> views = new List<IContentsView>();
         private readonly Map map = new Map();
         private IActiveView active;

@@ -338,8 +338,9 @@ namespace GeoGeochem
 		public static ArcGIS.Framework.IApplication GetCurrentArcMapApplication()
 		{
 			// This creates AppRef, which returns the application of the process that is running.
-			// The call works only inside the host process.
-			System.Type type = System.Type.GetTypeFromCLSID(typeof(ArcGIS.Framework.AppRefClass).GUID);
+			// The call works only inside the host process. (Mono activates no COM class by CLSID:
+			// the class is created by its type.)
+			System.Type type = typeof(ArcGIS.Framework.AppRefClass);
 			object obj = System.Activator.CreateInstance(type);
 			ArcGIS.Framework.IApplication thisApplication = obj as ArcGIS.Framework.IApplication;
 			return thisApplication;
