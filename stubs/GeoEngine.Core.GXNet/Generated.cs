@@ -93,20 +93,14 @@ namespace GeoEngine.Core.GXNet
         public int DupSymb(int p0, string p1) { return 0; }
         public int DupSymbNoLock(int p0, string p1) { return 0; }
         public void EasyMakerSymb(int p0, string p1, string p2) {  }
-        public int FindChan(string p0) { return 0; }
         public int FindSymb(string p0, int p1) { return 0; }
-        public int FirstSelLine() { return 0; }
         public int GetChanVA(int p0, int p1, CVA p2) { return 0; }
         public void GetChanVVExpanded(int p0, int p1, CVV p2) {  }
         public int GetIPJ(int p0, CIPJ p1) { return 0; }
         public void GetMETA(CMETA p0) {  }
         public int GetRegSymb(int p0, CREG p1) { return 0; }
-        public int GetRegSymbSetting(int p0, string p1, ref string p2) { p2 = ""; return 0; }
         public int GetSelect() { return 0; }
         public int GetVABaseCoordinateInfo(int p0, ref int p1, ref double p2, CVV p3, ref string p4) { p4 = ""; return 0; }
-        public void IGetChanClass(int p0, ref string p1) { p1 = ""; }
-        public void IGetChanLabel(int p0, ref string p1) { p1 = ""; }
-        public void IGetChanUnit(int p0, ref string p1) { p1 = ""; }
         public int IGetName(ref string p0) { p0 = ""; return 0; }
         public int IGetName(int p0, ref string p1) { p1 = ""; return 0; }
         public void IGetSymbName(int p0, ref string p1) { p1 = ""; }
@@ -140,21 +134,17 @@ namespace GeoEngine.Core.GXNet
         public int SetRegSymbSetting(int p0, string p1, string p2) { return 0; }
         public int SetSelect(int p0) { return 0; }
         public int SetVABaseCoordinateInfo(int p0, int p1, double p2, CVV p3, string p4, int p5) { return 0; }
-        public int SetXYZChan(int p0, string p1) { return 0; }
         public int SymbLST(CLST p0, int p1) { return 0; }
         public void Sync() {  }
         public void UnLock() {  }
         public int iChansMax() { return 0; }
-        public int iClassChanList(CVV p0, string p1) { return 0; }
         public int iCountSelLines() { return 0; }
         public int iExistChan(string p0) { return 0; }
         public int iExistSymb(string p0, int p1) { return 0; }
         public int iGetChanDecimal(int p0) { return 0; }
         public int iGetChanFormat(int p0) { return 0; }
         public int iGetChanProtect(int p0) { return 0; }
-        public int iGetChanType(int p0) { return 0; }
         public int iGetChanWidth(int p0) { return 0; }
-        public int iGetChannelLength(int p0, int p1) { return 0; }
         public int iGetColVA(int p0) { return 0; }
         public int iGetInfo(int p0) { return 0; }
         public int iGetLength(int p0, int p1) { return 0; }
@@ -173,7 +163,6 @@ namespace GeoEngine.Core.GXNet
         public double rGetChanReal(int p0, int p1, int p2) { return 0.0; }
         public double rGetFidIncr(int p0, int p1) { return 0.0; }
         public double rGetFidStart(int p0, int p1) { return 0.0; }
-        public double rGetRegSymbSetting(int p0, string p1) { return 0.0; }
         public double rLineDate(int p0) { return 0.0; }
         public static CDB CreateComp(string p0, int p1, int p2, int p3, int p4, int p5, string p6, string p7, int p8, int p9) { return new CDB(); }
         public static CDB CreateEx(string p0, int p1, int p2, int p3, int p4, int p5, string p6, string p7, int p8) { return new CDB(); }

@@ -153,7 +153,6 @@ namespace Ixritra.Desktop.GXNet
         public static void ExportSHP(CDB p0, string p1, CVV p2, int p3, int p4, string p5, CLST p6) {  }
         public static int GetExistingFeatureClassesInGeodatabase(CDB p0, string p1, CLST p2, CVV p3) { return 0; }
         public static int ImportADO(CDB p0, string p1, string p2, string p3, string p4) { return 0; }
-        public static int ImportBIN2(CDB p0, string p1, string p2, string p3, int p4, double p5, CWA p6) { return 0; }
         public static void ImportDAARC500Serial(CDB p0, int p1, string p2, int p3, int p4) {  }
         public static void ImportIoGAS(CDB p0, string p1, string p2) {  }
         public static int Interp(CDB p0, int p1, int p2, int p3, int p4, int p5) { return 0; }
@@ -318,7 +317,6 @@ namespace Ixritra.Desktop.GXNet
 
     public partial class CGUI
     {
-        public static int ImportChemWizard(string p0, string p1, int p2) { return 0; }
         public static void ImportDrillWizard(string p0, string p1, string p2, int p3, ref int p4, object p5) {  }
         public static int RenderLinePattern(IntPtr p0, double p1, double p2, double p3, double p4, int p5, double p6, double p7, int p8, object p9, int p10, int p11) { return 0; }
         public static int RenderPattern(IntPtr p0, double p1, double p2, double p3, double p4, int p5, double p6, int p7, double p8, int p9, int p10, object p11, int p12, int p13) { return 0; }

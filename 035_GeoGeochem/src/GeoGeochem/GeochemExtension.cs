@@ -614,7 +614,7 @@ namespace GeoGeochem
                     helperClass.AddList(tableselection.SelectionSet, ref idarrays);
                     // Recycling cursors are released explicitly so the geodatabase frees its lock
                     // without waiting for garbage collection.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(cur)) System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
                 }
                 tableselection.SelectionChanged(); 
                 // The chart's own CurrentGUI is passed as the source so it is skipped, while the
@@ -644,7 +644,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(featureselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(fcursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
                 }
                 featureselection.SelectionChanged();
                 PointFeatureLayerSelectionChanged(pagui, pagui.CurrentGUI, curr_table, curr_workspace);
@@ -691,7 +691,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(tableselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(cur)) System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
                 }
                 tableselection.SelectionChanged(); 
                 StandaloneTableSelectionChanged(tagui, tagui.CurrentGUI, curr_table, curr_workspace);
@@ -721,7 +721,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(featureselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(fcursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
                 }
                 featureselection.SelectionChanged();
                 PointFeatureLayerSelectionChanged(tagui, tagui.CurrentGUI, curr_table, curr_workspace);
@@ -762,7 +762,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(tableselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(cur)) System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
                 }
                 tableselection.SelectionChanged();
                 StandaloneTableSelectionChanged(sagui, sagui.CurrentGUI, curr_table, curr_workspace);
@@ -790,7 +790,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(featureselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(fcursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
                 }
                 featureselection.SelectionChanged();
                 PointFeatureLayerSelectionChanged(sagui, sagui.CurrentGUI, curr_table, curr_workspace);
@@ -847,7 +847,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(tableselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(cur)) System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
                 }
                 tableselection.SelectionChanged();
                 StandaloneTableSelectionChanged(hagui, hagui.CurrentGUI, curr_table, curr_workspace);
@@ -883,7 +883,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(featureselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(fcursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
                 }
                 featureselection.SelectionChanged();
                 PointFeatureLayerSelectionChanged(hagui, hagui.CurrentGUI, curr_table, curr_workspace);
@@ -1213,7 +1213,7 @@ namespace GeoGeochem
                 FileGDBDataSourceWorkspace.DisconnectFileGeodatabase();
             }
             if (m_application != null)
-                Marshal.ReleaseComObject(m_application);
+                if (Marshal.IsComObject(m_application)) Marshal.ReleaseComObject(m_application);
             Instance = null;
             m_application = null;
         }

@@ -1977,7 +1977,7 @@ namespace GeoGeochem
 									}
 									pRow = pCursor.NextRow();
 								}
-								System.Runtime.InteropServices.Marshal.ReleaseComObject(pCursor);
+								if (System.Runtime.InteropServices.Marshal.IsComObject(pCursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pCursor);
 							}
 						}
 					}
@@ -2042,7 +2042,7 @@ namespace GeoGeochem
 								}
 								pFeature = featuredursor.NextFeature();
 							}
-							System.Runtime.InteropServices.Marshal.ReleaseComObject(featuredursor);
+							if (System.Runtime.InteropServices.Marshal.IsComObject(featuredursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(featuredursor);
 						}
 					}
 

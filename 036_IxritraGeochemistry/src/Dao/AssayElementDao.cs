@@ -331,7 +331,7 @@ namespace Ixritra.Geochemistry.Dao
             }
             finally
             {
-                Marshal.ReleaseComObject(icursor);
+                if (Marshal.IsComObject(icursor)) Marshal.ReleaseComObject(icursor);
             }
 
             fgdbdsWorkspace.DataSourceChange("elementblock", "addassayelementblock", null);

@@ -68,7 +68,7 @@ namespace Ixritra.Geochemistry.Dao
             // Clears the table reference as well, so it is only valid between a GetCursor call and
             // this call.
             table = null;
-            Marshal.ReleaseComObject(icursor);
+            if (Marshal.IsComObject(icursor)) Marshal.ReleaseComObject(icursor);
         }
 
         protected void OutputTableToXML(XmlWriter writer)

@@ -487,7 +487,7 @@ namespace Ixritra.Geochemistry.Dao
                     finally
                     {
                         // The insert cursor is released even if Flush throws.
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(ifeaturecursor);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(ifeaturecursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(ifeaturecursor);
                     }
                 }
                 catch (COMException cex)
@@ -502,7 +502,7 @@ namespace Ixritra.Geochemistry.Dao
             {
                 load.LoadOnlyMode = false;
                 schemaLock.ChangeSchemaLock(esriSchemaLock.esriSharedSchemaLock);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(icursor);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(icursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(icursor);
             }
 
             return geoTable;
@@ -653,7 +653,7 @@ namespace Ixritra.Geochemistry.Dao
                     }
                     finally
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(ifeaturecursor);
+                        if (System.Runtime.InteropServices.Marshal.IsComObject(ifeaturecursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(ifeaturecursor);
                     }
                 }
                 catch (COMException cex)
@@ -670,7 +670,7 @@ namespace Ixritra.Geochemistry.Dao
                 schemaLock.ChangeSchemaLock(esriSchemaLock.esriSharedSchemaLock);
 
 
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(icursor);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(icursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(icursor);
             }        
         }
 
@@ -957,7 +957,7 @@ namespace Ixritra.Geochemistry.Dao
                 row = icursor.NextRow();
             }
 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(icursor);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(icursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(icursor);
 
             return result;
         }
@@ -1038,7 +1038,7 @@ namespace Ixritra.Geochemistry.Dao
                
             }
 
-            Marshal.ReleaseComObject(icursor);
+            if (Marshal.IsComObject(icursor)) Marshal.ReleaseComObject(icursor);
 
             return result;
         }
@@ -1121,7 +1121,7 @@ namespace Ixritra.Geochemistry.Dao
 
             }
 
-            Marshal.ReleaseComObject(icursor);
+            if (Marshal.IsComObject(icursor)) Marshal.ReleaseComObject(icursor);
 
             return result;
         }

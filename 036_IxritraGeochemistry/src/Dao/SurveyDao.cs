@@ -832,8 +832,8 @@ namespace Ixritra.Geochemistry.Dao
             finally
             {
                 // Both cursors are released here, whether or not Flush succeeds.
-                Marshal.ReleaseComObject(tablecursor);
-                Marshal.ReleaseComObject(icursor);
+                if (Marshal.IsComObject(tablecursor)) Marshal.ReleaseComObject(tablecursor);
+                if (Marshal.IsComObject(icursor)) Marshal.ReleaseComObject(icursor);
             }
 
             return dtMergeData;
@@ -1177,8 +1177,8 @@ namespace Ixritra.Geochemistry.Dao
             }
             finally
             {
-                Marshal.ReleaseComObject(tablecursor);
-                Marshal.ReleaseComObject(icursor);
+                if (Marshal.IsComObject(tablecursor)) Marshal.ReleaseComObject(tablecursor);
+                if (Marshal.IsComObject(icursor)) Marshal.ReleaseComObject(icursor);
             }
 
 
@@ -1236,7 +1236,7 @@ namespace Ixritra.Geochemistry.Dao
                 dtMergeData.Rows.Add(dr1);
             }
 
-            Marshal.ReleaseComObject(cursor);
+            if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
 
             //add unqualified assay data
             ITable tabley = iworkspace.OpenTable(ctablename);
@@ -1272,7 +1272,7 @@ namespace Ixritra.Geochemistry.Dao
                 row = cursor.NextRow();
             }
 
-            Marshal.ReleaseComObject(cursor);
+            if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
 
             // The new table is registered as MergeData under the survey ID. Its dataset name and
             // source custom table are recorded, so CleanSurvey can find and drop it later.
@@ -1507,7 +1507,7 @@ namespace Ixritra.Geochemistry.Dao
             }
             finally
             {
-                Marshal.ReleaseComObject(tablecursor);
+                if (Marshal.IsComObject(tablecursor)) Marshal.ReleaseComObject(tablecursor);
             }
 
             // The record stores this DAO's survey table name as its reference table.

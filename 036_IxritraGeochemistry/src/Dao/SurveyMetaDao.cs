@@ -297,7 +297,7 @@ namespace Ixritra.Geochemistry.Dao
             }
             finally
             {
-                Marshal.ReleaseComObject(mycursor);
+                if (Marshal.IsComObject(mycursor)) Marshal.ReleaseComObject(mycursor);
             }
         }
 
@@ -399,7 +399,7 @@ namespace Ixritra.Geochemistry.Dao
             }
             finally
             {
-                Marshal.ReleaseComObject(cursor);
+                if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
             }
 
             fgdbdsWorkspace.DataSourceChange("surveydetailblock",
@@ -492,7 +492,7 @@ namespace Ixritra.Geochemistry.Dao
             }
             finally
             {
-                Marshal.ReleaseComObject(cursor);
+                if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
             }
             fgdbdsWorkspace.DataSourceChange("surveydetailblock",
                                              "addsurveyblock",

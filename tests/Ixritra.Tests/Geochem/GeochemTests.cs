@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ESRI.ArcGIS.ArcMapUI;
+using ESRI.ArcGIS.Geodatabase;
+using GeoEngine.Core.GXNet;
+using Ixritra.Bridging;
+using Ixritra.Geochemistry.Dao.Workspace;
+using Ixritra.Geochemistry.GUI.Analysis;
+using Ixritra.Geochemistry.Objects;
+using Xunit;
+
+namespace Ixritra.Tests.Geochem
+{
+    /// <summary>
+    /// 035 and 036: the extension and its commands as ArcMap starts them (examples/ArcMapHost), the
+    /// GX import commands as the host runs them (066's bridge), and, behind the licence check, the
+    /// analyses on a project's data.
+    /// </summary>
+    [Collection("Geochem")]
+    public class GeochemTests
+    {
+        static readonly string Dll = Assembly.Load("Ixritra.ArcGIS.GeochemArcMapExtension").Location;
+
+        [Fact]
+        public void TheExtensionStartsAndItsCommandsStopAtTheLicence()
+        {
+            var app = new ArcMapHost.MapApplication();
+            var log = new StringWriter();
+            Assert.False(ArcMapHost.Program.Run(Dll, "GeoGeochem.GeochemExtension", app, log));
+            Assert.Contains("extension started", log.ToString());
+
+            // a project command is enabled and, clicked, stops at the licence: no project opens
+            Assert.True(ArcMapHost.Program.Run(Dll, "GeoGeochem.Command.NewProjectCommand", app, log));
+            Assert.Null(DataSourceFactory.GetDataSourceWorkspace());
+            // a licensed command answers not enabled
+            Assert.False(ArcMapHost.Program.Run(Dll, "GeoGeochem.Command.HistogramAnalysisCommand", app, log));
+            Assert.Contains("GeoGeochem.Command.HistogramAnalysisCommand: \"Histogram Analysis...\" (Geochemistry) enabled=False", log.ToString());
+        }
+
+        /// <summary>A table of the project's geodatabase with the given double columns.</summary>
+        static string Table(GeochemProject p, string name, Dictionary<string, double[]> columns)
+        {
+            IFieldsEdit fields = new FieldsClass();
+            foreach (string c in columns.Keys)
+                fields.AddField(new FieldClass { Name = c, Type = esriFieldType.esriFieldTypeDouble });
+            ITable table = p.Workspace.FeatureWorkspace.CreateTable(name, fields, null, null, "");
+            for (int r = 0; r < columns.First().Value.Length; r++)
+            {
+                IRow row = table.CreateRow();
+                foreach (KeyValuePair<string, double[]> c in columns)
+                    row.set_Value(table.FindField(c.Key), c.Value[r]);
+                row.Store();
+            }
+            return name;
+        }
+
+        [Fact]
+        public void HistogramAndScatterComputeFromAProjectTable()
+        {
+            using (var p = new GeochemProject())
+            {
+                var app = new ArcMapHost.MapApplication();
+                string table = Table(p, "Assays", new Dictionary<string, double[]>
+                {
+                    { "Cu", new double[] { 1, 2, 2, 3, 3, 3, 4, 4, 4, 4 } },
+                    { "Zn", new double[] { 3, 5, 5, 7, 7, 7, 9, 9, 9, 9 } },
+                });
+                using (var h = new HistogramAnalysisGUI(app, (IMxDocument)app.Document, table, p.Workspace.FeatureWorkspace))
+                {
+                    Assert.Equal("Cu", h.CurrentElementFieldName);
+                    Assert.Equal(new[] { 1, 2, 3, 4 }, h.Bins);
+                    Assert.Equal(1.0, h.BinMin);
+                    Assert.Equal(4.0, h.BinMax);
+                }
+                using (var s = new ScatterAnalysisGUI(app, (IMxDocument)app.Document, table, p.Workspace.FeatureWorkspace))
+                {
+                    Assert.Equal(10, s.Points.Count);
+                    Assert.Equal(1.0, s.Correlation, 9);
+                }
+            }
+        }
+    }
+}
