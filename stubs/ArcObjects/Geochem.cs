@@ -3,7 +3,8 @@
 // dialogs (CartoUI, GeoDatabaseUI), colour ramps and symbols (Display), and the geodatabase's
 // tables, cursors, row buffers, field editing and query definitions, over the in-memory tables of
 // Geodatabase.cs (a table is a FeatureClass without geometry; rows live as long as the process).
-// Where clauses: comparisons "field op value" (=, <>, <, >, <=, >=, LIKE, IS NULL) joined by AND/OR;
+// Where clauses: comparisons "field op value" (=, <>, <, >, <=, >=, LIKE, IS NULL; the field may
+// stand in lower() or upper()) joined by AND/OR;
 // a query definition joins its tables on the equalities of its where clause. No ArcMap runs here:
 // ArcMap's own dialogs show nothing and answer "cancel".
 using System;
@@ -398,10 +399,10 @@ namespace ESRI.ArcGIS.Geodatabase
                 bool isNull = v == null || v is DBNull;
                 return m.Groups[2].Success ? !isNull : isNull;
             }
-            m = Regex.Match(term, @"^([\w\.\[\]""]+)\s*(<>|<=|>=|=|<|>|\s+like\s+)\s*(.+)$", RegexOptions.IgnoreCase);
+            m = Regex.Match(term, @"^((?:lower|upper)\s*\(\s*[\w\.\[\]""]+\s*\)|[\w\.\[\]""]+)\s*(<>|<=|>=|=|<|>|\s+like\s+)\s*(.+)$", RegexOptions.IgnoreCase);
             if (!m.Success)
                 return true;
-            object left = value(Name(m.Groups[1].Value));
+            object left = Operand(m.Groups[1].Value, value);
             string op = m.Groups[2].Value.Trim().ToLowerInvariant();
             string raw = m.Groups[3].Value.Trim();
             object right;
@@ -429,6 +430,19 @@ namespace ESRI.ArcGIS.Geodatabase
                 case "<=": return c <= 0;
                 default: return c >= 0;
             }
+        }
+
+        /// <summary>A field's value, or lower(field) / upper(field) of it.</summary>
+        private static object Operand(string text, Func<string, object> value)
+        {
+            Match f = Regex.Match(text.Trim(), @"^(lower|upper)\s*\(\s*(.+?)\s*\)$", RegexOptions.IgnoreCase);
+            if (!f.Success)
+                return value(Name(text));
+            object v = value(Name(f.Groups[2].Value));
+            if (v == null || v is DBNull)
+                return v;
+            string str = Convert.ToString(v, CultureInfo.InvariantCulture);
+            return string.Equals(f.Groups[1].Value, "lower", StringComparison.OrdinalIgnoreCase) ? str.ToLowerInvariant() : str.ToUpperInvariant();
         }
 
         private static string Name(string n)

@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GeoEngine.Core.GXNet;
+using Ixritra.Bridging;
+using Ixritra.Geochemistry.Objects;
+using Ixritra.Geochemistry.Utilities;
+using Xunit;
+
+namespace Ixritra.Tests.Geochem
+{
+    /// <summary>The ASCII import GX commands, run as the host runs a GX (066's bridge) on an open project.</summary>
+    [Collection("Geochem")]
+    public class ImportTests
+    {
+        static readonly string Dll = Assembly.Load("Ixritra.ArcGIS.GeochemArcMapExtension").Location;
+        readonly List<string> m_Seen = new List<string>();
+        /// <summary>What the user types into a dialog: control field name to value.</summary>
+        readonly Dictionary<string, Dictionary<string, string>> m_Input = new Dictionary<string, Dictionary<string, string>>();
+
+        void Fill(Form form)
+        {
+            Dictionary<string, string> input;
+            if (!m_Input.TryGetValue(form.GetType().Name, out input))
+                return;
+            foreach (KeyValuePair<string, string> kv in input)
+            {
+                object control = form.GetType().GetField(kv.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form);
+                if (control is Ixritra.GX.Controls.FileEditControl)
+                    ((Ixritra.GX.Controls.FileEditControl)control).SetFilePath(kv.Value);
+                else
+                    ((Ixritra.GX.Controls.EditStringControl)control).SetValue(kv.Value);
+            }
+        }
+
+        /// <summary>Does the user's part: OK on each dialog the GX shows (a dialog still open after OK is cancelled).</summary>
+        Timer PressOk()
+        {
+            var pressed = new HashSet<Form>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    MethodInfo ok = form.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (ok != null && pressed.Add(form))
+                    {
+                        m_Seen.Add(form.GetType().Name);
+                        Fill(form);
+                        ok.Invoke(form, new object[] { form, EventArgs.Empty });
+                    }
+                    else
+                    {
+                        m_Seen.Add("closed " + form.GetType().Name + ": " + form.Text);
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        unsafe void RunGx(Ixritra.Desktop.GXNet.CGX_NET session, string command)
+        {
+            bool bError = false;
+            using (PressOk())
+                new GXNetBridge().RunGx(session.GeoGXHandle.ToPointer(), Dll + "(GeoGeochem.Command." + command + ";Run)", &bError);
+            var errors = new List<string>();
+            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
+            {
+                string s = "";
+                CSYS.IGetErrorMessageAP(i, ref s);
+                errors.Add(s);
+            }
+            Assert.False(bError, string.Join("; ", errors));
+        }
+
+        [Fact]
+        public void AsciiSurveyAndAssayFilesAreImportedIntoTheProject()
+        {
+            using (var p = new GeochemProject())
+            using (var session = new Ixritra.Desktop.GXNet.CGX_NET("GeochemTests", "1.0", 0, 0, 0))
+            {
+                string oldDir = Environment.CurrentDirectory;
+                TextWriter oldError = Console.Error;
+                Environment.CurrentDirectory = p.Dir;
+                // batch mode: the extension's messages go to the console, not into message boxes
+                var messages = new StringWriter();
+                Console.SetError(messages);
+                try
+                {
+                    CSYS.iClearErrAP();
+                    CSYS.SetInteractive(0);
+                    // the survey file has no elevation column
+                    m_Input["ImportASCIISurveyDataGUI"] = new Dictionary<string, string>
+                    {
+                        { "fecSource", p.File("survey.csv", "Sample,X,Y,Lithology\nS1,100,200,granite\nS2,110,210,basalt\nS3,120,220,granite\nS4,130,230,schist\n") },
+                        { "txtName", "Locations" },
+                    };
+                    RunGx(session, "ImportASCIISurveyDataCommand");
+
+                    List<SurveyDetail> details = p.Workspace.GetSurveyDetailOfSurvey(p.Survey).OrderBy(d => d.Sample).ToList();
+                    Assert.Equal(new[] { "S1", "S2", "S3", "S4" }, details.Select(d => d.Sample));
+                    Assert.Equal(new[] { 100.0, 110, 120, 130 }, details.Select(d => d.X));
+                    Assert.Equal(new[] { 200.0, 210, 220, 230 }, details.Select(d => d.Y));
+                    Assert.Equal(new[] { "granite", "basalt", "granite", "schist" }, details.Select(d => d.Lithology));
+
+                    m_Input["ImportASCIIAssayDataGUI"] = new Dictionary<string, string>
+                    {
+                        { "fecSource", p.File("assays.csv", "Sample,Cu,Zn\nS1,10,5\nS2,20,6\nS3,30,7\nS4,40,8\n") },
+                        { "txtName", "Batch1" },
+                        { "txtBatchName", "B1" },
+                    };
+                    RunGx(session, "ImportASCIIAssayDataCommand");
+
+                    SystemObj dataset = p.Workspace.GetSystemObjByRef(SystemInfoType.AssayResult.ToString(), p.Survey.ID).Single();
+                    Assert.Equal("Batch1", dataset.Description);
+                    Assert.Equal(new[] { "Cu", "Zn" }, p.Workspace.GetSubAssayOfSurvey(p.Survey, dataset.Name).Select(a => a.Name).OrderBy(n => n));
+                    Assert.Equal(new[] { 10.0, 20, 30, 40 }, p.Workspace.GetAssayChannel(dataset.Name, "Cu").OrderBy(v => v));
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = oldDir;
+                    Console.SetError(oldError);
+                }
+                Assert.Equal("", messages.ToString());
+                Assert.Equal(new[] { "ImportASCIISurveyDataGUI", "CoordinateSystemGUI", "ImportASCIIAssayDataGUI" }, m_Seen);
+            }
+        }
+    }
+}
