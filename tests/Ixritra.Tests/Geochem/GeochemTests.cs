@@ -42,6 +42,34 @@ namespace Ixritra.Tests.Geochem
             Assert.Contains("GeoGeochem.Command.HistogramAnalysisCommand: \"Histogram Analysis...\" (Geochemistry) enabled=False", log.ToString());
         }
 
+        [Fact]
+        public void TheExtensionReopensTheLastProjectInItsContentsView()
+        {
+            using (var p = new GeochemProject())
+            {
+                var app = new ArcMapHost.MapApplication();
+                var extension = new GeoGeochem.GeochemExtension();
+                object init = app;
+                extension.Startup(ref init);
+                var settings = new ESRI.ArcGIS.esriSystem.PropertySetClass();
+                settings.SetProperty("Version", "1");
+                settings.SetProperty("CurrentDataProvider", "FileGDB");
+                settings.SetProperty("CurrentWorkspaceLocation", p.Workspace.ConnectionString);
+                settings.SetProperty("PersonalGeodatabaseName", "");
+                settings.SetProperty("PersonalGeodatabaseSource", "");
+                extension.Properties = settings;
+
+                extension.SignalLoaded();
+
+                var doc = (IMxDocument)app.Document;
+                var toc = (GeoGeochem.DataSourceTOCControl)Enumerable.Range(0, doc.ContentsViewCount).Select(doc.get_ContentsView).Single(v => v.Name == "Geochemistry");
+                TreeNode project = toc.DataSourceView.Nodes.Cast<TreeNode>().Single();
+                Assert.Equal("project", project.Text);
+                Assert.Contains("Soils", project.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                extension.Shutdown();
+            }
+        }
+
         /// <summary>A table of the project's geodatabase with the given double columns.</summary>
         static string Table(GeochemProject p, string name, Dictionary<string, double[]> columns)
         {
