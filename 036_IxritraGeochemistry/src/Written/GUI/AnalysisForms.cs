@@ -435,16 +435,7 @@ namespace Ixritra.Geochemistry.GUI.Analysis
                 if (ys.TryGetValue(kv.Key, out y))
                     Points.Add(Tuple.Create(kv.Key, kv.Value, y));
             }
-            if (Points.Count >= 2)
-            {
-                DataAnalysisObj ox = new DataAnalysisObj(Points.Select(p => p.Item2).ToList());
-                DataAnalysisObj oy = new DataAnalysisObj(Points.Select(p => p.Item3).ToList());
-                double mx = ox.GetMean(), my = oy.GetMean();
-                double sxy = Points.Sum(p => (p.Item2 - mx) * (p.Item3 - my));
-                double sxx = Points.Sum(p => (p.Item2 - mx) * (p.Item2 - mx));
-                double syy = Points.Sum(p => (p.Item3 - my) * (p.Item3 - my));
-                Correlation = sxx > 0 && syy > 0 ? sxy / Math.Sqrt(sxx * syy) : double.NaN;
-            }
+            Correlation = Multiplot.CorrelationReportGUI.Correlation(Points.Select(p => p.Item2).ToList(), Points.Select(p => p.Item3).ToList());
             panelGraph.Invalidate();
         }
 

@@ -542,6 +542,20 @@ namespace Ixritra.Geochemistry.GUI.Multiplot
             for (int i = 0; i < n; i++)
                 yield return new Rectangle(area.Left + (i % cols) * area.Width / cols + 4, area.Top + (i / cols) * area.Height / rows + 14, area.Width / cols - 8, area.Height / rows - 18);
         }
+
+        /// <summary>One framed, titled chart a cell, drawn by draw.</summary>
+        protected void DrawCells<T>(Graphics g, Rectangle area, List<KeyValuePair<string, T>> charts, Action<Rectangle, T> draw)
+        {
+            using (IEnumerator<Rectangle> cells = Cells(area, charts.Count).GetEnumerator())
+                foreach (KeyValuePair<string, T> chart in charts)
+                {
+                    cells.MoveNext();
+                    Rectangle c = cells.Current;
+                    g.DrawString(chart.Key, Font, Brushes.Black, c.Left, c.Top - 13);
+                    g.DrawRectangle(Pens.Black, c);
+                    draw(c, chart.Value);
+                }
+        }
     }
 
     public class MultihistogramReportGUI : MultiplotReportBase
@@ -552,27 +566,21 @@ namespace Ixritra.Geochemistry.GUI.Multiplot
 
         protected override void DrawReport(Graphics g, Rectangle area)
         {
-            Dictionary<string, List<double>> values = ChosenValues();
-            using (IEnumerator<Rectangle> cells = Cells(area, values.Count).GetEnumerator())
-                foreach (KeyValuePair<string, List<double>> kv in values)
+            DrawCells(g, area, ChosenValues().ToList(), (c, values) =>
+            {
+                if (values.Count == 0) return;
+                DataAnalysisObj obj = new DataAnalysisObj(values);
+                double max = obj.GetMaximum(), min = obj.GetMinimum();
+                int div = obj.GetDiv(values);
+                List<int> bins = obj.GetHistogram(ref max, ref min, ref div);
+                int top = Math.Max(1, bins.Max());
+                float w = (float)c.Width / Math.Max(1, bins.Count);
+                for (int i = 0; i < bins.Count; i++)
                 {
-                    cells.MoveNext();
-                    Rectangle c = cells.Current;
-                    g.DrawString(kv.Key, Font, Brushes.Black, c.Left, c.Top - 13);
-                    g.DrawRectangle(Pens.Black, c);
-                    if (kv.Value.Count == 0) continue;
-                    DataAnalysisObj obj = new DataAnalysisObj(kv.Value);
-                    double max = obj.GetMaximum(), min = obj.GetMinimum();
-                    int div = obj.GetDiv(kv.Value);
-                    List<int> bins = obj.GetHistogram(ref max, ref min, ref div);
-                    int top = Math.Max(1, bins.Max());
-                    float w = (float)c.Width / Math.Max(1, bins.Count);
-                    for (int i = 0; i < bins.Count; i++)
-                    {
-                        float h = (float)c.Height * bins[i] / top;
-                        g.FillRectangle(Brushes.SteelBlue, c.Left + i * w, c.Bottom - h, Math.Max(1, w - 1), h);
-                    }
+                    float h = (float)c.Height * bins[i] / top;
+                    g.FillRectangle(Brushes.SteelBlue, c.Left + i * w, c.Bottom - h, Math.Max(1, w - 1), h);
                 }
+            });
         }
     }
 
@@ -584,24 +592,18 @@ namespace Ixritra.Geochemistry.GUI.Multiplot
 
         protected override void DrawReport(Graphics g, Rectangle area)
         {
-            Dictionary<string, List<double>> values = ChosenValues();
-            using (IEnumerator<Rectangle> cells = Cells(area, values.Count).GetEnumerator())
-                foreach (KeyValuePair<string, List<double>> kv in values)
+            DrawCells(g, area, ChosenValues().ToList(), (c, values) =>
+            {
+                List<double> sorted = values.OrderBy(v => v).ToList();
+                if (sorted.Count == 0) return;
+                double min = sorted[0], max = sorted[sorted.Count - 1];
+                for (int i = 0; i < sorted.Count; i++)
                 {
-                    cells.MoveNext();
-                    Rectangle c = cells.Current;
-                    g.DrawString(kv.Key, Font, Brushes.Black, c.Left, c.Top - 13);
-                    g.DrawRectangle(Pens.Black, c);
-                    List<double> s = kv.Value.OrderBy(v => v).ToList();
-                    if (s.Count == 0) continue;
-                    double min = s[0], max = s[s.Count - 1];
-                    for (int i = 0; i < s.Count; i++)
-                    {
-                        float x = c.Left + (float)(max > min ? (s[i] - min) / (max - min) : 0.5) * c.Width;
-                        float y = c.Bottom - (float)((i + 0.5) / s.Count) * c.Height;
-                        g.FillRectangle(Brushes.SteelBlue, x - 1, y - 1, 2, 2);
-                    }
+                    float x = c.Left + (float)(max > min ? (sorted[i] - min) / (max - min) : 0.5) * c.Width;
+                    float y = c.Bottom - (float)((i + 0.5) / sorted.Count) * c.Height;
+                    g.FillRectangle(Brushes.SteelBlue, x - 1, y - 1, 2, 2);
                 }
+            });
         }
     }
 
@@ -614,28 +616,23 @@ namespace Ixritra.Geochemistry.GUI.Multiplot
         protected override void DrawReport(Graphics g, Rectangle area)
         {
             List<KeyValuePair<string, List<double>>> values = ChosenValues().ToList();
-            List<Tuple<int, int>> pairs = new List<Tuple<int, int>>();
+            var pairs = new List<KeyValuePair<string, Tuple<List<double>, List<double>>>>();
             for (int i = 0; i < values.Count; i++)
                 for (int j = i + 1; j < values.Count; j++)
-                    pairs.Add(Tuple.Create(i, j));
-            using (IEnumerator<Rectangle> cells = Cells(area, pairs.Count).GetEnumerator())
-                foreach (Tuple<int, int> p in pairs)
+                    pairs.Add(new KeyValuePair<string, Tuple<List<double>, List<double>>>(values[i].Key + " / " + values[j].Key, Tuple.Create(values[i].Value, values[j].Value)));
+            DrawCells(g, area, pairs, (c, xy) =>
+            {
+                List<double> xs = xy.Item1, ys = xy.Item2;
+                int n = Math.Min(xs.Count, ys.Count);
+                if (n == 0) return;
+                double x0 = xs.Min(), x1 = xs.Max(), y0 = ys.Min(), y1 = ys.Max();
+                for (int k = 0; k < n; k++)
                 {
-                    cells.MoveNext();
-                    Rectangle c = cells.Current;
-                    List<double> xs = values[p.Item1].Value, ys = values[p.Item2].Value;
-                    g.DrawString(values[p.Item1].Key + " / " + values[p.Item2].Key, Font, Brushes.Black, c.Left, c.Top - 13);
-                    g.DrawRectangle(Pens.Black, c);
-                    int n = Math.Min(xs.Count, ys.Count);
-                    if (n == 0) continue;
-                    double x0 = xs.Min(), x1 = xs.Max(), y0 = ys.Min(), y1 = ys.Max();
-                    for (int k = 0; k < n; k++)
-                    {
-                        float x = c.Left + (float)(x1 > x0 ? (xs[k] - x0) / (x1 - x0) : 0.5) * c.Width;
-                        float y = c.Bottom - (float)(y1 > y0 ? (ys[k] - y0) / (y1 - y0) : 0.5) * c.Height;
-                        g.FillRectangle(Brushes.SteelBlue, x - 1, y - 1, 2, 2);
-                    }
+                    float x = c.Left + (float)(x1 > x0 ? (xs[k] - x0) / (x1 - x0) : 0.5) * c.Width;
+                    float y = c.Bottom - (float)(y1 > y0 ? (ys[k] - y0) / (y1 - y0) : 0.5) * c.Height;
+                    g.FillRectangle(Brushes.SteelBlue, x - 1, y - 1, 2, 2);
                 }
+            });
         }
     }
 
