@@ -57,9 +57,17 @@ namespace Ixritra.Geochemistry.GUI
       }
       cbFile.UpdateDropDownWidth();
 
+      // Without the ActiveX control (Mono creates none) the dialog opens without the ramp list.
+      try
+      {
       this.symbologyControl = this.axSymbologyControl1.Object as ESRI.ArcGIS.Controls.ISymbologyControl;      
       this.axSymbologyControl1.DisplayStyle = esriSymbologyDisplayStyle.esriDisplayStyleList;
       this.symbologyControl.StyleClass = esriSymbologyStyleClass.esriStyleClassColorRamps;
+      }
+      catch (System.Windows.Forms.AxHost.InvalidActiveXStateException)
+      {
+        this.symbologyControl = null;
+      }
       cbFile.SelectedIndex = indexToSelect;
       axSymbologyControl1.Show();
 
@@ -72,6 +80,8 @@ namespace Ixritra.Geochemistry.GUI
     {
       get
       {
+        if (this.symbologyControl == null)
+          return null;
         ESRI.ArcGIS.Display.IStyleGalleryItem item = this.axSymbologyControl1.GetStyleClass(this.symbologyControl.StyleClass).GetSelectedItem();
         if (item != null)
         {
@@ -94,6 +104,8 @@ namespace Ixritra.Geochemistry.GUI
     {
       get
       {
+        if (this.symbologyControl == null)
+          return null;
         ESRI.ArcGIS.Display.IStyleGalleryItem item = this.axSymbologyControl1.GetStyleClass(this.symbologyControl.StyleClass).GetSelectedItem();
         if (item != null)
         {
@@ -144,6 +156,8 @@ namespace Ixritra.Geochemistry.GUI
     private void cbFile_SelectedIndexChanged(object sender, EventArgs e)
     {
       // Update the style class style file based on the drop-down file selected
+      if (symbologyControl == null)
+        return;
       symbologyControl.Clear();
       string stylePath = cbFile.SelectedItem.ToString();
       if (System.IO.File.Exists(stylePath))
