@@ -130,5 +130,33 @@ namespace Ixritra.Tests.Geochem
                 Assert.Equal(new[] { "ImportASCIISurveyDataGUI", "CoordinateSystemGUI", "ImportASCIIAssayDataGUI" }, m_Seen);
             }
         }
+
+        [Fact]
+        public void ASurveyFileWithoutSamplesIsRefused()
+        {
+            using (var p = new GeochemProject())
+            using (var session = new Ixritra.Desktop.GXNet.CGX_NET("GeochemTests", "1.0", 0, 0, 0))
+            {
+                string oldDir = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = p.Dir;
+                try
+                {
+                    CSYS.iClearErrAP();
+                    CSYS.SetInteractive(0);
+                    m_Input["ImportASCIISurveyDataGUI"] = new Dictionary<string, string>
+                    {
+                        { "fecSource", p.File("survey.csv", "Hole,X,Y\nH1,100,200\nH2,110,210\n") },
+                        { "txtName", "Locations" },
+                    };
+                    RunGx(session, "ImportASCIISurveyDataCommand");
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = oldDir;
+                }
+                Assert.Empty(p.Workspace.GetSurveyDetailOfSurvey(p.Survey));
+                Assert.Equal(new[] { "ImportASCIISurveyDataGUI", "closed MessageBoxForm: Import ASCII Survey" }, m_Seen);
+            }
+        }
     }
 }
