@@ -54,7 +54,7 @@ namespace ESRI.ArcGIS.Carto
         string RelativeBase { get; set; }
     }
 
-    public interface IFeatureLayer : ILayer
+    public partial interface IFeatureLayer : ILayer
     {
         IFeatureClass FeatureClass { get; set; }
     }
@@ -121,7 +121,7 @@ namespace ESRI.ArcGIS.Carto
     {
     }
 
-    public class FeatureLayer : DataLayer, IFeatureLayer
+    public partial class FeatureLayer : DataLayer, IFeatureLayer
     {
         private IFeatureClass featureClass;
 
@@ -361,7 +361,7 @@ namespace ESRI.ArcGIS.Carto
         void AddLayer(ILayer layer);
     }
 
-    public interface IActiveView
+    public partial interface IActiveView
     {
         IMap FocusMap { get; }
         IEnvelope Extent { get; set; }
@@ -389,16 +389,16 @@ namespace ESRI.ArcGIS.Carto
         IElement Next();
     }
 
-    public interface IPage
+    public partial interface IPage
     {
     }
 
-    public interface IPageLayout
+    public partial interface IPageLayout
     {
     }
 
     /// <summary>A map: named layers, a spatial reference and an extent; the map is its own active view.</summary>
-    public class Map : IMap, IActiveView, IMxdContents
+    public partial class Map : IMap, IActiveView, IMxdContents
     {
         internal readonly List<ILayer> layers = new List<ILayer>();
 
@@ -447,7 +447,7 @@ namespace ESRI.ArcGIS.Carto
     }
 
     /// <summary>The page of a document: one map frame per map, in document order.</summary>
-    public class PageLayout : IPageLayout, IGraphicsContainer, IActiveView
+    public partial class PageLayout : IPageLayout, IGraphicsContainer, IActiveView
     {
         private readonly List<IElement> elements = new List<IElement>();
         private int pos;

@@ -16,13 +16,13 @@ namespace ESRI.ArcGIS.Geometry
         bool IsEmpty { get; }
     }
 
-    public interface IPoint : IGeometry
+    public partial interface IPoint : IGeometry
     {
         double X { get; set; }
         double Y { get; set; }
     }
 
-    public interface IEnvelope : IGeometry
+    public partial interface IEnvelope : IGeometry
     {
         double XMin { get; set; }
         double YMin { get; set; }
@@ -32,7 +32,7 @@ namespace ESRI.ArcGIS.Geometry
         double Height { get; }
     }
 
-    public class Envelope : IEnvelope
+    public partial class Envelope : IEnvelope
     {
         public ISpatialReference SpatialReference { get; set; }
         public esriGeometryType GeometryType { get { return esriGeometryType.esriGeometryEnvelope; } }
@@ -49,7 +49,7 @@ namespace ESRI.ArcGIS.Geometry
     {
     }
 
-    public class Point : IPoint
+    public partial class Point : IPoint
     {
         public ISpatialReference SpatialReference { get; set; }
         public esriGeometryType GeometryType { get { return esriGeometryType.esriGeometryPoint; } }
@@ -72,12 +72,12 @@ namespace ESRI.ArcGIS.Geometry
         void ExportToESRISpatialReference(out string buffer, out int bytes);
     }
 
-    public interface ILinearUnit
+    public partial interface ILinearUnit
     {
         double ConversionFactor { get; }
     }
 
-    public interface IGeographicCoordinateSystem : ISpatialReference
+    public partial interface IGeographicCoordinateSystem : ISpatialReference
     {
     }
 
@@ -87,7 +87,7 @@ namespace ESRI.ArcGIS.Geometry
     }
 
     /// <summary>A spatial reference held as its ESRI projection text.</summary>
-    public class SpatialReference : ISpatialReference, IESRISpatialReferenceGEN
+    public partial class SpatialReference : ISpatialReference, IESRISpatialReferenceGEN
     {
         public SpatialReference(string prj)
         {
@@ -123,7 +123,7 @@ namespace ESRI.ArcGIS.Geometry
         }
     }
 
-    public class GeographicCoordinateSystem : SpatialReference, IGeographicCoordinateSystem
+    public partial class GeographicCoordinateSystem : SpatialReference, IGeographicCoordinateSystem
     {
         public GeographicCoordinateSystem(string prj) : base(prj) { }
     }
@@ -133,12 +133,12 @@ namespace ESRI.ArcGIS.Geometry
         public UnknownCoordinateSystem(string prj) : base(prj) { }
     }
 
-    public class LinearUnit : ILinearUnit
+    public partial class LinearUnit : ILinearUnit
     {
         public double ConversionFactor { get; set; }
     }
 
-    public class ProjectedCoordinateSystem : SpatialReference, IProjectedCoordinateSystem
+    public partial class ProjectedCoordinateSystem : SpatialReference, IProjectedCoordinateSystem
     {
         public ProjectedCoordinateSystem(string prj) : base(prj) { }
 
@@ -156,13 +156,13 @@ namespace ESRI.ArcGIS.Geometry
         }
     }
 
-    public interface ISpatialReferenceFactory
+    public partial interface ISpatialReferenceFactory
     {
         void CreateESRISpatialReference(string buffer, out ISpatialReference spatialReference, out int bytesRead);
         IGeographicCoordinateSystem CreateGeographicCoordinateSystem(int gcsType);
     }
 
-    public class SpatialReferenceEnvironment : ISpatialReferenceFactory
+    public partial class SpatialReferenceEnvironment : ISpatialReferenceFactory
     {
         public void CreateESRISpatialReference(string buffer, out ISpatialReference spatialReference, out int bytesRead)
         {
