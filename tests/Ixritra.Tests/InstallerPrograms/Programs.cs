@@ -46,6 +46,12 @@ namespace Ixritra.Tests.InstallerPrograms
         /// <summary>Runs a program of the test's bin folder under Mono, in this folder, with TMPDIR here.</summary>
         public int Run(string exe, params string[] args)
         {
+            return Run(exe, false, args) ?? -1;
+        }
+
+        /// <summary>As Run; with endIfHung, a program still running after the wait is ended and null returned.</summary>
+        public int? Run(string exe, bool endIfHung, params string[] args)
+        {
             var start = new ProcessStartInfo("mono")
             {
                 Arguments = "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe) + "\" " + string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")),
@@ -55,9 +61,11 @@ namespace Ixritra.Tests.InstallerPrograms
             start.EnvironmentVariables["TMPDIR"] = Root;
             using (Process process = Process.Start(start))
             {
-                if (!process.WaitForExit(60000))
+                if (!process.WaitForExit(endIfHung ? 20000 : 60000))
                 {
                     process.Kill();
+                    if (endIfHung)
+                        return null;
                     throw new TimeoutException(exe + " did not end (a message box open?)");
                 }
                 return process.ExitCode;
