@@ -383,17 +383,17 @@ namespace ESRI.ArcGIS.Carto
         IMap Map { get; }
     }
 
-    public interface IGraphicsContainer
+    public partial interface IGraphicsContainer
     {
         void Reset();
         IElement Next();
     }
 
-    public interface IPage
+    public partial interface IPage
     {
     }
 
-    public interface IPageLayout
+    public partial interface IPageLayout
     {
     }
 
@@ -447,7 +447,7 @@ namespace ESRI.ArcGIS.Carto
     }
 
     /// <summary>The page of a document: one map frame per map, in document order.</summary>
-    public class PageLayout : IPageLayout, IGraphicsContainer, IActiveView
+    public partial class PageLayout : IPageLayout, IGraphicsContainer, IActiveView
     {
         private readonly List<IElement> elements = new List<IElement>();
         private int pos;

@@ -45,7 +45,7 @@ namespace Ixritra.GX.ArcGIS
 
         public static int MinimumVersionAsInt()
         {
-            return (int)esriArcGISVersion.esriArcGISVersion9;
+            return (int)esriArcGISVersion.esriArcGISVersion92;
         }
 
         public static int AvailableLicense { get { EnsureInit(); return availableLicense; } }
@@ -135,7 +135,7 @@ namespace Ixritra.GX.ArcGIS
                 else if (currentVersion.StartsWith("9.3"))
                     currentVersionAsInt = (int)esriArcGISVersion.esriArcGISVersion93;
                 else
-                    currentVersionAsInt = (int)esriArcGISVersion.esriArcGISVersion9;
+                    currentVersionAsInt = (int)esriArcGISVersion.esriArcGISVersion92;
 
                 /* Ensure we won't run this function again unless we are running tests */
                 queriedVersion = true;
@@ -202,7 +202,7 @@ namespace Ixritra.GX.ArcGIS
             return displayVersion;
         }
 
-        private static string ErrorMessageForNoArcLicense
+        internal static string ErrorMessageForNoArcLicense
         {
             get
             {

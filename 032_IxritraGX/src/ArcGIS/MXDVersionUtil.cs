@@ -23,7 +23,7 @@ namespace Ixritra.GX.ArcGIS
     {
       // Each in-range value is inserted at index 0, so the list ends up in reverse of the order
       // GetValues returns.
-      Array enumValues = System.Enum.GetValues(typeof(ESRI.ArcGIS.esriSystem.esriArcGISVersion));
+      Array enumValues = System.Enum.GetValues(typeof(ESRI.ArcGIS.Carto.esriArcGISVersion));
 
       foreach (int enumValue in enumValues)
       {
@@ -119,7 +119,7 @@ namespace Ixritra.GX.ArcGIS
     static void AddEnumValueToTopOfComboBoxItems(int enumValue, ComboBoxControl comboBox)
     {
       // if the esriArcGISVersionCurrent enum value is the same as any other enum value then it cannot be added to the list.
-      string enumValueName = System.Enum.GetName(typeof(ESRI.ArcGIS.esriSystem.esriArcGISVersion), enumValue);
+      string enumValueName = System.Enum.GetName(typeof(ESRI.ArcGIS.Carto.esriArcGISVersion), enumValue);
       // This name is an alias whose value equals another member, so it is never listed under its
       // own name.
       if (enumValueName != _n("esriArcGISVersionCurrent"))

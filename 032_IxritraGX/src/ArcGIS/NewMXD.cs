@@ -177,11 +177,11 @@ namespace Ixritra.GX.ArcGIS
                     // With no license, an interactive session shows a message and cancels; a
                     // script run aborts with the same message.
                     if (CSYS.iInteractive() != 0) {
-                        MessageBox.Show(this.ErrorMessageForNoArcLicense, _("Ixritra Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(ArcGISVersionUtil.ErrorMessageForNoArcLicense, _("Ixritra Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         CSYS.Cancel();
                     }
                     else {
-                        CSYS.Abort(this.ErrorMessageForNoArcLicense);
+                        CSYS.Abort(ArcGISVersionUtil.ErrorMessageForNoArcLicense);
                     }
                 }
 

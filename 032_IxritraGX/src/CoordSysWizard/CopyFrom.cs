@@ -455,7 +455,7 @@ namespace Ixritra.GX.CoordSysWizard
     {
       using (CLST hLST = CLST.Create(128))
       {
-        m_comboBoxControlChannel.Init(hLST);
+        m_comboBoxControlChannel.Init(hLST, (int)ListItemEnum.Name);
 
         string strFile = m_fileEditControlDatabase.strFilePath();
         if (strFile.Length > 0 && CSYS.iFileExist(strFile) == 1)
@@ -492,7 +492,7 @@ namespace Ixritra.GX.CoordSysWizard
           {
             CSYS.GtString("COORDSYS_COPYFROM", "CHAN", ref strName);
           }
-          m_comboBoxControlChannel.Init(hLST);
+          m_comboBoxControlChannel.Init(hLST, (int)ListItemEnum.Name);
           m_comboBoxControlChannel.SetName(strName);
         }
       }
@@ -530,7 +530,7 @@ namespace Ixritra.GX.CoordSysWizard
         AddItem(hLST, _("Polygon"), CopySource.PLY);
         AddItem(hLST, _("GMSYS Model"), CopySource.GMSYS);
 
-        m_comboBoxControlFileType.Init(hLST);
+        m_comboBoxControlFileType.Init(hLST, (int)ListItemEnum.Name);
       }
       finally
       {

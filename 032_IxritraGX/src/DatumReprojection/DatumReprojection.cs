@@ -126,7 +126,7 @@ namespace Ixritra.GX.DatumReprojection
         private ColumnHeader             m_columnHeader_Datum;
         private LinkLabel                m_linkLabel_pdf;
         private RichTextBox              m_richTextBox_NoLDTsAvailable;
-        private INI                      ini;
+        private Ixritra.GX.Controls.INI                    ini;
         private InfoLabel                infoLabel_ScaleValue;
         private InfoLabel                infoLabel_RotationValues;
         private InfoLabel                infoLabel_TranslationValues;
@@ -1804,7 +1804,7 @@ namespace Ixritra.GX.DatumReprojection
             this.m_columnHeader_Datum = new ColumnHeader();
             this.m_linkLabel_pdf = new LinkLabel();
             this.m_richTextBox_NoLDTsAvailable = new RichTextBox();
-            this.ini = new INI(this.components);
+            this.ini = new Ixritra.GX.Controls.INI(this.components);
             this.dualChoiceIxritraOrEsriNames = new DualChoiceRadioControl();
             this.m_panelButtons.SuspendLayout();
             this.SuspendLayout();

@@ -29,7 +29,7 @@ namespace Ixritra.GX.Map
         private PanelControl m_panelButtons;
         private ButtonControl m_btnOK;
         private ButtonControl m_btnCancel;
-        private INI gxIni;
+        private Ixritra.GX.Controls.INI gxIni;
         private LabelControl layerGroupingLabel;
         private LabelControl labelColourlabel;
         private GroupBoxControl gbMapDetailsNewMap;
@@ -89,7 +89,7 @@ namespace Ixritra.GX.Map
                     m_hIPJ.SetGXF(sGXF, sDatum, sMethod, sUnits, sLDatum);
                 }
 
-                IntPtr p = CGXNETCore.GetGeoGXHandle().pGetInternalGXXPointer(m_hIPJ.Handle);
+                IntPtr p = InternalUtils.pGetInternalGXXPointer(CGXNETCore.GetGeoGXHandle(), m_hIPJ.Handle);
                 using (ICoordinateSystem cs = Ixritra.Core.CoordinateSystem.Create(p, false))
                 {
                     this.coordinateSystemDisplayBox.SetValue(cs.ProjectionName);
@@ -525,7 +525,7 @@ namespace Ixritra.GX.Map
 
             if (hIPJ != null)
             {
-                IntPtr p = CGXNETCore.GetGeoGXHandle().pGetInternalGXXPointer(hIPJ.Handle);
+                IntPtr p = InternalUtils.pGetInternalGXXPointer(CGXNETCore.GetGeoGXHandle(), hIPJ.Handle);
                 using (ICoordinateSystem cs = Ixritra.Core.CoordinateSystem.Create(p, false))
                 {
                     this.coordinateSystemDisplayBox.SetValue(cs.ProjectionName);

@@ -23,7 +23,7 @@ namespace Ixritra.GX.Map
         private ButtonControl m_btnCancel;
         private FileEditControl m_fileEditControlDXF;
         private LabelControl m_labelControlDXF;
-        private INI ini;
+        private Ixritra.GX.Controls.INI ini;
         private Ixritra.GX.Controls.CheckBoxControl m_cbSurfaceFile;
         private Ixritra.GX.Controls.LabelControl m_lblSurfaceFile;
         private Ixritra.GX.Controls.FileEditControl m_SurfaceFile;
