@@ -10,7 +10,7 @@ namespace Ixritra.GX.CoordSysWizard
         {
             get
             {
-                return new Dictionary<string, int>
+                return new NamedCodes
                 {
                     { _n("Abidjan1987"), 4143 },
                     { _n("Adindan"), 4201 },
@@ -386,7 +386,7 @@ namespace Ixritra.GX.CoordSysWizard
         {
             get
             {
-                return new Dictionary<string, int>
+                return new NamedCodes
                 {
                     { _n("Abidjan1987UTM_29N"), 2043 },
                     { _n("Abidjan1987UTM_30N"), 2041 },
@@ -2477,6 +2477,12 @@ namespace Ixritra.GX.CoordSysWizard
                     { _n("Zanderij1972UTM_21N"), 31121 },
                 };
             }
+        }
+
+        /// <summary>Name-to-code list; the entries that stand without a name are left out (the list is keyed by name).</summary>
+        private class NamedCodes : Dictionary<string, int>
+        {
+            public new void Add(string name, int code) { if (name.Length > 0) base.Add(name, code); }
         }
 
         private static string _n(string stringToBeTranslated)
