@@ -1,7 +1,7 @@
 using Altova.Types;
 using Altova.Xml;
 using maptemplate;
-using MakeMapSheets;
+using static Ixritra.GX.MapTemplate.MakeMapSheets;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
