@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GeoEngine.Core.GXNet;
+using Ixritra.Bridging;
+using Xunit;
+
+namespace Ixritra.Tests.GeogxMaps
+{
+    /// <summary>
+    /// geogxnet's map, coordinate system, datum reprojection and ArcGIS GX commands (032) as the
+    /// desktop host runs them: a GX session in batch mode, the parameters set, GXNetBridge.RunGx.
+    /// Maps and projections are the stand-in's plain ones, so a command's result is what it checks,
+    /// writes back to its settings, or refuses. The GX session is one per process: run this area in
+    /// a test process of its own.
+    /// </summary>
+    public class MapCommandsTests : IDisposable
+    {
+        readonly string m_Dir;
+        readonly string m_OldDir;
+        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
+        readonly GXNetBridge m_Bridge = new GXNetBridge();
+
+        public MapCommandsTests()
+        {
+            m_OldDir = Environment.CurrentDirectory;
+            m_Dir = Path.Combine(Path.GetTempPath(), "geogxmaps-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_Dir);
+            Environment.CurrentDirectory = m_Dir;
+            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("GeogxMapsTests", "1.0", 0, 0, 0);
+            CSYS.iClearErrAP();
+            CSYS.SetInteractive(0);
+        }
+
+        public void Dispose()
+        {
+            m_Session.Dispose();
+            Environment.CurrentDirectory = m_OldDir;
+            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+        }
+
+        unsafe string RunGx(string entry, params string[] settings)
+        {
+            foreach (var s in settings)
+            {
+                var p = s.Split('.', '=');
+                CSYS.SetString(p[0], p[1], s.Substring(s.IndexOf('=') + 1));
+            }
+            bool bError = false;
+            CSYS.iClearErrAP();
+            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geogxnet.dll") + "(" + entry + ")", &bError);
+            var list = new List<string>();
+            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
+            {
+                string e = "";
+                CSYS.IGetErrorMessageAP(i, ref e);
+                list.Add(e);
+            }
+            Assert.Equal(bError, list.Count > 0);
+            return string.Join("; ", list);
+        }
+
+        [Fact]
+        public void Gemcom_ImportsIntoANewMap_AndRefusesWithoutInputFile()
+        {
+            Assert.Contains("A file name is required", RunGx("Ixritra.GX.Map.Gemcom;Run"));
+
+            File.WriteAllText("pit.bt2", "");
+            Assert.Equal("", RunGx("Ixritra.GX.Map.Gemcom;Run", "GEMCOM.INPUTFILE=pit.bt2", "GEMCOM.MAPNAME=pit.map", "GEMCOM.NEWMAP=1"));
+        }
+
+        [Fact]
+        public void CopyFrom_RunsOnItsSettings_AndDatumReprojectionReprojectsWithoutSources()
+        {
+            Assert.Equal("", RunGx("Ixritra.GX.CoordSysWizard.CopyFrom;Run"));
+            Assert.Equal(1, CSYS.iExistString("COORDSYS_COPYFROM", "ESRIPRJ"));
+
+            Assert.Equal("", RunGx("Ixritra.GX.DatumReprojection.DatumReprojection;bRunSHP"));
+        }
+
+        [Fact]
+        public void ArcGISCommands_StopAtTheLicenceCheck()
+        {
+            string error = RunGx("Ixritra.GX.ArcGIS.NewMXD;Run");
+            Assert.Contains("requires a licensed installation of the ArcGIS", error);
+            Assert.Contains("requires a licensed installation of the ArcGIS", RunGx("Ixritra.GX.ArcGIS.SaveMapAsMXD;Run"));
+        }
+
+        [Fact]
+        public void LayoutViewProperties_MustRunInteractively()
+        {
+            Assert.Contains("GX must be run interactively", RunGx("Ixritra.GX.MapLayout.MapLayout;MapLayoutViewProperties"));
+        }
+    }
+}
