@@ -12,7 +12,7 @@ namespace Ixritra.GX.Controls
     /// are refreshed by InitializeForm.
     /// </summary>
     [Translation("core", "GX/Controls")]
-    public class BaseWizard : TranslateForm
+    public partial class BaseWizard : BaseForm
     {
         private readonly List<INI> inis = new List<INI>();
         private readonly List<WizardPage> m_pages = new List<WizardPage>();
@@ -25,7 +25,9 @@ namespace Ixritra.GX.Controls
         private readonly ButtonControl m_btnCancel = new ButtonControl { Name = "m_btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel };
         private readonly FlowLayoutPanel m_buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
 
-        public BaseWizard()
+        public BaseWizard() : this(IntPtr.Zero) { }
+
+        public BaseWizard(IntPtr pGeo) : base(pGeo)
         {
             m_buttons.Controls.AddRange(new Control[] { m_btnCancel, m_btnFinish, m_btnNext, m_btnBack });
             Controls.Add(m_buttons);
@@ -95,7 +97,7 @@ namespace Ixritra.GX.Controls
         /// <summary>
         /// Refreshes the registered INI components' controls.
         /// </summary>
-        protected virtual void InitializeForm()
+        protected override void InitializeForm()
         {
             foreach (INI ini in inis)
                 ini.RefreshControls();

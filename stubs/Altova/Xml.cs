@@ -18,6 +18,10 @@ namespace Altova.Types
     {
         public string Value;
         public SchemaString(string value) { Value = value ?? ""; }
+        public static bool operator ==(SchemaString a, SchemaString b) { return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : !ReferenceEquals(b, null) && a.Value == b.Value; }
+        public static bool operator !=(SchemaString a, SchemaString b) { return !(a == b); }
+        public override bool Equals(object obj) { SchemaString s = obj as SchemaString; return s != null && s.Value == Value; }
+        public override int GetHashCode() { return Value.GetHashCode(); }
         public override string ToString() { return Value; }
         public string ToXmlText() { return Value; }
         public int IntValue() { return int.Parse(Value.Trim(), CultureInfo.InvariantCulture); }

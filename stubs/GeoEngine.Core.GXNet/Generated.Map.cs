@@ -113,6 +113,19 @@ namespace GeoEngine.Core.GXNet
         public const int BelowBarBodyLeftJustified = 3;
     }
 
+    /// <summary>Folders CSYS.IGetDirectory hands out (007's SYS_DIR_* values).</summary>
+    public static class Directories
+    {
+        public const int IXRITRA = 1;
+        public const int IXRITRA_USER = 2;
+    }
+
+    public static class FolderOption
+    {
+        public const int Workspace = 0;
+        public const int ProgramData = 1;
+    }
+
     public partial class CMXD
     {
         public static void CreateMetadata(string p0) {  }

@@ -61,6 +61,7 @@ namespace XPTable.Models
         public bool Editable { get; set; } = true;
         public bool Sortable { get; set; } = true;
         public ColumnAlignment Alignment { get; set; }
+        public string ToolTipText { get; set; } = "";
         internal abstract DataGridViewColumn CreateGridColumn();
     }
 
@@ -154,6 +155,7 @@ namespace XPTable.Models
             {
                 DataGridViewColumn gc = c.CreateGridColumn();
                 gc.HeaderText = c.Text;
+                gc.ToolTipText = c.ToolTipText;
                 gc.Width = c.Width;
                 gc.ReadOnly |= !c.Editable;
                 gc.SortMode = DataGridViewColumnSortMode.NotSortable;

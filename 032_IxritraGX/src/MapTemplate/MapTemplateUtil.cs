@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
+using Ixritra.GX.Controls.Helpers;
 namespace Ixritra.GX.MapTemplate
 {
     /// <summary>

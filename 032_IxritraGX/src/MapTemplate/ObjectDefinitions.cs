@@ -9,7 +9,7 @@ namespace Ixritra.GX.MapTemplate
     //  them in the GX.
     //
     [Translation("core", "GX/Map")]
-	public class ObjectDefinitions : Ixritra.GX.Controls.Helpers.TranslateClass
+	public partial class ObjectDefinitions : Ixritra.GX.Controls.Helpers.TranslateClass
 	{
 		private string[]					m_arrBaseList;
 		private string[]					m_arrBaseDescriptions;

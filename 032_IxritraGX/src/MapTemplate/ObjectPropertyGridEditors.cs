@@ -46,7 +46,7 @@ namespace Ixritra.GX.MapTemplate
             string strValueFull = "";
             CSYS.IAbsoluteFileName(strValue, ref strValueFull);
             string strLocalDir = "";
-            CSYS.IGetDirectory((int)Ixritra.GX.DotNetCore.GXNet.FolderOption.Workspace, ref strLocalDir);	//	be it now, maybe there is workspace where Dlls are
+            CSYS.IGetDirectory((int)FolderOption.Workspace, ref strLocalDir);	//	be it now, maybe there is workspace where Dlls are
             // The workspace is tested first, so a file under both folders gets its
             // workspace-relative form. The prefix test ignores case.
             if (string.Compare(strValueFull, 0, strLocalDir, 0, strLocalDir.Length, true) == 0)
@@ -54,7 +54,7 @@ namespace Ixritra.GX.MapTemplate
                 return strTemplatePre + strValueFull.Substring(strLocalDir.Length);
             }
             // strLocalDir is reused here and overwritten with the shared data folder.
-            CSYS.IGetDirectory((int)Ixritra.GX.DotNetCore.GXNet.FolderOption.ProgramData, ref strLocalDir);		//	maybe in resources diretory that is by default in dropdown.
+            CSYS.IGetDirectory((int)FolderOption.ProgramData, ref strLocalDir);		//	maybe in resources diretory that is by default in dropdown.
             if (string.Compare(strValueFull, 0, strLocalDir, 0, strLocalDir.Length, true) == 0)
             {
                 return strTemplatePre + strValueFull.Substring(strLocalDir.Length);

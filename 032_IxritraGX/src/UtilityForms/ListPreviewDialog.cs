@@ -18,16 +18,6 @@ namespace Ixritra.GX.UtilityForms
     [Translation ("core", "GX/Controls")]
     public class ListPreviewDialog : BaseForm 
     {
-        /// <summary>
-        /// Caller-supplied callbacks. Get builds a preview object for an item, Release disposes of
-        /// it, and Render draws it. The operation delegates decide and perform the optional button
-        /// actions.
-        /// </summary>
-        public delegate object GetItemObject(ListItem item);
-        public delegate void ReleaseItemObject(object item);
-        public delegate void RenderItemObject(object item, Graphics g, Rectangle rectGraphicsBounds);
-        public delegate bool GeneralOperationItemObject(object item);
-        public delegate bool AllowGeneralOperationItemObject(object item, string strOperationName);
 
         private GetItemObject m_GetItemObject;
         private ReleaseItemObject m_ReleaseItemObject;
