@@ -162,9 +162,24 @@ namespace Altova.Xml
             domNode.ReplaceChild(Adopt(name, node), old);
         }
 
+        /// <summary>Removes the child; a child that is not there is no error.</summary>
         protected void RemoveDomChildAt(string name, int index)
         {
-            domNode.RemoveChild(DomChildAt(name, index));
+            if (index < DomChildCount(name))
+                domNode.RemoveChild(DomChildAt(name, index));
+        }
+
+        /// <summary>Sets a child that stands once: the first one is replaced, or the child is appended.</summary>
+        protected void SetDomText(string name, ISchemaType value)
+        {
+            if (DomChildCount(name) > 0) ReplaceDomTextAt(name, value, 0);
+            else AppendDomText(name, value);
+        }
+
+        protected void SetDomNode(string name, Node node)
+        {
+            if (DomChildCount(name) > 0) ReplaceDomNodeAt(name, node, 0);
+            else AppendDomNode(name, node);
         }
 
         /// <summary>The node's element, renamed to the child name and owned by this document; the node then wraps it.</summary>

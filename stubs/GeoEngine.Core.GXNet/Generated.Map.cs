@@ -126,6 +126,31 @@ namespace GeoEngine.Core.GXNet
         public const int ProgramData = 1;
     }
 
+    /// <summary>
+    /// A map template document: the template file it was made from, worked on through a temporary
+    /// copy (map template files are plain XML here) that is written back on UpdateFromTmpCopy.
+    /// </summary>
+    public partial class CMAPTEMPLATE
+    {
+        private string m_strFile = "";
+
+        public static CMAPTEMPLATE Create(string p0, string p1, int p2)
+        {
+            return new CMAPTEMPLATE { m_strFile = p0 };
+        }
+
+        public void GetFileName(ref string p0) { p0 = m_strFile; }
+
+        public int GetTmpCopy(ref string p0)
+        {
+            p0 = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "maptemplate-" + Guid.NewGuid().ToString("N") + ".ixritra_maptemplate");
+            System.IO.File.Copy(m_strFile, p0);
+            return 0;
+        }
+
+        public void UpdateFromTmpCopy(string p0) { System.IO.File.Copy(p0, m_strFile, true); }
+    }
+
     public partial class CMXD
     {
         public static void CreateMetadata(string p0) {  }

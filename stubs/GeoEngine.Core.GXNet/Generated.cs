@@ -531,13 +531,9 @@ namespace GeoEngine.Core.GXNet
         public int Commit() { return 0; }
         public void CreateMap(string p0, string p1) {  }
         public int Discard() { return 0; }
-        public void GetFileName(ref string p0) { p0 = ""; }
-        public int GetTmpCopy(ref string p0) { p0 = ""; return 0; }
         public int Refresh() { return 0; }
         public int RenderPreview(IntPtr p0, object p1, object p2, object p3, object p4) { return 0; }
         public int RenderPreviewMapProduction(IntPtr p0, ref int p1, ref int p2, ref int p3, ref int p4) { return 0; }
-        public void UpdateFromTmpCopy(string p0) {  }
-        public static CMAPTEMPLATE Create(string p0, string p1, int p2) { return new CMAPTEMPLATE(); }
     }
 
     public partial class CMETA

@@ -20,34 +20,34 @@ namespace maptemplate
         public bool Hasbasegroups() { return DomChildCount("basegroups") > 0; }
         public basegroupsType GetbasegroupsAt(int index) { return new basegroupsType(DomChildAt("basegroups", index)); }
         public basegroupsType basegroups { get { return GetbasegroupsAt(0); } }
-        public void Addbasegroups(basegroupsType value) { AppendDomNode("basegroups", value); }
+        public void Addbasegroups(basegroupsType value) { SetDomNode("basegroups", value); }
         public basegroupsType Newbasegroups() { return new basegroupsType(NewDomElement("basegroups")); }
 
         public bool Hasbottommargin() { return DomChildCount("bottommargin") > 0; }
         public BaseLengthMeasure GetbottommarginAt(int index) { return new BaseLengthMeasure(DomTextAt("bottommargin", index)); }
         public BaseLengthMeasure bottommargin { get { return GetbottommarginAt(0); } }
-        public void Addbottommargin(BaseLengthMeasure value) { AppendDomText("bottommargin", value); }
+        public void Addbottommargin(BaseLengthMeasure value) { SetDomText("bottommargin", value); }
         public void Removebottommargin() { RemoveDomChildAt("bottommargin", 0); }
         public static string GetbottommarginDefault() { return "0"; }
 
         public bool Hasleftmargin() { return DomChildCount("leftmargin") > 0; }
         public BaseLengthMeasure GetleftmarginAt(int index) { return new BaseLengthMeasure(DomTextAt("leftmargin", index)); }
         public BaseLengthMeasure leftmargin { get { return GetleftmarginAt(0); } }
-        public void Addleftmargin(BaseLengthMeasure value) { AppendDomText("leftmargin", value); }
+        public void Addleftmargin(BaseLengthMeasure value) { SetDomText("leftmargin", value); }
         public void Removeleftmargin() { RemoveDomChildAt("leftmargin", 0); }
         public static string GetleftmarginDefault() { return "0"; }
 
         public bool Hasrightmargin() { return DomChildCount("rightmargin") > 0; }
         public BaseLengthMeasure GetrightmarginAt(int index) { return new BaseLengthMeasure(DomTextAt("rightmargin", index)); }
         public BaseLengthMeasure rightmargin { get { return GetrightmarginAt(0); } }
-        public void Addrightmargin(BaseLengthMeasure value) { AppendDomText("rightmargin", value); }
+        public void Addrightmargin(BaseLengthMeasure value) { SetDomText("rightmargin", value); }
         public void Removerightmargin() { RemoveDomChildAt("rightmargin", 0); }
         public static string GetrightmarginDefault() { return "0"; }
 
         public bool Hastopmargin() { return DomChildCount("topmargin") > 0; }
         public BaseLengthMeasure GettopmarginAt(int index) { return new BaseLengthMeasure(DomTextAt("topmargin", index)); }
         public BaseLengthMeasure topmargin { get { return GettopmarginAt(0); } }
-        public void Addtopmargin(BaseLengthMeasure value) { AppendDomText("topmargin", value); }
+        public void Addtopmargin(BaseLengthMeasure value) { SetDomText("topmargin", value); }
         public void Removetopmargin() { RemoveDomChildAt("topmargin", 0); }
         public static string GettopmarginDefault() { return "0"; }
 
@@ -55,36 +55,36 @@ namespace maptemplate
         public SchemaString GetdescriptionAt(int index) { return new SchemaString(DomTextAt("description", index)); }
         public SchemaString Getdescription() { return GetdescriptionAt(0); }
         public SchemaString description { get { return GetdescriptionAt(0); } }
-        public void Adddescription(SchemaString value) { AppendDomText("description", value); }
+        public void Adddescription(SchemaString value) { SetDomText("description", value); }
         public void ReplacedescriptionAt(SchemaString value, int index) { ReplaceDomTextAt("description", value, index); }
 
         public bool Hasfitview() { return DomChildCount("fitview") > 0; }
         public SchemaString GetfitviewAt(int index) { return new SchemaString(DomTextAt("fitview", index)); }
         public SchemaString fitview { get { return GetfitviewAt(0); } }
-        public void Addfitview(SchemaString value) { AppendDomText("fitview", value); }
+        public void Addfitview(SchemaString value) { SetDomText("fitview", value); }
         public void Removefitview() { RemoveDomChildAt("fitview", 0); }
 
         public bool Hasmedia() { return DomChildCount("media") > 0; }
         public SchemaString GetmediaAt(int index) { return new SchemaString(DomTextAt("media", index)); }
         public SchemaString media { get { return GetmediaAt(0); } }
-        public void Addmedia(SchemaString value) { AppendDomText("media", value); }
+        public void Addmedia(SchemaString value) { SetDomText("media", value); }
         public void Removemedia() { RemoveDomChildAt("media", 0); }
 
         public bool Hasorientation() { return DomChildCount("orientation") > 0; }
         public OrientationType GetorientationAt(int index) { return new OrientationType(DomTextAt("orientation", index)); }
         public OrientationType orientation { get { return GetorientationAt(0); } }
-        public void Addorientation(OrientationType value) { AppendDomText("orientation", value); }
+        public void Addorientation(OrientationType value) { SetDomText("orientation", value); }
         public void Removeorientation() { RemoveDomChildAt("orientation", 0); }
 
         public SchemaString GetunitsAt(int index) { return new SchemaString(DomTextAt("units", index)); }
         public SchemaString units { get { return GetunitsAt(0); } }
-        public void Addunits(SchemaString value) { AppendDomText("units", value); }
+        public void Addunits(SchemaString value) { SetDomText("units", value); }
 
         public bool Hasviews() { return DomChildCount("views") > 0; }
         public viewsType GetviewsAt(int index) { return new viewsType(DomChildAt("views", index)); }
         public viewsType Getviews() { return GetviewsAt(0); }
         public viewsType views { get { return GetviewsAt(0); } }
-        public void Addviews(viewsType value) { AppendDomNode("views", value); }
+        public void Addviews(viewsType value) { SetDomNode("views", value); }
         public void Removeviews() { RemoveDomChildAt("views", 0); }
         public viewsType Newviews() { return new viewsType(NewDomElement("views")); }
     }
@@ -131,35 +131,35 @@ namespace maptemplate
         public SchemaString GetnameAt(int index) { return new SchemaString(DomTextAt("name", index)); }
         public SchemaString Getname() { return GetnameAt(0); }
         public SchemaString name { get { return GetnameAt(0); } }
-        public void Addname(SchemaString value) { AppendDomText("name", value); }
+        public void Addname(SchemaString value) { SetDomText("name", value); }
         public void ReplacenameAt(SchemaString value, int index) { ReplaceDomTextAt("name", value, index); }
 
         public bool Hascoordinates() { return DomChildCount("coordinates") > 0; }
         public coordinatesType GetcoordinatesAt(int index) { return new coordinatesType(DomChildAt("coordinates", index)); }
         public coordinatesType Getcoordinates() { return GetcoordinatesAt(0); }
         public coordinatesType coordinates { get { return GetcoordinatesAt(0); } }
-        public void Addcoordinates(coordinatesType value) { AppendDomNode("coordinates", value); }
+        public void Addcoordinates(coordinatesType value) { SetDomNode("coordinates", value); }
         public void Removecoordinates() { RemoveDomChildAt("coordinates", 0); }
         public coordinatesType Newcoordinates() { return new coordinatesType(NewDomElement("coordinates")); }
 
         public bool Hasdatagroups() { return DomChildCount("datagroups") > 0; }
         public datagroupsType GetdatagroupsAt(int index) { return new datagroupsType(DomChildAt("datagroups", index)); }
         public datagroupsType datagroups { get { return GetdatagroupsAt(0); } }
-        public void Adddatagroups(datagroupsType value) { AppendDomNode("datagroups", value); }
+        public void Adddatagroups(datagroupsType value) { SetDomNode("datagroups", value); }
         public datagroupsType Newdatagroups() { return new datagroupsType(NewDomElement("datagroups")); }
 
         public ExtentRect GetinitialplacementAt(int index) { return new ExtentRect(DomChildAt("initialplacement", index)); }
         public ExtentRect initialplacement { get { return GetinitialplacementAt(0); } }
-        public void Addinitialplacement(ExtentRect value) { AppendDomNode("initialplacement", value); }
+        public void Addinitialplacement(ExtentRect value) { SetDomNode("initialplacement", value); }
         public ExtentRect Newinitialplacement() { return new ExtentRect(NewDomElement("initialplacement")); }
 
         public SchemaInt GetsequencenumberAt(int index) { return new SchemaInt(DomTextAt("sequencenumber", index)); }
-        public void Addsequencenumber(SchemaInt value) { AppendDomText("sequencenumber", value); }
+        public void Addsequencenumber(SchemaInt value) { SetDomText("sequencenumber", value); }
 
         public bool Hasconstraints() { return DomChildCount("constraints") > 0; }
         public ItemConstraints GetconstraintsAt(int index) { return new ItemConstraints(DomChildAt("constraints", index)); }
         public ItemConstraints constraints { get { return GetconstraintsAt(0); } }
-        public void Addconstraints(ItemConstraints value) { AppendDomNode("constraints", value); }
+        public void Addconstraints(ItemConstraints value) { SetDomNode("constraints", value); }
         public ItemConstraints Newconstraints() { return new ItemConstraints(NewDomElement("constraints")); }
     }
 
@@ -172,7 +172,7 @@ namespace maptemplate
         public bool Hasannodir() { return DomChildCount("annodir") > 0; }
         public YAnnotationDir GetannodirAt(int index) { return new YAnnotationDir(DomTextAt("annodir", index)); }
         public YAnnotationDir annodir { get { return GetannodirAt(0); } }
-        public void Addannodir(YAnnotationDir value) { AppendDomText("annodir", value); }
+        public void Addannodir(YAnnotationDir value) { SetDomText("annodir", value); }
         public void Removeannodir() { RemoveDomChildAt("annodir", 0); }
         public static string GetannodirDefault() { return ""; }
         public static string GetannodirAnnoDocumentation() { return "annodir: annodir"; }
@@ -180,7 +180,7 @@ namespace maptemplate
         public bool Hascompassanno() { return DomChildCount("compassanno") > 0; }
         public CompassToAnno GetcompassannoAt(int index) { return new CompassToAnno(DomTextAt("compassanno", index)); }
         public CompassToAnno compassanno { get { return GetcompassannoAt(0); } }
-        public void Addcompassanno(CompassToAnno value) { AppendDomText("compassanno", value); }
+        public void Addcompassanno(CompassToAnno value) { SetDomText("compassanno", value); }
         public void Removecompassanno() { RemoveDomChildAt("compassanno", 0); }
         public static string GetcompassannoDefault() { return ""; }
         public static string GetcompassannoAnnoDocumentation() { return "compassanno: compassanno"; }
@@ -188,7 +188,7 @@ namespace maptemplate
         public bool Hasdatamargin() { return DomChildCount("datamargin") > 0; }
         public BaseLengthMeasure GetdatamarginAt(int index) { return new BaseLengthMeasure(DomTextAt("datamargin", index)); }
         public BaseLengthMeasure datamargin { get { return GetdatamarginAt(0); } }
-        public void Adddatamargin(BaseLengthMeasure value) { AppendDomText("datamargin", value); }
+        public void Adddatamargin(BaseLengthMeasure value) { SetDomText("datamargin", value); }
         public void Removedatamargin() { RemoveDomChildAt("datamargin", 0); }
         public static string GetdatamarginDefault() { return "0"; }
         public static string GetdatamarginAnnoDocumentation() { return "datamargin: datamargin"; }
@@ -196,7 +196,7 @@ namespace maptemplate
         public bool Haslatinc() { return DomChildCount("latinc") > 0; }
         public SchemaDouble GetlatincAt(int index) { return new SchemaDouble(DomTextAt("latinc", index)); }
         public SchemaDouble latinc { get { return GetlatincAt(0); } }
-        public void Addlatinc(SchemaDouble value) { AppendDomText("latinc", value); }
+        public void Addlatinc(SchemaDouble value) { SetDomText("latinc", value); }
         public void Removelatinc() { RemoveDomChildAt("latinc", 0); }
         public static string GetlatincDefault() { return ""; }
         public static string GetlatincAnnoDocumentation() { return "latinc: latinc"; }
@@ -204,7 +204,7 @@ namespace maptemplate
         public bool Hasloninc() { return DomChildCount("loninc") > 0; }
         public SchemaDouble GetlonincAt(int index) { return new SchemaDouble(DomTextAt("loninc", index)); }
         public SchemaDouble loninc { get { return GetlonincAt(0); } }
-        public void Addloninc(SchemaDouble value) { AppendDomText("loninc", value); }
+        public void Addloninc(SchemaDouble value) { SetDomText("loninc", value); }
         public void Removeloninc() { RemoveDomChildAt("loninc", 0); }
         public static string GetlonincDefault() { return ""; }
         public static string GetlonincAnnoDocumentation() { return "loninc: loninc"; }
@@ -212,7 +212,7 @@ namespace maptemplate
         public bool Haslatloncoordinates() { return DomChildCount("latloncoordinates") > 0; }
         public latloncoordinatesType GetlatloncoordinatesAt(int index) { return new latloncoordinatesType(DomChildAt("latloncoordinates", index)); }
         public latloncoordinatesType latloncoordinates { get { return GetlatloncoordinatesAt(0); } }
-        public void Addlatloncoordinates(latloncoordinatesType value) { AppendDomNode("latloncoordinates", value); }
+        public void Addlatloncoordinates(latloncoordinatesType value) { SetDomNode("latloncoordinates", value); }
         public void ReplacelatloncoordinatesAt(latloncoordinatesType value, int index) { ReplaceDomNodeAt("latloncoordinates", value, index); }
         public void Removelatloncoordinates() { RemoveDomChildAt("latloncoordinates", 0); }
         public latloncoordinatesType Newlatloncoordinates() { return new latloncoordinatesType(NewDomElement("latloncoordinates")); }
@@ -220,7 +220,7 @@ namespace maptemplate
         public bool Haslatlonlinecolour() { return DomChildCount("latlonlinecolour") > 0; }
         public SchemaString GetlatlonlinecolourAt(int index) { return new SchemaString(DomTextAt("latlonlinecolour", index)); }
         public SchemaString latlonlinecolour { get { return GetlatlonlinecolourAt(0); } }
-        public void Addlatlonlinecolour(SchemaString value) { AppendDomText("latlonlinecolour", value); }
+        public void Addlatlonlinecolour(SchemaString value) { SetDomText("latlonlinecolour", value); }
         public void Removelatlonlinecolour() { RemoveDomChildAt("latlonlinecolour", 0); }
         public static string GetlatlonlinecolourDefault() { return ""; }
         public static string GetlatlonlinecolourAnnoDocumentation() { return "latlonlinecolour: latlonlinecolour"; }
@@ -228,7 +228,7 @@ namespace maptemplate
         public bool Haslinecolour() { return DomChildCount("linecolour") > 0; }
         public SchemaString GetlinecolourAt(int index) { return new SchemaString(DomTextAt("linecolour", index)); }
         public SchemaString linecolour { get { return GetlinecolourAt(0); } }
-        public void Addlinecolour(SchemaString value) { AppendDomText("linecolour", value); }
+        public void Addlinecolour(SchemaString value) { SetDomText("linecolour", value); }
         public void Removelinecolour() { RemoveDomChildAt("linecolour", 0); }
         public static string GetlinecolourDefault() { return ""; }
         public static string GetlinecolourAnnoDocumentation() { return "linecolour: linecolour"; }
@@ -236,7 +236,7 @@ namespace maptemplate
         public bool Hasplotdir() { return DomChildCount("plotdir") > 0; }
         public PositivePlotDirection GetplotdirAt(int index) { return new PositivePlotDirection(DomTextAt("plotdir", index)); }
         public PositivePlotDirection plotdir { get { return GetplotdirAt(0); } }
-        public void Addplotdir(PositivePlotDirection value) { AppendDomText("plotdir", value); }
+        public void Addplotdir(PositivePlotDirection value) { SetDomText("plotdir", value); }
         public void Removeplotdir() { RemoveDomChildAt("plotdir", 0); }
         public static string GetplotdirDefault() { return ""; }
         public static string GetplotdirAnnoDocumentation() { return "plotdir: plotdir"; }
@@ -244,7 +244,7 @@ namespace maptemplate
         public bool Hasrefangle() { return DomChildCount("refangle") > 0; }
         public SchemaDouble GetrefangleAt(int index) { return new SchemaDouble(DomTextAt("refangle", index)); }
         public SchemaDouble refangle { get { return GetrefangleAt(0); } }
-        public void Addrefangle(SchemaDouble value) { AppendDomText("refangle", value); }
+        public void Addrefangle(SchemaDouble value) { SetDomText("refangle", value); }
         public void Removerefangle() { RemoveDomChildAt("refangle", 0); }
         public static string GetrefangleDefault() { return ""; }
         public static string GetrefangleAnnoDocumentation() { return "refangle: refangle"; }
@@ -252,7 +252,7 @@ namespace maptemplate
         public bool Hasrefgrid() { return DomChildCount("refgrid") > 0; }
         public RefGridLineType GetrefgridAt(int index) { return new RefGridLineType(DomTextAt("refgrid", index)); }
         public RefGridLineType refgrid { get { return GetrefgridAt(0); } }
-        public void Addrefgrid(RefGridLineType value) { AppendDomText("refgrid", value); }
+        public void Addrefgrid(RefGridLineType value) { SetDomText("refgrid", value); }
         public void Removerefgrid() { RemoveDomChildAt("refgrid", 0); }
         public static string GetrefgridDefault() { return ""; }
         public static string GetrefgridAnnoDocumentation() { return "refgrid: refgrid"; }
@@ -260,7 +260,7 @@ namespace maptemplate
         public bool Hasrefgridlatlon() { return DomChildCount("refgridlatlon") > 0; }
         public RefGridLineType GetrefgridlatlonAt(int index) { return new RefGridLineType(DomTextAt("refgridlatlon", index)); }
         public RefGridLineType refgridlatlon { get { return GetrefgridlatlonAt(0); } }
-        public void Addrefgridlatlon(RefGridLineType value) { AppendDomText("refgridlatlon", value); }
+        public void Addrefgridlatlon(RefGridLineType value) { SetDomText("refgridlatlon", value); }
         public void Removerefgridlatlon() { RemoveDomChildAt("refgridlatlon", 0); }
         public static string GetrefgridlatlonDefault() { return ""; }
         public static string GetrefgridlatlonAnnoDocumentation() { return "refgridlatlon: refgridlatlon"; }
@@ -268,7 +268,7 @@ namespace maptemplate
         public bool Hasrefgridspace() { return DomChildCount("refgridspace") > 0; }
         public SchemaDouble GetrefgridspaceAt(int index) { return new SchemaDouble(DomTextAt("refgridspace", index)); }
         public SchemaDouble refgridspace { get { return GetrefgridspaceAt(0); } }
-        public void Addrefgridspace(SchemaDouble value) { AppendDomText("refgridspace", value); }
+        public void Addrefgridspace(SchemaDouble value) { SetDomText("refgridspace", value); }
         public void Removerefgridspace() { RemoveDomChildAt("refgridspace", 0); }
         public static string GetrefgridspaceDefault() { return ""; }
         public static string GetrefgridspaceAnnoDocumentation() { return "refgridspace: refgridspace"; }
@@ -277,13 +277,13 @@ namespace maptemplate
         public SchemaDouble GetscaleAt(int index) { return new SchemaDouble(DomTextAt("scale", index)); }
         public SchemaDouble Getscale() { return GetscaleAt(0); }
         public SchemaDouble scale { get { return GetscaleAt(0); } }
-        public void Addscale(SchemaDouble value) { AppendDomText("scale", value); }
+        public void Addscale(SchemaDouble value) { SetDomText("scale", value); }
         public void Removescale() { RemoveDomChildAt("scale", 0); }
 
         public bool Hasxycoordinates() { return DomChildCount("xycoordinates") > 0; }
         public xycoordinatesType GetxycoordinatesAt(int index) { return new xycoordinatesType(DomChildAt("xycoordinates", index)); }
         public xycoordinatesType xycoordinates { get { return GetxycoordinatesAt(0); } }
-        public void Addxycoordinates(xycoordinatesType value) { AppendDomNode("xycoordinates", value); }
+        public void Addxycoordinates(xycoordinatesType value) { SetDomNode("xycoordinates", value); }
         public void ReplacexycoordinatesAt(xycoordinatesType value, int index) { ReplaceDomNodeAt("xycoordinates", value, index); }
         public void Removexycoordinates() { RemoveDomChildAt("xycoordinates", 0); }
         public xycoordinatesType Newxycoordinates() { return new xycoordinatesType(NewDomElement("xycoordinates")); }
@@ -297,24 +297,24 @@ namespace maptemplate
 
         public SchemaDouble GetminxAt(int index) { return new SchemaDouble(DomTextAt("minx", index)); }
         public SchemaDouble minx { get { return GetminxAt(0); } }
-        public void Addminx(SchemaDouble value) { AppendDomText("minx", value); }
+        public void Addminx(SchemaDouble value) { SetDomText("minx", value); }
 
         public SchemaDouble GetmaxxAt(int index) { return new SchemaDouble(DomTextAt("maxx", index)); }
         public SchemaDouble maxx { get { return GetmaxxAt(0); } }
-        public void Addmaxx(SchemaDouble value) { AppendDomText("maxx", value); }
+        public void Addmaxx(SchemaDouble value) { SetDomText("maxx", value); }
 
         public SchemaDouble GetminyAt(int index) { return new SchemaDouble(DomTextAt("miny", index)); }
         public SchemaDouble miny { get { return GetminyAt(0); } }
-        public void Addminy(SchemaDouble value) { AppendDomText("miny", value); }
+        public void Addminy(SchemaDouble value) { SetDomText("miny", value); }
 
         public SchemaDouble GetmaxyAt(int index) { return new SchemaDouble(DomTextAt("maxy", index)); }
         public SchemaDouble maxy { get { return GetmaxyAt(0); } }
-        public void Addmaxy(SchemaDouble value) { AppendDomText("maxy", value); }
+        public void Addmaxy(SchemaDouble value) { SetDomText("maxy", value); }
 
         public bool Hasprojection() { return DomChildCount("projection") > 0; }
         public projectionType GetprojectionAt(int index) { return new projectionType(DomChildAt("projection", index)); }
         public projectionType projection { get { return GetprojectionAt(0); } }
-        public void Addprojection(projectionType value) { AppendDomNode("projection", value); }
+        public void Addprojection(projectionType value) { SetDomNode("projection", value); }
         public void Removeprojection() { RemoveDomChildAt("projection", 0); }
         public projectionType Newprojection() { return new projectionType(NewDomElement("projection")); }
     }
@@ -327,31 +327,31 @@ namespace maptemplate
 
         public SchemaDouble GetminlonAt(int index) { return new SchemaDouble(DomTextAt("minlon", index)); }
         public SchemaDouble minlon { get { return GetminlonAt(0); } }
-        public void Addminlon(SchemaDouble value) { AppendDomText("minlon", value); }
+        public void Addminlon(SchemaDouble value) { SetDomText("minlon", value); }
 
         public SchemaDouble GetmaxlonAt(int index) { return new SchemaDouble(DomTextAt("maxlon", index)); }
         public SchemaDouble maxlon { get { return GetmaxlonAt(0); } }
-        public void Addmaxlon(SchemaDouble value) { AppendDomText("maxlon", value); }
+        public void Addmaxlon(SchemaDouble value) { SetDomText("maxlon", value); }
 
         public SchemaDouble GetminlatAt(int index) { return new SchemaDouble(DomTextAt("minlat", index)); }
         public SchemaDouble minlat { get { return GetminlatAt(0); } }
-        public void Addminlat(SchemaDouble value) { AppendDomText("minlat", value); }
+        public void Addminlat(SchemaDouble value) { SetDomText("minlat", value); }
 
         public SchemaDouble GetmaxlatAt(int index) { return new SchemaDouble(DomTextAt("maxlat", index)); }
         public SchemaDouble maxlat { get { return GetmaxlatAt(0); } }
-        public void Addmaxlat(SchemaDouble value) { AppendDomText("maxlat", value); }
+        public void Addmaxlat(SchemaDouble value) { SetDomText("maxlat", value); }
 
         public bool Hasprojection() { return DomChildCount("projection") > 0; }
         public projectionType GetprojectionAt(int index) { return new projectionType(DomChildAt("projection", index)); }
         public projectionType projection { get { return GetprojectionAt(0); } }
-        public void Addprojection(projectionType value) { AppendDomNode("projection", value); }
+        public void Addprojection(projectionType value) { SetDomNode("projection", value); }
         public void Removeprojection() { RemoveDomChildAt("projection", 0); }
         public projectionType Newprojection() { return new projectionType(NewDomElement("projection")); }
 
         public bool Hasrotate() { return DomChildCount("rotate") > 0; }
         public SchemaBoolean GetrotateAt(int index) { return new SchemaBoolean(DomTextAt("rotate", index)); }
         public SchemaBoolean rotate { get { return GetrotateAt(0); } }
-        public void Addrotate(SchemaBoolean value) { AppendDomText("rotate", value); }
+        public void Addrotate(SchemaBoolean value) { SetDomText("rotate", value); }
     }
 
     public class projectionType : Altova.Xml.Node
@@ -363,24 +363,24 @@ namespace maptemplate
         public SchemaString GetnameAt(int index) { return new SchemaString(DomTextAt("name", index)); }
         public SchemaString Getname() { return GetnameAt(0); }
         public SchemaString name { get { return GetnameAt(0); } }
-        public void Addname(SchemaString value) { AppendDomText("name", value); }
+        public void Addname(SchemaString value) { SetDomText("name", value); }
         public void ReplacenameAt(SchemaString value, int index) { ReplaceDomTextAt("name", value, index); }
 
         public SchemaString GetdatumAt(int index) { return new SchemaString(DomTextAt("datum", index)); }
         public SchemaString datum { get { return GetdatumAt(0); } }
-        public void Adddatum(SchemaString value) { AppendDomText("datum", value); }
+        public void Adddatum(SchemaString value) { SetDomText("datum", value); }
 
         public SchemaString GetmethodAt(int index) { return new SchemaString(DomTextAt("method", index)); }
         public SchemaString method { get { return GetmethodAt(0); } }
-        public void Addmethod(SchemaString value) { AppendDomText("method", value); }
+        public void Addmethod(SchemaString value) { SetDomText("method", value); }
 
         public SchemaString GetunitsAt(int index) { return new SchemaString(DomTextAt("units", index)); }
         public SchemaString units { get { return GetunitsAt(0); } }
-        public void Addunits(SchemaString value) { AppendDomText("units", value); }
+        public void Addunits(SchemaString value) { SetDomText("units", value); }
 
         public SchemaString GetlocaldatumAt(int index) { return new SchemaString(DomTextAt("localdatum", index)); }
         public SchemaString localdatum { get { return GetlocaldatumAt(0); } }
-        public void Addlocaldatum(SchemaString value) { AppendDomText("localdatum", value); }
+        public void Addlocaldatum(SchemaString value) { SetDomText("localdatum", value); }
     }
 
     public class parametersType : Altova.Xml.Node
@@ -406,12 +406,12 @@ namespace maptemplate
         public SchemaString GetnameAt(int index) { return new SchemaString(DomTextAt("name", index)); }
         public SchemaString Getname() { return GetnameAt(0); }
         public SchemaString name { get { return GetnameAt(0); } }
-        public void Addname(SchemaString value) { AppendDomText("name", value); }
+        public void Addname(SchemaString value) { SetDomText("name", value); }
         public void ReplacenameAt(SchemaString value, int index) { ReplaceDomTextAt("name", value, index); }
 
         public SchemaString Getvalue2At(int index) { return new SchemaString(DomTextAt("value2", index)); }
         public SchemaString value2 { get { return Getvalue2At(0); } }
-        public void Addvalue2(SchemaString value) { AppendDomText("value2", value); }
+        public void Addvalue2(SchemaString value) { SetDomText("value2", value); }
         public void Replacevalue2At(SchemaString value, int index) { ReplaceDomTextAt("value2", value, index); }
     }
 
@@ -439,32 +439,32 @@ namespace maptemplate
         public SchemaString GetnameAt(int index) { return new SchemaString(DomTextAt("name", index)); }
         public SchemaString Getname() { return GetnameAt(0); }
         public SchemaString name { get { return GetnameAt(0); } }
-        public void Addname(SchemaString value) { AppendDomText("name", value); }
+        public void Addname(SchemaString value) { SetDomText("name", value); }
         public void ReplacenameAt(SchemaString value, int index) { ReplaceDomTextAt("name", value, index); }
 
         public SchemaString GetdefinitionAt(int index) { return new SchemaString(DomTextAt("definition", index)); }
         public SchemaString definition { get { return GetdefinitionAt(0); } }
-        public void Adddefinition(SchemaString value) { AppendDomText("definition", value); }
+        public void Adddefinition(SchemaString value) { SetDomText("definition", value); }
 
         public ExtentRect GetinitialplacementAt(int index) { return new ExtentRect(DomChildAt("initialplacement", index)); }
         public ExtentRect initialplacement { get { return GetinitialplacementAt(0); } }
-        public void Addinitialplacement(ExtentRect value) { AppendDomNode("initialplacement", value); }
+        public void Addinitialplacement(ExtentRect value) { SetDomNode("initialplacement", value); }
         public ExtentRect Newinitialplacement() { return new ExtentRect(NewDomElement("initialplacement")); }
 
         public bool Hasparameters() { return DomChildCount("parameters") > 0; }
         public parametersType GetparametersAt(int index) { return new parametersType(DomChildAt("parameters", index)); }
         public parametersType parameters { get { return GetparametersAt(0); } }
-        public void Addparameters(parametersType value) { AppendDomNode("parameters", value); }
+        public void Addparameters(parametersType value) { SetDomNode("parameters", value); }
         public void ReplaceparametersAt(parametersType value, int index) { ReplaceDomNodeAt("parameters", value, index); }
         public parametersType Newparameters() { return new parametersType(NewDomElement("parameters")); }
 
         public SchemaInt GetsequencenumberAt(int index) { return new SchemaInt(DomTextAt("sequencenumber", index)); }
-        public void Addsequencenumber(SchemaInt value) { AppendDomText("sequencenumber", value); }
+        public void Addsequencenumber(SchemaInt value) { SetDomText("sequencenumber", value); }
 
         public bool Hasconstraints() { return DomChildCount("constraints") > 0; }
         public ItemConstraints GetconstraintsAt(int index) { return new ItemConstraints(DomChildAt("constraints", index)); }
         public ItemConstraints constraints { get { return GetconstraintsAt(0); } }
-        public void Addconstraints(ItemConstraints value) { AppendDomNode("constraints", value); }
+        public void Addconstraints(ItemConstraints value) { SetDomNode("constraints", value); }
         public ItemConstraints Newconstraints() { return new ItemConstraints(NewDomElement("constraints")); }
     }
 
@@ -491,22 +491,22 @@ namespace maptemplate
         public SchemaString GetnameAt(int index) { return new SchemaString(DomTextAt("name", index)); }
         public SchemaString Getname() { return GetnameAt(0); }
         public SchemaString name { get { return GetnameAt(0); } }
-        public void Addname(SchemaString value) { AppendDomText("name", value); }
+        public void Addname(SchemaString value) { SetDomText("name", value); }
         public void ReplacenameAt(SchemaString value, int index) { ReplaceDomTextAt("name", value, index); }
 
         public SchemaString GetdefinitionAt(int index) { return new SchemaString(DomTextAt("definition", index)); }
         public SchemaString definition { get { return GetdefinitionAt(0); } }
-        public void Adddefinition(SchemaString value) { AppendDomText("definition", value); }
+        public void Adddefinition(SchemaString value) { SetDomText("definition", value); }
 
         public bool Hasparameters() { return DomChildCount("parameters") > 0; }
         public parametersType GetparametersAt(int index) { return new parametersType(DomChildAt("parameters", index)); }
         public parametersType parameters { get { return GetparametersAt(0); } }
-        public void Addparameters(parametersType value) { AppendDomNode("parameters", value); }
+        public void Addparameters(parametersType value) { SetDomNode("parameters", value); }
         public void ReplaceparametersAt(parametersType value, int index) { ReplaceDomNodeAt("parameters", value, index); }
         public parametersType Newparameters() { return new parametersType(NewDomElement("parameters")); }
 
         public SchemaInt GetsequencenumberAt(int index) { return new SchemaInt(DomTextAt("sequencenumber", index)); }
-        public void Addsequencenumber(SchemaInt value) { AppendDomText("sequencenumber", value); }
+        public void Addsequencenumber(SchemaInt value) { SetDomText("sequencenumber", value); }
     }
 
     public class definitionType : Altova.Xml.Node
@@ -518,7 +518,7 @@ namespace maptemplate
         public SchemaString GetnameAt(int index) { return new SchemaString(DomTextAt("name", index)); }
         public SchemaString Getname() { return GetnameAt(0); }
         public SchemaString name { get { return GetnameAt(0); } }
-        public void Addname(SchemaString value) { AppendDomText("name", value); }
+        public void Addname(SchemaString value) { SetDomText("name", value); }
         public void ReplacenameAt(SchemaString value, int index) { ReplaceDomTextAt("name", value, index); }
 
         public bool Hasproperties() { return DomChildCount("properties") > 0; }
@@ -530,7 +530,7 @@ namespace maptemplate
         public SchemaString GetdescriptionAt(int index) { return new SchemaString(DomTextAt("description", index)); }
         public SchemaString Getdescription() { return GetdescriptionAt(0); }
         public SchemaString description { get { return GetdescriptionAt(0); } }
-        public void Adddescription(SchemaString value) { AppendDomText("description", value); }
+        public void Adddescription(SchemaString value) { SetDomText("description", value); }
         public void ReplacedescriptionAt(SchemaString value, int index) { ReplaceDomTextAt("description", value, index); }
     }
 
@@ -554,7 +554,7 @@ namespace maptemplate
         public SchemaString GetnameAt(int index) { return new SchemaString(DomTextAt("name", index)); }
         public SchemaString Getname() { return GetnameAt(0); }
         public SchemaString name { get { return GetnameAt(0); } }
-        public void Addname(SchemaString value) { AppendDomText("name", value); }
+        public void Addname(SchemaString value) { SetDomText("name", value); }
         public void ReplacenameAt(SchemaString value, int index) { ReplaceDomTextAt("name", value, index); }
 
         public SchemaString GetdefaultvalueAt(int index) { return new SchemaString(DomTextAt("defaultvalue", index)); }
@@ -564,7 +564,7 @@ namespace maptemplate
         public SchemaString GetdescriptionAt(int index) { return new SchemaString(DomTextAt("description", index)); }
         public SchemaString Getdescription() { return GetdescriptionAt(0); }
         public SchemaString description { get { return GetdescriptionAt(0); } }
-        public void Adddescription(SchemaString value) { AppendDomText("description", value); }
+        public void Adddescription(SchemaString value) { SetDomText("description", value); }
         public void ReplacedescriptionAt(SchemaString value, int index) { ReplaceDomTextAt("description", value, index); }
 
         public SchemaString GetdisplaystringAt(int index) { return new SchemaString(DomTextAt("displaystring", index)); }
@@ -597,7 +597,7 @@ namespace maptemplate
         public SchemaString GetnameAt(int index) { return new SchemaString(DomTextAt("name", index)); }
         public SchemaString Getname() { return GetnameAt(0); }
         public SchemaString name { get { return GetnameAt(0); } }
-        public void Addname(SchemaString value) { AppendDomText("name", value); }
+        public void Addname(SchemaString value) { SetDomText("name", value); }
         public void ReplacenameAt(SchemaString value, int index) { ReplaceDomTextAt("name", value, index); }
 
         public int enumerationCount { get { return DomChildCount("enumeration"); } }
@@ -614,7 +614,7 @@ namespace maptemplate
         public SchemaString GetnameAt(int index) { return new SchemaString(DomTextAt("name", index)); }
         public SchemaString Getname() { return GetnameAt(0); }
         public SchemaString name { get { return GetnameAt(0); } }
-        public void Addname(SchemaString value) { AppendDomText("name", value); }
+        public void Addname(SchemaString value) { SetDomText("name", value); }
         public void ReplacenameAt(SchemaString value, int index) { ReplaceDomTextAt("name", value, index); }
 
         public SchemaString GetdisplaystringAt(int index) { return new SchemaString(DomTextAt("displaystring", index)); }
@@ -629,19 +629,19 @@ namespace maptemplate
 
         public SchemaDouble GetminxAt(int index) { return new SchemaDouble(DomTextAt("minx", index)); }
         public SchemaDouble minx { get { return GetminxAt(0); } }
-        public void Addminx(SchemaDouble value) { AppendDomText("minx", value); }
+        public void Addminx(SchemaDouble value) { SetDomText("minx", value); }
 
         public SchemaDouble GetmaxxAt(int index) { return new SchemaDouble(DomTextAt("maxx", index)); }
         public SchemaDouble maxx { get { return GetmaxxAt(0); } }
-        public void Addmaxx(SchemaDouble value) { AppendDomText("maxx", value); }
+        public void Addmaxx(SchemaDouble value) { SetDomText("maxx", value); }
 
         public SchemaDouble GetminyAt(int index) { return new SchemaDouble(DomTextAt("miny", index)); }
         public SchemaDouble miny { get { return GetminyAt(0); } }
-        public void Addminy(SchemaDouble value) { AppendDomText("miny", value); }
+        public void Addminy(SchemaDouble value) { SetDomText("miny", value); }
 
         public SchemaDouble GetmaxyAt(int index) { return new SchemaDouble(DomTextAt("maxy", index)); }
         public SchemaDouble maxy { get { return GetmaxyAt(0); } }
-        public void Addmaxy(SchemaDouble value) { AppendDomText("maxy", value); }
+        public void Addmaxy(SchemaDouble value) { SetDomText("maxy", value); }
     }
 
     public class ItemConstraints : Altova.Xml.Node
@@ -653,25 +653,25 @@ namespace maptemplate
         public bool Hasmovex() { return DomChildCount("movex") > 0; }
         public MoveConstraint GetmovexAt(int index) { return new MoveConstraint(DomChildAt("movex", index)); }
         public MoveConstraint movex { get { return GetmovexAt(0); } }
-        public void Addmovex(MoveConstraint value) { AppendDomNode("movex", value); }
+        public void Addmovex(MoveConstraint value) { SetDomNode("movex", value); }
         public MoveConstraint Newmovex() { return new MoveConstraint(NewDomElement("movex")); }
 
         public bool Hasmovey() { return DomChildCount("movey") > 0; }
         public MoveConstraint GetmoveyAt(int index) { return new MoveConstraint(DomChildAt("movey", index)); }
         public MoveConstraint movey { get { return GetmoveyAt(0); } }
-        public void Addmovey(MoveConstraint value) { AppendDomNode("movey", value); }
+        public void Addmovey(MoveConstraint value) { SetDomNode("movey", value); }
         public MoveConstraint Newmovey() { return new MoveConstraint(NewDomElement("movey")); }
 
         public bool Hassizex() { return DomChildCount("sizex") > 0; }
         public SizeConstraint GetsizexAt(int index) { return new SizeConstraint(DomChildAt("sizex", index)); }
         public SizeConstraint sizex { get { return GetsizexAt(0); } }
-        public void Addsizex(SizeConstraint value) { AppendDomNode("sizex", value); }
+        public void Addsizex(SizeConstraint value) { SetDomNode("sizex", value); }
         public SizeConstraint Newsizex() { return new SizeConstraint(NewDomElement("sizex")); }
 
         public bool Hassizey() { return DomChildCount("sizey") > 0; }
         public SizeConstraint GetsizeyAt(int index) { return new SizeConstraint(DomChildAt("sizey", index)); }
         public SizeConstraint sizey { get { return GetsizeyAt(0); } }
-        public void Addsizey(SizeConstraint value) { AppendDomNode("sizey", value); }
+        public void Addsizey(SizeConstraint value) { SetDomNode("sizey", value); }
         public SizeConstraint Newsizey() { return new SizeConstraint(NewDomElement("sizey")); }
     }
 
@@ -683,15 +683,15 @@ namespace maptemplate
 
         public SchemaString GetfromAt(int index) { return new SchemaString(DomTextAt("from", index)); }
         public SchemaString from { get { return GetfromAt(0); } }
-        public void Addfrom(SchemaString value) { AppendDomText("from", value); }
+        public void Addfrom(SchemaString value) { SetDomText("from", value); }
 
         public SchemaString GettoAt(int index) { return new SchemaString(DomTextAt("to", index)); }
         public SchemaString to { get { return GettoAt(0); } }
-        public void Addto(SchemaString value) { AppendDomText("to", value); }
+        public void Addto(SchemaString value) { SetDomText("to", value); }
 
         public SchemaDouble GetoffsetAt(int index) { return new SchemaDouble(DomTextAt("offset", index)); }
         public SchemaDouble offset { get { return GetoffsetAt(0); } }
-        public void Addoffset(SchemaDouble value) { AppendDomText("offset", value); }
+        public void Addoffset(SchemaDouble value) { SetDomText("offset", value); }
 
         public bool Hasitem() { return DomChildCount("item") > 0; }
         public SchemaString GetitemAt(int index) { return new SchemaString(DomTextAt("item", index)); }
@@ -709,7 +709,7 @@ namespace maptemplate
         public SchemaDouble GetscaleAt(int index) { return new SchemaDouble(DomTextAt("scale", index)); }
         public SchemaDouble Getscale() { return GetscaleAt(0); }
         public SchemaDouble scale { get { return GetscaleAt(0); } }
-        public void Addscale(SchemaDouble value) { AppendDomText("scale", value); }
+        public void Addscale(SchemaDouble value) { SetDomText("scale", value); }
         public void Removescale() { RemoveDomChildAt("scale", 0); }
 
         public bool Hasitem() { return DomChildCount("item") > 0; }
