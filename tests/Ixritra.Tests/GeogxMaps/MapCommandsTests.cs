@@ -8,7 +8,7 @@ using Xunit;
 namespace Ixritra.Tests.GeogxMaps
 {
     /// <summary>
-    /// geogxnet's map, coordinate system, datum reprojection and ArcGIS GX commands (032) as the
+    /// geogxnet's map, map template, coordinate system, datum reprojection and ArcGIS GX commands (032) as the
     /// desktop host runs them: a GX session in batch mode, the parameters set, GXNetBridge.RunGx.
     /// Maps and projections are the stand-in's plain ones, so a command's result is what it checks,
     /// writes back to its settings, or refuses. The GX session is one per process: run this area in
@@ -84,6 +84,30 @@ namespace Ixritra.Tests.GeogxMaps
             string error = RunGx("Ixritra.GX.ArcGIS.NewMXD;Run");
             Assert.Contains("requires a licensed installation of the ArcGIS", error);
             Assert.Contains("requires a licensed installation of the ArcGIS", RunGx("Ixritra.GX.ArcGIS.SaveMapAsMXD;Run"));
+        }
+
+        [Fact]
+        public void NewMapFromLibrary_BuildsFromATemplateWithCoordinates_AndRefusesOneWithout()
+        {
+            // The library is the user folder of the GX session (CSYS.IGetDirectory(IXRITRA_USER)).
+            string library = "";
+            CSYS.IGetDirectory(Directories.IXRITRA_USER, ref library);
+            string name = "geogxmaps-" + Guid.NewGuid().ToString("N");
+            string template = Path.Combine(library, name + ".ixritra_maptemplate");
+            const string view = "<view><name>Data</name><sequencenumber>0</sequencenumber>{0}<initialplacement><minx>2</minx><miny>2</miny><maxx>25</maxx><maxy>18</maxy></initialplacement></view>";
+            const string coordinates = "<coordinates><scale>10000</scale><xycoordinates><minx>0</minx><miny>0</miny><maxx>2300</maxx><maxy>1600</maxy></xycoordinates></coordinates>";
+            try
+            {
+                File.WriteAllText(template, "<maptemplate><media>A4</media><orientation>landscape</orientation><units>cm</units><views>" + string.Format(view, "") + "</views></maptemplate>");
+                Assert.Contains("View \"Data\" needs defined coordinates", RunGx("Ixritra.GX.MapTemplate.MapTemplate;NewMapFromLibrary", "MAPTEMPLATE_NEWMAPFROMLIB.TEMPLATE=" + name, "MAPTEMPLATE_NEWMAPFROMLIB.MAPFILE=sheet.map"));
+
+                File.WriteAllText(template, "<maptemplate><media>A4</media><orientation>landscape</orientation><units>cm</units><views>" + string.Format(view, coordinates) + "</views></maptemplate>");
+                Assert.Equal("", RunGx("Ixritra.GX.MapTemplate.MapTemplate;NewMapFromLibrary", "MAPTEMPLATE_NEWMAPFROMLIB.TEMPLATE=" + name, "MAPTEMPLATE_NEWMAPFROMLIB.MAPFILE=sheet.map"));
+            }
+            finally
+            {
+                File.Delete(template);
+            }
         }
 
         [Fact]
