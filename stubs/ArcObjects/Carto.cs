@@ -383,7 +383,7 @@ namespace ESRI.ArcGIS.Carto
         IMap Map { get; }
     }
 
-    public interface IGraphicsContainer
+    public partial interface IGraphicsContainer
     {
         void Reset();
         IElement Next();

@@ -1450,16 +1450,14 @@ namespace ESRI.ArcGIS.Carto
         IEnvelope PrintableBounds { get; }
     }
 
-    public partial interface IPageLayout
+    /// <summary>The layout's page: a letter-size sheet in inches.</summary>
+    public partial class Page
     {
-        IPage Page { get; }
+        public IEnvelope PrintableBounds { get { return new Envelope { XMin = 0, YMin = 0, XMax = 8.5, YMax = 11 }; } }
     }
 
-    /// <summary>The layout's page: a letter-size sheet in inches.</summary>
-    public partial class PageLayout : IPage
+    public partial class PageLayout
     {
-        public IPage Page { get { return this; } }
-        public IEnvelope PrintableBounds { get { return new Envelope { XMin = 0, YMin = 0, XMax = 8.5, YMax = 11 }; } }
         public IScreenDisplay ScreenDisplay { get { return new ScreenDisplay(); } }
         public void Refresh() { }
         public short get_ScreenCacheID(esriViewDrawPhase phase, object data) { return 0; }
