@@ -1269,7 +1269,7 @@ namespace GeostringsUI
             }
 
             // add new string
-            GeoStringFeatureProperties featureProperties = null;
+            GeoStringFeatureProperties featureProperties = default;
             if (this.GeoStringObject != null)
             {
                 featureProperties = new GeoStringFeatureProperties
@@ -1832,7 +1832,7 @@ namespace GeostringsUI
                     // block, so the model keeps its own copy created from the IPJ.
                     using (var csys = geoString.GetCoordinateSystem())
                     {
-                        this.GeoStringObject.CoordinateSystem = CoordinateSystem.Create(csys.IPJ);
+                        this.GeoStringObject.CoordinateSystem = Ixritra.Core.CoordinateSystem.Create(csys.IPJ);
                         
                         // set model ipj from the current database if model does not have ipj set and is not manage mode
                         if (!csys.HasCoordinateSystem && m_dialogMode != DialogMode.Manage)

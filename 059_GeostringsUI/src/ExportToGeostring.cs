@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
+using Ixritra.GX.Controls.Helpers;
 using GeoEngine.Core.GXNet;
 using Ixritra.Core;
 

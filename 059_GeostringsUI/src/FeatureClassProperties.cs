@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 
-using Ixritra.GX.Controls.DfnControls;
 using Ixritra.Desktop.GXNet;
 using Ixritra.Desktop;
 
@@ -33,7 +32,7 @@ namespace GeostringsUI
             this.comboBoxFeatureType.AddItem (_("Polygon Features"), Ixritra.GX.Controls.Helpers.TranslateForm._n ("Polygon"));
             this.comboBoxFeatureType.AddItem (_("Line Features"), Ixritra.GX.Controls.Helpers.TranslateForm._n ("Line"));
 
-            if (manageType == FeaturePropertyManageType.ADD)
+            if (manageType == FeaturePropertyManageType.Add)
             {
                 this.Text = _("Add Feature Class");
                 this.HelpTopicID = Ixritra.GX.Controls.Helpers.TranslateForm._n ("GeostringsUI.ixritra_gx_wireframe_addfeatureclass");

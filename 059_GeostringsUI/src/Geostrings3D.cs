@@ -29,7 +29,7 @@ namespace GeostringsUI
         private ButtonControl m_btnCancel;
         private LabelControl fileLabel;
         private FileEditControl fileBox;
-		private INI ini;
+		private Ixritra.GX.Controls.INI ini;
         private GeoDatabaseEditControl stringFGDBBox;
         #endregion
 

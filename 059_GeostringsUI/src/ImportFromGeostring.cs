@@ -24,7 +24,7 @@ namespace GeostringsUI
         private ButtonControl m_btnCancel;
         private LabelControl geostringFileLabel;
         private FileEditControl geostringFileBox;
-        private INI ini;
+        private Ixritra.GX.Controls.INI ini;
         private LabelControl stringFGDBLabel;
         private GeoDatabaseEditControl stringFGDBBox;
 

@@ -6,12 +6,12 @@ using System.Windows.Forms;
 
 using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls;
-using Ixritra.GX.DataViewer;
 using GeoEngine.Core.GXNet;
 using Ixritra.Map;
 using Ixritra.Core;
 
 using Ixritra.GX.Controls.Helpers;
+using SECTION_ORIENTATION = Ixritra.Engine.Core.SWIG.SECTION_ORIENTATION;
 
 namespace GeostringsUI
 {

@@ -1,0 +1,17 @@
+// Written from its callers (059's DigitizationSettings): the exception's own form of
+// ExceptionMethods.DisplayMessageException.
+using System;
+
+namespace Ixritra.Core.Exceptions
+{
+    /// <summary>
+    /// Shows an exception to the user as ExceptionMethods does, called on the exception itself.
+    /// </summary>
+    public static class ExceptionExtensions
+    {
+        public static void DisplayMessageException(this Exception e, IntPtr window, string message, string caption)
+        {
+            ExceptionMethods.DisplayMessageException(window, message, caption, e);
+        }
+    }
+}
