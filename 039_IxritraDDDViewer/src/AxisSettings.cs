@@ -1,21 +1,10 @@
+using Ixritra.GX.Controls.Helpers;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Ixritra.Dmp.DisplayGroups;
-using Ixritra.Dmp.DisplayGroups.Shape;
 using Ixritra.Engine.Map.SWIG;
 using Ixritra.GUI.SWIG;
-using Ixritra.GX.Base;
 using Ixritra.GX.Controls;
-using Ixritra.GX.Controls.Helpers.PropertySheet;
-using Ixritra.GX.DDD;
-using Ixritra.GX.DDDViewer;
-using Ixritra.GX.Helpers;
-using Ixritra.GX.IFGSession.Utility;
-using Ixritra.UI.SWIG;
-using Ixritra.UI.Utility;
-using Ixritra.UI.UtilityWinForms.Support;
-using Ixritra.Virtuals;
 
 namespace Ixritra.DDDViewer
 {

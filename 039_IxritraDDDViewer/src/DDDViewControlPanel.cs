@@ -7,9 +7,7 @@ using System.Windows.Forms;
 
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.Desk.Interface;
 using Ixritra.GUI.SWIG;
-using Ixritra.Engine.Core.Interface;
 using Ixritra.Engine.Core.SWIG;
 using Ixritra.Engine.Map.SWIG;
 

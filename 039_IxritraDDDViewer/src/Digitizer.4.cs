@@ -7,16 +7,8 @@ using System.Media;
 using Ixritra.GX;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.Controls.DataEntryHelpers;
-using Ixritra.GX.Controls.DataEntryHelpers.MiniMap;
-using Ixritra.GX.Controls.DataEntryHelpers.Compass;
-using Ixritra.GX.WorkspaceWindow;
-using Ixritra.VVAPI;
 using Ixritra.DotNetTools;
-using Ixritra.DotNetTools.Forms;
 using Ixritra.Core;
-using Ixritra.Geometry;
-using Ixritra.GXNet;
 
 
 namespace Ixritra.DDDViewer

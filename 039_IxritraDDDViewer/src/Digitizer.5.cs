@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Ixritra.Engine.Core.SWIG;
 using Ixritra.Engine.Map;
 using Ixritra.Engine.Map.SWIG;
-using Ixritra.Math;
-using Ixritra.Math.LinearAlgebra;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Desk;

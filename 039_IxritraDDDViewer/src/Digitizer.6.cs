@@ -4,13 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using Ixritra.GX.DataViewer;
 using Ixritra.GX.Controls.Helpers;
-using g = Ixritra.Desk.Gdb;
-using Ixritra.DDDViewer.DDDViewerCore;
-using UTF8Support;
 using gx = Ixritra.Desk;
 using gxp = Ixritra.GX.Controls;
+using g = Ixritra.DDDViewer;
 
 namespace Ixritra.DDDViewer
 {

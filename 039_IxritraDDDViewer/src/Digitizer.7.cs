@@ -1,26 +1,12 @@
-using Ixritra.DDDViewer.UI;
-using Ixritra.GX.Question;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.DataBaseReader;
-using Ixritra.GX.DotNetExtensions;
-using Ixritra.GX.Forms;
-using Ixritra.GX.Map3DGeometry;
-using Ixritra.GX.MapDocument;
-using Ixritra.Viewer3D;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
-using Ixritra.GX.VoxelGeometry;
-using VoxelPlane = Ixritra.GX.VoxelGeometry.Plane;
-using Plane = Ixritra.GX.Map3DGeometry.Plane;
-using CustomTypeDescriptor = Ixritra.DDDViewer.CustomTypeDescriptor;
 using AttributeCollection = System.ComponentModel.AttributeCollection;
 using TypeConverter = System.ComponentModel.TypeConverter;
-using Ixritra.GXNet;
-using UnitConversion = Ixritra.GX.DataBaseReader.UnitConversion;
 using System.Linq;
 
 namespace Ixritra.DDDViewer

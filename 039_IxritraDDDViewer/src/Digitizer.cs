@@ -6,15 +6,10 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Windows.Forms;
 using Ixritra.Core;
-using Ixritra.Desk.Interface;
 using Ixritra.Engine.Map.SWIG;
-using GXNET;
-using Ixritra.Engine.Core.Interface;
 using Ixritra.Engine.Core.SWIG;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.Managed.UI;
-using Mapack;
 
 namespace Ixritra.DDDViewer
 {
@@ -28,10 +23,9 @@ namespace Ixritra.DDDViewer
     /// <include file='Class.xml' path="//examples/example[@name='colon_p_colon_DrawScatterPointSetAndSeisDataAndDHAndTunnelAndVoxelAndPolyLineData']/code" />
     [SuppressMessage("Microsoft.Design", "CA1001:TypesThatOwnDisposableFieldsShouldBeDisposable")]
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling")]
-    [TranslationAttribute("core", "GX/3DViewer")]
     public partial class Digitizer : TranslateUserControl, I3DViewInteracter
     {
-        private const int m_iDHDecimalPlaces = 13;
+        private readonly int m_iDHDecimalPlaces = 13;
         /// <summary>
         /// Sign applied to dip values; +1 keeps the sign as entered.
         /// </summary>
@@ -134,7 +128,6 @@ namespace Ixritra.DDDViewer
         private GroupBoxControl voxelSlicerGroupBox;
         private Panel propertiesPanel;
         private LabelControl gridLinesSpacingLabel;
-        private NumericUpDownControl gridLinesSpacingUpDownControl;
         private CheckBoxControl gridVisibilityBox;
         private LabelControl planePropertiesLabel;
         private CheckBoxControl planeVisibilityBox;

@@ -1,3 +1,4 @@
+using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.Controls;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
+using Ixritra.GX.Controls.Helpers;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Ixritra.GXDNAPI;
 
 namespace Ixritra.DDDViewer
 {

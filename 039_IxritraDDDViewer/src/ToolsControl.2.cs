@@ -10,7 +10,6 @@ using Ixritra.GX.Controls;
 using Ixritra.DotNetTools;
 using Ixritra.GX.Controls.Helpers;
 using System.IO;
-using Mapack;
 
 
 namespace Ixritra.DDDViewer

@@ -11,11 +11,7 @@ using Ixritra.DotNetTools;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX;
 using Ixritra.GUI;
-using Ixritra.GUI.Helpers;
-using Ixritra.Engine.Exceptions.SWIG;
 using Ixritra.Engine.Map.SWIG;
-using Ixritra.Engine.Geometry.SWIG;
-using Helpers;
 
 namespace Ixritra.DDDViewer
 {
@@ -603,47 +599,6 @@ namespace Ixritra.DDDViewer
                         infoSet.Add(item);
 
             return infoSet;
-        }
-
-        /// <summary>
-        /// Only lines are clip targets here; layers yield nothing of their own, unlike the
-        /// transparency enumeration.
-        /// </summary>
-        IEnumerable<IItemClipInfo> EnumerateClipInfosForInterpretationItem(InterpretationItem item)
-        {
-            foreach (InterpretationLayerInfo iLayer in item.Layers.Cast<InterpretationLayerInfo>())
-                foreach (InterpretationLineInfo iLine in iLayer.Lines.Cast<InterpretationLineInfo>())
-                    if (GetLabelRatio(iLine) != -2)
-                        yield return new InterpretationClipWrapper(iLine.ID);
-        }
-
-        IEnumerable<IItemClipInfo> EnumerateClipInfosForInterpretationGroup(InterpretationGroupInfo group)
-        {
-            foreach (InterpretationItem iItem in group.Items.Cast<InterpretationItem>())
-                foreach (IItemClipInfo clip in EnumerateClipInfosForInterpretationItem(iItem))
-                    yield return clip;
-        }
-
-        /// <summary>
-        /// Each interpretation layer yields a wrapper for itself, then one per line that passes the
-        /// label-ratio test. So the layer and its lines are set and averaged as separate entries.
-        /// </summary>
-        IEnumerable<IItemTransparencyInfo> EnumerateTransparencyInfosForInterpretationItem(InterpretationItem item)
-        {
-            foreach (InterpretationLayerInfo iLayer in item.Layers.Cast<InterpretationLayerInfo>())
-            {
-                yield return new InterpretationTransparencyWrapper(iLayer.ID);
-                foreach (InterpretationLineInfo iLine in iLayer.Lines.Cast<InterpretationLineInfo>())
-                    if (GetLabelRatio(iLine) != -2)
-                        yield return new InterpretationTransparencyWrapper(iLine.ID);
-            }
-        }
-
-        IEnumerable<IItemTransparencyInfo> EnumerateTransparencyInfosForInterpretationGroup(InterpretationGroupInfo group)
-        {
-            foreach (InterpretationItem iItem in group.Items.Cast<InterpretationItem>())
-                foreach (IItemTransparencyInfo transp in EnumerateTransparencyInfosForInterpretationItem(iItem))
-                    yield return transp;
         }
 
         private void c_clipSpatial_ClippingChanged(object sender, EventArgs e)

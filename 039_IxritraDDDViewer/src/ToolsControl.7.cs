@@ -5,13 +5,8 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using Ixritra.Core;
 using Ixritra.DDDViewer.ToolPanels;
-using Ixritra.DDD;
 using Ixritra.DotNetTools;
-using Ixritra.Gx.DatabaseInfo;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.MasaGui;
-using Ixritra.Vox;
-using Ixritra.GX.DGW;
 
 namespace Ixritra.DDDViewer
 {

@@ -1,8 +1,5 @@
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.DynamicViewer;
-using Ixritra.GX.DynamicViewer.Dialogs;
-using Ixritra.IO;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -68,7 +65,7 @@ namespace Ixritra.DDDViewer
         /// A group yields nothing of its own; only its items and their descendants are collected,
         /// and an empty group yields an empty sequence.
         /// </summary>
-        private IEnumerable<IItemTransparencyInfo> EnumerateTransparencyInfosForGroup(InterpretationGroupInfo group)
+        private IEnumerable<IItemTransparencyInfo> EnumerateTransparencyInfosForInterpretationGroup(InterpretationGroupInfo group)
         {
             foreach (var i in group.Items.SelectMany(delegate(KeyValuePair<string, InterpretationItem> x)
             {return EnumerateTransparencyInfosForInterpretationItem(x.Value);}))
@@ -97,7 +94,7 @@ namespace Ixritra.DDDViewer
             }
         }
 
-        IEnumerable<IItemClipInfo> EnumerateClipInfosForGroup(InterpretationGroupInfo group)
+        IEnumerable<IItemClipInfo> EnumerateClipInfosForInterpretationGroup(InterpretationGroupInfo group)
         {
             foreach (var i in group.Items.SelectMany(delegate(KeyValuePair<string, InterpretationItem> x)
             {return EnumerateClipInfosForInterpretationItem(x.Value);}))

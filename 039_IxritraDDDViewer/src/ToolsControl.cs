@@ -6,16 +6,8 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Ixritra.DotNetTools;
-using Ixritra.Engine.Core.Data;
-using Ixritra.Engine.Core.DotNetUtils;
-using Ixritra.Engine.Core.Grids;
 using Ixritra.Engine.Map;
-using Ixritra.Engine.UI.API;
-using Ixritra.GXNet;
-using Ixritra.GXNet.Geoengine.Core.Gxapi;
-using Ixritra.Managed.UI.Interface;
 using Ixritra.GX.Controls;
-using Ixritra.GX.Controls.Extensions;
 using Ixritra.GX.Controls.Helpers;
 
 

@@ -1,9 +1,11 @@
+using Ixritra.GX.Controls.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Ixritra.GX.Controls.Helpers.Sanity;
 using Ixritra.Engine.Map.SWIG;
+using Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.DDDViewer.ToolPanels
 {

@@ -1,0 +1,14 @@
+// Written from I3DViewInteracter (052): the two members the digitizer's pieces lack.
+using System;
+
+namespace Ixritra.DDDViewer
+{
+    public partial class Digitizer
+    {
+        /// <summary>The digitizer edits the view's reference plane, not a file: no file name.</summary>
+        public string FileName { get { return null; } }
+
+        /// <summary>Raised when picking on the 3D view starts or stops; the digitizer's pieces never raise it.</summary>
+        public event EventHandler SelectOn3DViewChanged;
+    }
+}
