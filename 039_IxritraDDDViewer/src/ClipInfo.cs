@@ -250,8 +250,8 @@ namespace Ixritra.DDDViewer
             this.FileName = vi.VoxelFile;
             this.Visible = vi.Visible;
 
-            this.LimitsData = Range.Create<double>(vi.DataMinVal, vi.DataMaxVal);
-            this.ClipData = Range.Create<double>(vi.ClipMinVal, vi.ClipMaxVal);
+            this.LimitsData = Range.Create(vi.DataMinVal, vi.DataMaxVal);
+            this.ClipData = Range.Create(vi.ClipMinVal, vi.ClipMaxVal);
             this.Box = vi.Box;
             this.Wireframe = vi.Wireframe;
             this.Transparency = (int)Math.Round(vi.Transparency * 100.0);
@@ -482,7 +482,7 @@ namespace Ixritra.DDDViewer
         #endregion
     }
 
-    public class InterpretationGroupInfo : InfoClass
+    public class InterpretationGroupInfo : InfoClass, IItemInfo
     {
         public InterpretationGroupInfo(interpretation_info ii)
         {
@@ -573,8 +573,8 @@ namespace Ixritra.DDDViewer
             this.ContainerName = vi.Name;
             this.Visible = vi.Visible;
 
-            this.LimitsData = Range.Create<double>(vi.DataMinVal, vi.DataMaxVal);
-            this.ClipData = Range.Create<double>(vi.ClipMinVal, vi.ClipMaxVal);
+            this.LimitsData = Range.Create(vi.DataMinVal, vi.DataMaxVal);
+            this.ClipData = Range.Create(vi.ClipMinVal, vi.ClipMaxVal);
             this.Transparency = (int)Math.Round(vi.Transparency * 100.0);
             this.ScaleToAmplitude = vi.ScaleToAmplitude;
             this.VectorScale = vi.VectorScale;

@@ -41,7 +41,7 @@ namespace Ixritra.DDDViewer
 
             // A range collapsed to one value is widened by 0.1 each side, e.g. 3..3 becomes
             // 2.9..3.1.
-            return ClipUtil.InflateRangeOnBothEndsIfRangeIsZero(Ixritra.GX.Controls.Helpers.Sanity.Range.Create<double>(lo, hi));
+            return ClipUtil.InflateRangeOnBothEndsIfRangeIsZero(Ixritra.GX.Controls.Helpers.Sanity.Range.Create(lo, hi));
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Ixritra.DDDViewer
             clipInfoItem.YClipInfo = new ClipInfo();
             clipInfoItem.ZClipInfo = new ClipInfo();
             
-            clipInfoItem.XClipInfo.RealDataLimits = Ixritra.GX.Controls.Helpers.Sanity.Range.Create<double>(ci.DataVolume.dMinX, ci.DataVolume.dMaxX);
+            clipInfoItem.XClipInfo.RealDataLimits = Ixritra.GX.Controls.Helpers.Sanity.Range.Create(ci.DataVolume.dMinX, ci.DataVolume.dMaxX);
             // Starts both bounds at the unset marker, so if the rotation call leaves them
             // untouched the range stays -1e32..-1e32 and is not inflated.
             double xLimitMin = -1e32;
@@ -62,39 +62,39 @@ namespace Ixritra.DDDViewer
             ci.rotationInfo.GetMinMaxDForXFromVolume(ci.DataVolume, ref xLimitMin, ref xLimitMax);
 
             // Limit Range is from Data Extent, whereas the Clip Limit range is the Clip Extent.
-            Range<double> xLimitRange = Ixritra.GX.Controls.Helpers.Sanity.Range.Create<double>(xLimitMin, xLimitMax);
+            Range<double> xLimitRange = Ixritra.GX.Controls.Helpers.Sanity.Range.Create(xLimitMin, xLimitMax);
             // Limits come from the rotated data volume, while RealDataLimits keeps the raw data
             // extent and Clip the current clip volume.
             clipInfoItem.XClipInfo.Limits = ClipUtil.InflateRangeOnBothEndsIfRangeIsZero(xLimitRange);
-            clipInfoItem.XClipInfo.Clip = Ixritra.GX.Controls.Helpers.Sanity.Range.Create<double>(ci.ClipVolume.dMinX, ci.ClipVolume.dMaxX);
+            clipInfoItem.XClipInfo.Clip = Ixritra.GX.Controls.Helpers.Sanity.Range.Create(ci.ClipVolume.dMinX, ci.ClipVolume.dMaxX);
 
             clipInfoItem.XClipInfo.UserDefined = ci.rotationInfo.XRotation;
             clipInfoItem.XClipInfo.Azimuth = ci.rotationInfo.XAzimuth;
             clipInfoItem.XClipInfo.Dip = ci.rotationInfo.XDip;
 
 
-            clipInfoItem.YClipInfo.RealDataLimits = Ixritra.GX.Controls.Helpers.Sanity.Range.Create<double>(ci.DataVolume.dMinY, ci.DataVolume.dMaxY);
+            clipInfoItem.YClipInfo.RealDataLimits = Ixritra.GX.Controls.Helpers.Sanity.Range.Create(ci.DataVolume.dMinY, ci.DataVolume.dMaxY);
             double yLimitMin = -1e32;
             double yLimitMax = -1e+32;
             ci.rotationInfo.GetMinMaxDForYFromVolume(ci.DataVolume, ref yLimitMin, ref yLimitMax);
             // Limit Range is from Data Extent, whereas the Clip Limit range is the Clip Extent.
-            Range<double> yLimitRange = Ixritra.GX.Controls.Helpers.Sanity.Range.Create<double>(yLimitMin, yLimitMax);
+            Range<double> yLimitRange = Ixritra.GX.Controls.Helpers.Sanity.Range.Create(yLimitMin, yLimitMax);
             clipInfoItem.YClipInfo.Limits = ClipUtil.InflateRangeOnBothEndsIfRangeIsZero(yLimitRange);
-            clipInfoItem.YClipInfo.Clip = Ixritra.GX.Controls.Helpers.Sanity.Range.Create<double>(ci.ClipVolume.dMinY, ci.ClipVolume.dMaxY);
+            clipInfoItem.YClipInfo.Clip = Ixritra.GX.Controls.Helpers.Sanity.Range.Create(ci.ClipVolume.dMinY, ci.ClipVolume.dMaxY);
 
             clipInfoItem.YClipInfo.UserDefined = ci.rotationInfo.YRotation;
             clipInfoItem.YClipInfo.Azimuth = ci.rotationInfo.YAzimuth;
             clipInfoItem.YClipInfo.Dip = ci.rotationInfo.YDip;
             
             
-            clipInfoItem.ZClipInfo.RealDataLimits = Ixritra.GX.Controls.Helpers.Sanity.Range.Create<double>(ci.DataVolume.dMinZ, ci.DataVolume.dMaxZ);
+            clipInfoItem.ZClipInfo.RealDataLimits = Ixritra.GX.Controls.Helpers.Sanity.Range.Create(ci.DataVolume.dMinZ, ci.DataVolume.dMaxZ);
             double zLimitMin = -1e32;
             double zLimitMax = -1e+32;
             ci.rotationInfo.GetMinMaxDForZFromVolume(ci.DataVolume, ref zLimitMin, ref zLimitMax);
             // Limit Range is from Data Extent, whereas the Clip Limit range is the Clip Extent.
-            Range<double> zLimitRange = Ixritra.GX.Controls.Helpers.Sanity.Range.Create<double>(zLimitMin, zLimitMax);
+            Range<double> zLimitRange = Ixritra.GX.Controls.Helpers.Sanity.Range.Create(zLimitMin, zLimitMax);
             clipInfoItem.ZClipInfo.Limits = ClipUtil.InflateRangeOnBothEndsIfRangeIsZero(zLimitRange);
-            clipInfoItem.ZClipInfo.Clip = Ixritra.GX.Controls.Helpers.Sanity.Range.Create<double>(ci.ClipVolume.dMinZ, ci.ClipVolume.dMaxZ);
+            clipInfoItem.ZClipInfo.Clip = Ixritra.GX.Controls.Helpers.Sanity.Range.Create(ci.ClipVolume.dMinZ, ci.ClipVolume.dMaxZ);
 
             clipInfoItem.ZClipInfo.UserDefined = ci.rotationInfo.ZRotation;
             clipInfoItem.ZClipInfo.Azimuth = ci.rotationInfo.ZAzimuth;
@@ -121,7 +121,7 @@ namespace Ixritra.DDDViewer
                 hi = hi + 0.1;
             }
 
-            return Ixritra.GX.Controls.Helpers.Sanity.Range.Create<double>(lo, hi);
+            return Ixritra.GX.Controls.Helpers.Sanity.Range.Create(lo, hi);
         }
     }
 }

@@ -215,7 +215,7 @@ namespace Ixritra.DDDViewer
                 }
                 else if (dNewValue != m_oldCollarXValue) // there has been a change since Enter()
                 {
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldCollarXValue = dNewValue;
                 }
             }
@@ -240,7 +240,7 @@ namespace Ixritra.DDDViewer
                 }
                 else if (dNewValue != m_oldCollarYValue) // there has been a change since Enter()
                 {
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldCollarYValue = dNewValue;
                 }
             }
@@ -268,7 +268,7 @@ namespace Ixritra.DDDViewer
                     // The manually entered Z is remembered so it can be put back when "collar Z
                     // from grid" is turned off again.
                     m_lastCollarZ = dNewValue;
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldCollarZValue = dNewValue;
                 }
             }
@@ -293,7 +293,7 @@ namespace Ixritra.DDDViewer
                 }
                 else if (dNewValue != m_oldTargetXValue) // there has been a change since Enter()
                 {
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldTargetXValue = dNewValue;
                 }
             }
@@ -318,7 +318,7 @@ namespace Ixritra.DDDViewer
                 }
                 else if (dNewValue != m_oldTargetYValue) // there has been a change since Enter()
                 {
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldTargetYValue = dNewValue;
                 }
             }
@@ -343,7 +343,7 @@ namespace Ixritra.DDDViewer
                 }
                 else if (dNewValue != m_oldTargetZValue) // there has been a change since Enter()
                 {
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldTargetZValue = dNewValue;
                 }
             }
@@ -468,7 +468,7 @@ namespace Ixritra.DDDViewer
                     m_internalSelectedPointsEditing = false;
                 }
 
-                SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                SetDHPointsOnReferencePlane();
             }
         }
 
@@ -574,7 +574,7 @@ namespace Ixritra.DDDViewer
         {
             if (!m_internalSelectedPointsEditing)
             {
-                SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                SetDHPointsOnReferencePlane();
             }
         }
 

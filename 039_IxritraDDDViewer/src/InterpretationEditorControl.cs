@@ -96,10 +96,10 @@ namespace Ixritra.DDDViewer
 		{
 			if (File.Exists(stringFile) || Directory.Exists(stringFile))
 			{
-				IINI options = null;
+				Ixritra.Engine.Core.SWIG.IINI options = null;
 				try
 				{
-					options = IINI.ipCreate();
+					options = Ixritra.Engine.Core.SWIG.IINI.ipCreate();
 					string urlString = String.Empty;
 					if (String.Compare(Path.GetExtension(stringFile), _n(".gdb"), true) == 0)
 					{

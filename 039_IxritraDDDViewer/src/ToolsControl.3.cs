@@ -746,7 +746,7 @@ namespace Ixritra.DDDViewer
       GP.sSetParameter_GP("VOXISOSURFACE", "VOXEL", m_vi.FileName);
 
       // Check whether a surface file name already exists - if not fabricate one using the source voxel name
-      Ixritra.Engine.Core.SWIG.UTF8RefString surfaceFile = new Ixritra.Engine.Core.SWIG.UTF8RefString("", 1024);
+      GeoEngine.UTF8.Interop.UTF8RefString surfaceFile = new GeoEngine.UTF8.Interop.UTF8RefString("", 1024);
       GP.sGetParameter_GP("VOXISOSURFACE", "SURFACEFILE", ref surfaceFile, 1024);
       // Keep any output file already set in the GP parameters; only fill in a default next to the
       // voxel.

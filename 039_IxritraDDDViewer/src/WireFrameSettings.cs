@@ -31,6 +31,8 @@ namespace Ixritra.DDDViewer
             /// </summary>
             AverageLengthBased = 0,
             OpposingPolygonBased = 1,
+            AverageLength = AverageLengthBased,
+            OpposingInterpretation = OpposingPolygonBased,
         }
 
         public class WireFrameOptions

@@ -759,15 +759,15 @@ namespace Ixritra.DDDViewer
             WireFrameSettings settings = new WireFrameSettings();
             using (Ixritra.Engine.Map.SWIG.WireFrameSettings wireFrameSettings = m_view.DDDView.GetWireFrameSettings())
             {
-                settings.Mode = wireFrameSettings.Mode;
+                settings.Mode = (WireFrameSettings.WireFrameMode)wireFrameSettings.Mode;
                 settings.WireFrame.Automatic = wireFrameSettings.WireFrame.Automatic;
                 settings.WireFrame.Divisions = wireFrameSettings.WireFrame.Divisions;
                 settings.WireFrame.SafeSectionsWithSnapppedVertices = wireFrameSettings.WireFrame.SafeSectionsWithSnapppedVertices;
-                settings.WireFrame.PolygonEdgeSplittingMethod = wireFrameSettings.WireFrame.PolygonEdgeSplittingMethod;
-                settings.Ends.Mode = wireFrameSettings.Ends.Mode;
+                settings.WireFrame.PolygonEdgeSplittingMethod = (WireFrameSettings.PolygonEdgeSplittingMethod)wireFrameSettings.WireFrame.PolygonEdgeSplittingMethod;
+                settings.Ends.Mode = (WireFrameSettings.EndsMode)wireFrameSettings.Ends.Mode;
                 settings.Ends.FallOffDistance = wireFrameSettings.Ends.FallOffDistance;
                 settings.Ends.Divisions = wireFrameSettings.Ends.Divisions;
-                settings.Render.Mode = wireFrameSettings.Render.Mode;
+                settings.Render.Mode = (WireFrameSettings.RenderMode)wireFrameSettings.Render.Mode;
                 settings.Render.Transparency = wireFrameSettings.Render.Transparency;
                 // The native colour is read as A, R, G, B. The constructor below takes R, G, B, A,
                 // so the order differs between the two directions.
@@ -782,15 +782,15 @@ namespace Ixritra.DDDViewer
             using (Ixritra.Engine.Core.SWIG.colour managedColour = new Ixritra.Engine.Core.SWIG.colour(settings.Render.Colour.R, settings.Render.Colour.G, settings.Render.Colour.B, settings.Render.Colour.A))
             using (Ixritra.Engine.Map.SWIG.WireFrameSettings nativeWireFrameSettings = new Ixritra.Engine.Map.SWIG.WireFrameSettings())
             {
-                nativeWireFrameSettings.Mode = settings.Mode;
+                nativeWireFrameSettings.Mode = (Ixritra.Engine.Map.SWIG.WireFrameSettings.WireFrameMode)settings.Mode;
                 nativeWireFrameSettings.WireFrame.Automatic = settings.WireFrame.Automatic;
                 nativeWireFrameSettings.WireFrame.Divisions = settings.WireFrame.Divisions;
                 nativeWireFrameSettings.WireFrame.SafeSectionsWithSnapppedVertices = settings.WireFrame.SafeSectionsWithSnapppedVertices;
-                nativeWireFrameSettings.WireFrame.PolygonEdgeSplittingMethod = settings.WireFrame.PolygonEdgeSplittingMethod;
-                nativeWireFrameSettings.Ends.Mode = settings.Ends.Mode;
+                nativeWireFrameSettings.WireFrame.PolygonEdgeSplittingMethod = (Ixritra.Engine.Map.SWIG.WireFrameSettings.PolygonEdgeSplittingMethod)settings.WireFrame.PolygonEdgeSplittingMethod;
+                nativeWireFrameSettings.Ends.Mode = (Ixritra.Engine.Map.SWIG.WireFrameSettings.EndsMode)settings.Ends.Mode;
                 nativeWireFrameSettings.Ends.FallOffDistance = settings.Ends.FallOffDistance;
                 nativeWireFrameSettings.Ends.Divisions = settings.Ends.Divisions;
-                nativeWireFrameSettings.Render.Mode = settings.Render.Mode;
+                nativeWireFrameSettings.Render.Mode = (Ixritra.Engine.Map.SWIG.WireFrameSettings.RenderMode)settings.Render.Mode;
                 nativeWireFrameSettings.Render.Transparency = settings.Render.Transparency;
                 nativeWireFrameSettings.Render.Colour = managedColour;
                 m_view.DDDView.SetWireFrameSettings(nativeWireFrameSettings);
@@ -936,8 +936,8 @@ namespace Ixritra.DDDViewer
         {
             // Each native string buffer holds 65536 bytes, and each read below is limited to that
             // capacity.
-            Ixritra.Engine.Core.UTF8.UTF8RefString nativeSurfaceFile = new Ixritra.Engine.Core.UTF8.UTF8RefString(String.Empty,65536);
-            Ixritra.Engine.Core.UTF8.UTF8RefString nativeMultiPatchFeatureClassName = new Ixritra.Engine.Core.UTF8.UTF8RefString(String.Empty,65536);
+            GeoEngine.UTF8.Interop.UTF8RefString nativeSurfaceFile = new GeoEngine.UTF8.Interop.UTF8RefString(String.Empty,65536);
+            GeoEngine.UTF8.Interop.UTF8RefString nativeMultiPatchFeatureClassName = new GeoEngine.UTF8.Interop.UTF8RefString(String.Empty,65536);
             Ixritra.Engine.Core.SWIG.IINI managedINIToSetSurfaceFile = null;
             try
             {

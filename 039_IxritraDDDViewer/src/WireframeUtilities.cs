@@ -39,7 +39,7 @@ namespace Ixritra.DDDViewer
         {
             // The unmanaged call reports failure only through a non-zero return, which becomes an
             // exception here.
-            if (view.sExecuteWireFrameCommand(command) != 0)
+            if (view.sExecuteWireFrameCommand((Ixritra.Engine.Map.SWIG.WireFrameCommand)command) != 0)
                 throw new Ixritra.Core.UnmanagedException("I3DView.sExecuteWireFrameCommand");
         }
 

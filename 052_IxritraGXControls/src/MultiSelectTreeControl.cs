@@ -11,7 +11,7 @@ namespace Ixritra.GX.Controls
     /// the picks itself, and tracks picks and folded branches by string keys obtained through
     /// NodeKeyRequested.
     /// </summary>
-    public class MultiSelectTreeControl : TriStateTreeViewWithAlteredExpandCollapse
+    public partial class MultiSelectTreeControl : TriStateTreeViewWithAlteredExpandCollapse
     {
         /// <summary>
         /// Nodes listed here are never kept in the selection while a node is added, and are the

@@ -9,7 +9,7 @@ namespace Ixritra.GX.Controls
     /// changes the value: always, or only while the mouse is over the control.
     /// </summary>
     [ToolboxItem(true)]
-    public class NumericUpDownControl : NumericUpDown, IGrowParentAnchorFamilyControlClass, IIniParameterControl
+    public partial class NumericUpDownControl : NumericUpDown, IGrowParentAnchorFamilyControlClass, IIniParameterControl
     {
         public enum InterceptMouseWheelMode
         {

@@ -150,7 +150,7 @@ namespace Ixritra.DDDViewer
             if (DDDView == null) return;
             double rx = 0, ry = 0, rz = 0;
             DDDView.SetViewRotation(dRotX, dRotY, dRotZ);
-            DDDView.SetViewOffset(dOffsetX, dOffsetY, dOffsetZ, ref rx, ref ry, ref rz);
+            DDDView.SetViewOffset(dOffsetX, dOffsetY, dOffsetZ, ref rx, ref ry, ref rz, false);
             DDDView.SetViewScale(dScaleX, dScaleY, dScaleZ);
             DDDView.SetViewDistance(dDist);
             RedrawNow();
@@ -179,7 +179,7 @@ namespace Ixritra.DDDViewer
         public void c_bottomViewMenuItem_Click(object sender, EventArgs e) { SetRotation(180, 0); }
         public void c_userDefinedMenuItem_Click(object sender, EventArgs e)
         {
-            using (var dlg = new SetInclAzView()) dlg.ShowDialog(this);
+            using (var dlg = new SetInclAzView(APGUI, IStorage, APIAdapter)) dlg.ShowDialog(this);
         }
 
         public void ZoomToVisibleGroups() { RedrawNow(); }

@@ -60,7 +60,7 @@ namespace Ixritra.DDDViewer
             if (c == null || o3DView == null) return;
             double rx = 0, ry = 0, rz = 0;
             o3DView.SetViewRotation(c.RotX, c.RotY, c.RotZ);
-            o3DView.SetViewOffset(c.OffX, c.OffY, c.OffZ, ref rx, ref ry, ref rz);
+            o3DView.SetViewOffset(c.OffX, c.OffY, c.OffZ, ref rx, ref ry, ref rz, false);
             o3DView.SetViewScale(c.ScaleX, c.ScaleY, c.ScaleZ);
             o3DView.SetViewDistance(c.Dist);
             o3DView.Redraw(false, false);
