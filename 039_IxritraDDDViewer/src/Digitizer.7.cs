@@ -1,26 +1,12 @@
-using Ixritra.DDDViewer.UI;
-using Ixritra.GX.Question;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.DataBaseReader;
-using Ixritra.GX.DotNetExtensions;
-using Ixritra.GX.Forms;
-using Ixritra.GX.Map3DGeometry;
-using Ixritra.GX.MapDocument;
-using Ixritra.Viewer3D;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
-using Ixritra.GX.VoxelGeometry;
-using VoxelPlane = Ixritra.GX.VoxelGeometry.Plane;
-using Plane = Ixritra.GX.Map3DGeometry.Plane;
-using CustomTypeDescriptor = Ixritra.DDDViewer.CustomTypeDescriptor;
 using AttributeCollection = System.ComponentModel.AttributeCollection;
 using TypeConverter = System.ComponentModel.TypeConverter;
-using Ixritra.GXNet;
-using UnitConversion = Ixritra.GX.DataBaseReader.UnitConversion;
 using System.Linq;
 
 namespace Ixritra.DDDViewer
@@ -900,7 +886,7 @@ namespace Ixritra.DDDViewer
             this.collarZFromGridBox.RequiredFileExtension = "";
             this.collarZFromGridBox.Size = new System.Drawing.Size(178, 21);
             this.collarZFromGridBox.TabIndex = 143;
-            this.collarZFromGridBox.UseCombobox = Ixritra.GX.Controls.UseComboboxEnum.AlwaysUseCombobox;
+            this.collarZFromGridBox.UseCombobox = Ixritra.GX.Controls.UseComboboxEnum.Yes;
             this.collarZFromGridBox.FileTextChanged += new System.EventHandler(this.collarZFromGridBox_FileTextChanged);
             this.collarZFromGridBox.Enter += new System.EventHandler(this.collarZFromGridBox_Enter);
             this.collarZFromGridBox.Leave += new System.EventHandler(this.collarZFromGridBox_Leave);
