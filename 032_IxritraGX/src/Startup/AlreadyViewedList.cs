@@ -9,7 +9,7 @@ namespace Ixritra.GX.Startup
     {
         private static string FileName
         {
-            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Ixritra Inc\viewed_slides.txt"); }
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixritra Inc", "viewed_slides.txt"); }
         }
 
         /// <summary>

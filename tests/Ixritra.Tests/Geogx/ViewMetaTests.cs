@@ -1,0 +1,29 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Ixritra.Tests.Geogx
+{
+    [Collection("Geogx")]
+    public class ViewMetaTests : GeogxTest
+    {
+        [Fact]
+        public void Grid_metadata_opens_the_metadata_viewer_on_the_grid_and_is_refused_in_batch_mode()
+        {
+            File.WriteAllLines("mag.grd", new[] { "3 2 0 0 10 10", "1 2 3", "4 5 6" });
+            File.WriteAllText("mag.grd.xml", "<?xml version='1.0'?><metadata><title>Magnetics</title></metadata>");
+            string viewer = null;
+            var errors = RunGx("(Ixritra.GX.ViewMeta.GridMetaData;Run)", true, f =>
+            {
+                if (f.GetType().Name == "GridMetaData") Press(f, "OK");
+                else { viewer = f.GetType().Name + ": " + f.Text; f.Close(); }
+            }, "METADATA.GRID=mag.grd");
+            Assert.True(errors.Count == 0, string.Join("; ", errors));
+            Assert.Equal("ViewMetadata: Metadata - mag", viewer);
+
+            errors = RunGx("(Ixritra.GX.ViewMeta.GridMetaData;Run)", false, null, "METADATA.GRID=mag.grd");
+            Assert.Contains("only able to run as an interactive gx", Assert.Single(errors));
+        }
+    }
+}
