@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Xunit;
+
+namespace Ixritra.Tests.Geogx
+{
+    [Collection("Geogx")]
+    public class CommandsTests : GeogxTest
+    {
+        [Fact]
+        public void Host_lists_the_GX_commands_of_the_folders()
+        {
+            var entries = EntryPoints();
+            Assert.Contains("(Ixritra.GX.ExportLeapfrogModel;Run)", entries);
+            Assert.Contains("(Ixritra.GX.GMS2D.GMS2DTools;CloseCurrent)", entries);
+            Assert.Contains("(Ixritra.GX.GMS3D.GMS3DFile;SaveAs)", entries);
+            Assert.Contains("(Ixritra.GX.ViewMeta.MetaDataChooser;RunGrid)", entries);
+            Assert.Contains("(Ixritra.GX.DBUtilities.ImportDAARC500;Run)", entries);
+            Assert.Contains("(Ixritra.GX.GEO3DV.ExportTo3DV;Run)", entries);
+        }
+
+        [Fact]
+        public void Every_dialog_GX_opens_its_window_in_interactive_mode()
+        {
+            var dialogs = new[]
+            {
+                "(Ixritra.GX.ConvertVoxelToSegY;Run)", "(Ixritra.GX.ExportLeapfrogModel;Run)",
+                "(Ixritra.GX.GMS2D.GMS2DFile;SaveAs)", "(Ixritra.GX.GMS3D.GMS3DFile;SaveAs)",
+                "(Ixritra.GX.GEO3DV.ImportFrom3DVArcGIS;Run)", "(Ixritra.GX.ViewMeta.DatabaseMetaData;Run)",
+                "(Ixritra.GX.ViewMeta.GMS3DMetaData;Run)", "(Ixritra.GX.ViewMeta.GridMetaData;Run)",
+                "(Ixritra.GX.ViewMeta.MXDMetaData;Run)", "(Ixritra.GX.ViewMeta.MapMetaData;Run)",
+                "(Ixritra.GX.ViewMeta.MetaDataChooser;Run)", "(Ixritra.GX.ViewMeta.SegyMetaData;Run)",
+                "(Ixritra.GX.ViewMeta.VoxelMetaData;Run)", "(Ixritra.GX.ViewMeta.VoxiMetaData;Run)",
+                "(Ixritra.GX.DBUtilities.ImportDAARC500;Run)", "(Ixritra.GX.UtilityForms.SelectZoneFile;Run)",
+                "(Ixritra.GX.Project.SettingsGrid;Run)",
+            };
+            var failed = new List<string>();
+            foreach (string entry in dialogs)
+            {
+                bool opened = false;
+                var errors = RunGx(entry, true, f => { opened = true; f.Close(); });
+                if (!opened || errors.Any(e => e != "cancelled")) failed.Add(entry + ": " + string.Join("; ", errors));
+            }
+            Assert.Empty(failed);
+        }
+
+        [Fact]
+        public void Gmsys_commands_close_models_and_save_only_interactively()
+        {
+            Assert.Empty(RunGx("(Ixritra.GX.GMS3D.GMS3DTools;CloseAll)", false));
+            Assert.Contains("no current model", Assert.Single(RunGx("(Ixritra.GX.GMS2D.GMS2DTools;CloseCurrent)", false)));
+            Assert.Contains("must be run interactively", Assert.Single(RunGx("(Ixritra.GX.GMS3D.GMS3DFile;SaveAs)", false)));
+        }
+
+        [Fact]
+        public void Export_leapfrog_model_writes_the_model_file_of_the_surface()
+        {
+            File.WriteAllText("pit.geosurface", "");
+            Assert.Empty(RunGx("(Ixritra.GX.ExportLeapfrogModel;Run)", false, null,
+                "EXPORTLMF.INPUT_SURFACE=pit.geosurface", "EXPORTLMF.OUTPUT_MODEL=pit.lfm"));
+            XNamespace ns = "http://www.leapfrog3d.com/leapfrogmodelfile";
+            // the XML header of the model file; the binary mesh block follows it
+            string text = File.ReadAllText("pit.lfm");
+            var model = XDocument.Parse(text.Substring(0, text.IndexOf("</leapfrogModelFile>") + 20)).Root;
+            Assert.Equal("pit", (string)model.Descendants(ns + "collectionOfMeshes").Single().Element(ns + "name"));
+            Assert.Equal("0", (string)model.Element(ns + "binaryInfo").Attribute("length"));
+        }
+    }
+}
