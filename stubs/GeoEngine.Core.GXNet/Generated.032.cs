@@ -49,3 +49,18 @@ namespace GeoEngine.Core.GXNet
         public const int iYES = 1;
     }
 }
+
+namespace GeoEngine.Core.GXNet
+{
+    /// <summary>The source type of a projection (CIPJ.iSourceType); "not known" is 007's IPJ_TYPE_NONE.</summary>
+    public enum IPJType
+    {
+        IPJTYPE_NOT_KNOWN = 4,
+    }
+
+    /// <summary>How a view samples its data (CMVIEW.Create's third argument).</summary>
+    public enum MVIEW_SAMPLEMETHOD
+    {
+        SAMPLE_METHOD_AUTO = 0,
+    }
+}

@@ -2377,7 +2377,7 @@ namespace Ixritra.GX.Micromine
                 // In interactive mode the converted grid is written next to the input file. In
                 // script mode only the bare name is used, so it is written relative to the current
                 // directory. Any existing file of that name is deleted first.
-                strOutGridFileName = string.Format("{0}\\{1}_imported.grd", Path.GetDirectoryName(m_strInputFile), Path.GetFileNameWithoutExtension(m_strInputFile));
+                strOutGridFileName = Path.Combine(Path.GetDirectoryName(m_strInputFile), string.Format("{0}_imported.grd", Path.GetFileNameWithoutExtension(m_strInputFile)));
             }
             else
             {
