@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using GeoEngine.Core.GXNet;
 using Xunit;
 
 namespace Ixritra.Tests.Geogx
@@ -52,6 +53,22 @@ namespace Ixritra.Tests.Geogx
             Assert.Empty(RunGx("(Ixritra.GX.GMS3D.GMS3DTools;CloseAll)", false));
             Assert.Contains("no current model", Assert.Single(RunGx("(Ixritra.GX.GMS2D.GMS2DTools;CloseCurrent)", false)));
             Assert.Contains("must be run interactively", Assert.Single(RunGx("(Ixritra.GX.GMS3D.GMS3DFile;SaveAs)", false)));
+        }
+
+        [Fact]
+        public void DAARC500_import_creates_the_new_database_and_hands_the_magnetometer_file_to_the_import()
+        {
+            File.WriteAllText("D230115", "");
+            File.WriteAllText("d230115", "1 2 3");
+            Assert.Empty(RunGx("(Ixritra.GX.DBUtilities.ImportDAARC500;Run)", false, null,
+                "RMS_DAARC500.FILE=D230115", "RMS_DAARC500.DB=1", "RMS_DAARC500.IMPORT_MAG=1", "CREATE.NAME=daarc"));
+            Assert.True(File.Exists("daarc.gdb"));
+            Assert.Equal(100, CSYS.iGetInt("CREATE", "CHANNELS"));
+            string data = "", date = "";
+            CSYS.GtString("RMS", "DATA", ref data);
+            CSYS.GtString("RMS", "DATE", ref date);
+            Assert.Equal("d230115", Path.GetFileName(data));
+            Assert.Equal("230115", date);
         }
 
         [Fact]
