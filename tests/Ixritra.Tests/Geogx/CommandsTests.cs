@@ -72,6 +72,25 @@ namespace Ixritra.Tests.Geogx
         }
 
         [Fact]
+        public void Settings_grid_lists_the_GX_parameters_and_writes_the_edited_values_back_on_OK()
+        {
+            CSYS.SetString("HELLO", "N", "21");
+            string listed = null;
+            Assert.Empty(RunGx("(Ixritra.GX.Project.SettingsGrid;Run)", true, f =>
+            {
+                var grid = All(f).OfType<System.Windows.Forms.PropertyGrid>().Single();
+                var n = ((System.ComponentModel.ICustomTypeDescriptor)grid.SelectedObject).GetProperties(null)["HELLO.N"];
+                listed = (string)n.GetValue(grid.SelectedObject);
+                n.SetValue(grid.SelectedObject, "22");
+                Press(f, "OK");
+            }));
+            Assert.Equal("21", listed);
+            string value = "";
+            CSYS.GtString("HELLO", "N", ref value);
+            Assert.Equal("22", value);
+        }
+
+        [Fact]
         public void Export_leapfrog_model_writes_the_model_file_of_the_surface()
         {
             File.WriteAllText("pit.geosurface", "");
