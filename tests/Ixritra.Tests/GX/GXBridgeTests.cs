@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -106,7 +107,7 @@ namespace Ixritra.Tests.GX
             }
         }
 
-        string RunNeuralNetworkJob(string group, string dll, string entry)
+        string RunNeuralNetworkJob(string group, string dll, string entry, string database)
         {
             Grid("mag.grd", (x, y) => Math.Sin(x / 30.0) + Math.Cos(y / 25.0));
             Grid("grav.grd", (x, y) => (x - 60) * (x - 60) / 3600.0 + (y - 50) * (y - 50) / 2500.0);
@@ -117,7 +118,7 @@ namespace Ixritra.Tests.GX
             CSYS.SetString(group, "NN_SIM_0", "mag.grd");
             CSYS.SetString(group, "NN_SIM_1", "grav.grd");
             CSYS.SetString(group, "NN_TARGET", "target.grd");
-            CSYS.SetString(group, "NN_DB", "nn.gdb");
+            CSYS.SetString(group, "NN_DB", database);
             var output = new StringWriter();
             var stdout = Console.Out;
             Console.SetOut(output);
@@ -133,13 +134,23 @@ namespace Ixritra.Tests.GX
             return output.ToString();
         }
 
+        /// <summary>The output database holds the simulated channel at every node of the simulation grids.</summary>
+        static void AssertSimulated(string database, string line)
+        {
+            string[] rows = File.ReadAllLines(database);
+            Assert.Equal("LINE " + line, rows[0]);
+            Assert.Equal("X Y NNsimCH", rows[1]);
+            Assert.Equal(2 + 120, rows.Length);
+        }
+
         [Fact]
         public void Nn_cta_trains_on_the_grids_and_writes_its_settings()
         {
-            string output = RunNeuralNetworkJob("DUONN2", "nn_cta.dll", "Ixritra.DotNetTools.nn_cta");
+            // no output database named: the default name of the chosen network (LM) applies
+            string output = RunNeuralNetworkJob("DUONN2", "nn_cta.dll", "Ixritra.DotNetTools.nn_cta", "");
 
             Assert.Contains("Neural network simulation has been completed successfully", output);
-            Assert.True(File.Exists(Path.Combine(m_Dir, "nn.gdb")));
+            AssertSimulated(Path.Combine(m_Dir, "LMNN_out"), "D0");
             string weight = "";
             CSYS.GtString("DUONN2", "NN_WEIGHT_0", ref weight);
             Assert.Equal("1", weight);
@@ -149,10 +160,10 @@ namespace Ixritra.Tests.GX
         [Fact]
         public void Nn_predtar_trains_on_the_grids_and_writes_its_settings()
         {
-            string output = RunNeuralNetworkJob("DUONN", "nn_predtar.dll", "Ixritra.DotNetTools.nn_predtar");
+            string output = RunNeuralNetworkJob("DUONN", "nn_predtar.dll", "Ixritra.DotNetTools.nn_predtar", "nn.gdb");
 
             Assert.Contains("Neural network simulation has been completed successfully", output);
-            Assert.True(File.Exists(Path.Combine(m_Dir, "nn.gdb")));
+            AssertSimulated(Path.Combine(m_Dir, "nn.gdb"), "D");
             string algorithm = "";
             CSYS.GtString("DUONN", "NN_SELECT", ref algorithm);
             Assert.NotEqual("", algorithm);
@@ -281,6 +292,34 @@ namespace TestGX
             Assert.Single(errors);
             Assert.StartsWith("OMDotNetBridge.dll(31850)", errors[0]);
             Assert.Contains("%2=1", errors[0]);
+        }
+
+        static int Host(out string output, params string[] args)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + Tool("GXHost.exe") + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            using (var process = Process.Start(start))
+            {
+                output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return process.ExitCode;
+            }
+        }
+
+        /// <summary>examples/GXHost as the README runs it, in a process of its own.</summary>
+        [Fact]
+        public void GXHost_takes_each_GROUP_PARAM_argument_as_a_parameter_and_lists_with_errors()
+        {
+            string output;
+            Assert.Equal(0, Host(out output, "-b", "HELLO.N=21", "HELLO.NOTE=Levenberg-Marquardt (LM)", Source("hello.cs", HelloGX) + "(TestGX.Hello;Run;)"));
+            Assert.Contains("GXHost: done", output);
+            Assert.Contains("HELLO.TWICE=42", output);
+
+            Assert.Equal(1, Host(out output, "-list", Path.Combine(m_Dir, "missing.dll")));
+            Assert.Contains("  error: ", output);
         }
 
         [Fact]

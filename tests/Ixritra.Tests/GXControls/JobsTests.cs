@@ -43,6 +43,8 @@ namespace Ixritra.Tests.GXControls
         {
             File.WriteAllText(KeyFile, Product + Environment.NewLine);
             Registry.LocalMachine.CreateSubKey(EnvKey).Close();
+            // the engine's translations folder is the working folder here
+            string dir = Ui.TempDir(), cwd = Environment.CurrentDirectory;
             try
             {
                 LanguageHelper.SetLanguageSettings("Русский");
@@ -57,9 +59,18 @@ namespace Ixritra.Tests.GXControls
                     Assert.True((bool)apply.Invoke(dialog, null));
                 }
                 Assert.Equal("zh_CN", StoredLanguage());
+
+                // the test language is offered when its catalogue is in the translations folder
+                Directory.CreateDirectory(Path.Combine(dir, "gui", "mo", "pl", "LC_MESSAGES"));
+                File.WriteAllText(Path.Combine(dir, "gui", "mo", "pl", "LC_MESSAGES", "core.mo"), "");
+                Environment.CurrentDirectory = dir;
+                using (var dialog = new LanguageSettingsDialog())
+                    Assert.Contains("Iglatinpay", Field<ComboBox>(dialog, "languageComboBox").Items.Cast<string>());
             }
             finally
             {
+                Environment.CurrentDirectory = cwd;
+                Directory.Delete(dir, true);
                 Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\IXRITRA\" + Product, false);
                 File.Delete(KeyFile);
             }
@@ -169,12 +180,12 @@ namespace Ixritra.Tests.GXControls
 
         unsafe delegate void SelectColourRampDisplay(void* pGeo, sbyte* inputzoneFile, sbyte* selectedFilename, int selectedFilenameSize);
 
-        [Fact]
-        public unsafe void SharedDialogs_SelectColourRamp_returns_the_zone_file_chosen_in_SelectZoneFile()
+        /// <summary>066's entry as the host calls it, OK clicked; a message box shown fails the call.</summary>
+        static unsafe string SelectColourRamp(string zoneFile)
         {
-            File.WriteAllText(FavouriteTable, "0 0 255\n0 255 0\n255 0 0\n");
-            IntPtr input = Marshal.StringToHGlobalAnsi(FavouriteTable);
+            IntPtr input = Marshal.StringToHGlobalAnsi(zoneFile);
             IntPtr selected = Marshal.AllocHGlobal(1024);
+            string message = null;
             try
             {
                 var entry = (SelectColourRampDisplay)Delegate.CreateDelegate(typeof(SelectColourRampDisplay), typeof(GXNetBridge).Assembly
@@ -183,15 +194,58 @@ namespace Ixritra.Tests.GXControls
                 {
                     using (var session = Ui.Session())
                     using (Ui.Answer("SelectZoneFile", f => ((IButtonControl)f.AcceptButton).PerformClick()))
+                    using (Ui.Answer("MessageBox", f => { message = message ?? f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as string ?? f.Text; f.Close(); }))
                         entry(session.GeoGXHandle.ToPointer(), (sbyte*)input, (sbyte*)selected, 1024);
                 });
-                Assert.Equal(FavouriteTable, Marshal.PtrToStringAnsi(selected));
+                Assert.True(message == null, message);
+                return Marshal.PtrToStringAnsi(selected);
             }
             finally
             {
                 Marshal.FreeHGlobal(input);
                 Marshal.FreeHGlobal(selected);
+            }
+        }
+
+        [Fact]
+        public void SharedDialogs_SelectColourRamp_returns_the_zone_file_chosen_in_SelectZoneFile()
+        {
+            File.WriteAllText(FavouriteTable, "0 0 255\n0 255 0\n255 0 0\n");
+            try
+            {
+                Assert.Equal(FavouriteTable, SelectColourRamp(FavouriteTable));
+            }
+            finally
+            {
                 File.Delete(FavouriteTable);
+            }
+        }
+
+        [Fact]
+        public void SharedDialogs_SelectColourRamp_keeps_a_zone_file_of_the_current_folder_beside_a_user_table_folder()
+        {
+            // the user's table folder ("Custom" category, listed before "Current Directory") holds a table
+            string custom = Path.Combine(Path.GetTempPath(), "GXHost", "2", "tbl", Guid.NewGuid().ToString("N") + ".tbl");
+            Directory.CreateDirectory(Path.GetDirectoryName(custom));
+            File.WriteAllText(custom, "0 0 255\n");
+            string dir = Ui.TempDir(), elsewhere = Ui.TempDir(), cwd = Environment.CurrentDirectory;
+            foreach (string name in new[] { "a.tbl", "b.tbl", "c.tbl" })
+                File.WriteAllText(Path.Combine(dir, name), "0 0 255\n255 0 0\n");
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                Assert.Equal(Path.Combine(dir, "b.tbl"), SelectColourRamp(Path.Combine(dir, "b.tbl")));
+
+                // a zone file in no category's folder: the first category shows, its first table is chosen
+                File.WriteAllText(Path.Combine(elsewhere, "x.tbl"), "0 0 255\n");
+                Assert.Equal(custom, SelectColourRamp(Path.Combine(elsewhere, "x.tbl")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                File.Delete(custom);
+                Directory.Delete(dir, true);
+                Directory.Delete(elsewhere, true);
             }
         }
     }
