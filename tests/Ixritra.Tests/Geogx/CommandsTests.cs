@@ -35,7 +35,9 @@ namespace Ixritra.Tests.Geogx
                 "(Ixritra.GX.ViewMeta.MetaDataChooser;Run)", "(Ixritra.GX.ViewMeta.SegyMetaData;Run)",
                 "(Ixritra.GX.ViewMeta.VoxelMetaData;Run)", "(Ixritra.GX.ViewMeta.VoxiMetaData;Run)",
                 "(Ixritra.GX.DBUtilities.ImportDAARC500;Run)", "(Ixritra.GX.UtilityForms.SelectZoneFile;Run)",
-                "(Ixritra.GX.Project.SettingsGrid;Run)",
+                "(Ixritra.GX.Project.SettingsGrid;Run)", "(Ixritra.GX.ImportLeapfrogModel;Run)",
+                "(Ixritra.GX.ImportVulcanBlockModel;Run)", "(Ixritra.GX.Minesight.Minesight;Run)",
+                "(Ixritra.GX.Micromine.Micromine;Run)", "(Ixritra.GX.GEO3DV.ImportFrom3DV;Run)",
             };
             var failed = new List<string>();
             foreach (string entry in dialogs)
