@@ -12,6 +12,8 @@ namespace Ixritra.GX.Controls
 		/// </summary>
 		Round = 0,
 		Floor = 1,
-		Ceiling = 2
+		Ceiling = 2,
+		FLOOR = Floor,
+		CEIL = Ceiling
 	}
 }

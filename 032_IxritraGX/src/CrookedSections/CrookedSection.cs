@@ -8,6 +8,7 @@ using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
+using INI = Ixritra.GX.Controls.INI;
 
 namespace Ixritra.GX.CrookedSections
 {

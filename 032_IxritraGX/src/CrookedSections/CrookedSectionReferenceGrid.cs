@@ -27,7 +27,7 @@ namespace Ixritra.GX.CrookedSections
 
         public CrookedSectionReferenceGrid(int iGeo)
             :
-            base(iGeo)
+            base((IntPtr)iGeo)
         {
             InitializeComponent();
         }

@@ -30,7 +30,7 @@ namespace Ixritra.GX.CrookedSections
         /// </summary>
         /// <param name="iGeo"></param>
         public ExtractCrookedSectionTraceToGDB(int iGeo)
-            : base(iGeo)
+            : base((IntPtr)iGeo)
         {
             InitializeComponent();
         }

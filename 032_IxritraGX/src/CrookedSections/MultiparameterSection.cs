@@ -15,7 +15,6 @@ using GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.CrookedSections
 {
-  [TranslationAttribute("core", "GX/CrookedSection")]
   public partial class MultiparameterSection : BaseForm
   {
     /// <summary>

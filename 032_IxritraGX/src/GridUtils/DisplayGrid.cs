@@ -11,6 +11,7 @@ using System.IO;
 using System.Windows.Forms;
 using CHANDLE = GeoEngine.Core.GXNet.CHANDLE;
 using CSYSGX = GeoEngine.Core.GXNet.CSYS;
+using INI = Ixritra.GX.Controls.INI;
 
 namespace Ixritra.GX.GridUtils
 {

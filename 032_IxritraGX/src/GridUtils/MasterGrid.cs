@@ -236,9 +236,9 @@ namespace Ixritra.GX.GridUtils
             this.NX.ErrorProviderBuddy = null;
             this.NX.GrowthAnchorFamilyBehaviour = Ixritra.GX.Controls.Helpers.GrowParentAnchorFamilyBehaviour.GrowHorizontallyWithParentsFamily;
             this.NX.MaximumLength = 32767;
-            this.NX.MaximumValue = -2147483647D;
+            this.NX.MaximumValue = -2147483647;
             this.NX.MaximumValueInclusive = true;
-            this.NX.MinimumValue = 1D;
+            this.NX.MinimumValue = 1;
             this.NX.MinimumValueInclusive = true;
             this.NX.Name = "NX";
             // 
@@ -249,9 +249,9 @@ namespace Ixritra.GX.GridUtils
             this.NY.ErrorProviderBuddy = null;
             this.NY.GrowthAnchorFamilyBehaviour = Ixritra.GX.Controls.Helpers.GrowParentAnchorFamilyBehaviour.GrowHorizontallyWithParentsFamily;
             this.NY.MaximumLength = 32767;
-            this.NY.MaximumValue = -2147483647D;
+            this.NY.MaximumValue = -2147483647;
             this.NY.MaximumValueInclusive = true;
-            this.NY.MinimumValue = 1D;
+            this.NY.MinimumValue = 1;
             this.NY.MinimumValueInclusive = true;
             this.NY.Name = "NY";
             // 

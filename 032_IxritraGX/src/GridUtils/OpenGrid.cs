@@ -95,7 +95,7 @@ namespace Ixritra.GX.GridUtils
 			// Reads the last grid from the group in ini.GroupName, so this must run after the
 			// custom group name is applied above; otherwise the designer default "GRIDSTAT" is
 			// used.
-			GeoEngine.Core.GXNet.CSYS.GtString(this.ini.GroupName, Helpers.TranslateForm._n("GRID"), ref strDisplayGrid);
+			GeoEngine.Core.GXNet.CSYS.GtString(this.ini.GroupName, TranslateForm._n("GRID"), ref strDisplayGrid);
 			this.fileEditControlGrid.SetCurrentValue(strDisplayGrid);
 
             //Gives the form control back to the derived classes for last layout tweak.

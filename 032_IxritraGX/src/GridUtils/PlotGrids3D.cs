@@ -386,7 +386,7 @@ namespace Ixritra.GX.GridUtils
                             CSYS.SetInt("SECTIONPLOT3D", "METHOD", iMethod);
                             CSYS.SetString("SECTIONPLOT3D", "TABLE", fileZone);
                             CSYS.SetReal("SECTIONPLOT3D", "CONTOUR", dContour);
-                            CSYS.SetInteractive((int)Enum.bool_enum.False);
+                            CSYS.SetInteractive(CONSTANTS.FALSE);
                             new PlotCrookedSectionGrid3D()
                             {
                                 // The pixel warning is forced only when the user did not ask for
@@ -585,8 +585,8 @@ namespace Ixritra.GX.GridUtils
                 // break the string in a name and an extension
                 string extn = string.Empty;
                 string name = string.Empty;
-                CSTR.IFileNamePart(filename, ref extn, (int)Ixritra.GX.Enum.ifileNamePart.Fp_Extension);
-                CSTR.IFileNamePart(filename, ref name, (int)Ixritra.GX.Enum.ifileNamePart.Fp_All);
+                CSTR.IFileNamePart(filename, ref extn, STR_FILE_PART.STR_FILE_PART_EXTENSION);
+                CSTR.IFileNamePart(filename, ref name, STR_FILE_PART.STR_FILE_PART_FULLPATH);
 
                 // make sure the extension and name are in uppercase
                 extn = extn.ToUpper();

@@ -14,6 +14,7 @@ namespace Ixritra.GX.VoxUtils
 
     using GeoEngine.Core.GXNet;
     using Ixritra.Core;
+    using INI = Ixritra.GX.Controls.INI;
 
 
     [Translation("core", "GX/Voxel")]

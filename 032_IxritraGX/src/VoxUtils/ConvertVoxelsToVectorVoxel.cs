@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
+using GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.VoxUtils
 {

@@ -2,6 +2,7 @@ namespace Ixritra.GX.VoxUtils
 {
     using GeoEngine.Core.GXNet;
     using Ixritra.Core;
+    using INI = Ixritra.GX.Controls.INI;
     using Ixritra.GX.Controls;
     using Ixritra.GX.Controls.Helpers;
     using System;

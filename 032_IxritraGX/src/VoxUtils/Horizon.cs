@@ -1,5 +1,7 @@
 using System;
 using Ixritra.Core;
+using Direction = Ixritra.GX.VoxUtils.Desalination.Direction;
+using FillMethod = Ixritra.GX.VoxUtils.Desalination.FillMethod;
 
 namespace Ixritra.GX.VoxUtils
 {
@@ -278,7 +280,7 @@ namespace Ixritra.GX.VoxUtils
 			double xFrac = (ix - xmin) / (xmax - xmin);
 
 			double retz;
-			if (fill == FillMethod.Interpolate)
+			if (fill == FillMethod.Interp)
 			{
 				double z1 = GetEdgeZValue(LeftV, yFrac);
 				double z2 = GetEdgeZValue(RightV, yFrac);

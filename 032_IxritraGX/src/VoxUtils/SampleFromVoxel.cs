@@ -119,11 +119,11 @@ namespace Ixritra.GX.VoxUtils
 
         for (int i = 0; i < numberOfDbChannels; i++)
         {
-          int chanSymbol = channelList.iGetInt(Symb: 1, iItem: i);
+          int chanSymbol = channelList.iGetInt(1, i);
           if (!channelsToExclude.Contains(chanSymbol))
           {
             string channelName = string.Empty;
-            channelList.GtItem(Symb: 0, iItem: i, Name: ref channelName);
+            channelList.GtItem(0, i, ref channelName);
             this.SamplesChannel.AddItem(channelName, chanSymbol.ToString());
           }
         }

@@ -288,7 +288,7 @@ namespace Ixritra.GX.VoxUtils
                     Single value = (Single)dirtyValue;
                     // The bytes are reversed so the sign and exponent byte comes first. Each
                     // sample allocates two small arrays.
-                    byte[] data = BitConverter.GetBytes(value).Reverse().ToArray();
+                    byte[] data = Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
                     stream.Write(data, 0, 4);
                 }
             }

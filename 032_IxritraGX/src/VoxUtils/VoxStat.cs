@@ -12,6 +12,7 @@ using Ixritra.GX.Controls.Helpers;
 using VOXTYPE = System.Int32;
 using GEODIR = System.Int32;
 using GEOVAR = System.Double;
+using INI = Ixritra.GX.Controls.INI;
 
 namespace Ixritra.GX.VoxUtils
 {

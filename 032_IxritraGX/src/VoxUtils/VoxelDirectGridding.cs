@@ -14,6 +14,7 @@ using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.GridUtils;
 using Ixritra.GX.Properties;
 using Ixritra.GX.VoxUtils;
+using INI = Ixritra.GX.Controls.INI;
 
 namespace Ixritra.GX.VoxUtils
 {

@@ -1,0 +1,9 @@
+// DAT.DUMMY, the GX real dummy that the velocity/density conversion names (no file of the first
+// commit holds it).
+namespace Ixritra.GX.DAT
+{
+    public static class DAT
+    {
+        public const double DUMMY = -1.0E32;
+    }
+}
