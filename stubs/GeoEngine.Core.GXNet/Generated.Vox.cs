@@ -103,3 +103,94 @@ namespace GeoEngine.Core.GXNet
         public static void ProgName(string name) { ProgName(name, 1); }
     }
 }
+
+namespace GeoEngine.Core.GXNet
+{
+    // Grids written by the grid GXs, in the plain text form of Plain.cs (first line
+    // "nx ny x0 y0 dx dy", then one line of nx values a row, "*" a dummy).
+    public partial class CIMG
+    {
+        internal bool m_bWrite;
+
+        /// <summary>A new grid of nx by ny dummies (origin 0, cell size 1); written to the file when disposed.</summary>
+        public static CIMG CreateNewFile(int type, int kx, int nx, int ny, string file)
+        {
+            var img = new CIMG();
+            img.m_szFile = file;
+            img.m_iNX = nx;
+            img.m_iNY = ny;
+            img.m_Z = new double[ny, nx];
+            for (int r = 0; r < ny; r++)
+                for (int c = 0; c < nx; c++) img.m_Z[r, c] = CSYS.rDUMMY;
+            img.m_bWrite = true;
+            return img;
+        }
+
+        /// <summary>The grid's pager: writing into it writes into the grid.</summary>
+        public CPG GethPG()
+        {
+            var pg = new CPG();
+            pg.m_Z = m_Z;
+            return pg;
+        }
+
+        protected override void Dispose(bool bDisposing)
+        {
+            if (m_bWrite && !m_bDisposed) WritePlain(m_szFile, m_iNX, m_iNY, m_rX0, m_rY0, m_rDX, m_rDY, m_Z);
+            base.Dispose(bDisposing);
+        }
+
+        internal static void WritePlain(string file, int nx, int ny, double x0, double y0, double dx, double dy, double[,] z)
+        {
+            string path = GXSession.HostPath(file);
+            int q = path.IndexOf('(');
+            if (q > 0) path = path.Substring(0, q);
+            var ci = System.Globalization.CultureInfo.InvariantCulture;
+            var sb = new System.Text.StringBuilder();
+            sb.Append(string.Format(ci, "{0} {1} {2:R} {3:R} {4:R} {5:R}\n", nx, ny, x0, y0, dx, dy));
+            for (int r = 0; r < ny; r++)
+            {
+                for (int c = 0; c < nx; c++)
+                {
+                    if (c > 0) sb.Append(' ');
+                    sb.Append(z[r, c] == CSYS.rDUMMY ? "*" : z[r, c].ToString("R", ci));
+                }
+                sb.Append('\n');
+            }
+            System.IO.File.WriteAllText(path, sb.ToString());
+        }
+    }
+
+    public partial class CPG
+    {
+        internal double[,] m_Z = new double[0, 0];
+    }
+
+    public partial class CIMU
+    {
+        /// <summary>
+        /// Expands a grid into a new grid file: the output is at least <paramref name="percent"/>
+        /// larger in each direction (or nx by ny when those are larger), square when shape is 1; the
+        /// input sits in the middle and the added cells are dummies.
+        /// </summary>
+        public static int GridExpand(CIMG input, string output, double percent, int shape, int nx, int ny)
+        {
+            int inX = input.m_iNX, inY = input.m_iNY;
+            int outX = Math.Max(inX, (int)Math.Ceiling(inX * (1.0 + Math.Max(0.0, percent) / 100.0)));
+            int outY = Math.Max(inY, (int)Math.Ceiling(inY * (1.0 + Math.Max(0.0, percent) / 100.0)));
+            if (nx > outX) outX = nx;
+            if (ny > outY) outY = ny;
+            if (shape == 1) outX = outY = Math.Max(outX, outY);
+            int offX = (outX - inX) / 2, offY = (outY - inY) / 2;
+            var z = new double[outY, outX];
+            for (int r = 0; r < outY; r++)
+                for (int c = 0; c < outX; c++)
+                {
+                    int ir = r - offY, ic = c - offX;
+                    z[r, c] = ir >= 0 && ic >= 0 && ir < inY && ic < inX ? input.m_Z[ir, ic] : CSYS.rDUMMY;
+                }
+            CIMG.WritePlain(output, outX, outY, input.m_rX0 - offX * input.m_rDX, input.m_rY0 - offY * input.m_rDY, input.m_rDX, input.m_rDY, z);
+            return 0;
+        }
+    }
+}

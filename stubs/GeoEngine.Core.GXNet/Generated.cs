@@ -291,7 +291,6 @@ namespace GeoEngine.Core.GXNet
         public int GetIPJ(CIPJ p0) { return 0; }
         public int GetInfo(ref double p0, ref double p1, ref double p2, ref double p3, ref double p4) { return 0; }
         public void GetPG(CPG p0) {  }
-        public CPG GethPG() { return new CPG(); }
         public void InheritIMG(CIMG p0) {  }
         public int SetIPJ(CIPJ p0) { return 0; }
         public int SetInfo(double p0, double p1, double p2, double p3, double p4) { return 0; }
@@ -303,7 +302,6 @@ namespace GeoEngine.Core.GXNet
         public int iQueryKX() { return 0; }
         public int iSetDefITR(CITR p0) { return 0; }
         public double rGetRealParameter(string p0) { return 0.0; }
-        public static CIMG CreateNewFile(int p0, int p1, int p2, int p3, string p4) { return new CIMG(); }
         public static CIMG CreateOutFile(int p0, string p1, CIMG p2) { return new CIMG(); }
         public static int RefreshGI(string p0) { return 0; }
         public static void Sync(string p0) {  }
@@ -312,7 +310,6 @@ namespace GeoEngine.Core.GXNet
 
     public partial class CIMU
     {
-        public static int GridExpand(CIMG p0, string p1, double p2, int p3, int p4, int p5) { return 0; }
         public static int GridMask(string p0, string p1, CPLY p2, int p3) { return 0; }
         public static int GridPLY(CIMG p0, CPLY p1, int p2) { return 0; }
         public static void GridST(string p0, CST p1) {  }

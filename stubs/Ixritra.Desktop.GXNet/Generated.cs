@@ -348,7 +348,6 @@ namespace Ixritra.Desktop.GXNet
         public static void DirectGriddingDB(CPG p0, double p1, double p2, double p3, double p4, double p5, CDB p6, int p7, int p8, int p9, int p10) {  }
         public static void DirectGriddingDB3D(CPG p0, double p1, double p2, double p3, double p4, double p5, double p6, int p7, CDB p8, int p9, int p10, int p11, int p12, int p13) {  }
         public static int DirectGriddingVV(CPG p0, double p1, double p2, double p3, double p4, double p5, CVV p6, CVV p7, CVV p8, int p9) { return 0; }
-        public static void FillValue(CPG p0, object p1) {  }
         public static void IDWGriddingDAT(CPG p0, CDAT p1, CREG p2) {  }
         public static void IDWGriddingDAT3D(CPG p0, CDAT p1, CREG p2) {  }
         public static int IDWGriddingDB(CPG p0, CDB p1, int p2, int p3, int p4, CREG p5) { return 0; }
