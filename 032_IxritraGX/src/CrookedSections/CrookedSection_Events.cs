@@ -183,7 +183,7 @@ namespace Ixritra.GX.CrookedSections
 			string mapName = string.Empty;
 
 
-			if (FromDatabase())
+			if (isDatabaseSource())
 			{
 				fileName = lineName;
 				viewName = lineName;
@@ -790,7 +790,7 @@ namespace Ixritra.GX.CrookedSections
 		private int GetNumberOfSections()
 		{
 			int count = 0;
-			if (FromDatabase())
+			if (isDatabaseSource())
 			{
 				using (CLST lst = GetLineLST())
 				{
