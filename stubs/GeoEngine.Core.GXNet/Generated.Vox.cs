@@ -194,3 +194,208 @@ namespace GeoEngine.Core.GXNet
         }
     }
 }
+
+namespace GeoEngine.Core.GXNet
+{
+    // Voxels in a plain text form, like the grids: first line "nx ny nz x0 y0 z0 dx dy dz" (origin
+    // and cell size), then nz layers of ny lines of nx values each ("*" a dummy), bottom layer first.
+    public partial class CVOX
+    {
+        internal int m_iNX, m_iNY, m_iNZ;
+        internal double m_rX0, m_rY0, m_rZ0, m_rDX = 1, m_rDY = 1, m_rDZ = 1;
+        internal double[,,] m_V = new double[0, 0, 0];
+
+        /// <summary>Opens a voxel file; a missing or unreadable voxel is the host's error.</summary>
+        public static CVOX Create(string file)
+        {
+            string path = GXSession.HostPath(file ?? "");
+            int q = path.IndexOf('(');
+            if (q > 0) path = path.Substring(0, q);
+            if (!System.IO.File.Exists(path)) throw new CERROR("Voxel " + file + " could not be opened.");
+            var ci = System.Globalization.CultureInfo.InvariantCulture;
+            var sep = new[] { ' ', '\t' };
+            var lines = System.IO.File.ReadAllLines(path);
+            var h = lines[0].Split(sep, StringSplitOptions.RemoveEmptyEntries);
+            var vox = new CVOX();
+            vox.m_iNX = int.Parse(h[0], ci); vox.m_iNY = int.Parse(h[1], ci); vox.m_iNZ = int.Parse(h[2], ci);
+            vox.m_rX0 = double.Parse(h[3], ci); vox.m_rY0 = double.Parse(h[4], ci); vox.m_rZ0 = double.Parse(h[5], ci);
+            vox.m_rDX = double.Parse(h[6], ci); vox.m_rDY = double.Parse(h[7], ci); vox.m_rDZ = double.Parse(h[8], ci);
+            vox.m_V = new double[vox.m_iNZ, vox.m_iNY, vox.m_iNX];
+            for (int k = 0; k < vox.m_iNZ; k++)
+                for (int j = 0; j < vox.m_iNY; j++)
+                {
+                    int line = 1 + k * vox.m_iNY + j;
+                    var vals = line < lines.Length ? lines[line].Split(sep, StringSplitOptions.RemoveEmptyEntries) : new string[0];
+                    for (int i = 0; i < vox.m_iNX; i++)
+                    {
+                        double d;
+                        vox.m_V[k, j, i] = i < vals.Length && double.TryParse(vals[i], System.Globalization.NumberStyles.Float, ci, out d) ? d : CSYS.rDUMMY;
+                    }
+                }
+            return vox;
+        }
+
+        internal void Write(string file)
+        {
+            string path = GXSession.HostPath(file);
+            int q = path.IndexOf('(');
+            if (q > 0) path = path.Substring(0, q);
+            var ci = System.Globalization.CultureInfo.InvariantCulture;
+            var sb = new System.Text.StringBuilder();
+            sb.Append(string.Format(ci, "{0} {1} {2} {3:R} {4:R} {5:R} {6:R} {7:R} {8:R}\n", m_iNX, m_iNY, m_iNZ, m_rX0, m_rY0, m_rZ0, m_rDX, m_rDY, m_rDZ));
+            for (int k = 0; k < m_iNZ; k++)
+                for (int j = 0; j < m_iNY; j++)
+                {
+                    for (int i = 0; i < m_iNX; i++)
+                    {
+                        if (i > 0) sb.Append(' ');
+                        double v = m_V[k, j, i];
+                        sb.Append(v == CSYS.rDUMMY ? "*" : v.ToString("R", ci));
+                    }
+                    sb.Append('\n');
+                }
+            System.IO.File.WriteAllText(path, sb.ToString());
+        }
+
+        /// <summary>Writes a voxel of nx by ny by nz cells of one value (origin and cell sizes given) and opens it.</summary>
+        public static CVOX GenerateConstantValue(string file, double value, int type, int x0, int y0, int z0, int dx, int dy, int dz,
+            int nx, int ny, int nz, CIPJ ipj, CMETA meta)
+        {
+            var vox = new CVOX();
+            vox.m_iNX = nx; vox.m_iNY = ny; vox.m_iNZ = nz;
+            vox.m_rX0 = x0; vox.m_rY0 = y0; vox.m_rZ0 = z0;
+            vox.m_rDX = dx; vox.m_rDY = dy; vox.m_rDZ = dz;
+            vox.m_V = new double[nz, ny, nx];
+            for (int k = 0; k < nz; k++)
+                for (int j = 0; j < ny; j++)
+                    for (int i = 0; i < nx; i++) vox.m_V[k, j, i] = value;
+            vox.Write(file);
+            return vox;
+        }
+
+        /// <summary>Element type (always double here), a reserved 0, and the cell counts.</summary>
+        public void GetInfo(ref int type, ref int reserved, ref int nx, ref int ny, ref int nz)
+        {
+            type = 5;
+            reserved = 0;
+            nx = m_iNX; ny = m_iNY; nz = m_iNZ;
+        }
+
+        /// <summary>The centres of the first and last cells in x, y and z.</summary>
+        public void GetLimitsXYZ(ref double minX, ref double minY, ref double minZ, ref double maxX, ref double maxY, ref double maxZ)
+        {
+            minX = m_rX0; minY = m_rY0; minZ = m_rZ0;
+            maxX = m_rX0 + (m_iNX - 1) * m_rDX;
+            maxY = m_rY0 + (m_iNY - 1) * m_rDY;
+            maxZ = m_rZ0 + (m_iNZ - 1) * m_rDZ;
+        }
+
+        /// <summary>
+        /// Filters the voxel into a new voxel file, passes times: 1 smoothing (mean of the valid cells
+        /// of the 3x3x3 neighbourhood), 2 Laplace, 3/4/5 the x/y/z gradient, 6 the total gradient,
+        /// 0 the 27 weights of the filter file (3x3x3, x fastest). A dummy cell stays a dummy
+        /// (dummyHandling 0) or takes the mean of its valid neighbours (1).
+        /// </summary>
+        public int Filter(int filter, string filterFile, int passes, int dummyHandling, string output)
+        {
+            double[] weights = null;
+            if (filter == 0)
+            {
+                var ci = System.Globalization.CultureInfo.InvariantCulture;
+                var tokens = System.IO.File.ReadAllText(GXSession.HostPath(filterFile)).Split(new[] { ' ', '\t', '\r', '\n', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                if (tokens.Length < 27) throw new CERROR("Filter file " + filterFile + " does not hold 27 weights.");
+                weights = new double[27];
+                for (int n = 0; n < 27; n++) weights[n] = double.Parse(tokens[n], ci);
+            }
+            double[,,] v = m_V;
+            for (int pass = 0; pass < System.Math.Max(1, passes); pass++)
+            {
+                var o = new double[m_iNZ, m_iNY, m_iNX];
+                for (int k = 0; k < m_iNZ; k++)
+                    for (int j = 0; j < m_iNY; j++)
+                        for (int i = 0; i < m_iNX; i++)
+                            o[k, j, i] = FilterCell(v, i, j, k, filter, weights, dummyHandling);
+                v = o;
+            }
+            var result = new CVOX();
+            result.m_iNX = m_iNX; result.m_iNY = m_iNY; result.m_iNZ = m_iNZ;
+            result.m_rX0 = m_rX0; result.m_rY0 = m_rY0; result.m_rZ0 = m_rZ0;
+            result.m_rDX = m_rDX; result.m_rDY = m_rDY; result.m_rDZ = m_rDZ;
+            result.m_V = v;
+            result.Write(output);
+            return 0;
+        }
+
+        private double At(double[,,] v, int i, int j, int k)
+        {
+            if (i < 0 || j < 0 || k < 0 || i >= m_iNX || j >= m_iNY || k >= m_iNZ) return CSYS.rDUMMY;
+            return v[k, j, i];
+        }
+
+        private double FilterCell(double[,,] v, int i, int j, int k, int filter, double[] weights, int dummyHandling)
+        {
+            double c = v[k, j, i];
+            if (c == CSYS.rDUMMY)
+            {
+                if (dummyHandling != 1) return CSYS.rDUMMY;
+                c = NeighbourhoodMean(v, i, j, k, null);
+                if (c == CSYS.rDUMMY) return c;
+            }
+            switch (filter)
+            {
+                case 0: return NeighbourhoodMean(v, i, j, k, weights);
+                case 1: return NeighbourhoodMean(v, i, j, k, null);
+                case 2:
+                    return SecondDifference(v, i, j, k, 1, 0, 0, c) / (m_rDX * m_rDX)
+                        + SecondDifference(v, i, j, k, 0, 1, 0, c) / (m_rDY * m_rDY)
+                        + SecondDifference(v, i, j, k, 0, 0, 1, c) / (m_rDZ * m_rDZ);
+                case 3: return Gradient(v, i, j, k, 1, 0, 0, c, m_rDX);
+                case 4: return Gradient(v, i, j, k, 0, 1, 0, c, m_rDY);
+                case 5: return Gradient(v, i, j, k, 0, 0, 1, c, m_rDZ);
+                case 6:
+                    double gx = Gradient(v, i, j, k, 1, 0, 0, c, m_rDX);
+                    double gy = Gradient(v, i, j, k, 0, 1, 0, c, m_rDY);
+                    double gz = Gradient(v, i, j, k, 0, 0, 1, c, m_rDZ);
+                    return System.Math.Sqrt(gx * gx + gy * gy + gz * gz);
+                default: throw new CERROR("Unknown voxel filter " + filter + ".");
+            }
+        }
+
+        /// <summary>Mean of the valid cells of the 3x3x3 neighbourhood, weighted when weights are given.</summary>
+        private double NeighbourhoodMean(double[,,] v, int i, int j, int k, double[] weights)
+        {
+            double sum = 0, sumW = 0;
+            int n = 0;
+            for (int dk = -1; dk <= 1; dk++)
+                for (int dj = -1; dj <= 1; dj++)
+                    for (int di = -1; di <= 1; di++, n++)
+                    {
+                        double x = At(v, i + di, j + dj, k + dk);
+                        if (x == CSYS.rDUMMY) continue;
+                        double w = weights == null ? 1.0 : weights[n];
+                        sum += w * x;
+                        sumW += w;
+                    }
+            return sumW == 0 ? CSYS.rDUMMY : sum / sumW;
+        }
+
+        /// <summary>v(+1) - 2v + v(-1) along one axis; a missing neighbour counts as the centre value.</summary>
+        private double SecondDifference(double[,,] v, int i, int j, int k, int di, int dj, int dk, double c)
+        {
+            double a = At(v, i + di, j + dj, k + dk), b = At(v, i - di, j - dj, k - dk);
+            if (a == CSYS.rDUMMY) a = c;
+            if (b == CSYS.rDUMMY) b = c;
+            return a - 2 * c + b;
+        }
+
+        /// <summary>Central difference along one axis (one-sided where a neighbour is missing).</summary>
+        private double Gradient(double[,,] v, int i, int j, int k, int di, int dj, int dk, double c, double d)
+        {
+            double a = At(v, i + di, j + dj, k + dk), b = At(v, i - di, j - dj, k - dk);
+            if (a != CSYS.rDUMMY && b != CSYS.rDUMMY) return (a - b) / (2 * d);
+            if (a != CSYS.rDUMMY) return (a - c) / d;
+            if (b != CSYS.rDUMMY) return (c - b) / d;
+            return 0.0;
+        }
+    }
+}

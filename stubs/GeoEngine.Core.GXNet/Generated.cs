@@ -890,14 +890,11 @@ namespace GeoEngine.Core.GXNet
         public void ExportDB(CDB p0, string p1, int p2, int p3, int p4, int p5, int p6) {  }
         public void ExportSegY(object p0, object p1) {  }
         public void ExportToGrids(string p0, int p1, int p2, int p3, int p4, object p5, int p6) {  }
-        public int Filter(int p0, string p1, int p2, int p3, string p4) { return 0; }
         public void GetArea(ref double p0, ref double p1, ref double p2, ref double p3, ref double p4, ref double p5) {  }
         public object GetCoordinateSystem() { return null; }
         public int GetGridSectionCellSizes(double p0, ref double p1, ref double p2) { return 0; }
         public int GetIPJ(CIPJ p0) { return 0; }
         public void GetITR(CITR p0) {  }
-        public void GetInfo(ref int p0, ref int p1, ref int p2, ref int p3, ref int p4) {  }
-        public void GetLimitsXYZ(ref double p0, ref double p1, ref double p2, ref double p3, ref double p4, ref double p5) {  }
         public int GetLocation(ref double p0, ref double p1, ref double p2, CVV p3, CVV p4, CVV p5) { return 0; }
         public int GetRealLocation(ref double p0, ref double p1, ref double p2, ref double p3, ref double p4, ref double p5, ref double p6, ref double p7, ref double p8, ref double p9, ref double p10, ref double p11) { return 0; }
         public int GetSimpleLocation(ref double p0, ref double p1, ref double p2, ref double p3, ref double p4, ref double p5) { return 0; }
@@ -925,8 +922,6 @@ namespace GeoEngine.Core.GXNet
         public int iCanAppendTo(string p0) { return 0; }
         public int iIsThematic() { return 0; }
         public int iIsVectorVoxel() { return 0; }
-        public static CVOX Create(string p0) { return new CVOX(); }
-        public static CVOX GenerateConstantValue(string p0, double p1, int p2, int p3, int p4, int p5, int p6, int p7, int p8, int p9, int p10, int p11, CIPJ p12, CMETA p13) { return new CVOX(); }
         public static CVOX GeneratePG(string p0, CPG p1, double p2, double p3, double p4, double p5, double p6, double p7, CIPJ p8, CMETA p9) { return new CVOX(); }
         public static void GenerateVectorVoxelFromDB(string p0, CDB p1, int p2, int p3, int p4, int p5, double p6, double p7) {  }
         public static int IDWGridDB(string p0, CDB p1, int p2, int p3, int p4, int p5, CREG p6) { return 0; }
