@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GeoEngine.Core.GXNet;
+using Ixritra.Bridging;
+using Xunit;
+
+namespace Ixritra.Tests.GeogxVoxels
+{
+    /// <summary>
+    /// geogxnet's grid, voxel and section GX commands as the desktop host runs them (a GX session,
+    /// the parameters set, GXNetBridge.RunGx) in batch mode, on grids and voxels in the GX API
+    /// stand-in's plain text forms. The GX session is one per process.
+    /// </summary>
+    public class VoxelGridSectionCommandsTests : IDisposable
+    {
+        readonly string m_Dir;
+        readonly string m_OldDir;
+        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
+        readonly GXNetBridge m_Bridge = new GXNetBridge();
+
+        public VoxelGridSectionCommandsTests()
+        {
+            m_OldDir = Environment.CurrentDirectory;
+            m_Dir = Path.Combine(Path.GetTempPath(), "voxtests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_Dir);
+            Environment.CurrentDirectory = m_Dir;
+            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("VoxTests", "1.0", 0, 0, 0);
+            CSYS.iClearErrAP();
+            File.WriteAllLines("mag.grd", new[] { "3 2 100 200 10 10", "1 2 3", "4 * 6" });
+            File.WriteAllLines("in.ixritra_voxel", new[] { "3 1 2 0 0 0 10 10 5", "0 3 6", "* 3 6" });
+        }
+
+        public void Dispose()
+        {
+            m_Session.Dispose();
+            Environment.CurrentDirectory = m_OldDir;
+            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+        }
+
+        unsafe bool RunGx(string entry, params string[] settings)
+        {
+            CSYS.SetInteractive(0);
+            foreach (var s in settings)
+            {
+                var p = s.Split('.', '=');
+                CSYS.SetString(p[0], p[1], s.Substring(s.IndexOf('=') + 1));
+            }
+            bool bError = false;
+            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geogxnet.dll") + "(" + entry + ")", &bError);
+            return bError;
+        }
+
+        static string Errors()
+        {
+            var list = new List<string>();
+            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
+            {
+                string s = "";
+                CSYS.IGetErrorMessageAP(i, ref s);
+                list.Add(s);
+            }
+            return string.Join("; ", list);
+        }
+
+        [Fact]
+        public void Grid_commands_write_a_constant_grid_and_an_expanded_grid()
+        {
+            Assert.False(RunGx("Ixritra.GX.GridUtils.MasterGrid;Run", "MASTER_GRID.NX_INT=4", "MASTER_GRID.NY_INT=2",
+                "MASTER_GRID.CONSTANT_DVALUE=2.5", "MASTER_GRID.OUPUT_GRID=master.grd"), Errors());
+            Assert.Equal(new[] { "4 2 0 0 1 1", "2.5 2.5 2.5 2.5", "2.5 2.5 2.5 2.5" }, File.ReadAllLines("master.grd"));
+
+            // square, at least 100 % larger: 6 x 6, the input in the middle, the origin moved by the cells added
+            Assert.False(RunGx("Ixritra.GX.GridUtils.GridExpand;Run", "GRIDXPND.GRDIN=mag.grd", "GRIDXPND.GRDOUT=big.grd",
+                "GRIDXPND.MINPER=100", "GRIDXPND.SHAPE=SQUARE"), Errors());
+            var big = File.ReadAllLines("big.grd");
+            Assert.Equal("6 6 90 180 10 10", big[0]);
+            Assert.Equal("* 1 2 3 * *", big[3]);
+            Assert.Equal("* 4 * 6 * *", big[4]);
+        }
+
+        [Fact]
+        public void Voxel_commands_write_a_constant_voxel_and_a_smoothed_voxel()
+        {
+            Assert.False(RunGx("Ixritra.GX.VoxUtils.MasterVoxel;Run", "MASTER_VOXEL.NX=2", "MASTER_VOXEL.NY=1", "MASTER_VOXEL.NZ=2",
+                "MASTER_VOXEL.CONSTANT_VALUE=7", "MASTER_VOXEL.OUPUT_VOXEL=m.ixritra_voxel"), Errors());
+            Assert.Equal(new[] { "2 1 2 0 0 0 1 1 1", "7 7", "7 7" }, File.ReadAllLines("m.ixritra_voxel"));
+
+            // each cell the mean of the valid cells around it; the dummy stays a dummy
+            Assert.False(RunGx("Ixritra.GX.VoxUtils.FilterVoxel;Run", "FILTERVOXEL.INPUT=in.ixritra_voxel",
+                "FILTERVOXEL.OUTPUT=out.ixritra_voxel", "FILTERVOXEL.FILTER=Smoothing", "FILTERVOXEL.NPASSES=1",
+                "FILTERVOXEL.DUMMYHANDLING=Dummy"), Errors());
+            Assert.Equal(new[] { "3 1 2 0 0 0 10 10 5", "2 3.6 4.5", "* 3.6 4.5" }, File.ReadAllLines("out.ixritra_voxel"));
+        }
+
+        [Fact]
+        public void The_section_exaggeration_tool_needs_a_grid_and_stores_the_exaggeration()
+        {
+            Assert.True(RunGx("Ixritra.GX.GridUtils.SectionVerticalExaggeration;Run"));
+            Assert.Contains("a grid must be specified for this GX.", Errors());
+
+            CSYS.iClearErrAP();
+            Assert.False(RunGx("Ixritra.GX.GridUtils.SectionVerticalExaggeration;Run", "SECTION_VERTICAL_EXAGGERATION.GRID=mag.grd"), Errors());
+            Assert.Equal(1.0, CSYS.rGetReal("SECTION_VERTICAL_EXAGGERATION", "VERTICAL_EXAGGERATION"));
+        }
+
+        [Fact]
+        public void Extracting_a_crooked_section_trace_needs_a_crooked_section_view()
+        {
+            Assert.False(RunGx("Ixritra.GX.CrookedSections.CrookedSectionReferenceGrid;Run", "CROOKEDSECTION_REFGRID.XINC=50"), Errors());
+
+            Assert.True(RunGx("Ixritra.GX.CrookedSections.ExtractCrookedSectionTraceToGDB;Run"));
+            Assert.Contains("the current map does not contain any crooked section views.", Errors());
+        }
+    }
+}
