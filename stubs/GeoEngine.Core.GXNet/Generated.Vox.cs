@@ -399,3 +399,60 @@ namespace GeoEngine.Core.GXNet
         }
     }
 }
+
+namespace GeoEngine.Core.GXNet
+{
+    public partial class CVOX
+    {
+        /// <summary>
+        /// Writes slices of the voxel as grids named "name_index.grd": direction 0 the horizontal
+        /// slices (layers), 1 the slices at constant y (x along, z up), 2 at constant x (y along, z
+        /// up); from slice start (dummy 0), every step (dummy 1), count slices (dummy all). A cell
+        /// size (dummy or 0: the voxel's) resamples the slice, nearest cell (interp 0) or bilinear (1).
+        /// </summary>
+        public void ExportToGrids(string name, int direction, int start, int step, int count, double cellSize, int interp)
+        {
+            if (start == CSYS.iDUMMY) start = 0;
+            if (step == CSYS.iDUMMY || step < 1) step = 1;
+            int slices = direction == 0 ? m_iNZ : direction == 1 ? m_iNY : m_iNX;
+            if (count == CSYS.iDUMMY) count = slices;
+            for (int n = 0, s = start; n < count && s < slices; n++, s += step)
+            {
+                // the slice's own cells: u along, v up
+                int nu = direction == 2 ? m_iNY : m_iNX;
+                int nv = direction == 0 ? m_iNY : m_iNZ;
+                double u0 = direction == 2 ? m_rY0 : m_rX0, du = direction == 2 ? m_rDY : m_rDX;
+                double v0 = direction == 0 ? m_rY0 : m_rZ0, dv = direction == 0 ? m_rDY : m_rDZ;
+                Func<int, int, double> cell = (iu, iv) =>
+                    direction == 0 ? m_V[s, iv, iu] : direction == 1 ? m_V[iv, s, iu] : m_V[iv, iu, s];
+                int outU = nu, outV = nv;
+                double ou = du, ov = dv;
+                if (cellSize != CSYS.rDUMMY && cellSize > 0)
+                {
+                    outU = (int)System.Math.Floor((nu - 1) * du / cellSize + 1e-9) + 1;
+                    outV = (int)System.Math.Floor((nv - 1) * dv / cellSize + 1e-9) + 1;
+                    ou = ov = cellSize;
+                }
+                var z = new double[outV, outU];
+                for (int r = 0; r < outV; r++)
+                    for (int c = 0; c < outU; c++)
+                        z[r, c] = Sample(cell, nu, nv, c * ou / du, r * ov / dv, interp == 1);
+                CIMG.WritePlain(name + "_" + s + ".grd", outU, outV, u0, v0, ou, ov, z);
+            }
+        }
+
+        /// <summary>The slice's value at fractional cell (fu, fv): the nearest cell, or bilinear between the four around it.</summary>
+        private static double Sample(Func<int, int, double> cell, int nu, int nv, double fu, double fv, bool linear)
+        {
+            if (!linear)
+                return cell(System.Math.Min(nu - 1, (int)System.Math.Round(fu)), System.Math.Min(nv - 1, (int)System.Math.Round(fv)));
+            int iu = System.Math.Min(nu - 1, (int)System.Math.Floor(fu)), iv = System.Math.Min(nv - 1, (int)System.Math.Floor(fv));
+            int ju = System.Math.Min(nu - 1, iu + 1), jv = System.Math.Min(nv - 1, iv + 1);
+            double a = fu - iu, b = fv - iv;
+            double z00 = cell(iu, iv), z10 = cell(ju, iv), z01 = cell(iu, jv), z11 = cell(ju, jv);
+            if (z00 == CSYS.rDUMMY || z10 == CSYS.rDUMMY || z01 == CSYS.rDUMMY || z11 == CSYS.rDUMMY)
+                return cell((int)System.Math.Round(fu) > iu ? ju : iu, (int)System.Math.Round(fv) > iv ? jv : iv);
+            return (1 - b) * ((1 - a) * z00 + a * z10) + b * ((1 - a) * z01 + a * z11);
+        }
+    }
+}

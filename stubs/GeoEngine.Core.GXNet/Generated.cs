@@ -889,7 +889,6 @@ namespace GeoEngine.Core.GXNet
         public CPG CreateTypePG(int p0) { return new CPG(); }
         public void ExportDB(CDB p0, string p1, int p2, int p3, int p4, int p5, int p6) {  }
         public void ExportSegY(object p0, object p1) {  }
-        public void ExportToGrids(string p0, int p1, int p2, int p3, int p4, object p5, int p6) {  }
         public void GetArea(ref double p0, ref double p1, ref double p2, ref double p3, ref double p4, ref double p5) {  }
         public object GetCoordinateSystem() { return null; }
         public int GetGridSectionCellSizes(double p0, ref double p1, ref double p2) { return 0; }

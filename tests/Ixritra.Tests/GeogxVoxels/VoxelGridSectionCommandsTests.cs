@@ -80,7 +80,7 @@ namespace Ixritra.Tests.GeogxVoxels
         }
 
         [Fact]
-        public void Voxel_commands_write_a_constant_voxel_and_a_smoothed_voxel()
+        public void Voxel_commands_write_a_constant_voxel_a_smoothed_voxel_and_slice_grids()
         {
             Assert.False(RunGx("Ixritra.GX.VoxUtils.MasterVoxel;Run", "MASTER_VOXEL.NX=2", "MASTER_VOXEL.NY=1", "MASTER_VOXEL.NZ=2",
                 "MASTER_VOXEL.CONSTANT_VALUE=7", "MASTER_VOXEL.OUPUT_VOXEL=m.ixritra_voxel"), Errors());
@@ -91,6 +91,15 @@ namespace Ixritra.Tests.GeogxVoxels
                 "FILTERVOXEL.OUTPUT=out.ixritra_voxel", "FILTERVOXEL.FILTER=Smoothing", "FILTERVOXEL.NPASSES=1",
                 "FILTERVOXEL.DUMMYHANDLING=Dummy"), Errors());
             Assert.Equal(new[] { "3 1 2 0 0 0 10 10 5", "2 3.6 4.5", "* 3.6 4.5" }, File.ReadAllLines("out.ixritra_voxel"));
+
+            // the slices at constant x from the second on: y along, z up
+            File.WriteAllLines("colour.tbl", new[] { "0 0 255", "255 0 0" });
+            Assert.False(RunGx("Ixritra.GX.VoxUtils.VoxelToGrids;Run", "VOXEL_TO_GRIDS.VOXEL=in.ixritra_voxel", "VOXEL_TO_GRIDS.GRID=slice",
+                "VOXEL_TO_GRIDS.OUTPUT_DIR=" + m_Dir, "VOXEL_TO_GRIDS.DIRECTION=0", "VOXEL_TO_GRIDS.STARTINDEX=1", "VOXEL_TO_GRIDS.INTERP=N",
+                "VOXEL_TO_GRIDS.DISPLAY=X", "VOXEL_TO_GRIDS.COLOUR_TABLE=colour.tbl"), Errors());
+            Assert.False(File.Exists("slice_0.grd"));
+            Assert.Equal(new[] { "1 2 0 0 10 5", "3", "3" }, File.ReadAllLines("slice_1.grd"));
+            Assert.Equal(new[] { "1 2 0 0 10 5", "6", "6" }, File.ReadAllLines("slice_2.grd"));
         }
 
         [Fact]
