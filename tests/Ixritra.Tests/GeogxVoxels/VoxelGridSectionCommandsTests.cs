@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using GeoEngine.Core.GXNet;
 using Ixritra.Bridging;
 using Xunit;
@@ -40,7 +42,12 @@ namespace Ixritra.Tests.GeogxVoxels
 
         unsafe bool RunGx(string entry, params string[] settings)
         {
-            CSYS.SetInteractive(0);
+            return RunGx(0, entry, settings);
+        }
+
+        unsafe bool RunGx(int interactive, string entry, params string[] settings)
+        {
+            CSYS.SetInteractive(interactive);
             foreach (var s in settings)
             {
                 var p = s.Split('.', '=');
@@ -77,6 +84,36 @@ namespace Ixritra.Tests.GeogxVoxels
             Assert.Equal("6 6 90 180 10 10", big[0]);
             Assert.Equal("* 1 2 3 * *", big[3]);
             Assert.Equal("* 4 * 6 * *", big[4]);
+        }
+
+        [Fact]
+        public void The_grid_expansion_form_opens_and_its_OK_runs_the_expansion()
+        {
+            string title = null;
+            int ticks = 0;
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.AcceptButton != null);
+                if (form == null) return;
+                title = form.Text;
+                // a form that stays open (its check refused the settings) is closed: the run fails
+                if (++ticks > 10) form.Close();
+                else ((Button)form.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            try
+            {
+                Assert.False(RunGx(1, "Ixritra.GX.GridUtils.GridExpand;Run", "GRIDXPND.GRDIN=mag.grd", "GRIDXPND.GRDOUT=wide.grd",
+                    "GRIDXPND.MINPER=50", "GRIDXPND.SHAPE=RECTANGLE"), Errors());
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+
+            Assert.Equal("Grid Expand", title);
+            Assert.Equal("5 3 90 200 10 10", File.ReadLines("wide.grd").First());
         }
 
         [Fact]
