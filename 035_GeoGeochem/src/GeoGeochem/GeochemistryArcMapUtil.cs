@@ -8,7 +8,6 @@ using Ixritra.Geochemistry.GUI.Control;
 using Ixritra.Geochemistry.Objects;
 using Ixritra.Geochemistry.Dao.Workspace;
 using Ixritra.Geochemistry.Utilities;
-using Ixritra.GX;
 
 namespace GeoGeochem
 {
@@ -339,8 +338,9 @@ namespace GeoGeochem
 		public static ArcGIS.Framework.IApplication GetCurrentArcMapApplication()
 		{
 			// This creates AppRef, which returns the application of the process that is running.
-			// The call works only inside the host process.
-			System.Type type = System.Type.GetTypeFromCLSID(typeof(ArcGIS.Framework.AppRefClass).GUID);
+			// The call works only inside the host process. (Mono activates no COM class by CLSID:
+			// the class is created by its type.)
+			System.Type type = typeof(ArcGIS.Framework.AppRefClass);
 			object obj = System.Activator.CreateInstance(type);
 			ArcGIS.Framework.IApplication thisApplication = obj as ArcGIS.Framework.IApplication;
 			return thisApplication;
@@ -1977,7 +1977,7 @@ namespace GeoGeochem
 									}
 									pRow = pCursor.NextRow();
 								}
-								System.Runtime.InteropServices.Marshal.ReleaseComObject(pCursor);
+								if (System.Runtime.InteropServices.Marshal.IsComObject(pCursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pCursor);
 							}
 						}
 					}
@@ -2042,7 +2042,7 @@ namespace GeoGeochem
 								}
 								pFeature = featuredursor.NextFeature();
 							}
-							System.Runtime.InteropServices.Marshal.ReleaseComObject(featuredursor);
+							if (System.Runtime.InteropServices.Marshal.IsComObject(featuredursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(featuredursor);
 						}
 					}
 
