@@ -64,7 +64,7 @@ namespace Ixritra.GX.VoxUtils
             {
                 foreach (string grid in grids)
                     DisplayGrid.DisplayGridToMap(map, grid, viewName, colorTable, method, CSYS.rDUMMY, CSYS.rDUMMY,
-                        CSYS.rDUMMY, false, 0.0, false, grid, grid);
+                        CSYS.rDUMMY, false, 0.0, false, "Loading grid into map", "Display grid...");
             }
             finally
             {
