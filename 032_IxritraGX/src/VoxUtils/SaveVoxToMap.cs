@@ -63,10 +63,10 @@ namespace Ixritra.GX.VoxUtils
                 double transparency = CSYS.rGetReal("SAVEVOXTOMAP", "TRANSPARENCY");
                 // The dummy value and anything outside 0 to 1 are ignored; once copied to V3DVOX
                 // the setting is reset to dummy so a later run does not reapply it.
-                if (transparency != CSYS.rDUMMY() && transparency >= 0.0 && transparency <= 1.0)
+                if (transparency != CSYS.rDUMMY && transparency >= 0.0 && transparency <= 1.0)
                 {
                     CSYS.SetReal("V3DVOX", "TRANSPARENCY", transparency);
-                    CSYS.SetReal("SAVEVOXTOMAP", "TRANSPARENCY", CSYS.rDUMMY());
+                    CSYS.SetReal("SAVEVOXTOMAP", "TRANSPARENCY", CSYS.rDUMMY);
                 }
 
                 CSYS.GtString("SAVEVOXTOMAP", "VOXEL", ref voxfile);
