@@ -140,7 +140,7 @@ namespace Ixritra.Tests.GeogxVoxels
         }
 
         [Fact]
-        public void The_section_exaggeration_tool_needs_a_grid_and_stores_the_exaggeration()
+        public void Section_tools_need_a_grid_or_a_section_view_and_store_the_exaggeration()
         {
             Assert.True(RunGx("Ixritra.GX.GridUtils.SectionVerticalExaggeration;Run"));
             Assert.Contains("a grid must be specified for this GX.", Errors());
@@ -148,6 +148,11 @@ namespace Ixritra.Tests.GeogxVoxels
             CSYS.iClearErrAP();
             Assert.False(RunGx("Ixritra.GX.GridUtils.SectionVerticalExaggeration;Run", "SECTION_VERTICAL_EXAGGERATION.GRID=mag.grd"), Errors());
             Assert.Equal(1.0, CSYS.rGetReal("SECTION_VERTICAL_EXAGGERATION", "VERTICAL_EXAGGERATION"));
+
+            // surrounds go only on maps that hold a section view
+            File.WriteAllText("plan.map", "");
+            Assert.True(RunGx("Ixritra.GX.SectionTools.SectionSurround;Run", "SECTION_SURROUND.SECTION_SELECTION=plan.map", "SECTION_SURROUND.SCALE=10000"));
+            Assert.Contains("The selected map does not contain a section view.", Errors());
         }
 
         [Fact]
