@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GeoEngine.Core.GXNet;
 using Ixritra.Bridging;
+using Ixritra.Tests.Shared;
 using Xunit;
 
 namespace Ixritra.Tests.GX
@@ -25,53 +26,16 @@ namespace Ixritra.Tests.GX
     /// these tests run one after another.
     /// </summary>
     [Collection("GX session")]
-    public class GXBridgeTests : IDisposable
+    public class GXBridgeTests : GxSessionTest
     {
-        readonly string m_Dir;
-        readonly string m_OldDir;
-        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
-        readonly GXNetBridge m_Bridge = new GXNetBridge();
-
-        public GXBridgeTests()
+        public GXBridgeTests() : base("GXTests")
         {
-            m_OldDir = Environment.CurrentDirectory;
-            m_Dir = Path.Combine(Path.GetTempPath(), "gxtests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
-            Environment.CurrentDirectory = m_Dir;
-            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("GXTests", "1.0", 0, 0, 0);
             CSYS.ClearGroup("HELLO");
-            CSYS.iClearErrAP();
         }
 
-        public void Dispose()
+        bool RunGx(string command)
         {
-            m_Session.Dispose();
-            Environment.CurrentDirectory = m_OldDir;
-            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
-        }
-
-        unsafe bool RunGx(string command)
-        {
-            bool bError = false;
-            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), command, &bError);
-            return bError;
-        }
-
-        static string Tool(string dll)
-        {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll);
-        }
-
-        List<string> Errors()
-        {
-            var list = new List<string>();
-            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
-            {
-                string s = "";
-                CSYS.IGetErrorMessageAP(i, ref s);
-                list.Add(s);
-            }
-            return list;
+            return RunCommand(command);
         }
 
         static void Grid(string name, Func<int, int, double> z)
@@ -125,7 +89,7 @@ namespace Ixritra.Tests.GX
             try
             {
                 using (PressOk())
-                    Assert.False(RunGx(Tool(dll) + "(" + entry + ";Run)"), string.Join("; ", Errors()));
+                    Assert.False(RunGx(Tool(dll) + "(" + entry + ";Run)"), Errors());
             }
             finally
             {
@@ -211,7 +175,7 @@ namespace TestGX
             CSYS.SetInteractive(0);
             CSYS.SetString("HELLO", "N", "21");
 
-            Assert.False(RunGx(Source("hello.cs", HelloGX) + "(TestGX.Hello;Run;)"), string.Join("; ", Errors()));
+            Assert.False(RunGx(Source("hello.cs", HelloGX) + "(TestGX.Hello;Run;)"), Errors());
 
             Assert.Equal(42, CSYS.iGetInt("HELLO", "TWICE"));
             string text = "";
@@ -245,7 +209,7 @@ namespace TestGX
             CSYS.SetString("STORE", "TEXT", "abc");
             CSYS.SetInt("STORE", "INT", 7);
 
-            Assert.False(RunGx(Source("store.cs", StoreGX) + "(TestGX.Store;Run;)"), string.Join("; ", Errors()));
+            Assert.False(RunGx(Source("store.cs", StoreGX) + "(TestGX.Store;Run;)"), Errors());
 
             Assert.Equal(CSYS.iDUMMY, CSYS.iGetInt("RESULT", "TEXT_AS_INT"));
             Assert.Equal(0, CSYS.iGetInt("RESULT", "TEXT_IS_REAL"));
@@ -263,7 +227,7 @@ namespace TestGX
 
             Assert.True(RunGx(Source("hello.cs", HelloGX) + "(TestGX.Hello;Run;)"));
 
-            var errors = Errors();
+            var errors = ErrorList();
             Assert.Single(errors);
             Assert.Contains("%1=TestGX.Hello.Run", errors[0]);
             Assert.Contains("%2=no N was given", errors[0]);
@@ -288,7 +252,7 @@ namespace TestGX
 
             Assert.True(RunGx(file + "(TestGX.Broken;Run;)"));
 
-            var errors = Errors();
+            var errors = ErrorList();
             Assert.Single(errors);
             Assert.StartsWith("OMDotNetBridge.dll(31850)", errors[0]);
             Assert.Contains("%2=1", errors[0]);
@@ -327,7 +291,7 @@ namespace TestGX
         {
             Assert.True(RunGx(Tool("nn_cta.dll")));
 
-            Assert.Contains("%2=missing qualifiers in command string", Errors().Single());
+            Assert.Contains("%2=missing qualifiers in command string", ErrorList().Single());
         }
     }
 }

@@ -68,14 +68,7 @@ namespace Ixritra.Tests.Geochem
             bool bError = false;
             using (PressOk())
                 new GXNetBridge().RunGx(session.GeoGXHandle.ToPointer(), Dll + "(GeoGeochem.Command." + command + ";Run)", &bError);
-            var errors = new List<string>();
-            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
-            {
-                string s = "";
-                CSYS.IGetErrorMessageAP(i, ref s);
-                errors.Add(s);
-            }
-            Assert.False(bError, string.Join("; ", errors));
+            Assert.False(bError, Shared.GxSessionTest.Errors());
         }
 
         [Fact]

@@ -65,12 +65,7 @@ namespace Ixritra.Tests.Geogx
                     }
                     bool bError = false;
                     m_Bridge.RunGx(session.GeoGXHandle.ToPointer(), Geogxnet + entry, &bError);
-                    for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
-                    {
-                        string s = "";
-                        CSYS.IGetErrorMessageAP(i, ref s);
-                        errors.Add(s);
-                    }
+                    errors.AddRange(Shared.GxSessionTest.ErrorList());
                     if (bError && errors.Count == 0) errors.Add("cancelled");
                 }
             });

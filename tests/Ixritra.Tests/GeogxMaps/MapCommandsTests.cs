@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using GeoEngine.Core.GXNet;
-using Ixritra.Bridging;
+using Ixritra.Tests.Shared;
 using Xunit;
 
 namespace Ixritra.Tests.GeogxMaps
@@ -14,48 +14,18 @@ namespace Ixritra.Tests.GeogxMaps
     /// writes back to its settings, or refuses. The GX session is one per process: run this area in
     /// a test process of its own.
     /// </summary>
-    public class MapCommandsTests : IDisposable
+    public class MapCommandsTests : GxSessionTest
     {
-        readonly string m_Dir;
-        readonly string m_OldDir;
-        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
-        readonly GXNetBridge m_Bridge = new GXNetBridge();
-
-        public MapCommandsTests()
+        public MapCommandsTests() : base("GeogxMapsTests")
         {
-            m_OldDir = Environment.CurrentDirectory;
-            m_Dir = Path.Combine(Path.GetTempPath(), "geogxmaps-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
-            Environment.CurrentDirectory = m_Dir;
-            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("GeogxMapsTests", "1.0", 0, 0, 0);
-            CSYS.iClearErrAP();
             CSYS.SetInteractive(0);
         }
 
-        public void Dispose()
+        string RunGx(string entry, params string[] settings)
         {
-            m_Session.Dispose();
-            Environment.CurrentDirectory = m_OldDir;
-            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
-        }
-
-        unsafe string RunGx(string entry, params string[] settings)
-        {
-            foreach (var s in settings)
-            {
-                var p = s.Split('.', '=');
-                CSYS.SetString(p[0], p[1], s.Substring(s.IndexOf('=') + 1));
-            }
-            bool bError = false;
             CSYS.iClearErrAP();
-            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geogxnet.dll") + "(" + entry + ")", &bError);
-            var list = new List<string>();
-            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
-            {
-                string e = "";
-                CSYS.IGetErrorMessageAP(i, ref e);
-                list.Add(e);
-            }
+            bool bError = RunCommand(Tool("geogxnet.dll") + "(" + entry + ")", settings);
+            var list = ErrorList();
             Assert.Equal(bError, list.Count > 0);
             return string.Join("; ", list);
         }

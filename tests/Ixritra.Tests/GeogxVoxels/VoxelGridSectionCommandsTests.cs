@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using GeoEngine.Core.GXNet;
-using Ixritra.Bridging;
+using Ixritra.Tests.Shared;
 using Xunit;
 
 namespace Ixritra.Tests.GeogxVoxels
@@ -14,60 +13,23 @@ namespace Ixritra.Tests.GeogxVoxels
     /// the parameters set, GXNetBridge.RunGx) in batch mode, on grids and voxels in the GX API
     /// stand-in's plain text forms. The GX session is one per process.
     /// </summary>
-    public class VoxelGridSectionCommandsTests : IDisposable
+    public class VoxelGridSectionCommandsTests : GxSessionTest
     {
-        readonly string m_Dir;
-        readonly string m_OldDir;
-        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
-        readonly GXNetBridge m_Bridge = new GXNetBridge();
-
-        public VoxelGridSectionCommandsTests()
+        public VoxelGridSectionCommandsTests() : base("VoxTests")
         {
-            m_OldDir = Environment.CurrentDirectory;
-            m_Dir = Path.Combine(Path.GetTempPath(), "voxtests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
-            Environment.CurrentDirectory = m_Dir;
-            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("VoxTests", "1.0", 0, 0, 0);
-            CSYS.iClearErrAP();
             File.WriteAllLines("mag.grd", new[] { "3 2 100 200 10 10", "1 2 3", "4 * 6" });
             File.WriteAllLines("in.ixritra_voxel", new[] { "3 1 2 0 0 0 10 10 5", "0 3 6", "* 3 6" });
         }
 
-        public void Dispose()
-        {
-            m_Session.Dispose();
-            Environment.CurrentDirectory = m_OldDir;
-            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
-        }
-
-        unsafe bool RunGx(string entry, params string[] settings)
+        bool RunGx(string entry, params string[] settings)
         {
             return RunGx(0, entry, settings);
         }
 
-        unsafe bool RunGx(int interactive, string entry, params string[] settings)
+        bool RunGx(int interactive, string entry, params string[] settings)
         {
             CSYS.SetInteractive(interactive);
-            foreach (var s in settings)
-            {
-                var p = s.Split('.', '=');
-                CSYS.SetString(p[0], p[1], s.Substring(s.IndexOf('=') + 1));
-            }
-            bool bError = false;
-            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geogxnet.dll") + "(" + entry + ")", &bError);
-            return bError;
-        }
-
-        static string Errors()
-        {
-            var list = new List<string>();
-            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
-            {
-                string s = "";
-                CSYS.IGetErrorMessageAP(i, ref s);
-                list.Add(s);
-            }
-            return string.Join("; ", list);
+            return RunCommand(Tool("geogxnet.dll") + "(" + entry + ")", settings);
         }
 
         [Fact]
@@ -89,28 +51,9 @@ namespace Ixritra.Tests.GeogxVoxels
         [Fact]
         public void The_grid_expansion_form_opens_and_its_OK_runs_the_expansion()
         {
-            string title = null;
-            int ticks = 0;
-            var timer = new Timer { Interval = 300 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.AcceptButton != null);
-                if (form == null) return;
-                title = form.Text;
-                // a form that stays open (its check refused the settings) is closed: the run fails
-                if (++ticks > 10) form.Close();
-                else ((Button)form.AcceptButton).PerformClick();
-            };
-            timer.Start();
-            try
-            {
+            string title = WithFormAccepted(() =>
                 Assert.False(RunGx(1, "Ixritra.GX.GridUtils.GridExpand;Run", "GRIDXPND.GRDIN=mag.grd", "GRIDXPND.GRDOUT=wide.grd",
-                    "GRIDXPND.MINPER=50", "GRIDXPND.SHAPE=RECTANGLE"), Errors());
-            }
-            finally
-            {
-                timer.Dispose();
-            }
+                    "GRIDXPND.MINPER=50", "GRIDXPND.SHAPE=RECTANGLE"), Errors()));
 
             Assert.Equal("Grid Expand", title);
             Assert.Equal("5 3 90 200 10 10", File.ReadLines("wide.grd").First());

@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using GeoEngine.Core.GXNet;
-using Ixritra.Bridging;
+using Ixritra.Tests.Shared;
 using Xunit;
 
 namespace Ixritra.Tests.GridAnalysis
@@ -16,21 +15,10 @@ namespace Ixritra.Tests.GridAnalysis
     /// project. The GX session and open forms are one per process: run this area in a test process
     /// of its own.
     /// </summary>
-    public class AnalysisCommandsTests : IDisposable
+    public class AnalysisCommandsTests : GxSessionTest
     {
-        readonly string m_Dir;
-        readonly string m_OldDir;
-        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
-        readonly GXNetBridge m_Bridge = new GXNetBridge();
-
-        public AnalysisCommandsTests()
+        public AnalysisCommandsTests() : base("GATests")
         {
-            m_OldDir = Environment.CurrentDirectory;
-            m_Dir = Path.Combine(Path.GetTempPath(), "gatests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
-            Environment.CurrentDirectory = m_Dir;
-            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("GATests", "1.0", 0, 0, 0);
-            CSYS.iClearErrAP();
             // 12 x 10 cells of 10 m
             var lines = new List<string> { "12 10 0 0 10 10" };
             for (int r = 0; r < 10; r++)
@@ -39,36 +27,10 @@ namespace Ixritra.Tests.GridAnalysis
             File.WriteAllText("in.gdb", "");
         }
 
-        public void Dispose()
-        {
-            m_Session.Dispose();
-            Environment.CurrentDirectory = m_OldDir;
-            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
-        }
-
-        unsafe bool RunGx(string dll, string entry, int interactive, params string[] settings)
+        bool RunGx(string dll, string entry, int interactive, params string[] settings)
         {
             CSYS.SetInteractive(interactive);
-            foreach (var s in settings)
-            {
-                var p = s.Split('.', '=');
-                CSYS.SetString(p[0], p[1], s.Substring(s.IndexOf('=') + 1));
-            }
-            bool bError = false;
-            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll) + "(" + entry + ";Run)", &bError);
-            return bError;
-        }
-
-        string Errors()
-        {
-            var list = new List<string>();
-            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
-            {
-                string s = "";
-                CSYS.IGetErrorMessageAP(i, ref s);
-                list.Add(s);
-            }
-            return string.Join("; ", list);
+            return RunCommand(Tool(dll) + "(" + entry + ";Run)", settings);
         }
 
         static List<string> Documents(string type)
@@ -88,28 +50,9 @@ namespace Ixritra.Tests.GridAnalysis
         [Fact]
         public void A_grid_analysis_form_opens_and_its_run_reaches_the_analysis_with_the_paths_given()
         {
-            string title = null;
-            int ticks = 0;
-            var timer = new Timer { Interval = 300 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.AcceptButton != null);
-                if (form == null) return;
-                title = form.Text;
-                // a form that stays open (its check refused the settings) is closed: the run fails
-                if (++ticks > 10) form.Close();
-                else ((Button)form.AcceptButton).PerformClick();
-            };
-            timer.Start();
-            try
-            {
+            string title = WithFormAccepted(() =>
                 Assert.False(RunGx("GridAnalysis.dll", "GridAnalysis.AmpThresh", 1,
-                    "NMSTHRESH.INPUTFILE=mag.grd", "NMSTHRESH.OUTPUTFILE=ridges.grd", "NMSTHRESH.THRESH=0.5"), Errors());
-            }
-            finally
-            {
-                timer.Dispose();
-            }
+                    "NMSTHRESH.INPUTFILE=mag.grd", "NMSTHRESH.OUTPUTFILE=ridges.grd", "NMSTHRESH.THRESH=0.5"), Errors()));
 
             Assert.Equal("Amplitude Thresholding", title);
             Assert.Contains("./ridges.grd", Documents("Grid"));
