@@ -197,7 +197,7 @@ namespace Ixritra.DappleSearchClient
             using (WebResponse response = request.GetResponse())
             using (Bitmap image = new Bitmap(response.GetResponseStream()))
             {
-                // The copy no longer reads from the response stream, which is disposed here.
+                // The copy does not read from the response stream, which is disposed here.
                 return new Bitmap(image);
             }
         }
