@@ -1108,7 +1108,7 @@ namespace GeoEngine.Core.GXNet
         public const double rDUMMY = -1.0E32;
     }
 
-    public static class AA
+    public static partial class AA
     {
         public static class ADD_GRIDS
         {

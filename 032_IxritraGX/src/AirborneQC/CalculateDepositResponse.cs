@@ -9,6 +9,7 @@ using Ixritra.Core;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
+using INI = Ixritra.GX.Controls.INI;
 
 namespace Ixritra.GX.AirborneQC
 {

@@ -150,7 +150,7 @@ namespace Ixritra.GX.Database
                     if (iBaseType == 0)
                         clst.DelItem(i--);
                 }
-                dataArrayChannelControl.Init(clst);
+                dataArrayChannelControl.Init(clst, (int)ListItemEnum.Name);
             }
         }
         
@@ -179,7 +179,7 @@ namespace Ixritra.GX.Database
                 //Insert the empty entry at the top of the list, as this control is a non-required argument
                 channelLst.InsertItem(0, "", "");
 
-                elevationChannelControl.Init(channelLst);
+                elevationChannelControl.Init(channelLst, (int)ListItemEnum.Name);
             }
         }
 
@@ -209,7 +209,7 @@ namespace Ixritra.GX.Database
                 }
 
                 outputArrayChannelControl.Items.Clear();
-                outputArrayChannelControl.Init(clst);
+                outputArrayChannelControl.Init(clst, (int)ListItemEnum.Name);
                 outputArrayChannelControl.SetName(oldOutput);
             }
         }

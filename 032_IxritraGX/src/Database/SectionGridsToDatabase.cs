@@ -454,14 +454,14 @@ namespace Ixritra.GX.Database
         CEDB.Load(databaseName);
         edb = CEDB.Current();
         db = edb.Lock();
-        using(CLST arrayLST = CLST.Create((uint)GS.Cs_CLST_FLAGS.MAX_INITIAL_LENGTH))
+        using(CLST arrayLST = CLST.Create((int)GS.Cs_CLST_FLAGS.MAX_INITIAL_LENGTH))
         {
-          using(CLST normalLST = CLST.Create((uint)GS.Cs_CLST_FLAGS.MAX_INITIAL_LENGTH))
+          using(CLST normalLST = CLST.Create((int)GS.Cs_CLST_FLAGS.MAX_INITIAL_LENGTH))
           {
             db.ArrayLST(arrayLST);
             db.NormalChanLST(normalLST);
-            this.arrayChannelControl.Init(arrayLST, (uint)GS.Cs_ECLSTFLAGS2.NONE);
-            this.elevationChannelControl.Init(normalLST, (uint)GS.Cs_ECLSTFLAGS2.NONE);
+            this.arrayChannelControl.Init(arrayLST, (int)GS.Cs_ECLSTFLAGS2.NONE);
+            this.elevationChannelControl.Init(normalLST, (int)GS.Cs_ECLSTFLAGS2.NONE);
           }
         }
       }

@@ -11,7 +11,6 @@ using GeoEngine.Core.GXNet;
 
 using Button = Ixritra.GX.Controls.ButtonControl;
 using GroupBox = Ixritra.GX.Controls.GroupBoxControl;
-using Radio = Ixritra.GX.Controls.RadioControl;
 using Label = Ixritra.GX.Controls.LabelControl;
 using ComboBox = Ixritra.GX.Controls.ComboBoxControl;
 using Check = Ixritra.GX.Controls.CheckBoxControl;

@@ -80,7 +80,7 @@ namespace Ixritra.GX.DrillHole
             if (!String.IsNullOrEmpty(strDBConnect))
             {
                 // Instantiate Zallavo API 
-                Zallavo.Applications.ZallavoAPI.ZallavoAPI Zallavo = new Zallavo.Applications.ZallavoAPI.ZallavoAPI();
+                global::Zallavo.Applications.CyvoVia.CyvoVia Zallavo = new global::Zallavo.Applications.CyvoVia.CyvoVia();
 
                 // Use the connection string to connect the the DB
                 if (ConnectToZallavoDBReturnTrueIfSuccessful(Zallavo, strDBConnect))
@@ -151,7 +151,7 @@ namespace Ixritra.GX.DrillHole
         /// <param name="zallavoDB">The API connection/</param>
         /// <param name="connectionString">The API connection strin</param>
         /// <returns>True if successful. False if failed.</returns>
-        private Boolean ConnectToZallavoDBReturnTrueIfSuccessful(Zallavo.Applications.ZallavoAPI.ZallavoAPI zallavoDB, String connectionString)
+        private Boolean ConnectToZallavoDBReturnTrueIfSuccessful(global::Zallavo.Applications.CyvoVia.CyvoVia zallavoDB, String connectionString)
         {
             // The retry rewrites this working copy, and the caller's connection string stays
             // unchanged.

@@ -1,9 +1,7 @@
 using ESRI.ArcGIS.Carto;
-using ESRI.ArcGIS.DataSourcesFile;
 using ESRI.ArcGIS.Framework;
 using ESRI.ArcGIS.Geodatabase;
 using ESRI.ArcGIS.Geometry;
-using ESRI.ArcGIS.Version;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls.Helpers;
 using Ionic.Zip;

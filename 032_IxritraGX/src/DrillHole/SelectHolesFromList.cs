@@ -36,12 +36,12 @@ namespace Ixritra.GX.DrillHole
             if (1 == GeoC.CSYS.iInteractive())
             {
                 bool bDatabase = true;
-                if (Desk.CDH.iHaveCurrent() == 1)
+                if (Ixritra.Desktop.GXNet.CDH.iHaveCurrent() == 1)
                 {
-                    if (Desk.CEDB.iHaveCurrent() == 0)
+                    if (Ixritra.Desktop.GXNet.CEDB.iHaveCurrent() == 0)
                         bDatabase = false;
                     else
-                        Desk.CEDB.Current();
+                        Ixritra.Desktop.GXNet.CEDB.Current();
                 }
                 else
                 {

@@ -18,7 +18,7 @@ namespace Ixritra.GX.DrillHole
     {
         private string m_drillholeGDBFile = string.Empty;
         private string m_drillholeProjectDir = string.Empty;
-        private Desk.CDH m_hDH;
+        private CDH m_hDH;
         private bool m_appendToExistingDB;
 
         public SurfaceIntersections()
@@ -75,7 +75,7 @@ namespace Ixritra.GX.DrillHole
             // Load up the drillhole project .gdb to get the necessary file paths
             //
 
-            if (Desk.CDH.iHaveCurrent() == 0 && GeoC.CSYS.iInteractive() == 1)
+            if (CDH.iHaveCurrent() == 0 && GeoC.CSYS.iInteractive() == 1)
             {
                 GeoC.CSYS.GtString("DH", "PROJECT_DIR", ref m_drillholeProjectDir);
                 if (!Directory.Exists(m_drillholeProjectDir))
@@ -87,17 +87,17 @@ namespace Ixritra.GX.DrillHole
                 {
                     GeoC.CSYS.Cancel();
                 }
-                m_hDH = Desk.CDH.Open(m_drillholeGDBFile);
+                m_hDH = CDH.Open(m_drillholeGDBFile);
             }
             else
             {
-                if (Desk.CEDB.iHaveCurrent() == 0)
+                if (CEDB.iHaveCurrent() == 0)
                 {
                     GeoC.CSYS.Abort(_("You must have a drill project loaded to use this method."));
                 }
-                Desk.CEDB hEDB = Desk.CEDB.CurrentNoActivate();
+                CEDB hEDB = CEDB.CurrentNoActivate();
                 hEDB.IGetName(ref m_drillholeGDBFile);
-                m_hDH = Desk.CDH.Create(m_drillholeGDBFile);
+                m_hDH = CDH.Create(m_drillholeGDBFile);
 
                 if (GeoC.CSYS.iInteractive() == 1)
                 {
@@ -251,7 +251,7 @@ namespace Ixritra.GX.DrillHole
                     // so try to switch to the "collar" database.
                     using (GeoC.CLST hLST = GeoC.CLST.Create(4096))
                     {
-                        Desk.CEDB.iGetDatabasesLST(hLST, 0);
+                        CEDB.iGetDatabasesLST(hLST, 0);
                         int size = hLST.iSize();
                         if (size > 0)
                         {
@@ -268,7 +268,7 @@ namespace Ixritra.GX.DrillHole
                                     {
                                         m_hDH.Dispose();
                                     }
-                                    m_hDH = Desk.CDH.Create(file);
+                                    m_hDH = CDH.Create(file);
                                     if (m_hDH != null)
                                     {
                                         m_drillholeGDBFile = file;
@@ -377,7 +377,7 @@ namespace Ixritra.GX.DrillHole
             if (!m_appendToExistingDB || !File.Exists(outDBFile))
             {
                 // Check to see whether the output db has already been loaded
-                if (Desk.CEDB.iLoaded(outDBFile) == 1)
+                if (CEDB.iLoaded(outDBFile) == 1)
                 {
                     if (m_hDH != null)
                     {
@@ -385,7 +385,7 @@ namespace Ixritra.GX.DrillHole
                     }
 
                     m_hDH = null;
-                    Desk.CEDB.UnLoad(outDBFile);
+                    CEDB.UnLoad(outDBFile);
                 }
 
                 // Delete the .gdb file if we have one...
@@ -398,13 +398,13 @@ namespace Ixritra.GX.DrillHole
             }
 
             // Get an edb and lock it for writing
-            Desk.CEDB hEDB = Desk.CEDB.Load(outDBFile);
+            CEDB hEDB = CEDB.Load(outDBFile);
             GeoC.CDB hDB = hEDB.Lock();
 
             if (m_hDH == null)
             {
                 // Get a drillhole project handle
-                m_hDH = Desk.CDH.Create(m_drillholeGDBFile);
+                m_hDH = CDH.Create(m_drillholeGDBFile);
             }
 
             // Save the selected holes and ensure we only intersect them with the surface/grid
@@ -452,8 +452,8 @@ namespace Ixritra.GX.DrillHole
                 {
                     if (fNewDB)
                     {
-                        Desk.CEDB.UnLoad(outDBFile);
-                        Desk.CPROJ.iRemoveDocument(outDBFile);
+                        CEDB.UnLoad(outDBFile);
+                        CPROJ.iRemoveDocument(outDBFile);
                         GeoC.CSYS.iDeleteFile(outDBFile);
                     }
                 }

@@ -10,8 +10,6 @@ namespace Ixritra.GX.DrillHole
     using ESRI.ArcGIS.Carto;
     using ESRI.ArcGIS.Geometry;
     using ESRI.ArcGIS.Framework;
-    using ESRI.ArcGIS.Version;
-    using ESRI.ArcGIS.DataSourcesFile;
 
     [Translation("drillhole", "GX")]
     public class TfAImport3DVectors : TranslateClass, IDisposable

@@ -6,7 +6,6 @@ using Ixritra.Desk;
 using Ixritra.GX;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
-using GeochemistryAPI = Ixritra.GX.GeochemistryAPI;
 
 namespace Ixritra.GX.Geochemistry
 {

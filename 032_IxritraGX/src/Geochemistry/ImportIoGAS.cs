@@ -376,10 +376,10 @@ namespace Ixritra.GX.Geochemistry
                                 string dbName = string.Empty;
                                 Ixritra.Desktop.GXNet.CEDB.Current().IGetName(ref dbName);
 
-                                int ret = CSYS.iDisplayQuestion(_("Import Database"), _("Current database contains less than 100 channels. Database requires at least 100 channels for 3D IP data import to work. Do you want to grow database channels?"));
+                                int answer = CSYS.iDisplayQuestion(_("Import Database"), _("Current database contains less than 100 channels. Database requires at least 100 channels for 3D IP data import to work. Do you want to grow database channels?"));
                                 // A zero answer means the user declined to grow the database, and
                                 // the import is cancelled.
-                                if (ret == 0)
+                                if (answer == 0)
                                     CSYS.Cancel();
 
                                 // Perform grow on current database

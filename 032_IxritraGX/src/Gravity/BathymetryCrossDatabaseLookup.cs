@@ -471,7 +471,7 @@ namespace Ixritra.GX.Gravity
                 using (CLST lst = CLST.Create(128))
                 {
                     cdb.ChanLST(lst);
-                    gravityReferenceChannel.Init(lst);
+                    gravityReferenceChannel.Init(lst, (int)ListItemEnum.Name);
                 }
             }
             finally
@@ -553,8 +553,8 @@ namespace Ixritra.GX.Gravity
                 using (CLST lst = CLST.Create(128))
                 {
                     cdb.ChanLST(lst);
-                    bathymetryChannel.Init(lst);
-                    bathymetryReferenceChannel.Init(lst);
+                    bathymetryChannel.Init(lst, (int)ListItemEnum.Name);
+                    bathymetryReferenceChannel.Init(lst, (int)ListItemEnum.Name);
                     bathymetryChannel.Enabled = true;
                     bathymetryReferenceChannel.Enabled = true;
                 }

@@ -66,13 +66,13 @@ namespace Ixritra.GX.Gravity
             PopulateChannelControls();
 
             if (string.IsNullOrEmpty(this.dateChannel.strGetName())) 
-                dateChannel.SetName(Controls.Helpers.TranslateForm._n("Date"));
+                dateChannel.SetName(Ixritra.GX.Controls.Helpers.TranslateForm._n("Date"));
 
             if (string.IsNullOrEmpty(this.timeChannel.strGetName()))
-                timeChannel.SetName(Controls.Helpers.TranslateForm._n("Time"));
+                timeChannel.SetName(Ixritra.GX.Controls.Helpers.TranslateForm._n("Time"));
 
             if (string.IsNullOrEmpty(this.timeChannel.strGetName()))
-                timeChannel.SetName(Controls.Helpers.TranslateForm._n("Hour"));
+                timeChannel.SetName(Ixritra.GX.Controls.Helpers.TranslateForm._n("Hour"));
 
 
             base.InitializeForm();

@@ -4,63 +4,6 @@ namespace Ixritra.GX.IP
 {
     public partial class ExportUBC : Ixritra.GX.Controls.BaseForm
     {
-        #region Private control variables
-
-        private Ixritra.GX.Controls.ComboBoxControl errorChannel_RES_V5;
-        private Ixritra.GX.Controls.EditIntControl iterations_RES_V5;
-        private Ixritra.GX.Controls.EditRealControl chiFactor_RES_V5;
-        private Ixritra.GX.Controls.FileEditControl weightFile_RES_V5;
-        private Ixritra.GX.Controls.EditStringControl alphasValue_RES_V5;
-        private Ixritra.GX.Controls.EditRealControl referenceConductivityValue_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl alphasValueRadioButton_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl alphasFileRadioButton_RES_V5;
-        private Ixritra.GX.Controls.FileEditControl alphasFile_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl referenceConductivityValueRadioButton_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl referenceConductivityFileRadioButton_RES_V5;
-        private Ixritra.GX.Controls.FileEditControl meshFile_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl meshValueRadioButton_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl meshFileRadioButton_RES_V5;
-        private Ixritra.GX.Controls.EditStringControl meshValue_RES_V5;
-        private Ixritra.GX.Controls.FileEditControl initialModelFile_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl initialModelValueRadioButton_RES_V5;
-        private Ixritra.GX.Controls.EditRealControl initialModelValue_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl initialModelFileRadioButton_RES_V5;
-        private Ixritra.GX.Controls.FileEditControl referenceConductivityFile_RES_V5;
-        private Ixritra.GX.Controls.EditIntControl iterations_IP_V5;
-        private Ixritra.GX.Controls.EditRealControl chiFactor_IP_V5;
-        private Ixritra.GX.Controls.FileEditControl meshFile_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl meshValueRadioButton_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl meshFileRadioButton_IP_V5;
-        private Ixritra.GX.Controls.EditStringControl meshValue_IP_V5;
-        private Ixritra.GX.Controls.FileEditControl initialModelFile_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl initialModelValueRadioButton_IP_V5;
-        private Ixritra.GX.Controls.EditRealControl initialModelValue_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl initialModelFileRadioButton_IP_V5;
-        private Ixritra.GX.Controls.FileEditControl referenceConductivityFile_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl referenceConductivityValueRadioButton_IP_V5;
-        private Ixritra.GX.Controls.EditRealControl referenceConductivityValue_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl referenceConductivityFileRadioButton_IP_V5;
-        private Ixritra.GX.Controls.FileEditControl alphasFile_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl alphasValueRadioButton_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl alphasFileRadioButton_IP_V5;
-        private Ixritra.GX.Controls.EditStringControl alphasValue_IP_V5;
-        private Ixritra.GX.Controls.ComboBoxControl errorChannel_IP_V5;
-        private Ixritra.GX.Controls.FileEditControl weightFile_IP_V5;
-        private Ixritra.GX.Controls.FileEditControl conductivityFile_IP_V5;
-        private Ixritra.GX.Controls.EditRealControl conductivityValue_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl conductivityValueRadioButton_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl conductivityFileRadioButton_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl meshDefaultRadioButton_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl initialModelDefaultRadioButton_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl referenceConductivityDefaultRadioButton_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl alphasDefaultRadioButton_RES_V5;
-        private Ixritra.GX.Controls.RadioButtonControl conductivityDefaultRadioButton_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl meshDefaultRadioButton_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl initialModelDefaultRadioButton_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl referenceConductivityDefaultRadioButton_IP_V5;
-        private Ixritra.GX.Controls.RadioButtonControl alphasDefaultRadioButton_IP_V5;
-        #endregion
-
         void SaveV5ToINI()
         {
             SetIntToINI(TranslateForm._n("RES_NITER"), this.iterations_RES_V5);

@@ -1,5 +1,4 @@
 using Ixritra.GX;
-using Ixritra.GX.GridUtils;
 
 namespace Ixritra.GX.IP
 {

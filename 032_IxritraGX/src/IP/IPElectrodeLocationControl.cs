@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
+using GeoEngine.Core.GXNet;
 namespace Ixritra.GX.IP
 {
     [Translation("core", "GX/Voxi")]

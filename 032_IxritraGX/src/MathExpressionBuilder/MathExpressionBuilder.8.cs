@@ -10,7 +10,6 @@ using Microsoft.Win32;
 
 namespace Ixritra.GX.MathExpressionBuilder
 {
-    [Translation("core", "GX/Math")]
     public partial class MathExpressionBuilder : BaseForm
     {
 

@@ -10,7 +10,6 @@ namespace Ixritra.GX.MathExpressionBuilder
   /// <summary>
   /// The Math Expression Builder can be used to build Math expressions that can be utilized in dialogs.
   /// </summary>
-  [Translation("core", "GX/Math")]
   public partial class MathExpressionBuilder : BaseForm
   {
     /// <summary>

@@ -15,7 +15,7 @@ namespace Ixritra.GX.SQLBuilder
    /// Note that advanced users can benefit from the Settings File Option. 
    /// 
    /// </summary>
-   [Ixritra.GX.Controls.Helpers.Translation(Translation.Modules.core, @"GX/Database")]
+   [Ixritra.GX.Controls.Helpers.Translation("core", @"GX/Database")]
    public class SQLBuilder : BaseForm
    {
       #region Protected Enumerations
@@ -145,8 +145,8 @@ namespace Ixritra.GX.SQLBuilder
          {
             try
             {
-               tablesSchema = DBConnectionUtility.GetSchemaViaOLEDBConnection(m_strConnection, System.Data.OleDb.OleDbSchemaGuid.Tables, null, null, null, "TABLE");
-               viewsSchema = DBConnectionUtility.GetSchemaViaOLEDBConnection(m_strConnection, System.Data.OleDb.OleDbSchemaGuid.Tables, null, null, null, "VIEW");
+               tablesSchema = DBConnectionUtility.GetSchemaViaOLEDBConnection(m_strConnection, System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
+               viewsSchema = DBConnectionUtility.GetSchemaViaOLEDBConnection(m_strConnection, System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "VIEW" });
             }
             catch (Exception exc)
             {
@@ -195,8 +195,8 @@ namespace Ixritra.GX.SQLBuilder
                   m_eConnectionType = ConnectionType.OleDB;
                   try
                   {
-                     tablesSchema = DBConnectionUtility.GetSchemaViaOLEDBConnection(m_strConnection, System.Data.OleDb.OleDbSchemaGuid.Tables, null, null, null, "TABLE");
-                     viewsSchema = DBConnectionUtility.GetSchemaViaOLEDBConnection(m_strConnection, System.Data.OleDb.OleDbSchemaGuid.Tables, null, null, null, "VIEW");
+                     tablesSchema = DBConnectionUtility.GetSchemaViaOLEDBConnection(m_strConnection, System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
+                     viewsSchema = DBConnectionUtility.GetSchemaViaOLEDBConnection(m_strConnection, System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "VIEW" });
                   }
                   catch (Exception oOLEDBException)
                   {
@@ -852,7 +852,7 @@ namespace Ixritra.GX.SQLBuilder
       {
          if (m_eConnectionType.Equals(ConnectionType.OleDB))
          {
-            m_oDatabaseColumnsList = DBConnectionUtility.GetSchemaViaOLEDBConnection(m_strConnection, System.Data.OleDb.OleDbSchemaGuid.Columns, null, null, m_comboBox_DataTable.SelectedItem, null);
+            m_oDatabaseColumnsList = DBConnectionUtility.GetSchemaViaOLEDBConnection(m_strConnection, System.Data.OleDb.OleDbSchemaGuid.Columns, new object[] { null, null, m_comboBox_DataTable.SelectedItem, null });
          }
          else
          {

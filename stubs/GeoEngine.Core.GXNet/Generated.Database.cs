@@ -1,0 +1,230 @@
+// Stand-in for the desktop host's core GX API: the constant holders and members that geogxnet's
+// database, IP, drill-hole and processing packages (032, issue 14) name and the other stand-in
+// files lack. Values from 007's IntConstants where the names match (GS_DOUBLE 5, GS_FLOAT 4,
+// DB_SYMB_CHAN 2, DB_SYMB_LINE 1, DB_LOCK_READONLY 0, DB_LOCK_READWRITE 1, DB_WAIT_INFINITY -1,
+// DB_LINE_TYPE_NORMAL 0, DB_LINE_TYPE_TIE 2, ST_STDDEV 11, IPJ_ORIENT_*, DH_PLOT_*, VVU_INTERP_*);
+// the others are numbered in order.
+using System;
+
+namespace GeoEngine.Core.GXNet
+{
+    public static partial class AA
+    {
+        public const int NULL_SYMB = -1;
+    }
+
+    /// <summary>Data types of vectors (GS_DOUBLE ...).</summary>
+    public static class VVE
+    {
+        public const int GS_BYTE = 0;
+        public const int GS_LONG = 3;
+        public const int GS_FLOAT = 4;
+        public const int GS_DOUBLE = 5;
+    }
+
+    public static class EnumDataType
+    {
+        public const int GS_DOUBLE = 5;
+    }
+
+    public static class DbVVType
+    {
+        public const int REAL = 5;
+    }
+
+    public static class Symb
+    {
+        public const int SYMB_CHAN = 2;
+        public const int S_FLOAT = 4;
+    }
+
+    public static class SymbTypes
+    {
+        public const int Channel = 2;
+    }
+
+    public static class geSymbolType
+    {
+        public const int DB_SYMB_CHAN = 2;
+    }
+
+    public static class geSymbolAccess
+    {
+        public const int READ_ACCESS = 0;
+        public const int WRITE_ACCESS = 1;
+    }
+
+    public static class EnumLocking
+    {
+        public const int DB_WAIT = -1;
+        public const int LOCK_ALWAYS = -1;
+    }
+
+    public static class EnumGXLineType
+    {
+        public const int TIE_LINE = 2;
+    }
+
+    public static class EnumStatistics
+    {
+        public const int STAT_STD_DEV = 11;
+    }
+
+    public static class VALUE
+    {
+        public const int iDUMMY = -2147483647;
+        public const double rDUMMY = -1.0E32;
+    }
+
+    public static class eType
+    {
+        public const int NORMAL = 0;
+    }
+
+    public static class dbCat
+    {
+        public const int CHAN = 2;
+    }
+
+    public static class ePLOT_TYPE
+    {
+        public const int PLOT_PLAN = 0;
+        public const int PLOT_SECTION = 1;
+        public const int PLOT_3D = 4;
+        public const int PLOT_CROOKED_SECTION = 7;
+    }
+
+    public static class eIPJ_ORIENTATION
+    {
+        public const int IPJ_ORIENTATION_CROOKED_SECTION = 6;
+    }
+
+    public static class eGS_WINDOW_STATE
+    {
+        public const int GS_WINDOW_STATE_NORMAL = 0;
+        public const int GS_WINDOW_STATE_MINIMIZED = 1;
+    }
+
+    public static class eLST_TYPE
+    {
+        public const int DIMENSION_1 = 1;
+        public const int SORT_ALPHABETICAL = 0;
+    }
+
+    public static class eMAP_VIEW_TYPE
+    {
+        public const int MAP_VIEW_TYPE_SECTIONS = 1;
+    }
+
+    public static class eMELEMENT_TYPE
+    {
+        public const int MELEMENT_TYPE_POINTS = 0;
+    }
+
+    public static class eMVIEWHandleType
+    {
+        public const int MVIEW_HANDLE_READ = 0;
+        public const int MVIEW_HANDLE_WRITE = 1;
+    }
+
+    public static class eWZ_COORSYS
+    {
+        public const int WZ_CS_LOCAL_DISPLAY = 0;
+        public const int WZ_CS_PJ_POSSIBLE = 1;
+        public const int WZ_CS_SEC_DATA = 2;
+        public const int WZ_CS_SEC_MAP_VIEW = 3;
+    }
+
+    /// <summary>Map view creation modes (MVIEW_GROUP_APPEND 0, MVIEW_GROUP_NEW 1).</summary>
+    public static class CGX
+    {
+        public static class CREATE
+        {
+            public const int APPEND = 0;
+            public const int NEW = 1;
+        }
+    }
+
+    /// <summary>The grouped constant holders (GS.Cs_*).</summary>
+    public static class GS
+    {
+        public static class Cs_IMG_FORMAT { public const int IXRITRA_GRID = 0; }
+        public static class Cs_COORDINATE_SYSTEMS_ARE_THE_SAME { public const int NO = 0; public const int YES = 1; }
+        public static class Cs_INTERACTIVE { public const int OFF = 0; public const int ON_ = 1; }
+        public static class Cs_STATUS { public const int FAILURE_ = 0; public const int SUCCESS_ = 1; }
+        public static class Cs_SYMBOL_TYPE { public const int LINE = 1; public const int CHANNEL = 2; }
+        public static class Cs_DISPLAY_QUESTION { public const int NO = 0; public const int YES = 1; }
+        public static class Cs_SVCIPJOR { public const int VERT = 2; public const int GRAVITY = 3; public const int CROOKEDSECTION = 6; }
+        public static class Cs_PROG_PRIORITY { public const int NORMAL = 0; }
+        public static class Cs_VV_TYPES { public const int REAL = 5; }
+        public static class Cs_CLST_FLAGS { public const int MAX_INITIAL_LENGTH = 128; }
+        public static class Cs_ECLSTFLAGS2 { public const int NONE = 0; }
+        public static class Cs_SYMBOL_SPECIAL { public const int INACTIVE = 0; }
+        public static class Cs_CHAN_TYPE { public const int BYTE = 0; public const int REAL = 5; }
+    }
+    /// <summary>Truth and dummy values under the API's own name.</summary>
+    public static class GXNet
+    {
+        public const int iFALSE = 0;
+        public const int iTRUE = 1;
+        public const int iNO = 0;
+        public const int iYES = 1;
+        public const double rDUMMY = -1.0E32;
+    }
+
+    /// <summary>IP domains (IP_DOMAIN_TIME 0, IP_DOMAIN_FREQUENCY 1).</summary>
+    public static class IPDomain
+    {
+        public const int Time = 0;
+        public const int Frequency = 1;
+    }
+
+    public static class IPAreas
+    {
+        public static class IPType
+        {
+            public const int TimeDomain = 0;
+            public const int FrequencyDomain = 1;
+        }
+    }
+
+    /// <summary>IP arrays (IP_ARRAY_DPDP 0, PLDP 1, PLPL 2, GRAD 3; the 3D array follows).</summary>
+    public static class ArrayType
+    {
+        public const int IP_DIPOLE_DIPOLE = 0;
+        public const int IP_POLE_DIPOLE = 1;
+        public const int IP_POLE_POLE = 2;
+        public const int IP_GRADIENT = 3;
+        public const int IP_3D = 7;
+    }
+
+    /// <summary>The database's current X, Y, Z channels (DB_CHAN_X 0, Y 1, Z 2).</summary>
+    public static class XYZChan
+    {
+        public const int X = 0;
+        public const int Y = 1;
+        public const int Z = 2;
+    }
+    /// <summary>Raised when a handle is used after it was deleted.</summary>
+    public class CREFERENCE_ERROR : ApplicationException
+    {
+        public CREFERENCE_ERROR() : base("Class handle has been previously deleted") { }
+    }
+
+    /// <summary>The host's ArcGIS-side settings: the folder file dialogs start in.</summary>
+    public static class CARCSYS
+    {
+        static string s_BrowseLoc = string.Empty;
+        public static void SetBrowseLoc(string path) { s_BrowseLoc = path ?? string.Empty; }
+        public static string GetBrowseLoc() { return s_BrowseLoc; }
+    }
+}
+
+namespace Ixritra.GSF
+{
+    /// <summary>The real dummy value.</summary>
+    public static class Dummy
+    {
+        public const double Value = -1.0E32;
+    }
+}
