@@ -106,7 +106,7 @@ namespace Ixritra.GX.MathExpressionBuilder
         #region Translation
         protected static string @_(string stringToBeTranslated)
         {
-            return LanguageUtil.Translate(stringToBeTranslated, typeof(MathExpressionBuilder));
+            return Ixritra.GX.Controls.Helpers.LanguageUtil.Translate(stringToBeTranslated, typeof(MathExpressionBuilder));
         }
         #endregion
 
