@@ -218,6 +218,64 @@ namespace GeoEngine.Core.GXNet
         public static void SetBrowseLoc(string path) { s_BrowseLoc = path ?? string.Empty; }
         public static string GetBrowseLoc() { return s_BrowseLoc; }
     }
+    /// <summary>A text file written line by line (mode 0 new, else appended).</summary>
+    public partial class CWA
+    {
+        string m_szFile;
+
+        public static CWA Create(string file, int mode)
+        {
+            var wa = new CWA { m_szFile = GXSession.HostPath(file) };
+            if (mode == 0) System.IO.File.WriteAllText(wa.m_szFile, "");
+            return wa;
+        }
+
+        public int Puts(string text) { System.IO.File.AppendAllText(m_szFile, text ?? ""); return 0; }
+        public int NewLine() { System.IO.File.AppendAllText(m_szFile, Environment.NewLine); return 0; }
+    }
+
+    /// <summary>
+    /// The geomagnetic reference field. The host's full model can't be had: this gives its
+    /// dipole part (the degree-1 Gauss coefficients of the 2015 model and their yearly change),
+    /// field strength (nT), inclination and declination (degrees) at a height (m) above the
+    /// sphere of 6371.2 km.
+    /// </summary>
+    public partial class CIGRF
+    {
+        double m_rYear = 2015.0;
+
+        public static CIGRF Create(double date, int modelYear, string model)
+        {
+            var igrf = new CIGRF();
+            if (date != CSYS.rDUMMY && date > 3000)
+            {
+                // the stand-in's dates are days since 0001/01/01 (CSTR.rScanDate)
+                DateTime d = new DateTime(1, 1, 1).AddDays(date);
+                igrf.m_rYear = d.Year + (d.DayOfYear - 1) / 365.25;
+            }
+            else if (date != CSYS.rDUMMY && date > 0) igrf.m_rYear = date;
+            return igrf;
+        }
+
+        public void Calc(double elev, double lon, double lat, ref double field, ref double incl, ref double decl)
+        {
+            double t = m_rYear - 2015.0;
+            double g10 = -29442.0 + 10.3 * t, g11 = -1501.0 + 18.1 * t, h11 = 4797.1 - 26.6 * t;
+            const double a = 6371.2;
+            double r = a + elev / 1000.0;
+            double theta = (90.0 - lat) * Math.PI / 180.0, phi = lon * Math.PI / 180.0;
+            double k = Math.Pow(a / r, 3.0);
+            double eq = g11 * Math.Cos(phi) + h11 * Math.Sin(phi);
+            double br = 2.0 * k * (g10 * Math.Cos(theta) + eq * Math.Sin(theta));
+            double bt = k * (g10 * Math.Sin(theta) - eq * Math.Cos(theta));
+            double bp = k * (g11 * Math.Sin(phi) - h11 * Math.Cos(phi));
+            double x = -bt, y = bp, z = -br;
+            double h = Math.Sqrt(x * x + y * y);
+            field = Math.Sqrt(h * h + z * z);
+            incl = Math.Atan2(z, h) * 180.0 / Math.PI;
+            decl = Math.Atan2(y, x) * 180.0 / Math.PI;
+        }
+    }
 }
 
 namespace Ixritra.GSF

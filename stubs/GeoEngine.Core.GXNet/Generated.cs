@@ -279,10 +279,8 @@ namespace GeoEngine.Core.GXNet
     public partial class CIGRF : CHANDLE
     {
         internal CIGRF() : base() { }
-        public void Calc(double p0, double p1, double p2, ref double p3, ref double p4, ref double p5) {  }
         public int CalcVV(CVV p0, CVV p1, CVV p2, CVV p3, CVV p4, CVV p5) { return 0; }
         public static CIGRF Create(object p0, int p1, string p2) { return new CIGRF(); }
-        public static CIGRF Create(double p0, int p1, string p2) { return new CIGRF(); }
         public static void DateRange(string p0, ref double p1, ref double p2) {  }
     }
 
@@ -979,9 +977,6 @@ namespace GeoEngine.Core.GXNet
     public partial class CWA : CHANDLE
     {
         internal CWA() : base() { }
-        public int NewLine() { return 0; }
-        public int Puts(string p0) { return 0; }
-        public static CWA Create(string p0, int p1) { return new CWA(); }
         public static CWA CreateSBFEx(CSBF p0, string p1, int p2, int p3) { return new CWA(); }
     }
 
