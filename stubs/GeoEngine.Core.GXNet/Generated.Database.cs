@@ -5,6 +5,8 @@
 // DB_LINE_TYPE_NORMAL 0, DB_LINE_TYPE_TIE 2, ST_STDDEV 11, IPJ_ORIENT_*, DH_PLOT_*, VVU_INTERP_*);
 // the others are numbered in order.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace GeoEngine.Core.GXNet
 {
@@ -274,6 +276,89 @@ namespace GeoEngine.Core.GXNet
             field = Math.Sqrt(h * h + z * z);
             incl = Math.Atan2(z, h) * 180.0 / Math.PI;
             decl = Math.Atan2(y, x) * 180.0 / Math.PI;
+        }
+    }
+    /// <summary>
+    /// The database's symbols, on the channels its plain text file keeps (Plain.cs): a line is a
+    /// symbol that holds data as a line (a "LINE" block of the file, or a line PutChanVV wrote),
+    /// every other symbol is a channel; all lines are selected. A symbol not found is -1.
+    /// </summary>
+    public partial class CDB
+    {
+        List<int> Lines()
+        {
+            return m_Data.Keys.Select(k => int.Parse(k.Split(':')[0])).Distinct().OrderBy(l => l).ToList();
+        }
+
+        bool IsLine(int symb) { return Lines().Contains(symb); }
+
+        int Find(string name)
+        {
+            return string.IsNullOrEmpty(name) ? -1 : m_Symbols.FindIndex(s => string.Equals(s, name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public int FindChan(string name) { int i = Find(name); return i >= 0 && !IsLine(i) ? i : -1; }
+        public int FindSymb(string name, int type) { return Find(name); }
+        public int iExistChan(string name) { return FindChan(name) >= 0 ? 1 : 0; }
+        public int iExistSymb(string name, int type) { return Find(name) >= 0 ? 1 : 0; }
+        public static int iIsChanName(string name)
+        {
+            return !string.IsNullOrEmpty(name) && (char.IsLetter(name[0]) || name[0] == '_') && name.All(c => char.IsLetterOrDigit(c) || c == '_' || c == '.') ? 1 : 0;
+        }
+
+        public int FirstSelLine() { var l = Lines(); return l.Count > 0 ? l[0] : -1; }
+        public int NextSelLine(int line) { var l = Lines(); int i = l.IndexOf(line); return i >= 0 && i + 1 < l.Count ? l[i + 1] : -1; }
+        public int iIsLineValid(int line) { return line >= 0 && IsLine(line) ? 1 : 0; }
+        public int iCountSelLines() { return Lines().Count; }
+        public int iIsEmpty() { return m_Data.Count == 0 ? 1 : 0; }
+
+        public int LineLST(CLST lst)
+        {
+            lst.Clear();
+            foreach (int l in Lines()) lst.AddSymbItem(m_Symbols[l], l);
+            return 0;
+        }
+
+        public int SelectedLineLST(CLST lst) { return LineLST(lst); }
+
+        public void NormalChanLST(CLST lst)
+        {
+            lst.Clear();
+            var lines = Lines();
+            for (int i = 0; i < m_Symbols.Count; i++)
+                if (m_Symbols[i].Length > 0 && !lines.Contains(i)) lst.AddSymbItem(m_Symbols[i], i);
+        }
+
+        /// <summary>Lines (type 1, DB_SYMB_LINE) or channels (any other type).</summary>
+        public int SymbLST(CLST lst, int type)
+        {
+            if (type == 1) return LineLST(lst);
+            NormalChanLST(lst);
+            return 0;
+        }
+
+        public int IGetName(ref string name) { name = m_szName; return 0; }
+        public void IGetSymbName(int symb, ref string name) { name = symb >= 0 && symb < m_Symbols.Count ? m_Symbols[symb] : ""; }
+        public int iGetChanType(int symb) { return 5; }
+
+        CVV Data(int line, int chan)
+        {
+            CVV vv;
+            return m_Data.TryGetValue(line + ":" + chan, out vv) ? vv : null;
+        }
+
+        public int iGetChannelLength(int line, int chan) { var vv = Data(line, chan); return vv == null ? 0 : vv.iLength(); }
+        public double rGetFidStart(int line, int chan) { var vv = Data(line, chan); return vv == null ? 0.0 : vv.rGetFidStart(); }
+        public double rGetFidIncr(int line, int chan) { var vv = Data(line, chan); return vv == null ? 1.0 : vv.rGetFidIncr(); }
+
+        /// <summary>Deletes a channel's data (its name is freed; symbol numbers stay).</summary>
+        public int DeleteSymb(int symb)
+        {
+            if (symb < 0 || symb >= m_Symbols.Count) return 0;
+            foreach (var k in m_Data.Keys.Where(k => k.EndsWith(":" + symb)).ToList()) m_Data.Remove(k);
+            m_Symbols[symb] = "";
+            Save();
+            return 0;
         }
     }
 }

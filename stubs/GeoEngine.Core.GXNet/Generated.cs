@@ -88,14 +88,10 @@ namespace GeoEngine.Core.GXNet
         public int Commit() { return 0; }
         public int CreateSymbEx(string p0, int p1, int p2, int p3, int p4) { return 0; }
         public void DelLine0() {  }
-        public int DeleteSymb(int p0) { return 0; }
         public int Discard() { return 0; }
         public int DupSymb(int p0, string p1) { return 0; }
         public int DupSymbNoLock(int p0, string p1) { return 0; }
         public void EasyMakerSymb(int p0, string p1, string p2) {  }
-        public int FindChan(string p0) { return 0; }
-        public int FindSymb(string p0, int p1) { return 0; }
-        public int FirstSelLine() { return 0; }
         public int GetChanVA(int p0, int p1, CVA p2) { return 0; }
         public void GetChanVVExpanded(int p0, int p1, CVV p2) {  }
         public int GetIPJ(int p0, CIPJ p1) { return 0; }
@@ -107,21 +103,15 @@ namespace GeoEngine.Core.GXNet
         public void IGetChanClass(int p0, ref string p1) { p1 = ""; }
         public void IGetChanLabel(int p0, ref string p1) { p1 = ""; }
         public void IGetChanUnit(int p0, ref string p1) { p1 = ""; }
-        public int IGetName(ref string p0) { p0 = ""; return 0; }
         public int IGetName(int p0, ref string p1) { p1 = ""; return 0; }
-        public void IGetSymbName(int p0, ref string p1) { p1 = ""; }
         public int IGetXYZChan(int p0, ref string p1) { p1 = ""; return 0; }
         public void ILineLabel(int p0, ref string p1, int p2) { p1 = ""; }
         public void ILineNumber2(int p0, ref string p1) { p1 = ""; }
-        public int LineLST(CLST p0) { return 0; }
         public int LoadChan(string p0) { return 0; }
         public int LoadSelect(string p0) { return 0; }
         public CDB Lock() { return new CDB(); }
-        public int NextSelLine(int p0) { return 0; }
-        public void NormalChanLST(CLST p0) {  }
         public void PutChanVA(int p0, int p1, CVA p2) {  }
         public int Select(string p0, int p1) { return 0; }
-        public int SelectedLineLST(CLST p0) { return 0; }
         public int SetAllChanProtect(int p0) { return 0; }
         public int SetChanClass(int p0, string p1) { return 0; }
         public int SetChanFormat(int p0, int p1) { return 0; }
@@ -141,29 +131,21 @@ namespace GeoEngine.Core.GXNet
         public int SetSelect(int p0) { return 0; }
         public int SetVABaseCoordinateInfo(int p0, int p1, double p2, CVV p3, string p4, int p5) { return 0; }
         public int SetXYZChan(int p0, string p1) { return 0; }
-        public int SymbLST(CLST p0, int p1) { return 0; }
         public void Sync() {  }
         public void UnLock() {  }
         public int iChansMax() { return 0; }
         public int iClassChanList(CVV p0, string p1) { return 0; }
-        public int iCountSelLines() { return 0; }
-        public int iExistChan(string p0) { return 0; }
-        public int iExistSymb(string p0, int p1) { return 0; }
         public int iGetChanDecimal(int p0) { return 0; }
         public int iGetChanFormat(int p0) { return 0; }
         public int iGetChanProtect(int p0) { return 0; }
-        public int iGetChanType(int p0) { return 0; }
         public int iGetChanWidth(int p0) { return 0; }
-        public int iGetChannelLength(int p0, int p1) { return 0; }
         public int iGetColVA(int p0) { return 0; }
         public int iGetInfo(int p0) { return 0; }
         public int iGetLength(int p0, int p1) { return 0; }
         public int iGetLineSelection(int p0) { return 0; }
         public int iGetRegSymbSetting(int p0, string p1) { return 0; }
         public int iGetSymbLock(int p0) { return 0; }
-        public int iIsEmpty() { return 0; }
         public int iIsLineEmpty(int p0) { return 0; }
-        public int iIsLineValid(int p0) { return 0; }
         public int iLineCategory(int p0) { return 0; }
         public int iLineNumber(int p0) { return 0; }
         public int iLineType(int p0) { return 0; }
@@ -171,8 +153,6 @@ namespace GeoEngine.Core.GXNet
         public int iLinesMax() { return 0; }
         public int iSymbList(CVV p0, int p1) { return 0; }
         public double rGetChanReal(int p0, int p1, int p2) { return 0.0; }
-        public double rGetFidIncr(int p0, int p1) { return 0.0; }
-        public double rGetFidStart(int p0, int p1) { return 0.0; }
         public double rGetRegSymbSetting(int p0, string p1) { return 0.0; }
         public double rLineDate(int p0) { return 0.0; }
         public static CDB CreateComp(string p0, int p1, int p2, int p3, int p4, int p5, string p6, string p7, int p8, int p9) { return new CDB(); }
@@ -182,7 +162,6 @@ namespace GeoEngine.Core.GXNet
         public static int Grow(string p0, int p1, int p2, int p3, int p4, int p5) { return 0; }
         public static int ISetLineName2(string p0, int p1, int p2, ref string p3) { p3 = ""; return 0; }
         public static CDB OpenReadOnly(string p0, string p1, string p2) { return new CDB(); }
-        public static int iIsChanName(string p0) { return 0; }
         public static int iIsLineName(string p0) { return 0; }
     }
 

@@ -266,9 +266,10 @@ namespace GeoEngine.Core.GXNet
             }
         }
 
-        public void Add(CVV a, CVV b) { Binary(a, b, (x, y) => x + y); }
-        public void Subtract(CVV a, CVV b) { Binary(a, b, (x, y) => x - y); }
-        public void Divide(CVV a, CVV b) { Binary(a, b, (x, y) => y == 0 ? CSYS.rDUMMY : x / y); }
+        // The GX form: the result goes to the second vector (b = this + a, this - a, this / a).
+        public void Add(CVV a, CVV b) { b.Binary(this, a, (x, y) => x + y); }
+        public void Subtract(CVV a, CVV b) { b.Binary(this, a, (x, y) => x - y); }
+        public void Divide(CVV a, CVV b) { b.Binary(this, a, (x, y) => y == 0 ? CSYS.rDUMMY : x / y); }
 
         public void Diff(int n)
         {

@@ -161,7 +161,6 @@ namespace Ixritra.Desktop.GXNet
         public static void IntersectTBLtoGDB(string p0, string p1) {  }
         public static void MakeFid(CDB p0, int p1, int p2, int p3) {  }
         public static int Math(CDB p0, object p1, CEXP p2) { return 0; }
-        public static int Math(CDB p0, int p1, CEXP p2) { return 0; }
         public static int QCSurveyPlan(CDB p0, CWA p1, CPLY p2, object p3, double p4, double p5, double p6, int p7, int p8, double p9, double p10, double p11, double p12, int p13, int p14, int p15, double p16, double p17) { return 0; }
         public static void RangeXY(CDB p0, ref double p1, ref double p2, ref double p3, ref double p4) {  }
         public static void RangeXYZ(CDB p0, int p1, int p2, int p3, ref double p4, ref double p5, ref double p6, ref double p7, ref double p8, ref double p9, ref int p10) {  }
@@ -280,7 +279,6 @@ namespace Ixritra.Desktop.GXNet
     public partial class CEXP : CHANDLE
     {
         internal CEXP() : base() { }
-        public static CEXP Create(CDB p0, string p1, int p2) { return new CEXP(); }
     }
 
     public partial class CFFT : CHANDLE
@@ -396,7 +394,6 @@ namespace Ixritra.Desktop.GXNet
         public static int DummyRepeat(CVV p0, int p1) { return 0; }
         public static int FindGaps3D(CVV p0, CVV p1, CVV p2, double p3, CVV p4) { return 0; }
         public static int FindStringItems(object p0, object p1, int p2, int p3, int p4, object p5) { return 0; }
-        public static int Interp(CVV p0, int p1, int p2) { return 0; }
         public static int Mask(CVV p0, CVV p1) { return 0; }
         public static int OffsetCorrectXYZ(CVV p0, CVV p1, CVV p2, double p3, double p4, double p5, double p6, CVV p7, CVV p8, CVV p9) { return 0; }
         public static int PolyFill(CVV p0, int p1, CVV p2) { return 0; }
