@@ -89,7 +89,6 @@ namespace GeoEngine.Core.GXNet
         public int CreateSymbEx(string p0, int p1, int p2, int p3, int p4) { return 0; }
         public void DelLine0() {  }
         public int Discard() { return 0; }
-        public int DupSymb(int p0, string p1) { return 0; }
         public int DupSymbNoLock(int p0, string p1) { return 0; }
         public void EasyMakerSymb(int p0, string p1, string p2) {  }
         public int GetChanVA(int p0, int p1, CVA p2) { return 0; }
@@ -130,7 +129,6 @@ namespace GeoEngine.Core.GXNet
         public int SetRegSymbSetting(int p0, string p1, string p2) { return 0; }
         public int SetSelect(int p0) { return 0; }
         public int SetVABaseCoordinateInfo(int p0, int p1, double p2, CVV p3, string p4, int p5) { return 0; }
-        public int SetXYZChan(int p0, string p1) { return 0; }
         public void Sync() {  }
         public void UnLock() {  }
         public int iChansMax() { return 0; }

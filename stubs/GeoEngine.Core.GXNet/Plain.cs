@@ -117,7 +117,6 @@ namespace GeoEngine.Core.GXNet
             for (int i = 0; i < m_Symbols.Count; i++) lst.AddSymbItem(m_Symbols[i], i);
         }
 
-        public int GetXYZChanSymb(int axis) { return -1; }
 
         public void IGetChanName(int symb, ref string name)
         {

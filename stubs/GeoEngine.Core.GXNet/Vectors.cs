@@ -216,11 +216,11 @@ namespace GeoEngine.Core.GXNet
             return c;
         }
 
-        /// <summary>First index in [start,end] whose dummy state is yes (1) or no (0); -1 if none.</summary>
+        /// <summary>First index in [start,end] of a value (yes, 1) or of a dummy (0), as the GX form; -1 if none.</summary>
         public int iFindDum(int start, int end, int yes, int backwards)
         {
-            if (backwards == 0) { for (int i = start; i <= end && i < iLength(); i++) if ((rGetReal(i) == CSYS.rDUMMY) == (yes != 0)) return i; }
-            else { for (int i = Math.Min(end, iLength() - 1); i >= start; i--) if ((rGetReal(i) == CSYS.rDUMMY) == (yes != 0)) return i; }
+            if (backwards == 0) { for (int i = start; i <= end && i < iLength(); i++) if ((rGetReal(i) != CSYS.rDUMMY) == (yes != 0)) return i; }
+            else { for (int i = Math.Min(end, iLength() - 1); i >= start; i--) if ((rGetReal(i) != CSYS.rDUMMY) == (yes != 0)) return i; }
             return -1;
         }
 

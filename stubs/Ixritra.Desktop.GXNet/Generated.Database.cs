@@ -305,3 +305,153 @@ namespace Ixritra.Desktop.GXNet
         }
     }
 }
+
+namespace Ixritra.Desktop.GXNet
+{
+    public partial class CDU
+    {
+        static CVV Read(CDB db, int line, int chan)
+        {
+            var vv = CVV.Create(5, 0);
+            db.GetChanVV(line, chan, vv);
+            return vv;
+        }
+
+        /// <summary>The distance along the line from its first point (X, Y channels).</summary>
+        public static int Distance(CDB db, int line, int x, int y, int dist)
+        {
+            CVV vx = Read(db, line, x), vy = Read(db, line, y), d = CVV.Create(5, vx.iLength());
+            d.SetFidStart(vx.rGetFidStart());
+            d.SetFidIncr(vx.rGetFidIncr());
+            double sum = 0;
+            for (int i = 0; i < vx.iLength(); i++)
+            {
+                if (i > 0) sum += System.Math.Sqrt(System.Math.Pow(vx.rGetReal(i) - vx.rGetReal(i - 1), 2) + System.Math.Pow(vy.rGetReal(i) - vy.rGetReal(i - 1), 2));
+                d.SetReal(i, sum);
+            }
+            db.PutChanVV(line, dist, d);
+            return 0;
+        }
+
+        /// <summary>A channel of the fiducials of another.</summary>
+        public static void MakeFid(CDB db, int line, int input, int output)
+        {
+            CVV v = Read(db, line, input), f = CVV.Create(5, v.iLength());
+            for (int i = 0; i < v.iLength(); i++) f.SetReal(i, v.rGetFidStart() + i * v.rGetFidIncr());
+            f.SetFidStart(v.rGetFidStart());
+            f.SetFidIncr(v.rGetFidIncr());
+            db.PutChanVV(line, output, f);
+        }
+
+        /// <summary>
+        /// Resamples a channel at a regular spacing of a reference channel (e.g. distance),
+        /// linearly; the spacing is the reference's mean step when none is given.
+        /// </summary>
+        public static int ReFid(CDB db, int line, int input, int reference, int output, int mode, double start, double incr, double max)
+        {
+            CVV v = Read(db, line, input), r = Read(db, line, reference);
+            int n = System.Math.Min(v.iLength(), r.iLength());
+            var o = CVV.Create(5, 0);
+            if (n > 1)
+            {
+                double r0 = start == CSYS.rDUMMY ? r.rGetReal(0) : start, r1 = r.rGetReal(n - 1);
+                double step = incr == CSYS.rDUMMY || incr <= 0 ? (r1 - r.rGetReal(0)) / (n - 1) : incr;
+                int count = step > 0 ? (int)System.Math.Floor((r1 - r0) / step + 1e-9) + 1 : n;
+                o.SetLen(count);
+                int k = 0;
+                for (int i = 0; i < count; i++)
+                {
+                    double at = r0 + i * step;
+                    while (k < n - 2 && r.rGetReal(k + 1) < at) k++;
+                    double a = r.rGetReal(k), b = r.rGetReal(k + 1), va = v.rGetReal(k), vb = v.rGetReal(k + 1);
+                    o.SetReal(i, va == CSYS.rDUMMY || vb == CSYS.rDUMMY ? CSYS.rDUMMY : b == a ? va : va + (vb - va) * (at - a) / (b - a));
+                }
+                o.SetFidStart(r0);
+                o.SetFidIncr(step);
+            }
+            db.PutChanVV(line, output, o);
+            return 0;
+        }
+
+        /// <summary>The line's direction in degrees clockwise from north, first point to last.</summary>
+        public static double rDirection(CDB db, int line, int x, int y)
+        {
+            CVV vx = Read(db, line, x), vy = Read(db, line, y);
+            int n = System.Math.Min(vx.iLength(), vy.iLength());
+            if (n < 2) return 0.0;
+            double d = System.Math.Atan2(vx.rGetReal(n - 1) - vx.rGetReal(0), vy.rGetReal(n - 1) - vy.rGetReal(0)) * 180.0 / System.Math.PI;
+            return d < 0 ? d + 360.0 : d;
+        }
+    }
+
+    /// <summary>
+    /// The Fourier transform of a line (a plain discrete transform of the line with its mean
+    /// removed, dummies filled linearly): low- and high-pass filters by wavelength; the inverse
+    /// puts the mean back and the dummies where the input had them.
+    /// </summary>
+    public partial class CFFT
+    {
+        double[] m_Re = new double[0], m_Im = new double[0];
+        double m_rMean, m_rIncr = 1;
+
+        public static CFFT Create(CVV vv, double increment, int type)
+        {
+            var fft = new CFFT { m_rIncr = increment > 0 && increment != CSYS.rDUMMY ? increment : 1 };
+            var data = CVV.Create(5, 0);
+            data.Copy(vv);
+            CVVU.Interp(data, 2, 0);
+            int n = data.iLength();
+            var x = new double[n];
+            int valid = 0;
+            for (int i = 0; i < n; i++) { x[i] = data.rGetReal(i); if (x[i] != CSYS.rDUMMY) { fft.m_rMean += x[i]; valid++; } }
+            fft.m_rMean = valid > 0 ? fft.m_rMean / valid : 0;
+            for (int i = 0; i < n; i++) x[i] = x[i] == CSYS.rDUMMY ? 0 : x[i] - fft.m_rMean;
+            fft.m_Re = new double[n];
+            fft.m_Im = new double[n];
+            for (int k = 0; k < n; k++)
+                for (int t = 0; t < n; t++)
+                {
+                    double a = -2 * System.Math.PI * k * t / n;
+                    fft.m_Re[k] += x[t] * System.Math.Cos(a);
+                    fft.m_Im[k] += x[t] * System.Math.Sin(a);
+                }
+            return fft;
+        }
+
+        /// <summary>The wavelength of a frequency index (infinite for 0).</summary>
+        double Wavelength(int k)
+        {
+            int n = m_Re.Length;
+            int f = System.Math.Min(k, n - k);
+            return f == 0 ? double.PositiveInfinity : n * m_rIncr / f;
+        }
+
+        void Keep(Func<double, bool> keep)
+        {
+            for (int k = 0; k < m_Re.Length; k++)
+                if (!keep(Wavelength(k))) { m_Re[k] = 0; m_Im[k] = 0; }
+        }
+
+        /// <summary>Passes the wavelengths longer than the cutoff.</summary>
+        public int LowPass(object wavelength) { double w = Convert.ToDouble(wavelength); Keep(l => l >= w); return 0; }
+
+        /// <summary>Passes the wavelengths shorter than the cutoff.</summary>
+        public int HighPass(object wavelength, double fidIncrement) { double w = Convert.ToDouble(wavelength); Keep(l => l <= w && !double.IsInfinity(l)); m_rMean = 0; return 0; }
+
+        public void Inverse(CVV output, CVV input)
+        {
+            int n = m_Re.Length;
+            output.SetLen(n);
+            for (int t = 0; t < n; t++)
+            {
+                double sum = 0;
+                for (int k = 0; k < n; k++)
+                {
+                    double a = 2 * System.Math.PI * k * t / n;
+                    sum += m_Re[k] * System.Math.Cos(a) - m_Im[k] * System.Math.Sin(a);
+                }
+                output.SetReal(t, t < input.iLength() && input.rGetReal(t) == CSYS.rDUMMY ? CSYS.rDUMMY : sum / n + m_rMean);
+            }
+        }
+    }
+}

@@ -147,7 +147,6 @@ namespace Ixritra.Desktop.GXNet
         public static CDU CreateDrillholeParameterWeightConstraintDatabase(CDB p0, int p1, CREG p2, string p3) { return new CDU(); }
         public static void DirectGridDataToVoxel(CDB p0, int p1, int p2, int p3, int p4, string p5, double p6, double p7, double p8, int p9, int p10, int p11, double p12, double p13, double p14, int p15) {  }
         public static void DirectGridItemCountsToVoxel(CDB p0, int p1, int p2, int p3, int p4, string p5, double p6, double p7, double p8, int p9, int p10, int p11, double p12, double p13, double p14, object p15) {  }
-        public static int Distance(CDB p0, int p1, int p2, int p3, int p4) { return 0; }
         public static void Distance3D(object p0, int p1, int p2, int p3, int p4, int p5, int p6) {  }
         public static int ExportGeodatabase(CDB p0, string p1, string p2, CVV p3, int p4, int p5, int p6, string p7) { return 0; }
         public static void ExportSHP(CDB p0, string p1, CVV p2, int p3, int p4, string p5, CLST p6) {  }
@@ -159,20 +158,17 @@ namespace Ixritra.Desktop.GXNet
         public static int Interp(CDB p0, int p1, int p2, int p3, int p4, int p5) { return 0; }
         public static void InterpGap(CDB p0, object p1, int p2, int p3, int p4, int p5, int p6, int p7) {  }
         public static void IntersectTBLtoGDB(string p0, string p1) {  }
-        public static void MakeFid(CDB p0, int p1, int p2, int p3) {  }
         public static int Math(CDB p0, object p1, CEXP p2) { return 0; }
         public static int QCSurveyPlan(CDB p0, CWA p1, CPLY p2, object p3, double p4, double p5, double p6, int p7, int p8, double p9, double p10, double p11, double p12, int p13, int p14, int p15, double p16, double p17) { return 0; }
         public static void RangeXY(CDB p0, ref double p1, ref double p2, ref double p3, ref double p4) {  }
         public static void RangeXYZ(CDB p0, int p1, int p2, int p3, ref double p4, ref double p5, ref double p6, ref double p7, ref double p8, ref double p9, ref int p10) {  }
         public static int RangeXYZData(CDB p0, int p1, int p2, int p3, int p4, ref double p5, ref double p6, ref double p7, ref double p8, ref double p9, ref double p10, ref double p11, ref double p12, ref int p13) { return 0; }
-        public static int ReFid(CDB p0, int p1, int p2, int p3, int p4, int p5, double p6, double p7, double p8) { return 0; }
         public static int SplitLine2(CDB p0, int p1, int p2, object p3, object p4) { return 0; }
         public static void SplitLineByDirection2(CDB p0, int p1, int p2, int p3, double p4, double p5, double p6, double p7, int p8, int p9, ref int p10, int p11, int p12, int p13) {  }
         public static void SplitLineXY3(CDB p0, int p1, int p2, int p3, int p4, double p5, double p6, int p7, ref int p8, int p9, int p10, object p11) {  }
         public static int Stat(CDB p0, int p1, int p2, CST p3) { return 0; }
         public static void UpdateIntersectDB(CDB p0, int p1, int p2, CDB p3) {  }
         public static int VoxelSection(CDB p0, int p1, int p2, int p3, CVOX p4, string p5, double p6, double p7, int p8) { return 0; }
-        public static double rDirection(CDB p0, int p1, int p2, int p3) { return 0.0; }
         public static class EXPORT
         {
             public const int NON_NULLS = 0;
@@ -293,13 +289,9 @@ namespace Ixritra.Desktop.GXNet
         public void Gaus(object p0, int p1) {  }
         public int HDrv(object p0) { return 0; }
         public int HInt() { return 0; }
-        public int HighPass(object p0, double p1) { return 0; }
-        public void Inverse(CVV p0, CVV p1) {  }
-        public int LowPass(object p0) { return 0; }
         public int RedPol(object p0, object p1, object p2, double p3) { return 0; }
         public int VDrv(object p0) { return 0; }
         public void VInt() {  }
-        public static CFFT Create(CVV p0, double p1, int p2) { return new CFFT(); }
     }
 
     public partial class CGU : CHANDLE
