@@ -368,6 +368,7 @@ namespace GeoEngine.Core.GXNet
         /// <summary>The current X, Y or Z channel (by default the channels named X, Y, Z).</summary>
         public int GetXYZChanSymb(int axis) { return axis >= 0 && axis < 3 ? FindChan(m_XYZ[axis]) : -1; }
         public int SetXYZChan(int axis, string name) { if (axis >= 0 && axis < 3) m_XYZ[axis] = name; return 0; }
+        public int IGetXYZChan(int axis, ref string name) { name = axis >= 0 && axis < 3 ? m_XYZ[axis] : ""; return 0; }
 
         /// <summary>A new channel named like the symbol (no data).</summary>
         public int DupSymb(int symb, string name) { return CreateSymb(name, 2, 0, 5); }

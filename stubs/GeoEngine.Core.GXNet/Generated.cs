@@ -103,7 +103,6 @@ namespace GeoEngine.Core.GXNet
         public void IGetChanLabel(int p0, ref string p1) { p1 = ""; }
         public void IGetChanUnit(int p0, ref string p1) { p1 = ""; }
         public int IGetName(int p0, ref string p1) { p1 = ""; return 0; }
-        public int IGetXYZChan(int p0, ref string p1) { p1 = ""; return 0; }
         public void ILineLabel(int p0, ref string p1, int p2) { p1 = ""; }
         public void ILineNumber2(int p0, ref string p1) { p1 = ""; }
         public int LoadChan(string p0) { return 0; }

@@ -68,8 +68,10 @@ namespace Ixritra.Desktop.GXNet
                     if (inputs.TryGetValue(st.Key, out old)) vv.Copy(old);
                     outputs[st.Key] = vv;
                 }
+            ExpressionParser.Inputs = inputs;
             for (int r = 0; r < rows; r++)
             {
+                ExpressionParser.Row = r;
                 var values = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
                 foreach (var i in inputs) values[i.Key] = r < i.Value.iLength() ? i.Value.rGetReal(r) : CSYS.rDUMMY;
                 foreach (var st in statements)
@@ -95,6 +97,23 @@ namespace Ixritra.Desktop.GXNet
     internal static class ExpressionParser
     {
         internal abstract class Node { public abstract double Eval(IDictionary<string, double> values); }
+
+        /// <summary>The row being evaluated and the channels read, for name.offset(n).</summary>
+        [ThreadStatic] internal static int Row;
+        [ThreadStatic] internal static IDictionary<string, CVV> Inputs;
+
+        sealed class Offset : Node
+        {
+            public string Name; public Node By;
+            public override double Eval(IDictionary<string, double> values)
+            {
+                CVV vv;
+                if (Inputs == null || !Inputs.TryGetValue(Name, out vv)) throw new CERROR(string.Format("The channel {0} does not exist.", Name));
+                double by = By.Eval(values);
+                int i = Row + (int)System.Math.Round(by);
+                return by == CSYS.rDUMMY || i < 0 || i >= vv.iLength() ? CSYS.rDUMMY : vv.rGetReal(i);
+            }
+        }
 
         sealed class Num : Node { public double V; public override double Eval(IDictionary<string, double> values) { return V; } }
 
@@ -273,6 +292,12 @@ namespace Ixritra.Desktop.GXNet
                     {
                         do args.Add(Ternary()); while (Eat(","));
                         if (!Eat(")")) throw new CERROR("')' expected in the expression.");
+                    }
+                    if (name.EndsWith(".offset", StringComparison.OrdinalIgnoreCase) && args.Count == 1)
+                    {
+                        string chan = name.Substring(0, name.Length - 7);
+                        Names.Add(chan);
+                        return new Offset { Name = chan, By = args[0] };
                     }
                     Func<double[], double> f;
                     if (!Functions.TryGetValue(name, out f)) throw new CERROR(string.Format("The function {0} is not known.", name));
