@@ -370,6 +370,10 @@ namespace GeoEngine.Core.GXNet
         public int SetXYZChan(int axis, string name) { if (axis >= 0 && axis < 3) m_XYZ[axis] = name; return 0; }
         public int IGetXYZChan(int axis, ref string name) { name = axis >= 0 && axis < 3 ? m_XYZ[axis] : ""; return 0; }
 
+        /// <summary>The plain file keeps any number of lines and channels: the largest numbers a symbol can take.</summary>
+        public int iChansMax() { return 65535; }
+        public int iLinesMax() { return 65535; }
+
         /// <summary>A new channel named like the symbol (no data).</summary>
         public int DupSymb(int symb, string name) { return CreateSymb(name, 2, 0, 5); }
     }

@@ -130,7 +130,6 @@ namespace GeoEngine.Core.GXNet
         public int SetVABaseCoordinateInfo(int p0, int p1, double p2, CVV p3, string p4, int p5) { return 0; }
         public void Sync() {  }
         public void UnLock() {  }
-        public int iChansMax() { return 0; }
         public int iClassChanList(CVV p0, string p1) { return 0; }
         public int iGetChanDecimal(int p0) { return 0; }
         public int iGetChanFormat(int p0) { return 0; }
@@ -147,7 +146,6 @@ namespace GeoEngine.Core.GXNet
         public int iLineNumber(int p0) { return 0; }
         public int iLineType(int p0) { return 0; }
         public int iLineVersion(int p0) { return 0; }
-        public int iLinesMax() { return 0; }
         public int iSymbList(CVV p0, int p1) { return 0; }
         public double rGetChanReal(int p0, int p1, int p2) { return 0.0; }
         public double rGetRegSymbSetting(int p0, string p1) { return 0.0; }
