@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GeoEngine.Core.GXNet;
+using Ixritra.Bridging;
+using Xunit;
+
+namespace Ixritra.Tests.GeogxData
+{
+    /// <summary>
+    /// geogxnet's database, IP, drill-hole and processing commands (032) as the desktop host runs
+    /// them: a GX session, a current database in the stand-in's plain form, the parameters set,
+    /// GXNetBridge.RunGx in batch mode. The GX session is one per process: run this area in a test
+    /// process of its own.
+    /// </summary>
+    public class DataCommandsTests : IDisposable
+    {
+        readonly string m_Dir;
+        readonly string m_OldDir;
+        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
+        readonly GXNetBridge m_Bridge = new GXNetBridge();
+
+        public DataCommandsTests()
+        {
+            m_OldDir = Environment.CurrentDirectory;
+            m_Dir = Path.Combine(Path.GetTempPath(), "gdtests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_Dir);
+            Environment.CurrentDirectory = m_Dir;
+            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("GDTests", "1.0", 0, 0, 0);
+            CSYS.iClearErrAP();
+        }
+
+        public void Dispose()
+        {
+            m_Session.Dispose();
+            Environment.CurrentDirectory = m_OldDir;
+            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+        }
+
+        /// <summary>Writes a database (one block a line) and makes it the host's current one.</summary>
+        string Database(string name, params string[] rows)
+        {
+            string path = Path.Combine(m_Dir, name);
+            File.WriteAllLines(path, rows);
+            Ixritra.Desktop.GXNet.CEDB.Load(path);
+            return path;
+        }
+
+        unsafe bool RunGx(string entry, params string[] settings)
+        {
+            CSYS.SetInteractive(0);
+            foreach (var s in settings)
+            {
+                int dot = s.IndexOf('.'), eq = s.IndexOf('=');
+                CSYS.SetString(s.Substring(0, dot), s.Substring(dot + 1, eq - dot - 1), s.Substring(eq + 1));
+            }
+            bool bError = false;
+            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geogxnet.dll") + "(" + entry + ")", &bError);
+            return bError;
+        }
+
+        string Errors()
+        {
+            var list = new List<string>();
+            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
+            {
+                string s = "";
+                CSYS.IGetErrorMessageAP(i, ref s);
+                list.Add(s);
+            }
+            return string.Join("; ", list);
+        }
+
+        /// <summary>The values of a channel of the database file's first line.</summary>
+        static List<string> Channel(string path, string name)
+        {
+            var rows = File.ReadAllLines(path);
+            int c = Array.IndexOf(rows[1].Split(' '), name);
+            Assert.True(c >= 0, name + " not in " + rows[1]);
+            return rows.Skip(2).TakeWhile(r => !r.StartsWith("LINE ")).Select(r => r.Split(' ')[c]).ToList();
+        }
+
+        static double D(string s) { return double.Parse(s, CultureInfo.InvariantCulture); }
+
+        [Fact]
+        public unsafe void The_host_lists_the_commands_of_each_package()
+        {
+            sbyte* buffer = stackalloc sbyte[65536];
+            Assert.Equal(0, m_Bridge.FindEntryPoints(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geogxnet.dll"), buffer, 65536));
+            var entries = GXNetBridge.UTF8ToString(buffer).Split('|');
+            foreach (var e in new[] { "Ixritra.GX.Database.FileToAndFromGDB;Run", "Ixritra.GX.SQLBuilder.SQLBuilder;bRun", "Ixritra.GX.IP.Import3DIP;Run",
+                                      "Ixritra.GX.DrillHole.LengthWeightedMean;Calculate", "Ixritra.GX.FFT1D.FFT1DMultipleFilters;Run",
+                                      "Ixritra.GX.Geochemistry.MineralID;Run", "Ixritra.GX.AirborneQC.BatchQC;Run", "Ixritra.GX.Gravity.EotvosCorrection;Run",
+                                      "Ixritra.GX.Levelling.IterativeLevelling;Run", "Ixritra.GX.Igrf.Igrfpt;Run",
+                                      "Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder;RunChannel" })
+                Assert.Contains("(" + e + ")", entries);
+        }
+
+        [Fact]
+        public void A_text_file_goes_into_the_database_metadata_and_comes_back_out()
+        {
+            string db = Database("meta.gdb", "LINE L1", "X", "1");
+            File.WriteAllText(db + ".xml", "<gmd:MD_Metadata xmlns:gmd=\"http://www.isotc211.org/2005/gmd\" xmlns:gco=\"http://www.isotc211.org/2005/gco\" " +
+                "xmlns:def=\"http://www.vendor.example/schema/geo\"><gmd:identificationInfo><gmd:MD_DataIdentification /></gmd:identificationInfo>" +
+                "<def:ixritra><def:dataset /></def:ixritra></gmd:MD_Metadata>");
+            File.WriteAllText("note.txt", "Flown in 2015");
+
+            Assert.False(RunGx("Ixritra.GX.Database.FileToAndFromGDB;Run", "GDBFILEPUTANDGET.OPERATION=UI", "GDBFILEPUTANDGET.TEXTFILE=note.txt"), Errors());
+            Assert.Contains("<gco:CharacterString>Flown in 2015</gco:CharacterString>", File.ReadAllText(db + ".xml"));
+            Assert.False(RunGx("Ixritra.GX.Database.FileToAndFromGDB;Run", "GDBFILEPUTANDGET.OPERATION=UO", "GDBFILEPUTANDGET.TEXTFILE=out.txt"), Errors());
+            Assert.Equal("Flown in 2015", File.ReadAllText("out.txt"));
+        }
+
+        [Fact]
+        public void The_3D_IP_import_hands_the_converted_file_on_and_flags_the_deleted_readings()
+        {
+            string db = Database("ip.gdb", "LINE L0", "Ra_Deleted QC_Res", "0 *", "1 *", "0 *");
+            File.WriteAllLines("ip3d.txt", new[] { "UNITS: m", "Mx Delay: 20 ms", "Times = 20,40,80",
+                "readingID C1_X C1_Y C1_Z P1_X P1_Y P1_Z I V", "1 0 0 0 10 0 0 2000 5" });
+
+            Assert.False(RunGx("Ixritra.GX.IP.Import3DIP;Run", "3DIP.FILE=ip3d.txt"), Errors());
+            string files = "";
+            CSYS.GtString("IP", "IPDATAFILE", ref files);
+            Assert.EndsWith("_ipdata.dmp|", files);
+            Assert.Equal(new[] { "1", "*", "1" }, Channel(db, "QC_Res"));
+        }
+
+        [Fact]
+        public void The_length_weighted_mean_of_an_assay_over_all_holes()
+        {
+            Database("dh.gdb", "LINE DH1", "DH_From DH_To Au", "0 2 1", "2 5 2", "5 6 4", "LINE DH2", "DH_From DH_To Au", "0 4 3");
+
+            Assert.False(RunGx("Ixritra.GX.DrillHole.LengthWeightedMean;Calculate", "DH_STATS.LVM_CHANNEL=Au", "DH_STATS.LVM_LINE=[All]", "DH_STATS.LVM_STARTFID=[All]"), Errors());
+            Assert.Equal(2.4, CSYS.rGetReal("DH_STATS", "LVM_DOUBLE"), 6);
+            Assert.Equal(10.0, CSYS.rGetReal("DH_STATS", "LVM_LENGTH"), 6);
+        }
+
+        [Fact]
+        public void A_1D_low_pass_filter_removes_the_short_wavelengths_of_a_line()
+        {
+            string db = Database("fft.gdb", new[] { "LINE L10", "X Y mag" }.Concat(Enumerable.Range(0, 20).Select(i => i + " 0 " + (i % 2 == 0 ? 110 : 90))).ToArray());
+
+            Assert.False(RunGx("Ixritra.GX.FFT1D.FFT1DMultipleFilters;Run", "FFT1MULT.IN=mag", "FFT1MULT.OUT=magf", "FFT1MULT.FILTER1=Low-pass", "FFTLOWP.WAVEL=5"), Errors());
+            Assert.All(Channel(db, "magf"), v => Assert.Equal(100.0, D(v), 6));
+        }
+
+        [Fact]
+        public void The_Eotvos_correction_of_a_line_sailed_east_on_the_equator()
+        {
+            // 500 m every 100 s (time in hours): 9.72 knots, heading 90
+            string db = Database("eot.gdb", new[] { "LINE L10", "X Y time lat" }.Concat(Enumerable.Range(0, 30).Select(i =>
+                string.Format(CultureInfo.InvariantCulture, "{0} 0 {1} 0", i * 500, i * 100 / 3600.0))).ToArray());
+
+            Assert.False(RunGx("Ixritra.GX.Gravity.EotvosCorrection;Run", "EOTVOS_CORRECTION.TIME=time", "EOTVOS_CORRECTION.LATITUDE=lat",
+                "EOTVOS_CORRECTION.HEADING=hd", "EOTVOS_CORRECTION.VELOCITY=vel", "EOTVOS_CORRECTION.OUTPUT=eot"), Errors());
+            Assert.Equal(90.0, D(Channel(db, "hd")[15]), 6);
+            Assert.Equal(0.07332, D(Channel(db, "eot")[15]), 4);
+            Assert.Equal("*", Channel(db, "eot")[0]);
+        }
+
+        [Fact]
+        public void The_IGRF_command_writes_its_table_of_the_field()
+        {
+            Assert.False(RunGx("Ixritra.GX.Igrf.Igrfpt;Run", "IGRFPT.OUTPUT_FILE=igrf.txt", "IGRFPT.DATE=2015/06/01"), Errors());
+            var equator = File.ReadAllLines("igrf.txt").Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .First(f => f.Length == 6 && f[0] == "0" && f[1] == "0" && f[2] == "1000");
+            Assert.InRange(D(equator[3]), 25000.0, 35000.0);
+        }
+
+        [Fact]
+        public void The_expression_builder_evaluates_a_channel_expression_and_refuses_a_malformed_one()
+        {
+            string db = Database("mag.gdb", "LINE L10", "X mag", "0 100", "10 110", "20 *");
+
+            Assert.False(RunGx("Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder;RunChannel", "MATHEXPRESSIONBUILDER.CHANNELINPUTBOX=out = mag*2 + X/10;"), Errors());
+            Assert.Equal(new[] { "200", "221", "*" }, Channel(db, "out"));
+
+            CSYS.iClearErrAP();
+            Assert.True(RunGx("Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder;RunChannel", "MATHEXPRESSIONBUILDER.CHANNELINPUTBOX=out = (mag*2;"));
+            Assert.Contains("does not have a matching closing parenthesis", Errors());
+        }
+
+        [Fact]
+        public void A_command_opens_its_dialog_in_interactive_mode()
+        {
+            Database("dlg.gdb", "LINE L10", "X Y mag", "0 0 1");
+            string title = null;
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                title = form.Text;
+                form.Close();
+            };
+            timer.Start();
+            try
+            {
+                CSYS.SetInteractive(1);
+                RunGxInteractive("Ixritra.GX.Gravity.EotvosCorrection;Run");
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.False(string.IsNullOrEmpty(title));
+            Assert.Equal("", Errors());
+        }
+
+        unsafe void RunGxInteractive(string entry)
+        {
+            bool bError = false;
+            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geogxnet.dll") + "(" + entry + ")", &bError);
+        }
+    }
+}
