@@ -387,3 +387,12 @@ namespace Ixritra.GSF
         public const double Value = -1.0E32;
     }
 }
+
+namespace GeoEngine.Core.GXNet
+{
+    /// <summary>How the coordinate system wizard starts (numbered in order; 2 is a database, as 032's IP georeferencing passes it).</summary>
+    public static class CSYS_WIZARD_INIT_MODE
+    {
+        public const int INIT_SPECIAL_FILE_GRID = 3;
+    }
+}

@@ -23,7 +23,10 @@ namespace Ixritra.GX.FFT2D
         public enum DRTP
         {   
             FromIncDecGrids,
-            FromGMField
+            FromGMField,
+            // the name the differential reduction filter compares with: the inclination and
+            // declination grids are given, not recalculated
+            Sensor_Height = FromIncDecGrids
         };
         public enum Derivative
         {
@@ -1139,9 +1142,9 @@ namespace Ixritra.GX.FFT2D
                 img.GetIPJ(hIPJ);
 
                 // We need a projected coordinate system to proceed
-                if (hIPJ.iSourceType() != (int)IPJ_TYPE.PROJECTED)
+                if (hIPJ.iSourceType() != (int)IPJ_TYPE.PCS)
                 {
-                    if (hIPJ.iSourceType() == (int)IPJ_TYPE.GEOGRAPHIC)
+                    if (hIPJ.iSourceType() == (int)IPJ_TYPE.GCS)
                     {
                         CSYS.DisplayMessage(_("MAGMAP Filter Design"), _("Cannot process a grid in geographic projection"));
                         return false;
@@ -1242,7 +1245,7 @@ namespace Ixritra.GX.FFT2D
                 {
                     img.GetIPJ(sourceIPJ);
 
-                    if (sourceIPJ.iSourceType() == (int)IPJ_TYPE.PROJECTED)
+                    if (sourceIPJ.iSourceType() == (int)IPJ_TYPE.PCS)
                     {
                         using (CPJ ipjToIpj = CPJ.CreateIPJ(sourceIPJ, null))
                         {

@@ -6,6 +6,10 @@ namespace Ixritra.GX.FFT2D
 {
     public partial class FFT2DFilterUserControl : TranslateDialogUserControl
     {
+        /// <summary>The integer and real dummies the filters compare with</summary>
+        public const int iDUMMY = -2147483647;
+        public const double rDUMMY = -1e32;
+
         public float dpiX = 96;
         public float dpiY;
         private bool adjustLocation;

@@ -223,7 +223,7 @@ namespace Ixritra.GX.FFT2D.Filters
 
         public override void FinalizeSetup()
         {
-            if (amplitudeInclinationControl.dGetValue() == BaseControl.rDUMMY)
+            if (amplitudeInclinationControl.dGetValue() == rDUMMY)
             {
                 amplitudeInclinationControl.SetValue(20);
             }
