@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Ixritra.Engine.Core.SWIG;
 using Ixritra.Engine.Map;
 using Ixritra.Engine.Map.SWIG;
-using Ixritra.Math;
-using Ixritra.Math.LinearAlgebra;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Desk;
@@ -217,7 +215,7 @@ namespace Ixritra.DDDViewer
                 }
                 else if (dNewValue != m_oldCollarXValue) // there has been a change since Enter()
                 {
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldCollarXValue = dNewValue;
                 }
             }
@@ -242,7 +240,7 @@ namespace Ixritra.DDDViewer
                 }
                 else if (dNewValue != m_oldCollarYValue) // there has been a change since Enter()
                 {
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldCollarYValue = dNewValue;
                 }
             }
@@ -270,7 +268,7 @@ namespace Ixritra.DDDViewer
                     // The manually entered Z is remembered so it can be put back when "collar Z
                     // from grid" is turned off again.
                     m_lastCollarZ = dNewValue;
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldCollarZValue = dNewValue;
                 }
             }
@@ -295,7 +293,7 @@ namespace Ixritra.DDDViewer
                 }
                 else if (dNewValue != m_oldTargetXValue) // there has been a change since Enter()
                 {
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldTargetXValue = dNewValue;
                 }
             }
@@ -320,7 +318,7 @@ namespace Ixritra.DDDViewer
                 }
                 else if (dNewValue != m_oldTargetYValue) // there has been a change since Enter()
                 {
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldTargetYValue = dNewValue;
                 }
             }
@@ -345,7 +343,7 @@ namespace Ixritra.DDDViewer
                 }
                 else if (dNewValue != m_oldTargetZValue) // there has been a change since Enter()
                 {
-                    SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                    SetDHPointsOnReferencePlane();
                     m_oldTargetZValue = dNewValue;
                 }
             }
@@ -470,7 +468,7 @@ namespace Ixritra.DDDViewer
                     m_internalSelectedPointsEditing = false;
                 }
 
-                SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                SetDHPointsOnReferencePlane();
             }
         }
 
@@ -576,7 +574,7 @@ namespace Ixritra.DDDViewer
         {
             if (!m_internalSelectedPointsEditing)
             {
-                SetDHPointsOnReferencePlane(changeCollar: true, changeTarget: true);
+                SetDHPointsOnReferencePlane();
             }
         }
 

@@ -285,19 +285,23 @@ namespace GeoEngine.Core.GXNet
     /// </summary>
     public partial class CDB
     {
+
+
+        /// <summary>The lines: those made as lines (m_Lines) and those holding data as lines.</summary>
         List<int> Lines()
         {
-            return m_Data.Keys.Select(k => int.Parse(k.Split(':')[0])).Distinct().OrderBy(l => l).ToList();
+            return m_Data.Keys.Select(k => int.Parse(k.Split(':')[0])).Concat(m_Lines).Distinct().OrderBy(l => l).ToList();
         }
 
         bool IsLine(int symb) { return Lines().Contains(symb); }
+
+        public int FirstSelLine() { var l = Lines(); return l.Count > 0 ? l[0] : -1; }
 
         int Find(string name)
         {
             return string.IsNullOrEmpty(name) ? -1 : m_Symbols.FindIndex(s => string.Equals(s, name, StringComparison.OrdinalIgnoreCase));
         }
 
-        public int FindChan(string name) { int i = Find(name); return i >= 0 && !IsLine(i) ? i : -1; }
         public int FindSymb(string name, int type) { return Find(name); }
         public int iExistChan(string name) { return FindChan(name) >= 0 ? 1 : 0; }
         public int iExistSymb(string name, int type) { return Find(name) >= 0 ? 1 : 0; }
@@ -306,7 +310,6 @@ namespace GeoEngine.Core.GXNet
             return !string.IsNullOrEmpty(name) && (char.IsLetter(name[0]) || name[0] == '_') && name.All(c => char.IsLetterOrDigit(c) || c == '_' || c == '.') ? 1 : 0;
         }
 
-        public int FirstSelLine() { var l = Lines(); return l.Count > 0 ? l[0] : -1; }
         public int NextSelLine(int line) { var l = Lines(); int i = l.IndexOf(line); return i >= 0 && i + 1 < l.Count ? l[i + 1] : -1; }
         public int iIsLineValid(int line) { return line >= 0 && IsLine(line) ? 1 : 0; }
         public int iCountSelLines() { return Lines().Count; }
@@ -339,7 +342,6 @@ namespace GeoEngine.Core.GXNet
 
         public int IGetName(ref string name) { name = m_szName; return 0; }
         public void IGetSymbName(int symb, ref string name) { name = symb >= 0 && symb < m_Symbols.Count ? m_Symbols[symb] : ""; }
-        public int iGetChanType(int symb) { return 5; }
 
         CVV Data(int line, int chan)
         {
@@ -347,7 +349,6 @@ namespace GeoEngine.Core.GXNet
             return m_Data.TryGetValue(line + ":" + chan, out vv) ? vv : null;
         }
 
-        public int iGetChannelLength(int line, int chan) { var vv = Data(line, chan); return vv == null ? 0 : vv.iLength(); }
         public double rGetFidStart(int line, int chan) { var vv = Data(line, chan); return vv == null ? 0.0 : vv.rGetFidStart(); }
         public double rGetFidIncr(int line, int chan) { var vv = Data(line, chan); return vv == null ? 1.0 : vv.rGetFidIncr(); }
 
@@ -363,12 +364,9 @@ namespace GeoEngine.Core.GXNet
     }
     public partial class CDB
     {
-        readonly string[] m_XYZ = { "X", "Y", "Z" };
 
-        /// <summary>The current X, Y or Z channel (by default the channels named X, Y, Z).</summary>
-        public int GetXYZChanSymb(int axis) { return axis >= 0 && axis < 3 ? FindChan(m_XYZ[axis]) : -1; }
-        public int SetXYZChan(int axis, string name) { if (axis >= 0 && axis < 3) m_XYZ[axis] = name; return 0; }
-        public int IGetXYZChan(int axis, ref string name) { name = axis >= 0 && axis < 3 ? m_XYZ[axis] : ""; return 0; }
+
+        public int IGetXYZChan(int axis, ref string name) { int s = GetXYZChanSymb(axis); name = s >= 0 ? m_Symbols[s] : ""; return 0; }
 
         /// <summary>The plain file keeps any number of lines and channels: the largest numbers a symbol can take.</summary>
         public int iChansMax() { return 65535; }

@@ -96,12 +96,8 @@ namespace GeoEngine.Core.GXNet
         public int GetIPJ(int p0, CIPJ p1) { return 0; }
         public void GetMETA(CMETA p0) {  }
         public int GetRegSymb(int p0, CREG p1) { return 0; }
-        public int GetRegSymbSetting(int p0, string p1, ref string p2) { p2 = ""; return 0; }
         public int GetSelect() { return 0; }
         public int GetVABaseCoordinateInfo(int p0, ref int p1, ref double p2, CVV p3, ref string p4) { p4 = ""; return 0; }
-        public void IGetChanClass(int p0, ref string p1) { p1 = ""; }
-        public void IGetChanLabel(int p0, ref string p1) { p1 = ""; }
-        public void IGetChanUnit(int p0, ref string p1) { p1 = ""; }
         public int IGetName(int p0, ref string p1) { p1 = ""; return 0; }
         public void ILineLabel(int p0, ref string p1, int p2) { p1 = ""; }
         public void ILineNumber2(int p0, ref string p1) { p1 = ""; }
@@ -130,7 +126,6 @@ namespace GeoEngine.Core.GXNet
         public int SetVABaseCoordinateInfo(int p0, int p1, double p2, CVV p3, string p4, int p5) { return 0; }
         public void Sync() {  }
         public void UnLock() {  }
-        public int iClassChanList(CVV p0, string p1) { return 0; }
         public int iGetChanDecimal(int p0) { return 0; }
         public int iGetChanFormat(int p0) { return 0; }
         public int iGetChanProtect(int p0) { return 0; }
@@ -148,7 +143,6 @@ namespace GeoEngine.Core.GXNet
         public int iLineVersion(int p0) { return 0; }
         public int iSymbList(CVV p0, int p1) { return 0; }
         public double rGetChanReal(int p0, int p1, int p2) { return 0.0; }
-        public double rGetRegSymbSetting(int p0, string p1) { return 0.0; }
         public double rLineDate(int p0) { return 0.0; }
         public static CDB CreateComp(string p0, int p1, int p2, int p3, int p4, int p5, string p6, string p7, int p8, int p9) { return new CDB(); }
         public static CDB CreateEx(string p0, int p1, int p2, int p3, int p4, int p5, string p6, string p7, int p8) { return new CDB(); }
@@ -503,13 +497,9 @@ namespace GeoEngine.Core.GXNet
         public int Commit() { return 0; }
         public void CreateMap(string p0, string p1) {  }
         public int Discard() { return 0; }
-        public void GetFileName(ref string p0) { p0 = ""; }
-        public int GetTmpCopy(ref string p0) { p0 = ""; return 0; }
         public int Refresh() { return 0; }
         public int RenderPreview(IntPtr p0, object p1, object p2, object p3, object p4) { return 0; }
         public int RenderPreviewMapProduction(IntPtr p0, ref int p1, ref int p2, ref int p3, ref int p4) { return 0; }
-        public void UpdateFromTmpCopy(string p0) {  }
-        public static CMAPTEMPLATE Create(string p0, string p1, int p2) { return new CMAPTEMPLATE(); }
     }
 
     public partial class CMETA

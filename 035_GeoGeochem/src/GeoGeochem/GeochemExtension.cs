@@ -2,14 +2,9 @@ using System;
 using System.Runtime.InteropServices;
 using ESRI.ArcGIS.ADF.CATIDs;
 using ESRI.ArcGIS.Framework;
-using ESRI.ArcGIS.Desktop;
 using ESRI.ArcGIS.ArcMapUI;
-using Ixritra.Geochemistry.Dao.Data;
-using Ixritra.Geochemistry.Dao.Model;
-using Ixritra.Geochemistry.Dao.Model.Factory;
 using GeoGeochem.Command;
 using ESRI.ArcGIS.SystemUI;
-using Ixritra.Geochemistry.Dao.Workspace.Project;
 using Ixritra.Geochemistry.Dao.Workspace;
 using Ixritra.Geochemistry.GUI.Control;
 using System.Collections.Generic;
@@ -20,14 +15,9 @@ using ESRI.ArcGIS.Carto;
 using Ixritra.Geochemistry.GUI.Analysis;
 using ESRI.ArcGIS.Display;
 using System.Windows.Forms;
-using Ixritra.Geochemistry.GUI.Analysis.Helper;
 using ESRI.ArcGIS.Geometry;
-using Ixritra.Geochemistry.GUI.Image;
-using Ixritra.Geochemistry.GUI.Tools;
 using ESRI.ArcGIS.esriSystem;
-using Ixritra.Geochemistry.GUI.Tools.Helper;
 using Ixritra.Geochemistry;
-using Ixritra.ArcGIS.GeochemForArcGIS;
 
 
 namespace GeoGeochem
@@ -624,7 +614,7 @@ namespace GeoGeochem
                     helperClass.AddList(tableselection.SelectionSet, ref idarrays);
                     // Recycling cursors are released explicitly so the geodatabase frees its lock
                     // without waiting for garbage collection.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(cur)) System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
                 }
                 tableselection.SelectionChanged(); 
                 // The chart's own CurrentGUI is passed as the source so it is skipped, while the
@@ -654,7 +644,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(featureselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(fcursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
                 }
                 featureselection.SelectionChanged();
                 PointFeatureLayerSelectionChanged(pagui, pagui.CurrentGUI, curr_table, curr_workspace);
@@ -701,7 +691,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(tableselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(cur)) System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
                 }
                 tableselection.SelectionChanged(); 
                 StandaloneTableSelectionChanged(tagui, tagui.CurrentGUI, curr_table, curr_workspace);
@@ -731,7 +721,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(featureselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(fcursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
                 }
                 featureselection.SelectionChanged();
                 PointFeatureLayerSelectionChanged(tagui, tagui.CurrentGUI, curr_table, curr_workspace);
@@ -772,7 +762,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(tableselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(cur)) System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
                 }
                 tableselection.SelectionChanged();
                 StandaloneTableSelectionChanged(sagui, sagui.CurrentGUI, curr_table, curr_workspace);
@@ -800,7 +790,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(featureselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(fcursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
                 }
                 featureselection.SelectionChanged();
                 PointFeatureLayerSelectionChanged(sagui, sagui.CurrentGUI, curr_table, curr_workspace);
@@ -857,7 +847,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(tableselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(cur)) System.Runtime.InteropServices.Marshal.ReleaseComObject(cur);
                 }
                 tableselection.SelectionChanged();
                 StandaloneTableSelectionChanged(hagui, hagui.CurrentGUI, curr_table, curr_workspace);
@@ -893,7 +883,7 @@ namespace GeoGeochem
                     int[] idarrays = idlist.ToArray();
                     GeoDatabaseHelperClass helperClass = new GeoDatabaseHelperClass();
                     helperClass.AddList(featureselection.SelectionSet, ref idarrays);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(fcursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(fcursor);
                 }
                 featureselection.SelectionChanged();
                 PointFeatureLayerSelectionChanged(hagui, hagui.CurrentGUI, curr_table, curr_workspace);
@@ -1223,7 +1213,7 @@ namespace GeoGeochem
                 FileGDBDataSourceWorkspace.DisconnectFileGeodatabase();
             }
             if (m_application != null)
-                Marshal.ReleaseComObject(m_application);
+                if (Marshal.IsComObject(m_application)) Marshal.ReleaseComObject(m_application);
             Instance = null;
             m_application = null;
         }

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GeoEngine.Core.GXNet;
+using Ixritra.Bridging;
+using Xunit;
+
+namespace Ixritra.Tests.GeogxMaps
+{
+    /// <summary>
+    /// geogxnet's map, map template, coordinate system, datum reprojection and ArcGIS GX commands (032) as the
+    /// desktop host runs them: a GX session in batch mode, the parameters set, GXNetBridge.RunGx.
+    /// Maps and projections are the stand-in's plain ones, so a command's result is what it checks,
+    /// writes back to its settings, or refuses. The GX session is one per process: run this area in
+    /// a test process of its own.
+    /// </summary>
+    public class MapCommandsTests : IDisposable
+    {
+        readonly string m_Dir;
+        readonly string m_OldDir;
+        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
+        readonly GXNetBridge m_Bridge = new GXNetBridge();
+
+        public MapCommandsTests()
+        {
+            m_OldDir = Environment.CurrentDirectory;
+            m_Dir = Path.Combine(Path.GetTempPath(), "geogxmaps-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_Dir);
+            Environment.CurrentDirectory = m_Dir;
+            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("GeogxMapsTests", "1.0", 0, 0, 0);
+            CSYS.iClearErrAP();
+            CSYS.SetInteractive(0);
+        }
+
+        public void Dispose()
+        {
+            m_Session.Dispose();
+            Environment.CurrentDirectory = m_OldDir;
+            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+        }
+
+        unsafe string RunGx(string entry, params string[] settings)
+        {
+            foreach (var s in settings)
+            {
+                var p = s.Split('.', '=');
+                CSYS.SetString(p[0], p[1], s.Substring(s.IndexOf('=') + 1));
+            }
+            bool bError = false;
+            CSYS.iClearErrAP();
+            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geogxnet.dll") + "(" + entry + ")", &bError);
+            var list = new List<string>();
+            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
+            {
+                string e = "";
+                CSYS.IGetErrorMessageAP(i, ref e);
+                list.Add(e);
+            }
+            Assert.Equal(bError, list.Count > 0);
+            return string.Join("; ", list);
+        }
+
+        [Fact]
+        public void Gemcom_ImportsIntoANewMap_AndRefusesWithoutInputFile()
+        {
+            Assert.Contains("A file name is required", RunGx("Ixritra.GX.Map.Gemcom;Run"));
+
+            File.WriteAllText("pit.bt2", "");
+            Assert.Equal("", RunGx("Ixritra.GX.Map.Gemcom;Run", "GEMCOM.INPUTFILE=pit.bt2", "GEMCOM.MAPNAME=pit.map", "GEMCOM.NEWMAP=1"));
+        }
+
+        [Fact]
+        public void CopyFrom_RunsOnItsSettings_AndDatumReprojectionReprojectsWithoutSources()
+        {
+            Assert.Equal("", RunGx("Ixritra.GX.CoordSysWizard.CopyFrom;Run"));
+            Assert.Equal(1, CSYS.iExistString("COORDSYS_COPYFROM", "ESRIPRJ"));
+
+            Assert.Equal("", RunGx("Ixritra.GX.DatumReprojection.DatumReprojection;bRunSHP"));
+        }
+
+        [Fact]
+        public void ArcGISCommands_StopAtTheLicenceCheck()
+        {
+            string error = RunGx("Ixritra.GX.ArcGIS.NewMXD;Run");
+            Assert.Contains("requires a licensed installation of the ArcGIS", error);
+            Assert.Contains("requires a licensed installation of the ArcGIS", RunGx("Ixritra.GX.ArcGIS.SaveMapAsMXD;Run"));
+        }
+
+        [Fact]
+        public void NewMapFromLibrary_BuildsFromATemplateWithCoordinates_AndRefusesOneWithout()
+        {
+            // The library is the user folder of the GX session (CSYS.IGetDirectory(IXRITRA_USER)).
+            string library = "";
+            CSYS.IGetDirectory(Directories.IXRITRA_USER, ref library);
+            string name = "geogxmaps-" + Guid.NewGuid().ToString("N");
+            string template = Path.Combine(library, name + ".ixritra_maptemplate");
+            const string view = "<view><name>Data</name><sequencenumber>0</sequencenumber>{0}<initialplacement><minx>2</minx><miny>2</miny><maxx>25</maxx><maxy>18</maxy></initialplacement></view>";
+            const string coordinates = "<coordinates><scale>10000</scale><xycoordinates><minx>0</minx><miny>0</miny><maxx>2300</maxx><maxy>1600</maxy></xycoordinates></coordinates>";
+            try
+            {
+                File.WriteAllText(template, "<maptemplate><media>A4</media><orientation>landscape</orientation><units>cm</units><views>" + string.Format(view, "") + "</views></maptemplate>");
+                Assert.Contains("View \"Data\" needs defined coordinates", RunGx("Ixritra.GX.MapTemplate.MapTemplate;NewMapFromLibrary", "MAPTEMPLATE_NEWMAPFROMLIB.TEMPLATE=" + name, "MAPTEMPLATE_NEWMAPFROMLIB.MAPFILE=sheet.map"));
+
+                File.WriteAllText(template, "<maptemplate><media>A4</media><orientation>landscape</orientation><units>cm</units><views>" + string.Format(view, coordinates) + "</views></maptemplate>");
+                Assert.Equal("", RunGx("Ixritra.GX.MapTemplate.MapTemplate;NewMapFromLibrary", "MAPTEMPLATE_NEWMAPFROMLIB.TEMPLATE=" + name, "MAPTEMPLATE_NEWMAPFROMLIB.MAPFILE=sheet.map"));
+            }
+            finally
+            {
+                File.Delete(template);
+            }
+        }
+
+        [Fact]
+        public void LayoutViewProperties_MustRunInteractively()
+        {
+            Assert.Contains("GX must be run interactively", RunGx("Ixritra.GX.MapLayout.MapLayout;MapLayoutViewProperties"));
+        }
+    }
+}
