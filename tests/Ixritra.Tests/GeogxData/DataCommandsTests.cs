@@ -148,6 +148,19 @@ namespace Ixritra.Tests.GeogxData
         }
 
         [Fact]
+        public void The_2D_FFT_command_reads_and_rewrites_its_filter_control_file()
+        {
+            File.WriteAllLines("mag.grd", new[] { "4 3 500000 6000000 50 50" }.Concat(Enumerable.Range(0, 3).Select(r => "1 2 3 4")));
+            File.WriteAllLines("f.con", new[] { "", "", "60 /geomagnetic inclination", "-5 /geomagnetic declination", "50000 /total field strength", "REDE 15 /", "LPAS 500 /" });
+
+            Assert.False(RunGx("Ixritra.GX.FFT2D.FFT2DControlFile;RunWithPrespecifiedFilterControlFile", "FFT2CON.CONFILE=f.con", "FFT2CON.INPUT_GRID=mag.grd"), Errors());
+            var lines = File.ReadAllLines("f.con");
+            Assert.Equal(new[] { "REDE 15 /", "LPAS 500 /" }, lines.Skip(5).ToArray());
+            Assert.StartsWith("60 ", lines[2]);
+            Assert.Equal(500.0, CSYS.rGetReal("FFT2CON", "LPAS"), 6);
+        }
+
+        [Fact]
         public void The_Eotvos_correction_of_a_line_sailed_east_on_the_equator()
         {
             // 500 m every 100 s (time in hours): 9.72 knots, heading 90
