@@ -372,6 +372,15 @@ namespace GeoEngine.Core.GXNet
         public int iChansMax() { return 65535; }
         public int iLinesMax() { return 65535; }
 
+        /// <summary>The plain file keeps no array base coordinates: every channel has none (DB_DOMAIN_NONE, 0), no values, no unit.</summary>
+        public int GetVABaseCoordinateInfo(int chan, ref int domain, ref double offset, CVV values, ref string units)
+        {
+            domain = 0;
+            values.SetLen(0);
+            units = "";
+            return 0;
+        }
+
         /// <summary>A new channel named like the symbol (no data).</summary>
         public int DupSymb(int symb, string name) { return CreateSymb(name, 2, 0, 5); }
     }

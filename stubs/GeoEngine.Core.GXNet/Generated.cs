@@ -97,7 +97,6 @@ namespace GeoEngine.Core.GXNet
         public void GetMETA(CMETA p0) {  }
         public int GetRegSymb(int p0, CREG p1) { return 0; }
         public int GetSelect() { return 0; }
-        public int GetVABaseCoordinateInfo(int p0, ref int p1, ref double p2, CVV p3, ref string p4) { p4 = ""; return 0; }
         public int IGetName(int p0, ref string p1) { p1 = ""; return 0; }
         public void ILineLabel(int p0, ref string p1, int p2) { p1 = ""; }
         public void ILineNumber2(int p0, ref string p1) { p1 = ""; }

@@ -8,6 +8,24 @@ using GeoEngine.Core.GXNet;
 
 namespace Ixritra.Desktop.GXNet
 {
+    public partial class CEDB
+    {
+        /// <summary>The channel the user works in: the database's first channel (-1 when it has none).</summary>
+        public int GetCurChanSymb()
+        {
+            var db = Lock();
+            using (var lst = CLST.Create(128))
+            {
+                db.NormalChanLST(lst);
+                if (lst.iSize() == 0) return -1;
+                string name = "";
+                int symb = -1;
+                lst.GtSymbItem(0, ref name, ref symb);
+                return symb;
+            }
+        }
+    }
+
     public partial class CFFT
     {
         public int BWorth(object wavelength, double order, int pass) { return BWorth(wavelength, (int)order, pass); }

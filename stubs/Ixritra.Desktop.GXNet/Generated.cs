@@ -182,7 +182,6 @@ namespace Ixritra.Desktop.GXNet
     {
         public void ApplyFormulaInternal(string p0) {  }
         public int DelLine0() { return 0; }
-        public int GetCurChanSymb() { return 0; }
         public int GetCurLineSymb() { return 0; }
         public void GotoLine(int p0) {  }
         public int IGetCurChan(ref string p0) { p0 = ""; return 0; }
