@@ -329,6 +329,18 @@ namespace Ixritra.Desktop.GXNet
 
     public partial class CVVU
     {
+        /// <summary>Sets to dummy the values whose mask value is a dummy (an empty string in a string mask).</summary>
+        public static int Mask(CVV vv, CVV mask)
+        {
+            for (int i = 0; i < vv.iLength() && i < mask.iLength(); i++)
+            {
+                string text = "";
+                if (mask.IsString) mask.IGetString(i, ref text);
+                if (mask.IsString ? string.IsNullOrEmpty(text) : mask.rGetReal(i) == CSYS.rDUMMY) vv.SetReal(i, CSYS.rDUMMY);
+            }
+            return 0;
+        }
+
         /// <summary>Fills the dummies inside a vector by linear interpolation between its values (edges left as they are).</summary>
         public static int Interp(CVV vv, int mode, int edges)
         {

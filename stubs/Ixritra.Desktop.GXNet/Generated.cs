@@ -383,7 +383,6 @@ namespace Ixritra.Desktop.GXNet
         public static int DummyRepeat(CVV p0, int p1) { return 0; }
         public static int FindGaps3D(CVV p0, CVV p1, CVV p2, double p3, CVV p4) { return 0; }
         public static int FindStringItems(object p0, object p1, int p2, int p3, int p4, object p5) { return 0; }
-        public static int Mask(CVV p0, CVV p1) { return 0; }
         public static int OffsetCorrectXYZ(CVV p0, CVV p1, CVV p2, double p3, double p4, double p5, double p6, CVV p7, CVV p8, CVV p9) { return 0; }
         public static int PolyFill(CVV p0, int p1, CVV p2) { return 0; }
         public static int Prune(CVV p0, CVV p1, int p2) { return 0; }
