@@ -117,7 +117,7 @@ namespace GeoEngine.Core.GXNet
             return info;
         }
 
-        private bool IsChannel(int symb) { return symb >= 0 && symb < m_Symbols.Count && !m_Lines.Contains(symb); }
+        private bool IsChannel(int symb) { return symb >= 0 && symb < m_Symbols.Count && !Lines().Contains(symb); }
 
         /// <summary>The channel's symbol, -1 (NULLSYMB) when there is none.</summary>
         public int FindChan(string name)
@@ -128,8 +128,8 @@ namespace GeoEngine.Core.GXNet
             return -1;
         }
 
-        public int FirstSelLine() { return m_Lines.Count > 0 ? m_Lines[0] : -1; }
-        public int GetXYZChanSymb(int axis) { return axis >= 0 && axis < 3 ? m_XYZ[axis] : -1; }
+        // a database that names none uses its channels named X, Y and Z (the plain file keeps no current channels)
+        public int GetXYZChanSymb(int axis) { return axis >= 0 && axis < 3 ? (m_XYZ[axis] >= 0 ? m_XYZ[axis] : FindChan(new[] { "X", "Y", "Z" }[axis])) : -1; }
 
         public int SetXYZChan(int axis, string name)
         {

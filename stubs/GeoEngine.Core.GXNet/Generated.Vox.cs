@@ -41,7 +41,7 @@ namespace GeoEngine.Core.GXNet
     public static class MVIEW_OPEN { public const int MVIEW_READ = 0; public const int MVIEW_WRITEOLD = 2; }
     public static class CMVIEW_OPEN { public const int READ = 0; public const int WRITENEW = 1; public const int WRITEOLD = 2; }
     public static class REG { public const int REG_LEN = 2048; }
-    public static class GS
+    public static partial class GS
     {
         public const int MVIEW_WRITEOLD = 2;
         public const int ST_ITEMS = 0;

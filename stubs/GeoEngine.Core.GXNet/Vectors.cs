@@ -216,11 +216,11 @@ namespace GeoEngine.Core.GXNet
             return c;
         }
 
-        /// <summary>First index in [start,end] whose dummy state is yes (1) or no (0); -1 if none.</summary>
+        /// <summary>First index in [start,end] of a value (yes, 1) or of a dummy (0), as the GX form; -1 if none.</summary>
         public int iFindDum(int start, int end, int yes, int backwards)
         {
-            if (backwards == 0) { for (int i = start; i <= end && i < iLength(); i++) if ((rGetReal(i) == CSYS.rDUMMY) == (yes != 0)) return i; }
-            else { for (int i = Math.Min(end, iLength() - 1); i >= start; i--) if ((rGetReal(i) == CSYS.rDUMMY) == (yes != 0)) return i; }
+            if (backwards == 0) { for (int i = start; i <= end && i < iLength(); i++) if ((rGetReal(i) != CSYS.rDUMMY) == (yes != 0)) return i; }
+            else { for (int i = Math.Min(end, iLength() - 1); i >= start; i--) if ((rGetReal(i) != CSYS.rDUMMY) == (yes != 0)) return i; }
             return -1;
         }
 
@@ -266,9 +266,10 @@ namespace GeoEngine.Core.GXNet
             }
         }
 
-        public void Add(CVV a, CVV b) { Binary(a, b, (x, y) => x + y); }
-        public void Subtract(CVV a, CVV b) { Binary(a, b, (x, y) => x - y); }
-        public void Divide(CVV a, CVV b) { Binary(a, b, (x, y) => y == 0 ? CSYS.rDUMMY : x / y); }
+        // The GX form: the result goes to the second vector (b = this + a, this - a, this / a).
+        public void Add(CVV a, CVV b) { b.Binary(this, a, (x, y) => x + y); }
+        public void Subtract(CVV a, CVV b) { b.Binary(this, a, (x, y) => x - y); }
+        public void Divide(CVV a, CVV b) { b.Binary(this, a, (x, y) => y == 0 ? CSYS.rDUMMY : x / y); }
 
         public void Diff(int n)
         {

@@ -6,6 +6,7 @@ using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Desktop.GXNet;
 using GeoEngine.Core.GXNet;
+using Constants = Ixritra.Desktop.GXNet.Constants;
 
 namespace Ixritra.GX.Database
 {
