@@ -68,7 +68,12 @@ namespace Ixritra.Core
             /// <summary>
             /// VOXI DC-IP
             /// </summary>
-            VOXI_DC_IP
+            VOXI_DC_IP,
+
+            /// <summary>
+            /// Voxel tools (modifying a voxel's georeferencing, VoxStat)
+            /// </summary>
+            IxritraVoxelTools
         }
 
 

@@ -64,6 +64,10 @@ namespace Ixritra.Core
                     rightName = NonGuiTranslateClass._n("GravMag Advanced Modeling");
                     rightCategory = 105;
                     break;
+                case Rights.Right.IxritraVoxelTools:
+                    rightName = NonGuiTranslateClass._n("Voxel Tools");
+                    rightCategory = 100;
+                    break;
                 case Rights.Right.OM_EDU:
                     rightName = NonGuiTranslateClass._n("Education Edition");
                     rightCategory = 104;

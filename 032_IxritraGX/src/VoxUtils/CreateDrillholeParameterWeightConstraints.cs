@@ -14,6 +14,9 @@ using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
 using GeoEngine.UTF8.Interop;
 using Ixritra.Core;
+using INI = Ixritra.GX.Controls.INI;
+using LockTypeEnum = Ixritra.Engine.Core.SWIG.DB_LOCK;
+using IPJTypeEnum = Ixritra.Engine.Core.SWIG.IPJ_TYPE;
 
 namespace Ixritra.GX.VoxUtils
 {
@@ -797,7 +800,7 @@ namespace Ixritra.GX.VoxUtils
             // The caller's math-builder settings are captured and restored afterwards, so this
             // internal call leaves the user's last voxel expression untouched. V0 is the output
             // and V1 is the input named in the expression.
-            string[] priorSettings = MathExpressionBuilder.GetVoxelMathParameters();
+            string[] priorSettings = Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder.GetVoxelMathParameters();
 
             CSYS.SetString(_n("MATHEXPRESSIONBUILDER"), _n("VOXELINPUTBOX"), expression);
             CSYS.SetString(_n("MATHEXPRESSIONBUILDER"), _n("VOXELEXPRESSIONFILE"), string.Empty);
@@ -813,7 +816,7 @@ namespace Ixritra.GX.VoxUtils
             CSYS.iRunGX(_n("selrivan.dll(Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder;RunVoxel)"));
             CSYS.SetInteractive(interactive);
 
-            MathExpressionBuilder.SetVoxelMathParameters(priorSettings);
+            Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder.SetVoxelMathParameters(priorSettings);
         }
 
         private void KrigReferenceVoxel(CDB data, string outputVoxel, CIPJ ipj, CREG reg, double increment)
@@ -960,7 +963,7 @@ namespace Ixritra.GX.VoxUtils
                         CDU.Stat(data, selectedLine, chanSymb, stChan);
                     }
 
-                    value = stChan.rGetInfo((int)StType.MEAN);
+                    value = stChan.rGetInfo((int)ST_INFO.ST_MEAN);
                 }
             }
             catch (Exception ex)
