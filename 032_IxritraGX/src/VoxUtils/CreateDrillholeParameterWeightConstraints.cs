@@ -15,8 +15,7 @@ using Ixritra.Desktop.GXNet;
 using GeoEngine.UTF8.Interop;
 using Ixritra.Core;
 using INI = Ixritra.GX.Controls.INI;
-using LockTypeEnum = Ixritra.Engine.Core.SWIG.DB_LOCK;
-using IPJTypeEnum = Ixritra.Engine.Core.SWIG.IPJ_TYPE;
+using LockTypeEnum = Ixritra.GX.Database.Symbol.LockType;
 
 namespace Ixritra.GX.VoxUtils
 {
@@ -284,7 +283,7 @@ namespace Ixritra.GX.VoxUtils
                         // The projection of the X channel decides the coordinate system. Only
                         // projected systems are accepted, since radius and cell size are in
                         // distance units.
-                        if (ipj.iSourceType() != (int)IPJTypeEnum.PROJECTED)
+                        if (ipj.iSourceType() != IPJ_TYPE.PCS)
                         {
                             ControlErrorProvider.SetError(inputDatabase, _("The input database must contain a projected coordinate system."));
                             validated = false;
