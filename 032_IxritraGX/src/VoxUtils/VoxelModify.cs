@@ -60,28 +60,8 @@ namespace Ixritra.GX.VoxUtils
 				{ "DX", "X cell sizes" }, { "DY", "Y cell sizes" }, { "DZ", "Z cell sizes" },
 				{ "X0", "X origin" }, { "Y0", "Y origin" }, { "Z0", "Z origin" },
 				{ "RX", "X rotation (roll)" }, { "RY", "Y rotation (pitch)" }, { "RZ", "Z rotation" } };
-			StringParameter[] parameters = new StringParameter[items.GetLength(0)];
 			int y = 10;
-			for (int i = 0; i < parameters.Length; i++, y += 30)
-			{
-				LabelControl label = new LabelControl();
-				label.Name = "labelControl" + items[i, 0];
-				label.Text = items[i, 1];
-				label.Location = new System.Drawing.Point(10, y);
-				label.Size = new System.Drawing.Size(150, 23);
-				EditStringControl edit = new EditStringControl();
-				edit.Name = "editStringControl" + items[i, 0];
-				edit.Required = true;
-				edit.Location = new System.Drawing.Point(170, y);
-				edit.Size = new System.Drawing.Size(250, 23);
-				label.BuddyControl = edit;
-				this.Controls.Add(label);
-				this.Controls.Add(edit);
-				parameters[i] = new StringParameter();
-				parameters[i].BuddyControl = edit;
-				parameters[i].DefaultValue = "";
-				parameters[i].Name = items[i, 0];
-			}
+			StringParameter[] parameters = VoxelStats.AddRows(this, items, false, ref y);
 			this.ini.StringParameters = parameters;
 
 			this.checkBoxInverted = new CheckBoxControl();
@@ -97,21 +77,9 @@ namespace Ixritra.GX.VoxUtils
 			this.ini.IntParameters = new IntParameter[] { inverted };
 			y += 30;
 
-			this.m_btnCoordSys = new ButtonControl();
-			this.m_btnCoordSys.Name = "m_btnCoordSys";
-			this.m_btnCoordSys.Text = "Coordinate System...";
-			this.m_btnCoordSys.Location = new System.Drawing.Point(10, 5);
-			this.m_btnCoordSys.Size = new System.Drawing.Size(130, 23);
-			this.m_btnCoordSys.Click += new EventHandler(this.m_btnCoordSys_Click);
-			this.m_btnOK = new ButtonControl();
-			this.m_btnOK.Name = "m_btnOK";
-			this.m_btnOK.Text = "OK";
-			this.m_btnOK.Location = new System.Drawing.Point(150, 5);
-			this.m_btnOK.Click += new EventHandler(this.m_btnOK_Click);
-			this.m_btnCancel = new ButtonControl();
-			this.m_btnCancel.Name = "m_btnCancel";
-			this.m_btnCancel.Text = "Cancel";
-			this.m_btnCancel.Location = new System.Drawing.Point(290, 5);
+			this.m_btnCoordSys = VoxelStats.AddButton("m_btnCoordSys", "Coordinate System...", 10, this.m_btnCoordSys_Click);
+			this.m_btnOK = VoxelStats.AddButton("m_btnOK", "OK", 150, this.m_btnOK_Click);
+			this.m_btnCancel = VoxelStats.AddButton("m_btnCancel", "Cancel", 290, null);
 			this.m_btnCancel.DialogResult = DialogResult.Cancel;
 			this.m_panelButtons = new PanelControl();
 			this.m_panelButtons.Name = "m_panelButtons";
@@ -141,8 +109,8 @@ namespace Ixritra.GX.VoxUtils
 		/// <summary>
 		/// Shows the dialog in an interactive session (OK writes the voxel); a batch run writes the
 		/// VOXSTAT values to the voxel at once and leaves the DialogResult None, which ends VoxStat's chain.
+		/// Not a GX entry: it is built on VoxStat's projection.
 		/// </summary>
-		[CGX("")]
 		public void Run()
 		{
 			try

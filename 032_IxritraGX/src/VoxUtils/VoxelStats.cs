@@ -60,46 +60,13 @@ namespace Ixritra.GX.VoxUtils
 			string[,] items = {
 				{ "ST_ITEMS", "Valid items" }, { "ST_DUMMIES", "Dummy items" }, { "ST_MIN", "Minimum" },
 				{ "ST_MAX", "Maximum" }, { "ST_MEAN", "Mean" }, { "ST_STDDEV", "Standard deviation" } };
-			StringParameter[] parameters = new StringParameter[items.GetLength(0)];
 			int y = 10;
-			for (int i = 0; i < parameters.Length; i++, y += 30)
-			{
-				LabelControl label = new LabelControl();
-				label.Name = "labelControl" + items[i, 0];
-				label.Text = items[i, 1];
-				label.Location = new System.Drawing.Point(10, y);
-				label.Size = new System.Drawing.Size(150, 23);
-				EditStringControl edit = new EditStringControl();
-				edit.Name = "editStringControl" + items[i, 0];
-				edit.ReadOnly = true;
-				edit.Required = false;
-				edit.DoValidation = false;
-				edit.Location = new System.Drawing.Point(170, y);
-				edit.Size = new System.Drawing.Size(250, 23);
-				label.BuddyControl = edit;
-				this.Controls.Add(label);
-				this.Controls.Add(edit);
-				parameters[i] = new StringParameter();
-				parameters[i].BuddyControl = edit;
-				parameters[i].DefaultValue = "";
-				parameters[i].Name = items[i, 0];
-			}
+			StringParameter[] parameters = AddRows(this, items, true, ref y);
 			this.ini.StringParameters = parameters;
 
-			this.m_btnBack = new ButtonControl();
-			this.m_btnBack.Name = "m_btnBack";
-			this.m_btnBack.Text = "< Back";
-			this.m_btnBack.Location = new System.Drawing.Point(10, 5);
-			this.m_btnBack.Click += new EventHandler(this.m_btnBack_Click);
-			this.m_btnHistogram = new ButtonControl();
-			this.m_btnHistogram.Name = "m_btnHistogram";
-			this.m_btnHistogram.Text = "Histogram";
-			this.m_btnHistogram.Location = new System.Drawing.Point(150, 5);
-			this.m_btnHistogram.Click += new EventHandler(this.m_btnHistogram_Click);
-			this.m_btnClose = new ButtonControl();
-			this.m_btnClose.Name = "m_btnClose";
-			this.m_btnClose.Text = "Close";
-			this.m_btnClose.Location = new System.Drawing.Point(290, 5);
+			this.m_btnBack = AddButton("m_btnBack", "< Back", 10, this.m_btnBack_Click);
+			this.m_btnHistogram = AddButton("m_btnHistogram", "Histogram", 150, this.m_btnHistogram_Click);
+			this.m_btnClose = AddButton("m_btnClose", "Close", 290, null);
 			this.m_btnClose.DialogResult = DialogResult.Cancel;
 			this.m_panelButtons = new PanelControl();
 			this.m_panelButtons.Name = "m_panelButtons";
@@ -115,6 +82,49 @@ namespace Ixritra.GX.VoxUtils
 			this.Name = "VoxelStats";
 			this.Text = "Voxel Statistics";
 			this.HelpTopicID = "GXHELP.voxstat_gx";
+		}
+
+		/// <summary>A label and an edit a VOXSTAT string, one row each from y on (VoxelStats, VoxelModify).</summary>
+		internal static StringParameter[] AddRows(Control form, string[,] items, bool readOnly, ref int y)
+		{
+			StringParameter[] parameters = new StringParameter[items.GetLength(0)];
+			for (int i = 0; i < parameters.Length; i++, y += 30)
+			{
+				LabelControl label = new LabelControl();
+				label.Name = "labelControl" + items[i, 0];
+				label.Text = items[i, 1];
+				label.Location = new System.Drawing.Point(10, y);
+				label.Size = new System.Drawing.Size(150, 23);
+				EditStringControl edit = new EditStringControl();
+				edit.Name = "editStringControl" + items[i, 0];
+				edit.ReadOnly = readOnly;
+				edit.Required = !readOnly;
+				edit.DoValidation = !readOnly;
+				edit.Location = new System.Drawing.Point(170, y);
+				edit.Size = new System.Drawing.Size(250, 23);
+				label.BuddyControl = edit;
+				form.Controls.Add(label);
+				form.Controls.Add(edit);
+				parameters[i] = new StringParameter();
+				parameters[i].BuddyControl = edit;
+				parameters[i].DefaultValue = "";
+				parameters[i].Name = items[i, 0];
+			}
+			return parameters;
+		}
+
+		internal static ButtonControl AddButton(string name, string text, int x, EventHandler click)
+		{
+			ButtonControl button = new ButtonControl();
+			button.Name = name;
+			button.Text = text;
+			button.Location = new System.Drawing.Point(x, 5);
+			button.Size = new System.Drawing.Size(130, 23);
+			if (click != null)
+			{
+				button.Click += click;
+			}
+			return button;
 		}
 
 		protected override void InitializeForm()

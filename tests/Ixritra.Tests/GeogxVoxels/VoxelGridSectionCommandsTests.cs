@@ -83,6 +83,19 @@ namespace Ixritra.Tests.GeogxVoxels
         }
 
         [Fact]
+        public void Voxel_statistics_write_the_voxel_report_once_asked()
+        {
+            Assert.False(RunGx("Ixritra.GX.VoxUtils.VoxStat;Run", "VOXSTAT.VOXEL=in.ixritra_voxel", "VOXSTAT.STATS=report.txt"), Errors());
+
+            var report = File.ReadAllLines("report.txt");
+            Assert.Equal("   Voxel File : in.ixritra_voxel", report[2]);
+            Assert.Equal(new[] { "   X Elements : 3", "   Y Elements : 1", "   Z Elements : 2" }, report.Skip(8).Take(3));
+            string stats = null;
+            CSYS.GtString("VOXSTAT", "STATS", ref stats);
+            Assert.Equal("", stats);
+        }
+
+        [Fact]
         public void Section_tools_need_a_grid_or_a_section_view_and_store_the_exaggeration()
         {
             Assert.True(RunGx("Ixritra.GX.GridUtils.SectionVerticalExaggeration;Run"));
