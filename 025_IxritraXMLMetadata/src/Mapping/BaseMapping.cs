@@ -3,7 +3,7 @@ using System.Xml.Schema;
 
 using Ixritra.XML;
 
-namespace Ixritra.XMLMetadata.Mapping
+namespace Ixritra.XML.Metadata.Mapping
 {
     /// <summary>
     /// Base for one mapping entry: ties an id and table to the XML paths in native, FGDC and ISO

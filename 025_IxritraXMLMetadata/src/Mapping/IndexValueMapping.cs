@@ -1,6 +1,6 @@
 using Ixritra.XML;
 
-namespace Ixritra.XMLMetadata.Mapping
+namespace Ixritra.XML.Metadata.Mapping
 {
     /// <summary>
     /// Value mapping where the column holds an index into a lookup table. LookupName and

@@ -1,4 +1,4 @@
-namespace Ixritra.XMLMetadata.Mapping
+namespace Ixritra.XML.Metadata.Mapping
 {
     /// <summary>
     /// Mapping built from several columns of one table: datum, method, unit and local datum for the

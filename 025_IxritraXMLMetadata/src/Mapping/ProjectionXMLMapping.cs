@@ -1,6 +1,6 @@
 using Ixritra.XML;
 
-namespace Ixritra.XMLMetadata.Mapping
+namespace Ixritra.XML.Metadata.Mapping
 {
     /// <summary>
     /// Like ProjectionMapping, but the projection comes from a single column plus four extent

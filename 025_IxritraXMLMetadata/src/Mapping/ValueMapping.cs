@@ -1,4 +1,4 @@
-namespace Ixritra.XMLMetadata.Mapping
+namespace Ixritra.XML.Metadata.Mapping
 {
     /// <summary>
     /// Mapping for a single table column whose value is written to the XML paths held by the base
