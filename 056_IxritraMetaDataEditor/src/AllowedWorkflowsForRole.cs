@@ -139,11 +139,11 @@ namespace Ixritra.MetaDataEditor
 									string strDestDir = "";
 									string strSrcDir = "";
 
-									Ixritra.MetaDataEditor.FTPUtil.FTP.GetFTPAndLastDirectory(oDataAdminWorkflow.DestFolder, ref strDestFTPSite, ref strDestDir);
-									Ixritra.MetaDataEditor.FTPUtil.FTP.GetFTPAndLastDirectory(oDataAdminWorkflow.SrcFolder, ref strSrcFTPSite, ref strSrcDir);
+									FTPUtil.FTP.GetFTPAndLastDirectory(oDataAdminWorkflow.DestFolder, ref strDestFTPSite, ref strDestDir);
+									FTPUtil.FTP.GetFTPAndLastDirectory(oDataAdminWorkflow.SrcFolder, ref strSrcFTPSite, ref strSrcDir);
 
-									Ixritra.MetaDataEditor.FTPUtil.FTP destFTPSite = new Ixritra.MetaDataEditor.FTPUtil.FTP(strDestFTPSite, FTPLogin.Username, FTPLogin.Password);
-									Ixritra.MetaDataEditor.FTPUtil.FTP srcFTPSite = new Ixritra.MetaDataEditor.FTPUtil.FTP(strSrcFTPSite, FTPLogin.Username, FTPLogin.Password);
+									FTPUtil.FTP destFTPSite = new FTPUtil.FTP(strDestFTPSite, FTPLogin.Username, FTPLogin.Password);
+									FTPUtil.FTP srcFTPSite = new FTPUtil.FTP(strSrcFTPSite, FTPLogin.Username, FTPLogin.Password);
 
 									// If no directory part is given, the connection test stands in
 									// for a directory check. Both source and destination must
@@ -192,11 +192,11 @@ namespace Ixritra.MetaDataEditor
 									string strDestDir = "";
 									string strSrcDir = "";
 
-									Ixritra.MetaDataEditor.FTPUtil.FTP.GetFTPAndLastDirectory(oReviewWorkflow.DestFolder, ref strDestFTPSite, ref strDestDir);
-									Ixritra.MetaDataEditor.FTPUtil.FTP.GetFTPAndLastDirectory(oReviewWorkflow.SrcFolder, ref strSrcFTPSite, ref strSrcDir);
+									FTPUtil.FTP.GetFTPAndLastDirectory(oReviewWorkflow.DestFolder, ref strDestFTPSite, ref strDestDir);
+									FTPUtil.FTP.GetFTPAndLastDirectory(oReviewWorkflow.SrcFolder, ref strSrcFTPSite, ref strSrcDir);
 
-									Ixritra.MetaDataEditor.FTPUtil.FTP destFTPSite = new Ixritra.MetaDataEditor.FTPUtil.FTP(strDestFTPSite, FTPLogin.Username, FTPLogin.Password);
-									Ixritra.MetaDataEditor.FTPUtil.FTP srcFTPSite = new Ixritra.MetaDataEditor.FTPUtil.FTP(strSrcFTPSite, FTPLogin.Username, FTPLogin.Password);
+									FTPUtil.FTP destFTPSite = new FTPUtil.FTP(strDestFTPSite, FTPLogin.Username, FTPLogin.Password);
+									FTPUtil.FTP srcFTPSite = new FTPUtil.FTP(strSrcFTPSite, FTPLogin.Username, FTPLogin.Password);
 
 									if (((!string.IsNullOrEmpty(strDestDir) && destFTPSite.DirectoryExists(strDestDir))
 										|| (string.IsNullOrEmpty(strDestDir) && destFTPSite.TestConnection()))
@@ -248,9 +248,9 @@ namespace Ixritra.MetaDataEditor
 							string strFTPSite = "";
 							string strDir = "";
 
-							Ixritra.MetaDataEditor.FTPUtil.FTP.GetFTPAndLastDirectory(oWorkFlow.WorkflowSteps[0].DestFolder, ref strFTPSite, ref strDir);
+							FTPUtil.FTP.GetFTPAndLastDirectory(oWorkFlow.WorkflowSteps[0].DestFolder, ref strFTPSite, ref strDir);
 
-							Ixritra.MetaDataEditor.FTPUtil.FTP ftpsite = new Ixritra.MetaDataEditor.FTPUtil.FTP(strFTPSite, FTPLogin.Username, FTPLogin.Password);
+							FTPUtil.FTP ftpsite = new FTPUtil.FTP(strFTPSite, FTPLogin.Username, FTPLogin.Password);
 
 							if ((!string.IsNullOrEmpty(strDir) && ftpsite.DirectoryExists(strDir))
 									|| (string.IsNullOrEmpty(strDir) && ftpsite.TestConnection()))
@@ -283,9 +283,9 @@ namespace Ixritra.MetaDataEditor
 						string strFTPSite = "";
 						string strDir = "";
 
-						Ixritra.MetaDataEditor.FTPUtil.FTP.GetFTPAndLastDirectory(oWorkFlow.RejectQueue, ref strFTPSite, ref strDir);
+						FTPUtil.FTP.GetFTPAndLastDirectory(oWorkFlow.RejectQueue, ref strFTPSite, ref strDir);
 
-						Ixritra.MetaDataEditor.FTPUtil.FTP ftpSite = new Ixritra.MetaDataEditor.FTPUtil.FTP(strFTPSite, FTPLogin.Username, FTPLogin.Password);
+						FTPUtil.FTP ftpSite = new FTPUtil.FTP(strFTPSite, FTPLogin.Username, FTPLogin.Password);
 
 						if ((!string.IsNullOrEmpty(strDir) && ftpSite.DirectoryExists(strDir))
 								|| (string.IsNullOrEmpty(strDir) && ftpSite.TestConnection()))

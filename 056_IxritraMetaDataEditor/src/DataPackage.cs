@@ -48,7 +48,7 @@ namespace Ixritra.MetaDataEditor
         /// of file can also differ between a data package's dataset name and 
         /// the name of the file in the submission directory.
         /// </summary>
-        public enum PackageStatus { New = 0, Submitted = 1, Rejected = 2};
+        public enum PackageStatus { New = 0, Submitted = 1, Rejected = 2, NotSubmitted = New };
 
         #endregion
 

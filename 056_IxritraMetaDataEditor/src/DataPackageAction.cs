@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using System.Resources;
 using Ixritra.PELNELIA.Client.Library.FileMapping;
 using Ixritra.PELNELIA.Client.Library.Error;
-using Ixritra.Managed.Error;
 
 using Ixritra.DAP.API;
-using Ixritra.DAP.PortalService.Library;
 
 using Ixritra.XML.Metadata;
 using Ixritra.MetaDataEditor.Mapping;
@@ -245,7 +243,7 @@ namespace Ixritra.MetaDataEditor
                 {
                     string strFTPSrc = "";
                     string strFTPSrcFolder = "";
-                    FTPUtil.FTP.GetFTPAndLastDirectory(strSrcFolder, out strFTPSrc, out strFTPSrcFolder);                    
+                    FTPUtil.FTP.GetFTPAndLastDirectory(strSrcFolder, ref strFTPSrc, ref strFTPSrcFolder);                    
                     FTPUtil.FTP ftp = new FTPUtil.FTP(strFTPSrc, FTPLogin.Username, FTPLogin.Password);
 
                     string strSrcTempFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), strFTPSrcFolder);
@@ -579,7 +577,7 @@ namespace Ixritra.MetaDataEditor
                 ftp = new FTPUtil.FTP(strDestFolder, strFTPUsername, strFTPPassword);
 
                 string strRemoteDate = String.Empty;
-                if (ftp.FileExists(strDestinationFile, out strRemoteDate))
+                if (ftp.FileExists(strDestinationFile, ref strRemoteDate))
                 {
                     bExists = true;
                 }
@@ -1422,7 +1420,7 @@ namespace Ixritra.MetaDataEditor
             bool bRetval = true;
             string strFTPHost = "";
             string strLastFolder = "";
-            FTPUtil.FTP.GetFTPAndLastDirectory(oPackage.WorkflowPath.Current.DestFolder, out strFTPHost, out strLastFolder);
+            FTPUtil.FTP.GetFTPAndLastDirectory(oPackage.WorkflowPath.Current.DestFolder, ref strFTPHost, ref strLastFolder);
             FTPUtil.FTP ftp = new FTPUtil.FTP(strFTPHost, FTPLogin.Username, FTPLogin.Password);
 
             // The destination dialog is shown when several datasets are handled, when the package
@@ -1502,7 +1500,7 @@ namespace Ixritra.MetaDataEditor
                 {
                     string strFTPHost = "";
                     string strDestFolder = "";
-                    FTPUtil.FTP.GetFTPAndLastDirectory(datasetName, out strFTPHost, out strDestFolder);
+                    FTPUtil.FTP.GetFTPAndLastDirectory(datasetName, ref strFTPHost, ref strDestFolder);
                     FTPUtil.FTP destFTP = new FTPUtil.FTP(strFTPHost, FTPLogin.Username, FTPLogin.Password);
 
                     //before copy, first delete

@@ -1,5 +1,5 @@
 using System;
-using Ixritra.PELNELIA.Client.Library.FileMapping.Extension;
+using static Ixritra.PELNELIA.Client.Library.FileMapping.Extension;
 
 namespace Ixritra.MetaDataEditor
 {

@@ -1,5 +1,4 @@
 using Ixritra.PELNELIA.Client.Library;
-using Ixritra.MetaDataEditor.PlugIn;
 
 namespace Ixritra.MetaDataEditor {
     partial class EditMetadata {

@@ -10,14 +10,10 @@ using System.Security.Principal;
 
 using Ixritra.PELNELIA.Client.Library;
 using Ixritra.Engine.Core.SWIG;
-using Ixritra.PELNELIA.Client.Library.Workflow;
-using Ixritra.PELNELIA.Client.Library.Search;
-using Ixritra.PELNELIA.Client.Library.Search.Entity.Data;
 using Ixritra.PELNELIA.Client.Library.Error;
 using Ixritra.Managed;
 using Ixritra.MetaDataEditor.Resources;
 using Ixritra.MetaDataEditor.Mapping;
-using Ixritra.MetaDataEditor.PlugIn;
 
 namespace Ixritra.MetaDataEditor
 {

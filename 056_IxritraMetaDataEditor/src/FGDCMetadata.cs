@@ -1,3 +1,4 @@
+using GeoEngine.UTF8.Interop;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Workflows;
 
 namespace Ixritra.MetaDataEditor
 {
@@ -20,6 +19,6 @@ namespace Ixritra.MetaDataEditor
         /// <summary>
         /// Each entry pairs a string and a role with an integer, in that tuple order.
         /// </summary>
-        IList<Tuple<string, Role, int>> ListOfRoles { get; }
+        IList<Tuple<string, Workflows.Role, int>> ListOfRoles { get; }
     }
 }

@@ -161,7 +161,7 @@ namespace Ixritra.MetaDataEditor
             }
             catch (Exception ex)
             {
-                Error.Error.Write(errorMessages.INVALID_METADATA, strMetadata, ex.Message);
+                Ixritra.PELNELIA.Client.Library.Error.Error.Write(errorMessages.INVALID_METADATA, strMetadata, ex.Message);
             }
 
             return oDoc;

@@ -1,7 +1,6 @@
 using Ixritra.PELNELIA.Client.Library;
 using Ixritra.PELNELIA.Client.Library.Error;
 using Ixritra.PELNELIA.Client.Library.FileMapping;
-using Ixritra.PELNELIA.Client.Library.User;
 using Ixritra.MetaDataEditor.Resources;
 using Ixritra.MetaDataEditor.Utilities;
 using System.IO;

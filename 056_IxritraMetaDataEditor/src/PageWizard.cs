@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml;
 using Ixritra.MetaDataEditor.Template;
-using Ixritra.MetaDataEditor.Template.ISO.MIM;
 
 namespace Ixritra.MetaDataEditor
 {

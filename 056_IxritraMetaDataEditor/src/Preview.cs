@@ -5,11 +5,10 @@ using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.IO;
 
-using Ixritra.DAP.PortalService.Library;
 using Ixritra.PELNELIA.Client.Library.FileMapping;
 using Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector;
 using Ixritra.Engine.Core.SWIG;
-using Ixritra.FTPUtil;
+using FTPUtil;
 
 namespace Ixritra.MetaDataEditor
 {

@@ -4,7 +4,6 @@ using System.Configuration;
 using System.Net;
 using System.Security.Principal;
 using Ixritra.DAP.API;
-using Ixritra.DAP.PortalService.Library;
 using Ixritra.PELNELIA.Client.Library;
 using Ixritra.MetaDataEditor.Connection;
 

@@ -108,7 +108,7 @@ namespace Ixritra.MetaDataEditor
                 catch (Exception ex)
                 {
                     oArgs.RetCode = false;
-                    Error.Error.Write(Resources.errorMessages.UNABLE_TO_READ_COORDINATE_SYSTEM, strFileName, ex.Message);
+                    Ixritra.PELNELIA.Client.Library.Error.Error.Write(Resources.errorMessages.UNABLE_TO_READ_COORDINATE_SYSTEM, strFileName, ex.Message);
                 }
                 finally
                 {

@@ -1,4 +1,3 @@
-using Ixritra.Dap.Common;
 using Ixritra.MetaDataEditor.Mapping;
 using System;
 using System.Data;

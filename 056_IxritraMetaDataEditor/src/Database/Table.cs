@@ -297,6 +297,65 @@ namespace Ixritra.MetaDataEditor.Database
         }
 
         /// <summary>
+        /// The reverse of CopyFromTable: copies the document's value of each mapping whose table
+        /// matches into the table's column (an index mapping gives its index). A projection gives
+        /// its GXF parts (or its GeoXML text) and its four extents. Returns false when a value is
+        /// found that the column can't take.
+        /// </summary>
+        public static bool bCopyToTable(XmlDocument oDoc, Table oTable)
+        {
+            bool bRet = true;
+            foreach (BaseMapping element in MetadataMapping.Instance.Mappings.Values)
+            {
+                if (element.Table != oTable.TableName)
+                    continue;
+
+                string strValue;
+                if (element is IndexValueMapping)
+                {
+                    if (MetaXml.bGetIndex(oDoc, MetadataMapping.Instance.Mappings, element.Id, out strValue))
+                        bRet &= oTable.bSet(((IndexValueMapping)element).Column, strValue);
+                }
+                else if (element is ValueMapping)
+                {
+                    if (MetaXml.bGet(oDoc, MetadataMapping.Instance.Mappings, element.Id, out strValue))
+                        bRet &= oTable.bSet(((ValueMapping)element).Column, strValue);
+                }
+                else if (element is ProjectionMapping || element is ProjectionXMLMapping)
+                {
+                    IIPJ ipj;
+                    string strMinX, strMinY, strMaxX, strMaxY;
+                    if (!MetaXml.bGet(oDoc, MetadataMapping.Instance.Mappings, element.Id, out ipj, out strMinX, out strMinY, out strMaxX, out strMaxY) || ipj == null)
+                        continue;
+
+                    ProjectionMapping projection = element as ProjectionMapping;
+                    ProjectionXMLMapping projectionXml = element as ProjectionXMLMapping;
+                    if (projection != null)
+                    {
+                        string strName = string.Empty, strDatum = string.Empty, strMethod = string.Empty, strUnit = string.Empty, strLocalDatum = string.Empty;
+                        ipj.GetGXF(ref strName, ref strDatum, ref strMethod, ref strUnit, ref strLocalDatum);
+                        bRet &= oTable.bSet(projection.DatumColumn, strDatum);
+                        bRet &= oTable.bSet(projection.MethodColumn, strMethod);
+                        bRet &= oTable.bSet(projection.UnitColumn, strUnit);
+                        bRet &= oTable.bSet(projection.LocalDatumColumn, strLocalDatum);
+                    }
+                    else
+                    {
+                        string strXml = string.Empty;
+                        ipj.sExportGeoXMLStr(ref strXml);
+                        bRet &= oTable.bSet(projectionXml.Column, strXml);
+                    }
+                    bRet &= oTable.bSet(projection != null ? projection.MinXColumn : projectionXml.MinXColumn, strMinX);
+                    bRet &= oTable.bSet(projection != null ? projection.MinYColumn : projectionXml.MinYColumn, strMinY);
+                    bRet &= oTable.bSet(projection != null ? projection.MaxXColumn : projectionXml.MaxXColumn, strMaxX);
+                    bRet &= oTable.bSet(projection != null ? projection.MaxYColumn : projectionXml.MaxYColumn, strMaxY);
+                    ipj.Destroy();
+                }
+            }
+            return bRet;
+        }
+
+        /// <summary>
         /// Returns the lookup text for an id, or the id itself when no row matches, because the
         /// builder starts out holding the id. Single quotes in the id are doubled so it stays a
         /// valid SQL literal.
