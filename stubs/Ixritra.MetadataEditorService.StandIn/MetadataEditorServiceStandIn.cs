@@ -13,7 +13,7 @@ using Ixritra.DAP.API;
 
 namespace Ixritra.MetadataEditorService.StandIn
 {
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, IncludeExceptionDetailInFaults = true)]
     public class MetadataEditorServiceStandIn : IMetadataEditorService, IDisposable
     {
         private readonly string m_strDataFolder;
@@ -89,7 +89,7 @@ namespace Ixritra.MetadataEditorService.StandIn
         {
             string strFile = Path.Combine(m_strDataFolder, Path.GetFileName(strTable) + ".csv");
             if (!File.Exists(strFile))
-                throw new WebFaultException<string>("Unknown table " + strTable, System.Net.HttpStatusCode.NotFound);
+                throw new ArgumentException("Unknown table " + strTable);
             string[] oLines = File.ReadAllLines(strFile).Where(l => l.Trim().Length > 0).ToArray();
             oHeader = oLines[0].Split(',').Select(c => c.Trim()).ToList();
             return oLines.Skip(1).Select(l => l.Split(',').Select(c => c.Trim()).ToArray()).ToList();
@@ -99,7 +99,7 @@ namespace Ixritra.MetadataEditorService.StandIn
         {
             int i = oHeader.FindIndex(h => string.Equals(h, strColumn, StringComparison.OrdinalIgnoreCase));
             if (i < 0)
-                throw new WebFaultException<string>("Unknown column " + strColumn, System.Net.HttpStatusCode.BadRequest);
+                throw new ArgumentException("Unknown column " + strColumn);
             return i < oRow.Length ? oRow[i] : string.Empty;
         }
 
