@@ -128,6 +128,32 @@ public class GenerateNativeStandIns : Task
                     sb.AppendLine("void *" + e.Key + "() { return 0; }");
                     continue;
                 }
+                // the shell's natural sort order (the metadata editor sorts its data packages and folders with it):
+                // digit runs compare by value, letters without regard to case; the strings are UTF-16
+                if (mod.Key == "shlwapi" && e.Key == "StrCmpLogicalW")
+                {
+                    sb.AppendLine("int " + e.Key + "(const unsigned short *a, const unsigned short *b) {");
+                    sb.AppendLine("  while (*a && *b) {");
+                    sb.AppendLine("    if (*a >= '0' && *a <= '9' && *b >= '0' && *b <= '9') {");
+                    sb.AppendLine("      const unsigned short *sa, *sb; long la, lb, i;");
+                    sb.AppendLine("      while (*a == '0' && a[1] >= '0' && a[1] <= '9') a++;");
+                    sb.AppendLine("      while (*b == '0' && b[1] >= '0' && b[1] <= '9') b++;");
+                    sb.AppendLine("      for (sa = a; *a >= '0' && *a <= '9'; a++); for (sb = b; *b >= '0' && *b <= '9'; b++);");
+                    sb.AppendLine("      la = a - sa; lb = b - sb;");
+                    sb.AppendLine("      if (la != lb) return la < lb ? -1 : 1;");
+                    sb.AppendLine("      for (i = 0; i < la; i++) if (sa[i] != sb[i]) return sa[i] < sb[i] ? -1 : 1;");
+                    sb.AppendLine("      continue;");
+                    sb.AppendLine("    }");
+                    sb.AppendLine("    unsigned short ca = *a, cb = *b;");
+                    sb.AppendLine("    if (ca >= 'A' && ca <= 'Z') ca += 32;");
+                    sb.AppendLine("    if (cb >= 'A' && cb <= 'Z') cb += 32;");
+                    sb.AppendLine("    if (ca != cb) return ca < cb ? -1 : 1;");
+                    sb.AppendLine("    a++; b++;");
+                    sb.AppendLine("  }");
+                    sb.AppendLine("  return *a ? 1 : (*b ? -1 : 0);");
+                    sb.AppendLine("}");
+                    continue;
+                }
                 switch (e.Value)
                 {
                     case "void": sb.AppendLine("void " + e.Key + "() { }"); break;

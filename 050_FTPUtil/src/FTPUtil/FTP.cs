@@ -55,12 +55,14 @@ namespace FTPUtil
             ftpRequest = CreateRequest(host);
             SetCredentials(user, pass);
             ftpRequest.Method = WebRequestMethods.Ftp.PrintWorkingDirectory;
+            // the response is closed, and a refusal's too: under Mono an open one keeps its connection
             try
             {
-                ftpRequest.GetResponse();
+                ftpRequest.GetResponse().Close();
             }
-            catch
+            catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 return false;
             }
             return true;
@@ -445,9 +447,12 @@ namespace FTPUtil
                     ftpStream.Close();
                     response.Close();
                 }
-                catch(Exception)
+                catch(Exception ex)
                 {
                     // ignore any errors since it is likely that the folder already exists and that is what we want
+                    // (the refusal's response is closed: under Mono an open one keeps its connection, and the third request to the server hung
+                    // until it timed out)
+                    (ex as WebException)?.Response?.Close();
                 }
             }            
         }
