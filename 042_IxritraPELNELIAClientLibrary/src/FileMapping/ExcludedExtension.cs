@@ -166,7 +166,8 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping
 			Geosurface = 24,   // Ixritra.geosurface(*.geoz)
 			GMSYS2D = 25,       // GMSYS2D(*.gminv,*.gmsurvey file)
 			VectorVoxel = 26,
-			IxritraOffline = 27
+			IxritraOffline = 27,
+			unknown = -1 // no mapping known yet (the metadata editor's DatasetTypeArgs starts from it)
 		};
 
 		protected string m_strExtension;
