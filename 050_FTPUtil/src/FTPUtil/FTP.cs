@@ -229,6 +229,8 @@ namespace FTPUtil
                 {
                     localFileStream.Close();
                     ftpStream.Close();
+                    // the transfer's reply is read and closed: under Mono the upload otherwise keeps its connection
+                    ftpRequest.GetResponse().Close();
 
                     ftpRequest = null;
                 }
@@ -280,6 +282,8 @@ namespace FTPUtil
                     memStream.Close();
 
                     ftpStream.Close();
+                    // the transfer's reply is read and closed: under Mono the upload otherwise keeps its connection
+                    ftpRequest.GetResponse().Close();
 
                     ftpRequest = null;
                 }
