@@ -104,7 +104,7 @@ namespace Ixritra.Tests.MetadataEditor
             Directory.CreateDirectory(Path.Combine(strRoot, "outbox"));
             // the FTP server runs in a process of its own, as it does beside the editor
             string strHost = Path.Combine(Path.GetDirectoryName(typeof(FtpServerHost).Assembly.Location), "FtpServer.Host.exe");
-            var oStart = new System.Diagnostics.ProcessStartInfo("mono", "\"" + strHost + "\" \"" + strRoot + "\" editor secret")
+            var oStart = new System.Diagnostics.ProcessStartInfo("mono", "\"" + strHost + "\" \"" + strRoot + "\" editor secret 0")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
