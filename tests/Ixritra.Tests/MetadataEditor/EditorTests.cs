@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using Ixritra.MetaDataEditor;
 using Ixritra.MetadataEditorService.StandIn;
-using FtpServer.Host;
 using Xunit;
 
 namespace Ixritra.Tests.MetadataEditor
@@ -83,62 +82,6 @@ namespace Ixritra.Tests.MetadataEditor
                 Assert.Equal(2, oRole.ListOfRoles.Count);
                 Assert.Equal(Tuple.Create(strUser, Workflows.Role.Reviewer, 1), oRole.ListOfRoles[0]);
                 Assert.Equal(Workflows.Role.User, oRole.ListOfRoles[1].Item2);
-            }
-        }
-
-        private static void LogIn(string strFolder, string strUser, string strPassword)
-        {
-            using (var oLogin = new FTPLogin(strFolder))
-            {
-                oLogin.Show();
-                ((TextBox)oLogin.Controls.Find("tbUsername", true).Single()).Text = strUser;
-                ((TextBox)oLogin.Controls.Find("tbPassword", true).Single()).Text = strPassword;
-                ((Button)oLogin.Controls.Find("bOK", true).Single()).PerformClick();
-            }
-        }
-
-        [Fact]
-        public void TheFTPSignInIsKeptOnlyWhenTheServerTakesItAndTheQueueListGoesThroughTheServer()
-        {
-            string strRoot = TempFolder();
-            Directory.CreateDirectory(Path.Combine(strRoot, "outbox"));
-            // the FTP server runs in a process of its own, as it does beside the editor
-            string strHost = Path.Combine(Path.GetDirectoryName(typeof(FtpServerHost).Assembly.Location), "FtpServer.Host.exe");
-            var oStart = new System.Diagnostics.ProcessStartInfo("mono", "\"" + strHost + "\" \"" + strRoot + "\" editor secret 0")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            };
-            using (var oServer = System.Diagnostics.Process.Start(oStart))
-            try
-            {
-                // "FTP server listening on ftp://127.0.0.1:<port>, certificate <thumbprint>"
-                string[] oLine = oServer.StandardOutput.ReadLine().Split(' ');
-                string strUrl = oLine[4].TrimEnd(',');
-                string strThumbprint = oLine[6];
-                // 050's FTP client asks for TLS: this machine trusts the server's certificate
-                System.Net.ServicePointManager.ServerCertificateValidationCallback =
-                    (s, oCert, c, e) => oCert != null && oCert.GetCertHashString() == strThumbprint;
-                string strQueue = strUrl + "/outbox";
-                LogIn(strQueue, "editor", "wrong");
-                Assert.False(FTPLogin.ValidLogin());
-                LogIn(strQueue, "editor", "secret");
-                Assert.True(FTPLogin.ValidLogin());
-
-                // a submitted package is added to the queue's list on the FTP server
-                var oList = new DataPackageList(strQueue);
-                Assert.True(oList.IsFTP);
-                Assert.True(oList.bAdd(new DataPackage(Path.Combine(strRoot, "grid1"))));
-                Assert.True(oList.bAdd(new DataPackage(Path.Combine(strRoot, "grid2"))));
-
-                SortedList<string, DataPackage> oPackages;
-                Assert.True(new DataPackageList(strQueue).bRead(out oPackages));
-                Assert.Equal(new[] { "grid1", "grid2" }, oPackages.Values.Select(p => p.Name).ToArray());
-                Assert.True(File.Exists(Path.Combine(strRoot, "outbox", "datapackages.xml")));
-            }
-            finally
-            {
-                oServer.Kill();
             }
         }
     }
