@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Ixritra.MetaDataEditor;
+using Ixritra.MetadataEditorService.StandIn;
+using Xunit;
+
+namespace Ixritra.Tests.MetadataEditor
+{
+    public class EditorTests
+    {
+        private static string TempFolder()
+        {
+            string strFolder = Path.Combine(Path.GetTempPath(), "mdetest_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(strFolder);
+            return strFolder;
+        }
+
+        static EditorTests()
+        {
+            // the editor looks for the product's common files folder beside the entry assembly,
+            // which a test host doesn't have: no common files folder (etc and schema beside the exe)
+            typeof(Ixritra.MetaDataEditor.Utilities.Utilities).GetField("commonFilesFolderInit",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
+        }
+
+        [Fact]
+        public void TheEditorOpensAMetadataFileAndSavesAnEditBackToIt()
+        {
+            string strFile = Path.Combine(TempFolder(), "meta.xml");
+            File.WriteAllText(strFile, "<metadata><pSingleDatasetGeneral><tbTitle>Magnetic survey</tbTitle>" +
+                "<tbPurpose>Regional mapping</tbPurpose></pSingleDatasetGeneral>" +
+                "<pSingleDatasetData><tbProjectName>North block</tbProjectName></pSingleDatasetData></metadata>");
+
+            // as the program starts it: "<xml file>" False "<help file>"
+            var oForm = new EditMetadata(strFile, false, string.Empty);
+            oForm.Show();
+            Application.DoEvents();
+            var tbTitle = (TextBox)oForm.Controls.Find("tbTitle", true).Single();
+            Assert.Equal("Magnetic survey", tbTitle.Text);
+
+            tbTitle.Text = "Gravity survey";
+            var bSave = (Button)oForm.Controls.Find("bSave", true).Single();
+            Assert.True(bSave.Enabled);
+            bSave.PerformClick();
+            oForm.Hide();
+
+            var oDoc = new XmlDocument();
+            oDoc.Load(strFile);
+            Assert.Equal("Gravity survey", oDoc.SelectSingleNode("/metadata/pSingleDatasetGeneral/tbTitle").InnerText);
+            Assert.Equal("Regional mapping", oDoc.SelectSingleNode("/metadata/pSingleDatasetGeneral/tbPurpose").InnerText);
+            Assert.Equal("North block", oDoc.SelectSingleNode("/metadata/pSingleDatasetData/tbProjectName").InnerText);
+        }
+
+        private class RoleOf : Role
+        {
+            public void Privileges(Workflows oWorkflows) { GetPrivileges(oWorkflows); }
+        }
+
+        [Fact]
+        public void TheUsersRolesComeFromTheServiceForEachWorkflow()
+        {
+            string strData = TempFolder();
+            string strUser = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
+            File.WriteAllText(Path.Combine(strData, "roles.csv"),
+                "username,workflow,role,step\n" + strUser + ",Survey,Reviewer,1\nsomeone,Survey,DataAdmin,2\n" + strUser + ",Survey,,0\n");
+            var oDoc = new XmlDocument();
+            oDoc.LoadXml("<root><workflows><workflow name='Survey' rejectQueue='/tmp/reject'>" +
+                "<database server='s' name='d'><roles table='roles' userNameColumn='username' workflowColumn='workflow' roleColumn='role' stepColumn='step'/></database>" +
+                "<user>/tmp/outbox</user><reviewer>/tmp/review</reviewer></workflow></workflows></root>");
+            var oWorkflows = new Workflows();
+            oWorkflows.Load(oDoc);
+
+            using (var oServer = new MetadataEditorServiceStandIn(strData, 0))
+            {
+                var oRole = new RoleOf { Url = oServer.BaseUrl };
+                oRole.Privileges(oWorkflows);
+
+                Assert.Equal(2, oRole.ListOfRoles.Count);
+                Assert.Equal(Tuple.Create(strUser, Workflows.Role.Reviewer, 1), oRole.ListOfRoles[0]);
+                Assert.Equal(Workflows.Role.User, oRole.ListOfRoles[1].Item2);
+            }
+        }
+    }
+}
