@@ -1,19 +1,10 @@
+using Ixritra.GX.Controls.Helpers;
 using System.ComponentModel;
 using System.Diagnostics;
-using Ixritra.CatalogingApi;
 using Ixritra.Core;
 using Ixritra.PELNELIA.GX.Seeker;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses;
-using Ixritra.PELNELIA.GX.Seeker.Properties;
-using Ixritra.PELNELIA.GX.Seeker.Tracking;
-using Ixritra.GX.DAPGetData;
-using Ixritra.GX.EisService;
-using Ixritra.GX.GetDataRoutine.MemFileRoutines;
-using Ixritra.GX.SeekerFramework;
-using Global;
-using Ixritra.PELNELIA.GX.Seeker.WebApiProxy;
-using Ixritra.Dap;
 
 namespace Ixritra.GX.DappleGetData
 {

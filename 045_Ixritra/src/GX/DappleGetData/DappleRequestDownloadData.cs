@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Ixritra.DappleSearch.Data;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls.Helpers;
  
@@ -10,10 +9,9 @@ using Ionic.Zip;
 using Ixritra.PELNELIA.GX.Connection;
 
 using Ixritra.DAP.API;
-using Ixritra.PELNELIA.GX.Seeker.DAPLink;
 using Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using Ixritra.PELNELIA.GX.Seeker.DownloadAndOpen;
 

@@ -1,10 +1,9 @@
+using Ixritra.GX.Controls.Helpers;
 using System;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet;
-using GeoEngine.Core.GXNet.Abstractions;
 using Ixritra.Desktop.GXNet;
-using Ixritra.Desktop.GXNet.Abstractions;
 
 namespace Ixritra.PELNELIA.GX
 {

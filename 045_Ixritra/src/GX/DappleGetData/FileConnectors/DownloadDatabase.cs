@@ -2,7 +2,7 @@ using System;
 using GeoEngine.Core.GXNet;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Connection;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 using Ixritra.GX.Controls.Helpers;
 using Desktop = Ixritra.Desktop.GXNet;
 

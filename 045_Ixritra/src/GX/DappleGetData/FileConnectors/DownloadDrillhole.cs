@@ -4,12 +4,11 @@ using System.IO;
 
 using GeoEngine.Core.GXNet;
 
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Connection;
 
-using Ixritra.GX.Controls.Connection;
 using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors

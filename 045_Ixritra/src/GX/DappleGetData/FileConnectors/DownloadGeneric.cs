@@ -1,8 +1,8 @@
 using System;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Connection;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 using Ixritra.GX.Controls.Helpers;
 using GeoEngine.Core.GXNet;
 

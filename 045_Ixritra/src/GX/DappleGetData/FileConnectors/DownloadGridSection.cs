@@ -2,9 +2,9 @@ using System;
 using GeoEngine.Core.GXNet;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Connection;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Grid;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Grid;
 using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors

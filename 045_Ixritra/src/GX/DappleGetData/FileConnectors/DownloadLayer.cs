@@ -2,13 +2,11 @@ using System;
 using System.IO;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Connection;
-using Ixritra.PELNELIA.GX.File;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
-using Ixritra.Support.Include.PELNELIA.GXW.Core.GX.Data.LayerFile;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
 
 
 namespace Ixritra.GX.DappleGetData.FileConnectors

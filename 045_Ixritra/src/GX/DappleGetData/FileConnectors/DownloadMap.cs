@@ -3,7 +3,7 @@ using System.IO;
 using Ixritra.Desktop.GXNet;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Connection;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls.Helpers;
 

@@ -1,7 +1,7 @@
 using System;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.PELNELIA.GX.Connection;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 using Ixritra.PELNELIA.GX.Classes;
 using GDesktop = Ixritra.Desktop.GXNet;
 using GEngine = GeoEngine.Core.GXNet;

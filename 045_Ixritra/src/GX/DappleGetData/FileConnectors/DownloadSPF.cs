@@ -5,13 +5,11 @@ using System.Xml.Serialization;
 using Ixritra.Desktop.GXNet;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Connection;
-using Ixritra.PELNELIA.GX.File;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.Support.Include.PELNELIA.GXW.Core.GX.Data.LayerFile;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

@@ -1,6 +1,6 @@
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
 using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors

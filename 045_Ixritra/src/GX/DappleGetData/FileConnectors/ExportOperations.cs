@@ -1,15 +1,12 @@
+using Ixritra.GX.Controls.Helpers;
 using System;
 
 using System.Windows.Forms;
 
-using Ixritra.GX.Controls.Service.Modals;
 
-using GetData.Global;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
-using Ixritra.GX.Controls.Service;
 using Ixritra.PELNELIA.Core.SWIG;
-using GetData;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

@@ -1,4 +1,4 @@
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Picture;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Picture;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

@@ -1,5 +1,5 @@
 using System;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 using Ixritra.Desktop.GXNet;
 using Ixritra.GX.Controls.Helpers;
 using GeoEngine.Core.GXNet;

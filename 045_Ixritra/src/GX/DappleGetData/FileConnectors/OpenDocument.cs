@@ -6,7 +6,7 @@ using System.Diagnostics;
 
 using GeoEngine.Core.GXNet;
 
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 
 using Ixritra.GX.Controls.Helpers;
 

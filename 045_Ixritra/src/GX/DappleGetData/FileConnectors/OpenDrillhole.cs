@@ -5,7 +5,7 @@ using System.IO;
 
 using GeoEngine.Core.GXNet;
 
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 
 using Ixritra.GX.Controls.Helpers;
 

@@ -1,4 +1,4 @@
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 using Ixritra.GX.Controls.Helpers;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors

@@ -1,3 +1,4 @@
+using Ixritra.GX.Controls.Helpers;
 using GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors

@@ -1,6 +1,6 @@
 using System;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 
 namespace Ixritra.GX.DappleGetData.FileConnectors
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
 
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 
 using Ixritra.GX.Controls.Helpers;
 

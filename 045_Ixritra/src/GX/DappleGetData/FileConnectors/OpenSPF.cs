@@ -1,7 +1,7 @@
 using System.IO;
 using System;
 using GeoEngine.Core.GXNet;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
 using Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Desktop.GXNet;

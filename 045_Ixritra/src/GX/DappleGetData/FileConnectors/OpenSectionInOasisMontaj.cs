@@ -5,7 +5,7 @@ using Ixritra.GX;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.GridUtils;
 using Ixritra.PELNELIA.GX.Connection;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
 

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using Ixritra.Desktop.GXNet;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls.Helpers;
 

@@ -16,6 +16,8 @@ using System.Diagnostics.CodeAnalysis;
 using Ixritra.PELNELIA.GX.Connection;
 using Ixritra.Services.Config;
 
+using BoundingBox = Ixritra.PELNELIA.GX.Classes.BoundingBox;
+using Dataset = Ixritra.PELNELIA.GX.Seeker.FindData.Dataset.Dataset;
 namespace Ixritra.PELNELIA.GX.Connection
 {
     /// <summary>

@@ -2,7 +2,7 @@ namespace Ixritra.PELNELIA.GX.Connection
 {
     using Classes;
 
-    using Seeker.Extract.Options.Picture;
+    using static Seeker.Extract.Options.Picture;
 
     /// <summary>
     /// Internal, so it is visible only inside this assembly. Only DownloadPicture, DownloadDocument

@@ -2,16 +2,12 @@ using System;
 using Ionic.Zip;
 using System.IO;
 using Ixritra.DAP;
-using Ixritra.DAP.Data;
-using Ixritra.DAP.Security.User;
 using Ixritra.PELNELIA.Core.SWIG;
 using Ixritra.PELNELIA.GX.Classes;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Picture;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Picture;
 using Ixritra.Engine.Core.SWIG;
-using Ixritra.Services.Client.DAP;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.FileFormats;
 using Ixritra.GX.DappleGetData.FileConnectors;
 using GeoEngine.UTF8.Interop;
 

@@ -7,11 +7,9 @@ using System.Xml;
 using Ixritra.DAP;
 using Ixritra.DAP.API;
 using Ixritra.DAP.API.DataContracts;
-using Ixritra.DAP.Exceptions;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using Ixritra.Engine.Core.SWIG;
-using GeoEngine.Core.SWIG;
 
 using BoundingBox = Ixritra.PELNELIA.GX.Classes.BoundingBox;
 using DAPImageFormat = Ixritra.PELNELIA.GX.Classes.DAPImageFormat;

@@ -6,15 +6,15 @@ using System.Threading;
 using GeoEngine.Core.GXNet;
 using Ixritra.DAP.API;
 using Ixritra.DAP.API.DataContracts;
-using Ixritra.DAP.API.DataContracts.Description;
 using Ixritra.PELNELIA.GX.Classes;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Picture;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Picture;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.Desktop.GXNet;
 using Ionic.Zip;
 using Irony.Parsing;
 
+using BoundingBox = Ixritra.PELNELIA.GX.Classes.BoundingBox;
 namespace Ixritra.PELNELIA.GX.Connection
 {
     [Translation("core", @"GX/Connection")]

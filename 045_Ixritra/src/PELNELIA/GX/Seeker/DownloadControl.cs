@@ -6,10 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Ixritra.DappleSearch.API;
-using Ixritra.DappleSearch.Data.DataContract;
-using Ixritra.DappleSearch.Data.DataExtension;
-using Ixritra.DappleSearch.Data.Rest;
-using Ixritra.DAP.API.Wire.Serializer;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses;
 using Ixritra.GX.Controls.Helpers;

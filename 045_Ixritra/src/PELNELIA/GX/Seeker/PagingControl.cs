@@ -1,3 +1,4 @@
+using Ixritra.GX.Controls.Helpers;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;

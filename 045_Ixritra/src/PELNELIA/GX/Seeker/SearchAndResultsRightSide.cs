@@ -342,7 +342,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
         /// </summary>
         /// <param name="server"></param>
         /// <param name="dataset"></param>
-        internal void AddDataset(Server server, Dataset.Dataset dataset)
+        internal void AddDataset(Server server, FindData.Dataset.Dataset dataset)
         {
             this.mapControl.AddDataset(server, dataset);
         }
@@ -351,7 +351,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
         /// Remove a dataset from the maps control
         /// </summary>
         /// <param name="dataset"></param>
-        internal void RemoveDataset(Dataset.Dataset dataset)
+        internal void RemoveDataset(FindData.Dataset.Dataset dataset)
         {
             this.mapControl.RemoveDataset(dataset);
         }
@@ -408,7 +408,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
         /// </summary>
         /// <param name="server"></param>
         /// <param name="dataset"></param>
-        internal void ShowMetadataTab(Server server, Dataset.Dataset dataset)
+        internal void ShowMetadataTab(Server server, FindData.Dataset.Dataset dataset)
         {
             // The metadata fetch runs off the UI thread; the tab is selected at once and shows the
             // loading banner meanwhile.
@@ -883,7 +883,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
         /// Display metadata for the given dataset.
         /// </summary>
         /// <param name="dataset"></param>
-        internal void DisplayMetadata(Server server, Dataset.Dataset dataset)
+        internal void DisplayMetadata(Server server, FindData.Dataset.Dataset dataset)
         {
             // Make sure the metadata directory exists.
             if (!Directory.Exists(Configuration.MetadataDirectory))
@@ -1153,7 +1153,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
         /// <param name="server"></param>
         /// <param name="dataset"></param>
         /// <returns>string</returns>
-        private string LoadStylesheet(Server server, Dataset.Dataset dataset)
+        private string LoadStylesheet(Server server, FindData.Dataset.Dataset dataset)
         {
             string xslFilePath = string.Empty;
             string stylesheetName = string.Empty;

@@ -12,6 +12,8 @@ using Ixritra.DappleSearch;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.PELNELIA.GX.Seeker.FindData;
 
+using BoundingBox = Ixritra.PELNELIA.GX.Classes.BoundingBox;
+using ServerType = Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses.ServerType;
 namespace Ixritra.PELNELIA.GX.Seeker
 {
 	#region Seeker Form

@@ -1,3 +1,4 @@
+using Ixritra.GX.Controls.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -5,24 +6,14 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Ixritra.CatalogingApi;
 using Ixritra.Core;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Seeker;
 using Ixritra.PELNELIA.GX.Seeker.Extract;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Selection;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses;
 using Ixritra.PELNELIA.GX.Seeker.FindDataControl.Extract;
-using Ixritra.PELNELIA.GX.Seeker.FindDataControl.UtilityControls;
-using Ixritra.PELNELIA.GX.Seeker.Properties;
-using Ixritra.PELNELIA.GX.Seeker.Tracking;
-using Ixritra.PELNELIA.GX.Seeker.WebApiProxy;
 using Ixritra.GX.DappleGetData;
-using Ixritra.GX.EisService;
-using Ixritra.GX.GetDataRoutine.MemFileRoutines;
-using Ixritra.GX.SeekerFramework;
-using Global;
 
 namespace Ixritra.PELNELIA.GX.Seeker
 {

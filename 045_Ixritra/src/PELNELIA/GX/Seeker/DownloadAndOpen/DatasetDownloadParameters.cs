@@ -1,7 +1,7 @@
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Picture;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Grid;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Picture;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Grid;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 
 namespace Ixritra.PELNELIA.GX.Seeker.DownloadAndOpen

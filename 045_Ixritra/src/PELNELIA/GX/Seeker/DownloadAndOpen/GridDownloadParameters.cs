@@ -1,4 +1,4 @@
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Grid;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Grid;
 
 namespace Ixritra.PELNELIA.GX.Seeker.DownloadAndOpen
 {

@@ -1,4 +1,4 @@
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.GIS;
 
 namespace Ixritra.PELNELIA.GX.Seeker.DownloadAndOpen
 {

@@ -1,3 +1,4 @@
+using Ixritra.GX.Controls.Helpers;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses;

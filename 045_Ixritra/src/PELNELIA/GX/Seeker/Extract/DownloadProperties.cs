@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Globalization;
 using Ixritra.GX.Controls.Helpers;
-using Options = Ixritra.PELNELIA.GX.Extract.Option;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses;
 using Ixritra.PELNELIA.GX.Classes;
@@ -37,14 +36,14 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         /// AddDataset copies them into newly added datasets.
         /// </summary>
         private DatasetOptions globalOptions = new DatasetOptions(string.Empty, Configuration.BaseDirectory);
-        private Dataset.Dataset currentDataset = null;
+        private FindData.Dataset.Dataset currentDataset = null;
         private DatasetOptions currentOptions = null;
         /// <summary>
         /// Keyed by dataset name, so two datasets with the same name cannot both be selected. Item3
         /// is the options object that the handlers below edit in place.
         /// </summary>
-        private SortedList<string, Tuple<Dataset.Dataset, Server, DatasetOptions>> selectedDatasets =
-            new SortedList<string, Tuple<Dataset.Dataset, Server, DatasetOptions>>();
+        private SortedList<string, Tuple<FindData.Dataset.Dataset, Server, DatasetOptions>> selectedDatasets =
+            new SortedList<string, Tuple<FindData.Dataset.Dataset, Server, DatasetOptions>>();
 
         /// <summary>
         /// Returns the live list, not a copy, so changes made through it are seen by this panel.
@@ -144,7 +143,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         /// The new options take the destination folder shown now. Later folder edits reach them
         /// through folderEditControlDestinationFolder_TextChanged.
         /// </summary>
-        internal void AddDataset(Server server, Dataset.Dataset dataset, Ixritra.PELNELIA.GX.Classes.BoundingBox area)
+        internal void AddDataset(Server server, FindData.Dataset.Dataset dataset, Ixritra.PELNELIA.GX.Classes.BoundingBox area)
         {
             DatasetOptions op = new DatasetOptions(dataset, area, folderEditControlDestinationFolder.Value);
             // SortedList.Add throws if a dataset with this name is already selected.
@@ -180,7 +179,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
             buttonDownload.Enabled = selectedDatasets.Any(x => !x.Value.Item1.IsOffline);
         }
 
-        internal void RemoveDataset(Dataset.Dataset dataset)
+        internal void RemoveDataset(FindData.Dataset.Dataset dataset)
         {
             // Removing a name that is not in the list leaves the list unchanged.
             selectedDatasets.Remove(dataset.Name);
@@ -197,7 +196,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         /// Shows one of three states: an editable online selected dataset, a selected offline
         /// dataset, or nothing to edit (null or not selected).
         /// </summary>
-        public void LoadDataset(Dataset.Dataset dataset)
+        public void LoadDataset(FindData.Dataset.Dataset dataset)
         {
             currentDataset = dataset;
 
@@ -290,12 +289,12 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
             // to download only. With "apply to all" checked, this change propagates through
             // displayAll_CheckedChanged to every selected dataset.
             if (Options.Client.Type == Options.Client.ClientType.MapInfo &&
-                currentDataset.Type != Dataset.Dataset.DatasetType.Map &&
-                currentDataset.Type != Dataset.Dataset.DatasetType.Picture &&
-                currentDataset.Type != Dataset.Dataset.DatasetType.PictureSection &&
-                currentDataset.Type != Dataset.Dataset.DatasetType.Grid &&
-                currentDataset.Type != Dataset.Dataset.DatasetType.GridSection &&
-                currentDataset.Type != Dataset.Dataset.DatasetType.SPF)
+                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.Map &&
+                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.Picture &&
+                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.PictureSection &&
+                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.Grid &&
+                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.GridSection &&
+                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.SPF)
             {
                 radioButtonDownloadOnly.Checked = true;
                 radioButtonDownloadOpen.Checked = false;
@@ -327,12 +326,12 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
 
             switch (currentDataset.Type)
             {
-                case Dataset.Dataset.DatasetType.Grid:
-                case Dataset.Dataset.DatasetType.GridSection:
-                case Dataset.Dataset.DatasetType.Map:
-                case Dataset.Dataset.DatasetType.Picture:
-                case Dataset.Dataset.DatasetType.PictureSection:
-                case Dataset.Dataset.DatasetType.Voxel:
+                case FindData.Dataset.Dataset.DatasetType.Grid:
+                case FindData.Dataset.Dataset.DatasetType.GridSection:
+                case FindData.Dataset.Dataset.DatasetType.Map:
+                case FindData.Dataset.Dataset.DatasetType.Picture:
+                case FindData.Dataset.Dataset.DatasetType.PictureSection:
+                case FindData.Dataset.Dataset.DatasetType.Voxel:
                     panelResolution.Visible = true;
                     labelRecommendedResolutionValue.Text = string.Format("{0} {1}",
                         currentOptions.DatasetDownloadResolution.MinimalResolution.ToString(CultureInfo.CurrentCulture),
@@ -383,14 +382,14 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
             // This type list must stay the same as in CanBeReprojected.
             switch (currentDataset.Type)
             {
-                case Dataset.Dataset.DatasetType.ArcGIS:
-                case Dataset.Dataset.DatasetType.Grid:
-                case Dataset.Dataset.DatasetType.ImageServer:
-                case Dataset.Dataset.DatasetType.Picture:
-                case Dataset.Dataset.DatasetType.Voxel:
-                case Dataset.Dataset.DatasetType.Point:
-                case Dataset.Dataset.DatasetType.SPF:
-                case Dataset.Dataset.DatasetType.WMS:
+                case FindData.Dataset.Dataset.DatasetType.ArcGIS:
+                case FindData.Dataset.Dataset.DatasetType.Grid:
+                case FindData.Dataset.Dataset.DatasetType.ImageServer:
+                case FindData.Dataset.Dataset.DatasetType.Picture:
+                case FindData.Dataset.Dataset.DatasetType.Voxel:
+                case FindData.Dataset.Dataset.DatasetType.Point:
+                case FindData.Dataset.Dataset.DatasetType.SPF:
+                case FindData.Dataset.Dataset.DatasetType.WMS:
                     panelCS.Visible = true;
                     if (checkBoxCS.Checked)
                     {
@@ -413,19 +412,19 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         {
             switch (currentDataset.Type)
             {
-                case Dataset.Dataset.DatasetType.ArcGIS:
-                case Dataset.Dataset.DatasetType.Database:
-                case Dataset.Dataset.DatasetType.Drillhole:
-                case Dataset.Dataset.DatasetType.Grid:
-                case Dataset.Dataset.DatasetType.GridSection:
-                case Dataset.Dataset.DatasetType.ImageServer:
-                case Dataset.Dataset.DatasetType.Map:
-                case Dataset.Dataset.DatasetType.Picture:
-                case Dataset.Dataset.DatasetType.PictureSection:
-                case Dataset.Dataset.DatasetType.Point:
-                case Dataset.Dataset.DatasetType.SPF:
-                case Dataset.Dataset.DatasetType.Voxel:
-                case Dataset.Dataset.DatasetType.WMS:
+                case FindData.Dataset.Dataset.DatasetType.ArcGIS:
+                case FindData.Dataset.Dataset.DatasetType.Database:
+                case FindData.Dataset.Dataset.DatasetType.Drillhole:
+                case FindData.Dataset.Dataset.DatasetType.Grid:
+                case FindData.Dataset.Dataset.DatasetType.GridSection:
+                case FindData.Dataset.Dataset.DatasetType.ImageServer:
+                case FindData.Dataset.Dataset.DatasetType.Map:
+                case FindData.Dataset.Dataset.DatasetType.Picture:
+                case FindData.Dataset.Dataset.DatasetType.PictureSection:
+                case FindData.Dataset.Dataset.DatasetType.Point:
+                case FindData.Dataset.Dataset.DatasetType.SPF:
+                case FindData.Dataset.Dataset.DatasetType.Voxel:
+                case FindData.Dataset.Dataset.DatasetType.WMS:
                     panelWindowing.Visible = true;
                     if (checkBoxWindowing.Checked)
                     {
@@ -448,19 +447,19 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         {
             switch (currentDataset.Type)
             {
-                case Dataset.Dataset.DatasetType.Grid:
-                case Dataset.Dataset.DatasetType.GridSection:
+                case FindData.Dataset.Dataset.DatasetType.Grid:
+                case FindData.Dataset.Dataset.DatasetType.GridSection:
                     panelType.Visible = true;
                     comboBoxDatasetTypes.DataSource = Options.Grid.TypeOptionStrings;
                     comboBoxDatasetTypes.SelectedIndex = currentOptions.TypeIndex;
                     break;
-                case Dataset.Dataset.DatasetType.Picture:
-                case Dataset.Dataset.DatasetType.PictureSection:
+                case FindData.Dataset.Dataset.DatasetType.Picture:
+                case FindData.Dataset.Dataset.DatasetType.PictureSection:
                     panelType.Visible = true;
                     comboBoxDatasetTypes.DataSource = Options.Picture.TypeOptionStrings;
                     comboBoxDatasetTypes.SelectedIndex = currentOptions.TypeIndex;
                     break;
-                case Dataset.Dataset.DatasetType.SPF:
+                case FindData.Dataset.Dataset.DatasetType.SPF:
                     panelType.Visible = true;
                     if (Options.Client.Type == Options.Client.ClientType.MapInfo)
                     {
@@ -486,8 +485,8 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         {
             switch (currentDataset.Type)
             {
-                case Dataset.Dataset.DatasetType.Grid:
-                case Dataset.Dataset.DatasetType.Picture:
+                case FindData.Dataset.Dataset.DatasetType.Grid:
+                case FindData.Dataset.Dataset.DatasetType.Picture:
                     // Grid and Picture datasets must be DapDataset here. Otherwise the cast yields
                     // null and this line throws.
                     if ((currentDataset as DapDataset).HasOriginal)
@@ -567,18 +566,18 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         /// <summary>
         /// Keep in step with the type list in SetupCoordinateSystemPanel.
         /// </summary>
-        private bool CanBeReprojected(Dataset.Dataset dataset)
+        private bool CanBeReprojected(FindData.Dataset.Dataset dataset)
         {
             switch (dataset.Type)
             {
-                case Dataset.Dataset.DatasetType.ArcGIS:
-                case Dataset.Dataset.DatasetType.Grid:
-                case Dataset.Dataset.DatasetType.ImageServer:
-                case Dataset.Dataset.DatasetType.Picture:
-                case Dataset.Dataset.DatasetType.Voxel:
-                case Dataset.Dataset.DatasetType.Point:
-                case Dataset.Dataset.DatasetType.SPF:
-                case Dataset.Dataset.DatasetType.WMS:
+                case FindData.Dataset.Dataset.DatasetType.ArcGIS:
+                case FindData.Dataset.Dataset.DatasetType.Grid:
+                case FindData.Dataset.Dataset.DatasetType.ImageServer:
+                case FindData.Dataset.Dataset.DatasetType.Picture:
+                case FindData.Dataset.Dataset.DatasetType.Voxel:
+                case FindData.Dataset.Dataset.DatasetType.Point:
+                case FindData.Dataset.Dataset.DatasetType.SPF:
+                case FindData.Dataset.Dataset.DatasetType.WMS:
                     return true;
                 default:
                     return false;

@@ -2,16 +2,11 @@ using System;
 using Ixritra.DappleSearch.DataStore;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using System.Windows.Forms;
-using Ixritra.PELNELIA.GX.Project.Spatial.Data;
-using Ixritra.GX.Controls.GISConnector;
 using GeoEngine.Core.GXNet;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Seeker.FindData;
-using Ixritra.PELNELIA.GX.Seeker.FindData.Filter;
 using Ixritra.Engine.Core.SWIG;
-using Ixritra.General.Interface.Extensions;
 using Ixritra.DappleSearch.API.DataContracts;
-using Ixritra.Engine.Core.Interface;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.DappleGetData.FileConnectors;
 

@@ -1,7 +1,6 @@
 using System;
 using Ixritra.PELNELIA.GX.Seeker.FindData;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
-using Ixritra.PELNELIA.GX.Seeker.Validate_Format;
 using Ixritra.Engine.Core.SWIG;
 using Ixritra.GX.DappleGetData.FileConnectors;
 using Ixritra.GX.Controls.Helpers;

@@ -2,7 +2,6 @@ using System;
 using Ixritra.DappleSearch.DataStore;
 using Ixritra.PELNELIA.GX.Seeker.FindData;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
-using Ixritra.PELNELIA.GX.Seeker.Validate_Format;
 using Ixritra.Engine.Core.SWIG;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.DappleGetData.FileConnectors;

@@ -1,3 +1,4 @@
+using Ixritra.GX.Controls.Helpers;
 using System;
 using Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses;
 using Ixritra.DotNetTools;

@@ -268,7 +268,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         /// <summary>
         /// The Coordinate System, as set in the calling program
         /// </summary>
-        public static SWIG.IIPJ OpenMapCoordinateSystem { get; set; }
+        public static Ixritra.Engine.Core.SWIG.IIPJ OpenMapCoordinateSystem { get; set; }
 
         /// <summary>
         /// Because of the GX.Net vs SWIG difference, and as we watn to encapsulate the content

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using Ixritra.Desktop.GXNet;
 using Ixritra.DotNetTools;
-using Ixritra.Download;
 using Ixritra.PELNELIA.GX.Classes;
-using Ixritra.PELNELIA.GX.Gx;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using Ixritra.GX.Controls.Helpers;
-using Ixritra.GX.MapGeometry;
 using GeoEngine.Core.GXNet;
 
 #pragma warning disable 168

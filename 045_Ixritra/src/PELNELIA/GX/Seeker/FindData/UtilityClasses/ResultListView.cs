@@ -2,8 +2,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Ixritra.PELNELIA.GX.Connection;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
-using Ixritra.PELNELIA.GX.Seeker.FindData.Folder;
-using Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses.Spatial;
 using System.Collections.Generic;
 using Ixritra.PELNELIA.GX.Seeker.FindData.UtilityDialogs;
 using System;

@@ -13,7 +13,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
   /// file in a previous session.  It is up to the client of this class to use
   /// this mechanism carefully.
   /// </summary>
-  [Ixritra.GXNet.Translation(Base = "core", Context = "GX/Seeker")]
+  [Ixritra.GX.Controls.Helpers.Translation("core", "GX/Seeker")]
   public class SearchFile : Ixritra.GX.Controls.Helpers.TranslateClass
   {
     /// <summary>
@@ -343,7 +343,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
   /// Wraps a FileInfo with a display name, the file name without its extension, which ToString
   /// returns.
   /// </summary>
-  [Ixritra.GXNet.Translation(Base = "core", Context = "GX/Seeker")]
+  [Ixritra.GX.Controls.Helpers.Translation("core", "GX/Seeker")]
   public class SearchFileInfo : Ixritra.GX.Controls.Helpers.TranslateClass
   {
     public FileInfo FileInfo { get; private set; }

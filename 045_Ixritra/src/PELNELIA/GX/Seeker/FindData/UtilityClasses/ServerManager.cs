@@ -9,7 +9,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
   /// <summary>
   /// Manager class that holds a list of Server objects.
   /// </summary>
-  [Ixritra.GXNet.TranslationAttribute(Base = "core", Context = "GX/Seeker")]
+  [Ixritra.GX.Controls.Helpers.Translation("core", "GX/Seeker")]
   class ServerManager : Ixritra.GX.Controls.Helpers.TranslateClass
   {
     /// <summary>

@@ -6,8 +6,6 @@ using System.Xml;
 using System.IO;
 using System.Reflection;
 using System.Threading;
-using Ixritra.Desktop.Standard;
-using Ixritra.GXNet.Controls;
 using Ixritra.Core;
 using Ixritra.GX.Controls.Helpers;
 

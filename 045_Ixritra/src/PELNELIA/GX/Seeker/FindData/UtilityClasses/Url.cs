@@ -1,3 +1,4 @@
+using Ixritra.GX.Controls.Helpers;
 using System;
 using System.ServiceModel;
 

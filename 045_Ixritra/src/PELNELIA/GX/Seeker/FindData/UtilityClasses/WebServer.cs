@@ -7,14 +7,13 @@ using System.Xml;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using Ixritra.PELNELIA.GX.Connection;
 using Ixritra.PELNELIA.GX.Classes;
-using Ixritra.PELNELIA.GX.GXEIMS_NET;
 
 namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
 {
   /// <summary>
   /// WebServer class (Dapple web Site)
   /// </summary>
-  [Ixritra.GXNet.TranslationAttribute(Base = "core", Context = "GX/Seeker")]
+  [Ixritra.GX.Controls.Helpers.Translation("core", "GX/Seeker")]
   class WebServer : Server
   {
     /// <summary>

@@ -4,17 +4,16 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Ixritra.PELNELIA.GX.Classes;
-using Ixritra.PELNELIA.GX.DappleGetData;
 using Ixritra.PELNELIA.GX.Seeker.DownloadAndOpen;
 using Ixritra.PELNELIA.GX.Seeker.Extract;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses;
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.GX.DappleGetData;
 using DialogResult = System.Windows.Forms.DialogResult;
-using Ixritra.Engine.Core.Managed;
 
+using CIPJ = GeoEngine.Core.GXNet.CIPJ;
 namespace Ixritra.PELNELIA.GX.Seeker.FindDataControl.Extract
 {
    [TranslationAttribute("core", "GX/Seeker")]
