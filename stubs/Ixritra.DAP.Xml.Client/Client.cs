@@ -5,7 +5,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Net;
 using System.Xml;
 
 namespace Ixritra.DAP.Xml.Client
@@ -116,9 +115,9 @@ namespace Ixritra.DAP.Xml.Client
 
         public string Url { get; }
 
-        internal static Exception NotServed()
+        internal static System.Exception NotServed()
         {
-            return new WebException("The DAP XML protocol (servers before 12.2) is not served.", WebExceptionStatus.ProtocolError);
+            return new Exception.DapException("The DAP XML protocol (servers before 12.2) is not served.");
         }
 
         public void ChangeLogin(string token) { }
@@ -154,5 +153,14 @@ namespace Ixritra.DAP.Xml.Client
         public XmlDocument GetStylesheet(string name) => throw NotServed();
 
         public void ListStylesheets(out SortedList<string, string> stylesheets) => throw NotServed();
+    }
+}
+
+namespace Ixritra.DAP.Xml.Client.Exception
+{
+    /// <summary>An error the DAP server answered.</summary>
+    public class DapException : System.Exception
+    {
+        public DapException(string message) : base(message) { }
     }
 }

@@ -4,6 +4,7 @@ namespace Ixritra.DAP.API.DataContracts
     public enum UserType
     {
         Original,
+        Grid3D,
     }
     
     public enum PointExtractionFormats
@@ -12,6 +13,7 @@ namespace Ixritra.DAP.API.DataContracts
         IxritraDatabase,
         ESRIShapeFile,
         MapInfoTABFile,
+        XYZ,
     }
     
     public enum PictureExtractionFormats
@@ -21,6 +23,9 @@ namespace Ixritra.DAP.API.DataContracts
         JPG2000,
         PNG,
         GeoTif,
+        GeoTIFF = GeoTif,
+        JPEG = JPG,
+        JPEG2000 = JPG2000,
     }
     
     public enum GridExtractionFormats
@@ -39,6 +44,7 @@ namespace Ixritra.DAP.API.DataContracts
         USGSPC,
         USGSUnix,
         ERMapper,
+        Ixritra,
     }
     
     /// <summary>
@@ -52,6 +58,12 @@ namespace Ixritra.DAP.API.DataContracts
         Complete,
         Cancelled,
         Failed,
+        // 045's names of the stages: waiting stages before the extraction, done, being cancelled
+        Initialize = Prepare,
+        Preparation = Prepare,
+        SettingUp = Prepare,
+        Ready = Complete,
+        Cancelling = Cancelled,
     }
     
     public enum GISExtractionFormats
@@ -96,6 +108,7 @@ namespace Ixritra.DAP.API.DataContracts
     public enum DatabaseExtractionFormats
     {
         IxritraGDB,
+        FileGeodatabase,
     }
     
     /// <summary>

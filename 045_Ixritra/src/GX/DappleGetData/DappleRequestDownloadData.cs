@@ -160,7 +160,7 @@ namespace Ixritra.GX.DappleGetData
 
                     // Personal datasets are local files. They are opened as they are, without a
                     // server connection or lineage entries.
-                    if (datasetDownloadParameter.DownloadSource == DownloadType.Personal)
+                    if (datasetDownloadParameter.DownloadSource == DatasetDownloadParameters.SourceOfDownload.PersonalDataset)
                     {
                         // A false result skips everything below for this dataset, including the
                         // map restore and its completion callback.
@@ -297,7 +297,7 @@ namespace Ixritra.GX.DappleGetData
 
                             ++numberOfDatasetsDownloaded;
 
-                            if (datasetDownloadParameter.DisplayOption == DisplayOption.Yes) // we only open data if the user has told us to load it, otherwise it will just be downloaded
+                            if (datasetDownloadParameter.DisplayOption == Ixritra.PELNELIA.GX.Seeker.Extract.Options.DownloadOptions.DownloadAndOpen) // we only open data if the user has told us to load it, otherwise it will just be downloaded
                             {
                                 string filenameOut;
                                 // A ProjectZip is opened from the requested file name, not from

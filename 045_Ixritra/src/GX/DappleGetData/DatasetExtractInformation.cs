@@ -1,3 +1,4 @@
+using Ixritra.GX.DappleGetData.FileConnectors;
 using GeoEngine.Core.GXNet;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.Engine.Core.SWIG;

@@ -42,9 +42,9 @@ namespace Ixritra.PELNELIA.GX
 
             // The item values are the layer type codes that Execute parses and passes to
             // CreateBING. Slot 0 is the default, matching the stored default "0".
-            comboBoxControlLayerType.Items.Add(new Item(this._("Aerial"), Helpers.TranslateForm._n("0")));
-            comboBoxControlLayerType.Items.Add(new Item(this._("Road"), Helpers.TranslateForm._n("1")));
-            comboBoxControlLayerType.Items.Add(new Item(this._("Hybrid"), Helpers.TranslateForm._n("2")));
+            comboBoxControlLayerType.Items.Add(new Item(this._("Aerial"), Ixritra.GX.Controls.Helpers.TranslateForm._n("0")));
+            comboBoxControlLayerType.Items.Add(new Item(this._("Road"), Ixritra.GX.Controls.Helpers.TranslateForm._n("1")));
+            comboBoxControlLayerType.Items.Add(new Item(this._("Hybrid"), Ixritra.GX.Controls.Helpers.TranslateForm._n("2")));
             comboBoxControlLayerType.SelectedIndex = 0;
 
             // Per the rule above, the items are added before base.InitializeForm runs.
@@ -237,7 +237,7 @@ namespace Ixritra.PELNELIA.GX
                 datalinkD = CDATALINKD.CreateBING(iType);
                 emap = CEMAP.Current();
                 map = emap.Lock();
-                mview = CMVIEW.Create(map, Helpers.TranslateForm._n("*DATA"), 2);
+                mview = CMVIEW.Create(map, Ixritra.GX.Controls.Helpers.TranslateForm._n("*DATA"), 2);
 
                 string strGroupName = string.Empty;
                 // The generated name may differ from layerName. Every later call must use

@@ -43,8 +43,8 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
                 extractInformation.SetLineageParameter();
                 // A database still loaded in the application is unloaded before the download
                 // writes to the same file.
-                if (Desktop.CEDB.iLoaded(databaseFileName) == 1)
-                    Desktop.CEDB.UnLoad(databaseFileName);
+                if (Ixritra.Desktop.GXNet.CEDB.iLoaded(databaseFileName) == 1)
+                    Ixritra.Desktop.GXNet.CEDB.UnLoad(databaseFileName);
                 
                 var fileConnection = FileConnector.CreateFileConnection(datasetServerLink.Url, datasetServerLink.ServerConnection.Token, datasetServerLink.ServerConnection.Type);
                 fileConnection.DownloadDatabase(datasetServerLink.DatasetIdentifier, databaseFileName, DatabaseExtractionFormats.IxritraGDB, extractInformation.ExtractExtents);

@@ -1,4 +1,5 @@
 using System;
+using DB = GeoEngine.Core.GXNet.DB;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;

@@ -1,3 +1,4 @@
+using ConnectionType = Ixritra.PELNELIA.GX.Connection.CatalogType;
 using System;
 using System.IO;
 using Ixritra.Desktop.GXNet;

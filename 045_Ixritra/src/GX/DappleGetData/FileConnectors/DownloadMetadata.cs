@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Security;
 using System.Xml;
+using Ixritra.DAP.Xml.Client.Exception;
 using Ixritra.Engine.Core.SWIG;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls.Helpers;

@@ -6,6 +6,12 @@ namespace Ixritra.PELNELIA.GX.Connection
     public enum CatalogType
     {
         ISAPI,
-        WCF
+        // the ISAPI catalog under its product name
+        PELNELIA = ISAPI,
+        // the ISAPI catalog is read over HTTP
+        HTTP = ISAPI,
+        WCF,
+        // a catalog on this computer
+        Local
     }
 }

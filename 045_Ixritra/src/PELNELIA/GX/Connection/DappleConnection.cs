@@ -20,6 +20,8 @@ using BoundingBox = Ixritra.PELNELIA.GX.Classes.BoundingBox;
 using Dataset = Ixritra.PELNELIA.GX.Seeker.FindData.Dataset.Dataset;
 namespace Ixritra.PELNELIA.GX.Connection
 {
+    using SearchParameters = Ixritra.DappleSearch.API.DataContracts.SearchParameters;
+    using SearchResults = Ixritra.DappleSearch.API.DataContracts.SearchResults;
     /// <summary>
     /// Searches the public dataset catalogue and fetches thumbnails through a WCF Web HTTP client.
     /// </summary>
@@ -34,11 +36,11 @@ namespace Ixritra.PELNELIA.GX.Connection
                 // Settings are reloaded on every read. The test and local stacks return the same
                 // address.
                 Settings.Load();
-                if (Settings.Instance.ServiceStackChoice == ServiceStackChoice.TestStack)
+                if (Settings.Instance.ServiceStackChoice == ServiceStackChoice.Staging)
                 {
                     return "http://dap-test.example/dapplesearch/";
                 }
-                if (Settings.Instance.ServiceStackChoice == ServiceStackChoice.LocalStack)
+                if (Settings.Instance.ServiceStackChoice == ServiceStackChoice.Development)
                 {
                     return "http://dap-test.example/dapplesearch/";
                 }

@@ -5,6 +5,7 @@ namespace Ixritra.PELNELIA.GX.Connection
     /// </summary>
     public enum DatabaseExtractionFormats
     {
-        IxritraGDB
+        IxritraGDB,
+        FileGeodatabase
     }
 }

@@ -19,6 +19,7 @@ namespace Ixritra.PELNELIA.GX.Connection
         SurferV7,
         USGSPC,
         USGSUnix,
-        ERMapper
+        ERMapper,
+        Ixritra
     }
 }

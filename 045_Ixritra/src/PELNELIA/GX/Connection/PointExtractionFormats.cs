@@ -8,6 +8,7 @@ namespace Ixritra.PELNELIA.GX.Connection
         CSV,
         IxritraDatabase,
         ESRIShapeFile,
-        MapInfoTABFile
+        MapInfoTABFile,
+        XYZ
     }
 }

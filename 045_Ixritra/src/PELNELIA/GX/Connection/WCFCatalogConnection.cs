@@ -244,13 +244,13 @@ namespace Ixritra.PELNELIA.GX.Connection
 
             return
                 new Ixritra.PELNELIA.GX.Seeker.FindData.Dataset.DapDataset(bbox: new Classes.BoundingBox(dataset.Extents),
-                                                                       servername: url,
+                                                                       url: url,
                                                                        title: dataset.Title,
-                                                                       serverid: dataset.Id,
+                                                                       serverId: dataset.Id,
                                                                        type: dsType,
-                                                                       styleSheet: dataset.Stylesheet,
+                                                                       stylesheet: dataset.Stylesheet,
                                                                        hierarchy: dataset.Hierarchy,
-                                                                       downloadable: dataset.HasOriginal);
+                                                                       original: dataset.HasOriginal);
         }
 
         /// <summary>

@@ -17,6 +17,7 @@ using Irony.Parsing;
 using BoundingBox = Ixritra.PELNELIA.GX.Classes.BoundingBox;
 namespace Ixritra.PELNELIA.GX.Connection
 {
+    using Directory = System.IO.Directory;
     [Translation("core", @"GX/Connection")]
     public class WCFFileConnection : TranslateClass, IFileConnection
     {

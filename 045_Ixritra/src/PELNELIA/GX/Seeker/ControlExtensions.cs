@@ -19,7 +19,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
 		/// <exception cref="ArgumentException">Thrown if the control's handle has not yet been created or
 		/// checking the .IsHandleCreated property value is acceptable in order to prevent creation of the handle.
 		/// </exception>
-		public static void SafeInvoke(this Control uiElement, Action updater, bool forceSynchronous)
+		public static void SafeInvoke(this Control uiElement, Action updater, bool forceSynchronous = false)
 		{
 			if (uiElement == null)
 			{

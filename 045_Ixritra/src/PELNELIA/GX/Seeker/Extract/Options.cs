@@ -26,6 +26,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
 		    {
 		        SHP,
 		        TAB,
+		        Shape = SHP,
 		    }
 
             /// <summary>
@@ -242,12 +243,17 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
 			{
 				[Description("Oasis montaj")]
 				OasisMontaj,
+				// the callers' other names of the Oasis montaj host
+				GX = OasisMontaj,
+				OpenMap = OasisMontaj,
 				[Description("ArcMap")]
 				ArcMAP,
 				[Description("MapInfo")]
 				MapInfo,
 				[Description("the host application")]
-				None
+				None,
+				[Description("the Ixritra API")]
+				IxritraAPI
 			}
 
 			/// <summary>

@@ -37,6 +37,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.Dataset {
       GMSYS2D,
       VectorVoxel,
       IxritraOffline,
+      Layer,
     }
 
     public double MinX { get; set; }

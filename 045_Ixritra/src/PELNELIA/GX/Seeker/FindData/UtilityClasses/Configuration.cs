@@ -16,6 +16,8 @@ using SWIG = Ixritra.Engine.Core.SWIG;
 
 namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
 {
+    // the alias again inside the namespace: Ixritra.SWIG (an enclosing name) hides the file-level one
+    using SWIG = Ixritra.Engine.Core.SWIG;
     /// <summary>
     /// Little singleton to hold various configuration information.
     /// </summary>
@@ -268,7 +270,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         /// <summary>
         /// The Coordinate System, as set in the calling program
         /// </summary>
-        public static Ixritra.Engine.Core.SWIG.IIPJ OpenMapCoordinateSystem { get; set; }
+        public static SWIG.IIPJ OpenMapCoordinateSystem { get; set; }
 
         /// <summary>
         /// Because of the GX.Net vs SWIG difference, and as we watn to encapsulate the content

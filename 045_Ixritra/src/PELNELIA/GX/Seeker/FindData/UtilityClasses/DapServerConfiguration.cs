@@ -141,7 +141,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         {
             public string url;
             public Action<string, ServerConfiguration> callback;
-            public ServerType type;
+            public Ixritra.PELNELIA.GX.Connection.ServerType type;
         }
     }
 

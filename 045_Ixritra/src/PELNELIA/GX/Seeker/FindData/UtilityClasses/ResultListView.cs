@@ -403,7 +403,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
                 Boolean entirelyWithin = resultControl.CurrentEntirelyWithin;
                 // entirelyWithin is forced off for DAP servers at DAP12_1_or_Lower. The cast
                 // relies on every DAP-type server being a DAPServer.
-                if ((currentlySelectedServer.Type == DataServerType.DAP) && (((DAPServer)currentlySelectedServer).Version == ServerType.DAP12_1_or_Lower))
+                if ((currentlySelectedServer.Type == ServerType.DAP) && (((DAPServer)currentlySelectedServer).Version == Connection.ServerType.DAP12_1_or_Lower))
                 {
                     entirelyWithin = false;
                 }
@@ -514,7 +514,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
                         String hierarchy = String.Empty;
                         // Only DAP datasets supply a hierarchy. Other servers leave the second
                         // column empty.
-                        if (resultControl.CurrentSelectedServer.Type == DataServerType.DAP)
+                        if (resultControl.CurrentSelectedServer.Type == ServerType.DAP)
                         {
                             hierarchy = ((DapDataset)d).Hierarchy;
                         }

@@ -14,7 +14,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
   /// this mechanism carefully.
   /// </summary>
   [Ixritra.GX.Controls.Helpers.Translation("core", "GX/Seeker")]
-  public class SearchFile : Ixritra.GX.Controls.Helpers.TranslateClass
+  public partial class SearchFile : Ixritra.GX.Controls.Helpers.TranslateClass
   {
     /// <summary>
     /// Both paths are computed on first use and cached for the whole process, shared by all
@@ -331,7 +331,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         if (string.IsNullOrEmpty(settingfileName))
         {
           // Only the path is built; neither the settings folder nor the file is created here.
-          settingfileName = Path.Combine(Ixritra.PELNELIA.GX.Connection.Configuration.UserSettingsDirectory, @"settings\lastsearchcriteria.mdqy");
+          settingfileName = Path.Combine(Configuration.UserSettingsDirectory, @"settings\lastsearchcriteria.mdqy");
         }
 
         return settingfileName;

@@ -80,9 +80,9 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         {
             MetadataQuery = query;
             Configuration = DapServerConfiguration.GetConfiguartionFromCache(Url) ?? DapServerConfiguration.GetConfigurationFromServer(Url);
-            if (Configuration != null && !string.IsNullOrEmpty(Configuration.Name))
+            if (Configuration != null && !string.IsNullOrEmpty(Configuration.ServerName))
             {
-                Name = Configuration.Name;
+                Name = Configuration.ServerName;
             }
 
             UTF8RefString token = new UTF8RefString(string.Empty, 1040);
@@ -94,10 +94,14 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
             {
                 version = Ixritra.PELNELIA.GX.Connection.ServerType.DAP12_1_or_Lower;
             }
+            Version = version;
             Connection = CatalogConnection.CreateDapConnection(Url, token.ToString(), idToken.ToString(), version);
         }
 
         public ICatalogConnection Connection { get; private set; }
+
+        /// <summary>The protocol generation of the server (12.1 or lower, 12.2 or higher).</summary>
+        public Ixritra.PELNELIA.GX.Connection.ServerType Version { get; private set; }
 
         public ServerConfiguration Configuration { get; private set; }
 
@@ -123,7 +127,8 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         public override Image RenderDatasetThumbnail(Dataset.Dataset dataset, int width, int height)
         {
             var resolution = new Resolution { Width = width, Height = height };
-            return Connection.GetImage(dataset, dataset.Boundary, DAPImageFormat.png, resolution);
+            var box = (dataset as Dataset.DapDataset)?.Boundary ?? new BoundingBox(dataset.MaxX, dataset.MaxY, dataset.MinX, dataset.MinY);
+            return Connection.GetImage(dataset, box, DAPImageFormat.png, resolution);
         }
 
         public override Image RenderDataset(Dataset.Dataset dataset, BoundingBox box, Resolution resolution)
@@ -139,7 +144,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
 
         public override string GetStylesheetName(Dataset.Dataset dataset)
         {
-            return dataset.Stylesheet;
+            return (dataset as Dataset.DapDataset)?.Stylesheet;
         }
 
         public override XmlDocument GetStylesheet(string stylesheetName)

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Ixritra.PELNELIA.GX.Classes;
+using Ixritra.PELNELIA.GX.DappleGetData;
 using Ixritra.PELNELIA.GX.Seeker.DownloadAndOpen;
 using Ixritra.PELNELIA.GX.Seeker.Extract;
 using static Ixritra.PELNELIA.GX.Seeker.Extract.Options;
@@ -16,6 +17,11 @@ using DialogResult = System.Windows.Forms.DialogResult;
 using CIPJ = GeoEngine.Core.GXNet.CIPJ;
 namespace Ixritra.PELNELIA.GX.Seeker.FindDataControl.Extract
 {
+    using Client = Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+   using FileConnectors = Ixritra.GX.DappleGetData.FileConnectors;
+   using CPJ = GeoEngine.Core.GXNet.CPJ;
+   using Consts = GeoEngine.Core.GXNet.CConstants;
+   using HTTP = GeoEngine.Core.GXNet.CHTTP;
    [TranslationAttribute("core", "GX/Seeker")]
    class Download : TranslateClass, IDownloadLink
    {
