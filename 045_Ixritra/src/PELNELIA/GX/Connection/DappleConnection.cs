@@ -29,10 +29,20 @@ namespace Ixritra.PELNELIA.GX.Connection
     {
         private IDappleSearchService dappleSearchInstance;
 
+        /// <summary>
+        /// The address given (the web server's setting, servers.xml) when it is an http address;
+        /// else the stack's.
+        /// </summary>
+        private readonly string givenUrl;
+
         public string Url
         {
             get
             {
+                if (Uri.TryCreate(givenUrl, UriKind.Absolute, out Uri given) && given.Scheme.StartsWith("http"))
+                {
+                    return givenUrl;
+                }
                 // Settings are reloaded on every read. The test and local stacks return the same
                 // address.
                 Settings.Load();
@@ -73,6 +83,11 @@ namespace Ixritra.PELNELIA.GX.Connection
 
         public DappleConnection()
         {
+        }
+
+        public DappleConnection(string url)
+        {
+            givenUrl = url;
         }
 
         #endregion

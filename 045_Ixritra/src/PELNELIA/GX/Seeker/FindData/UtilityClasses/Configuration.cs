@@ -41,7 +41,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         private static string baseDirectory;
 
         // name of the file to persist text strings
-        private static string savedTextSearchesFilename = Path.Combine(UserSettingsDirectory, "settings\\textsearch.txt");
+        private static string savedTextSearchesFilename = Path.Combine(UserSettingsDirectory, "settings", "textsearch.txt");
 
         // saved text searches
         private static List<String> savedTextSearches = new List<string>();
@@ -103,7 +103,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
             {
                 // This is recomputed on every call. The saved-searches file path is built from it
                 // in a static field initializer, so that file path is fixed when the type loads.
-                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixritra Inc\\Seeker");
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixritra Inc", "Seeker");
             }
         }
 

@@ -331,7 +331,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         if (string.IsNullOrEmpty(settingfileName))
         {
           // Only the path is built; neither the settings folder nor the file is created here.
-          settingfileName = Path.Combine(Configuration.UserSettingsDirectory, @"settings\lastsearchcriteria.mdqy");
+          settingfileName = Path.Combine(Configuration.UserSettingsDirectory, "settings", "lastsearchcriteria.mdqy");
         }
 
         return settingfileName;

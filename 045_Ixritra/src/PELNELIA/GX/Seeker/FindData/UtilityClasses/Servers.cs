@@ -30,7 +30,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         /// </summary>
         internal static List<string> DefaultServers = new List<string> { IxritraPublicDapServerUrl, GSCPublicDapServerUrl, QDEXDapServerUrl, BotswanaDapServerUrl };
 
-        static string serverListFilename = Path.Combine(Configuration.UserSettingsDirectory, @"settings\servers.xml");
+        static string serverListFilename = Path.Combine(Configuration.UserSettingsDirectory, "settings", "servers.xml");
 
         internal ServerManager ListOfServers { get; private set; }
         internal string MapAndRegionSourceUrl { get; set; }
@@ -86,7 +86,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
             else
             {
                 // Two directory levels above the running assembly, under user\csv.
-                string oldServerListFilename = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)), @"user\csv\Dap_Servers.xml");
+                string oldServerListFilename = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)), "user", "csv", "Dap_Servers.xml");
 
                 if (File.Exists(oldServerListFilename))
                 {

@@ -30,7 +30,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
     public WebServer(string url, string name)
       : base(url, name, true, ServerType.Web)
     {
-      connection = new DappleConnection();
+      connection = new DappleConnection(url);
     }
 
     /// <summary>
