@@ -306,7 +306,8 @@ namespace Ixritra.DataServer.StandIn
                 MinX = all.Min(e => e.MinX), MinY = all.Min(e => e.MinY), MaxX = all.Max(e => e.MaxX), MaxY = all.Max(e => e.MaxY),
                 CoordinateSystem = Catalog.CoordinateSystem,
             };
-            return new ServerConfiguration { Name = Path.GetFileName(catalog.Folder), IsSecure = false, AreaOfInterest = aoi, Regions = new RegionsList(), MajorVersion = 1, MinorVersion = 0 };
+            // the REST contracts served here are those of DAP 12.2 and later (clients pick their protocol by it)
+            return new ServerConfiguration { Name = Path.GetFileName(catalog.Folder), IsSecure = false, AreaOfInterest = aoi, Regions = new RegionsList(), MajorVersion = 12, MinorVersion = 2 };
         }
 
         public IDictionary<string, string> GetProfileInfo(string profile, IList<string> settings) { throw NotSupported("Profiles"); }
