@@ -22,6 +22,7 @@ namespace Ixritra.Tests.DataDownload
         readonly string m_Dir = Path.Combine(Path.GetTempPath(), "seeker-" + Guid.NewGuid().ToString("N"));
         readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
         readonly GXNetBridge m_Bridge = new GXNetBridge();
+        readonly List<string> m_Messages = new List<string>();
 
         public SeekerTests(DataServerFixture server)
         {
@@ -80,6 +81,14 @@ namespace Ixritra.Tests.DataDownload
             var timer = new Timer { Interval = 250 };
             timer.Tick += (s, e) =>
             {
+                foreach (var other in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name != "SeekerMainForm").ToList())
+                {
+                    // a message box's text is a field of its form
+                    var text = other.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(other)).FirstOrDefault(t => !string.IsNullOrEmpty(t));
+                    m_Messages.Add(other.Text + ": " + text);
+                    other.Close();
+                }
                 var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "SeekerMainForm" && f.Visible);
                 if (form == null) return;
                 if (++ticks > 240 || step >= steps.Length) { form.Close(); return; }
@@ -102,41 +111,68 @@ namespace Ixritra.Tests.DataDownload
             return list.Items.Cast<ListViewItem>().Where(i => i.Tag != null).Select(i => i.Text).ToList();
         }
 
-        [Fact]
-        public void The_seeker_searches_the_server_by_keyword()
+        static void Search(Form form, string words, string minLong, string minLat, string maxLong, string maxLat)
         {
-            System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener("/tmp/i15b_gen/trace.txt"));
-            System.Diagnostics.Trace.AutoFlush = true;
+            var search = Find<Control>(form, "searchLeftSide");
+            if (!search.Visible)
+                Find<Button>(Find<Control>(form, "pageNavigatorTop"), "buttonSearch").PerformClick();
+            Find<TextBox>(search, "textBoxMinLong").Text = minLong;
+            Find<TextBox>(search, "textBoxMinLat").Text = minLat;
+            Find<TextBox>(search, "textBoxMaxLong").Text = maxLong;
+            Find<TextBox>(search, "textBoxMaxLat").Text = maxLat;
+            Find<Button>(search, "buttonControlApplyArea").PerformClick();
+            Find<TextBox>(search, "searchBox").Text = words;
+            Find<Button>(search, "buttonSearch").PerformClick();
+        }
+
+        [Fact]
+        public void The_seeker_searches_by_keyword_and_by_area_and_downloads_the_datasets_checked_to_the_folder_given()
+        {
+            // Mono's WCF client completes a call made on the UI thread through the thread's
+            // synchronization context, which the waiting call blocks: the forms run without one
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             WriteServers(m_Server.Server.DapUrl.TrimEnd('/'));
-            List<string> found = null;
+            string folder = Path.Combine(m_Dir, "downloads");
+            Directory.CreateDirectory(folder);
+            List<string> byKeyword = null, inArea = null, all = null;
             bool error = RunSeeker(
                 form =>
                 {
-                    // the server's entry of the results' data sources (the first is the DAP heading)
                     var sources = Find<ComboBox>(form, "betterComboBoxDataSources");
                     if (sources.Items.Count < 2) return false;
                     sources.SelectedIndex = 1;
+                    ((Ixritra.GX.Controls.FolderEditControl)Find<Control>(form, "folderEditControlDestinationFolder")).Value = folder;
                     return true;
                 },
+                form => { Search(form, "magnetics", "-180", "-90", "180", "90"); return true; },
+                form => (byKeyword = Results(form)).Count > 0,
+                // an area that only the point database reaches
+                form => { Search(form, "", "121.5", "-28", "123", "-27"); return true; },
+                form => (inArea = Results(form)).Count > 0,
+                form => { Search(form, "", "119", "-31", "124", "-26"); return true; },
+                form => (all = Results(form)).Count > 1,
                 form =>
                 {
-                    var search = Find<Control>(form, "searchLeftSide");
-                    Find<TextBox>(search, "searchBox").Text = "magnetics";
-                    var b = Find<Button>(search, "buttonSearch");
-                    File.AppendAllText("/tmp/i15b_gen/diag.txt", "button vis=" + b.Visible + " en=" + b.Enabled + " parentvis=" + b.Parent.Visible + " " + b.Parent.Name + " " + b.Parent.Parent?.Name + "\n");
-                    b.PerformClick();
+                    foreach (ListViewItem item in Find<ListView>(form, "listView").Items)
+                        item.Checked = true;
                     return true;
                 },
-                form =>
-                {
-                    found = Results(form);
-                    var tree = Find<TreeView>(form, "treeView");
-                    File.AppendAllText("/tmp/i15b_gen/diag.txt", "list=" + string.Join(",", found) + " tree=" + string.Join(",", tree.Nodes.Cast<TreeNode>().Select(n => n.Text + "[" + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text)) + "]")) +
-                        " total=" + Find<Label>(form, "labelTotalNumber").Text + " info=" + Find<Label>(form, "labelSearchInfo").Text + " combo=" + string.Join(",", form.Controls.Find("betterComboBoxDataSources", true).Cast<ComboBox>().SelectMany(c => c.Items.Cast<object>()).Select(o => o.ToString())) + "\n");
-                    return found.Count > 0;
-                });
+                form => { Find<Button>(Find<Control>(form, "pageNavigatorTop"), "buttonDownload").PerformClick(); return true; },
+                // the download runs on the form's thread: clicked after this tick, so that the next
+                // ticks see its messages
+                form => { var b = Find<Button>(Find<Control>(form, "downloadProperties"), "buttonDownload"); form.BeginInvoke((Action)b.PerformClick); return true; },
+                form => Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Length >= 2);
             Assert.False(error, Errors());
-            Assert.Equal(new[] { "magnetics" }, found);
+            Assert.Equal(new[] { "magnetics" }, byKeyword);
+            Assert.Equal(new[] { "Soil geochemistry" }, inArea);
+            Assert.Equal(new[] { "magnetics", "Soil geochemistry" }, all.OrderBy(t => t));
+            var files = Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal).ToList();
+            Assert.Equal(2, files.Count);
+            Assert.StartsWith("Soil geochemistry.gdb", files[0]);
+            Assert.StartsWith("magnetics.grd", files[1]);
+            Assert.StartsWith("4 3 120 -30 0.25 0.25", File.ReadAllText(Path.Combine(folder, files[1])));
+            // the metadata beside each dataset is a stream answer, which Mono's WCF client can't read ("Raw")
+            Assert.All(m_Messages, m => Assert.Contains("downloading XML metadata", m));
         }
     }
 }

@@ -67,11 +67,11 @@ namespace Ixritra.PELNELIA.GX.Seeker
             Invalidate();
         }
 
+        /// <summary>Sets the area of interest (the search panel's); raises no event.</summary>
         public void SetAoi(double minX, double minY, double maxX, double maxY)
         {
             AOIExtents = new BoundingBox(maxX, maxY, minX, minY);
             Invalidate();
-            AreaOfInterestChanged?.Invoke(this, new ExtentsChangedArgs(minX, minY, maxX, maxY));
         }
 
         public void ZoomTo(double minX, double minY, double maxX, double maxY)
@@ -172,6 +172,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
                 ToMap(new Point(dragRect.Right, dragRect.Top), out double maxX, out double maxY);
                 dragStart = null;
                 SetAoi(minX, minY, maxX, maxY);
+                AreaOfInterestChanged?.Invoke(this, new ExtentsChangedArgs(minX, minY, maxX, maxY));
                 return;
             }
             dragStart = null;
@@ -180,14 +181,15 @@ namespace Ixritra.PELNELIA.GX.Seeker
     }
 
     /// <summary>
-    /// Written from its callers (SeekerMainForm): the bar of the seeker's pages (Search, Results)
-    /// with the servers' manager button.
+    /// Written from its callers (SeekerMainForm): the bar of the seeker's pages (Search, Results
+    /// and Download), with the servers' manager button.
     /// </summary>
     public class NavigationTopBar : UserControl
     {
         private readonly Button buttonSearch = new Button { Name = "buttonSearch", Text = "Search", Left = 0, Width = 90 };
         private readonly Button buttonResults = new Button { Name = "buttonResults", Text = "Results", Left = 95, Width = 90 };
-        private readonly Button buttonManageServers = new Button { Name = "buttonManageServers", Text = "Manage servers", Left = 190, Width = 120 };
+        private readonly Button buttonDownload = new Button { Name = "buttonDownload", Text = "Download", Left = 190, Width = 90 };
+        private readonly Button buttonManageServers = new Button { Name = "buttonManageServers", Text = "Manage servers", Left = 285, Width = 120 };
         private Navigation currentPage = Navigation.Search;
 
         public NavigationTopBar()
@@ -195,9 +197,11 @@ namespace Ixritra.PELNELIA.GX.Seeker
             Height = 30;
             Controls.Add(buttonSearch);
             Controls.Add(buttonResults);
+            Controls.Add(buttonDownload);
             Controls.Add(buttonManageServers);
             buttonSearch.Click += (s, e) => Navigate(Navigation.Search);
             buttonResults.Click += (s, e) => Navigate(Navigation.Results);
+            buttonDownload.Click += (s, e) => Navigate(Navigation.Download);
             buttonManageServers.Click += (s, e) => ManageServers?.Invoke(this, EventArgs.Empty);
         }
 
@@ -214,6 +218,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
                 currentPage = value;
                 buttonSearch.Enabled = value != Navigation.Search;
                 buttonResults.Enabled = value != Navigation.Results;
+                buttonDownload.Enabled = value != Navigation.Download;
             }
         }
 
