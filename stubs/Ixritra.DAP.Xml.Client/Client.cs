@@ -1,10 +1,12 @@
 // Stands in for the DAP XML client library (Ixritra.DAP.Xml.Client): the client of the XML protocol
 // that DAP servers before 12.2 speak. That protocol is not served here (the data-server stand-in
-// speaks 037's REST contracts, which 045's WCF connection uses), so every request fails as an
-// unreachable server does. Members are those 045's ISAPI connection calls.
+// speaks 037's REST contracts, which 045's WCF connection uses): a request to a server that
+// answers nothing fails as the connection does, to one that answers with the DAP error that the
+// protocol is not served. Members are those 045's ISAPI connection calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Net;
 using System.Xml;
 
 namespace Ixritra.DAP.Xml.Client
@@ -108,9 +110,12 @@ namespace Ixritra.DAP.Xml.Client
     {
         public enum Version { V_1_0 }
 
+        private readonly int timeout;
+
         public Command(string url, Version version, int timeout)
         {
             Url = url;
+            this.timeout = timeout > 0 ? timeout : 100000;
         }
 
         public string Url { get; }
@@ -120,39 +125,50 @@ namespace Ixritra.DAP.Xml.Client
             return new Exception.DapException("The DAP XML protocol (servers before 12.2) is not served.");
         }
 
+        /// <summary>Reaches the server (a connection error propagates), then answers that the protocol is not served.</summary>
+        private System.Exception Fail()
+        {
+            var request = (HttpWebRequest)WebRequest.Create(Url);
+            request.Timeout = timeout;
+            using (request.GetResponseNoThrow())
+            {
+            }
+            return NotServed();
+        }
+
         public void ChangeLogin(string token) { }
 
         public void GetCatalog(string path, int depth, int startIndex, int maxResults, string keyword, string structureQuery, BoundingBox bbox, out List<DataSet> results)
-            => throw NotServed();
+            => throw Fail();
 
         public void GetDataSetCount(string path, int depth, int startIndex, int maxResults, string keyword, string structureQuery, BoundingBox bbox, out int count)
-            => throw NotServed();
+            => throw Fail();
 
         public XmlDocument GetImageEx(Format format, BoundingBox bbox, Resolution resolution, bool basemap, bool legend, ArrayList datasets)
-            => throw NotServed();
+            => throw Fail();
 
         public XmlDocument GetImage(Format format, BoundingBox bbox, Resolution resolution, bool basemap, bool legend, ArrayList datasets)
-            => throw NotServed();
+            => throw Fail();
 
-        public XmlDocument GetConfiguration() => throw NotServed();
+        public XmlDocument GetConfiguration() => throw Fail();
 
-        public XmlDocument GetCatalogHierarchy(string keyword, string structureQuery, BoundingBox bbox) => throw NotServed();
+        public XmlDocument GetCatalogHierarchy(string keyword, string structureQuery, BoundingBox bbox) => throw Fail();
 
-        public void GetDataSetFileName(DataSet dataset, out string fileName) => throw NotServed();
+        public void GetDataSetFileName(DataSet dataset, out string fileName) => throw Fail();
 
-        public void GetStructuredQueryFields(out IDictionary<string, string> fields, object filter) => throw NotServed();
+        public void GetStructuredQueryFields(out IDictionary<string, string> fields, object filter) => throw Fail();
 
-        public void GetStructuredQueryFieldOperators(string field, out List<string> operators) => throw NotServed();
+        public void GetStructuredQueryFieldOperators(string field, out List<string> operators) => throw Fail();
 
-        public void GetStructuredQueryFieldValues(string field, out List<string> values) => throw NotServed();
+        public void GetStructuredQueryFieldValues(string field, out List<string> values) => throw Fail();
 
-        public XmlReader GetDisclaimerEx(DataSet dataset, object arguments) => throw NotServed();
+        public XmlReader GetDisclaimerEx(DataSet dataset, object arguments) => throw Fail();
 
-        public XmlDocument GetXMLMetaData(string datasetIdentifier) => throw NotServed();
+        public XmlDocument GetXMLMetaData(string datasetIdentifier) => throw Fail();
 
-        public XmlDocument GetStylesheet(string name) => throw NotServed();
+        public XmlDocument GetStylesheet(string name) => throw Fail();
 
-        public void ListStylesheets(out SortedList<string, string> stylesheets) => throw NotServed();
+        public void ListStylesheets(out SortedList<string, string> stylesheets) => throw Fail();
     }
 }
 
@@ -162,5 +178,24 @@ namespace Ixritra.DAP.Xml.Client.Exception
     public class DapException : System.Exception
     {
         public DapException(string message) : base(message) { }
+    }
+}
+
+namespace Ixritra.DAP.Xml.Client
+{
+    internal static class WebRequestExtensions
+    {
+        /// <summary>The response, an error status's too; a connection failure throws.</summary>
+        public static WebResponse GetResponseNoThrow(this HttpWebRequest request)
+        {
+            try
+            {
+                return request.GetResponse();
+            }
+            catch (WebException e) when (e.Response != null)
+            {
+                return e.Response;
+            }
+        }
     }
 }

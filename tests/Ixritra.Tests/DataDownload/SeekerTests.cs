@@ -40,13 +40,23 @@ namespace Ixritra.Tests.DataDownload
             try { Directory.Delete(m_Dir, true); } catch (IOException) { }
         }
 
-        void WriteServers(string dapUrl)
+        void WriteServers(string dapUrl, string deadUrl)
         {
             string settings = Path.Combine(m_Dir, "config", "Ixritra Inc", "Seeker", "settings");
             Directory.CreateDirectory(settings);
             File.WriteAllText(Path.Combine(settings, "servers.xml"),
-                "<ixritra_xml><dapServers><server url=\"" + dapUrl + "\" enabled=\"True\" default=\"True\" selected=\"True\" view=\"list\"/></dapServers>" +
-                "<desktop/><imageServers/></ixritra_xml>");
+                "<ixritra_xml><dapServers><server url=\"" + dapUrl + "\" enabled=\"True\" default=\"True\" selected=\"True\" view=\"list\"/>" +
+                "<server url=\"" + deadUrl + "\" enabled=\"True\"/></dapServers><desktop/><imageServers/></ixritra_xml>");
+        }
+
+        /// <summary>An address on loopback that nothing listens on.</summary>
+        static string DeadUrl()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return "http://127.0.0.1:" + port + "/dap";
         }
 
         unsafe bool RunGx(string entry)
@@ -128,10 +138,12 @@ namespace Ixritra.Tests.DataDownload
         [Fact]
         public void The_seeker_searches_by_keyword_and_by_area_and_downloads_the_datasets_checked_to_the_folder_given()
         {
+            // the server list holds the stand-in and an address that answers nothing
             // Mono's WCF client completes a call made on the UI thread through the thread's
             // synchronization context, which the waiting call blocks: the forms run without one
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            WriteServers(m_Server.Server.DapUrl.TrimEnd('/'));
+            string dead = DeadUrl();
+            WriteServers(m_Server.Server.DapUrl.TrimEnd('/'), dead);
             string folder = Path.Combine(m_Dir, "downloads");
             Directory.CreateDirectory(folder);
             List<string> byKeyword = null, inArea = null, all = null;
@@ -171,8 +183,10 @@ namespace Ixritra.Tests.DataDownload
             Assert.StartsWith("Soil geochemistry.gdb", files[0]);
             Assert.StartsWith("magnetics.grd", files[1]);
             Assert.StartsWith("4 3 120 -30 0.25 0.25", File.ReadAllText(Path.Combine(folder, files[1])));
+            // the address that answers nothing: the seeker's own message
+            Assert.Single(m_Messages, m => m.StartsWith("Error connecting to server: Couldn't connect to server " + dead + ":"));
             // the metadata beside each dataset is a stream answer, which Mono's WCF client can't read ("Raw")
-            Assert.All(m_Messages, m => Assert.Contains("downloading XML metadata", m));
+            Assert.All(m_Messages.Where(m => !m.Contains(dead)), m => Assert.Contains("downloading XML metadata", m));
         }
     }
 }
