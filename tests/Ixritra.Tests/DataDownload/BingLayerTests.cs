@@ -10,6 +10,7 @@ namespace Ixritra.Tests.DataDownload
     /// 045's AddBingLayerToMap as the desktop host runs it, in batch mode: the map it adds the layer
     /// to must be loaded first (the GX stand-in's map list is empty), and it stops with its message.
     /// </summary>
+    [Collection("DataDownload GX session")]
     public class BingLayerTests : IDisposable
     {
         readonly Ixritra.Desktop.GXNet.CGX_NET m_Session = new Ixritra.Desktop.GXNet.CGX_NET("BingTests", "1.0", 0, 0, 0);

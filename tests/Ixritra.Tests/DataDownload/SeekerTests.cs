@@ -16,6 +16,7 @@ namespace Ixritra.Tests.DataDownload
     /// names. The GX session and open forms are one per process: run this area in a test process of
     /// its own.
     /// </summary>
+    [Collection("DataDownload GX session")]
     public class SeekerTests : IClassFixture<DataServerFixture>, IDisposable
     {
         readonly DataServerFixture m_Server;
