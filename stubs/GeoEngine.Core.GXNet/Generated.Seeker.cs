@@ -17,3 +17,20 @@ namespace GeoEngine.Core.GXNet
         }
     }
 }
+
+namespace GeoEngine.Core.GXNet
+{
+    /// <summary>
+    /// The standard project paths that geogxnet's Extensions (LoadUnload) asks CSYS.IGetPath for:
+    /// the core and user customisation folders (menus, tool bars, settings), after 007's
+    /// GEO_DIRECTORY codes; each is a folder of its own on the stand-in.
+    /// </summary>
+    public enum EStdProj
+    {
+        PATH_CUSTOMISATIONSOMN = 24,
+        PATH_CUSTOMISATIONSBAR = 25,
+        PATH_CUSTOMISATIONSETC = 26,
+        PATH_USERCUSTOMISATIONSOMN = 27,
+        PATH_USERCUSTOMISATIONSBAR = 28,
+    }
+}
