@@ -1,10 +1,11 @@
+using ConnectionType = Ixritra.PELNELIA.GX.Connection.CatalogType;
 using System;
 using System.IO;
 using Ixritra;
 using Ixritra.Desktop.GXNet;
 using Ixritra.PELNELIA.GX.Connection;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options;
-using Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options;
+using static Ixritra.PELNELIA.GX.Seeker.Extract.Options.Client;
 using Ixritra.GX.Controls.Helpers;
 using GeoEngine.Core.GXNet;
 using Grid = Ixritra.PELNELIA.GX.Seeker.Extract.Options.Grid;

@@ -16,8 +16,12 @@ using System.Diagnostics.CodeAnalysis;
 using Ixritra.PELNELIA.GX.Connection;
 using Ixritra.Services.Config;
 
+using BoundingBox = Ixritra.PELNELIA.GX.Classes.BoundingBox;
+using Dataset = Ixritra.PELNELIA.GX.Seeker.FindData.Dataset.Dataset;
 namespace Ixritra.PELNELIA.GX.Connection
 {
+    using SearchParameters = Ixritra.DappleSearch.API.DataContracts.SearchParameters;
+    using SearchResults = Ixritra.DappleSearch.API.DataContracts.SearchResults;
     /// <summary>
     /// Searches the public dataset catalogue and fetches thumbnails through a WCF Web HTTP client.
     /// </summary>
@@ -25,18 +29,28 @@ namespace Ixritra.PELNELIA.GX.Connection
     {
         private IDappleSearchService dappleSearchInstance;
 
+        /// <summary>
+        /// The address given (the web server's setting, servers.xml) when it is an http address;
+        /// else the stack's.
+        /// </summary>
+        private readonly string givenUrl;
+
         public string Url
         {
             get
             {
+                if (Uri.TryCreate(givenUrl, UriKind.Absolute, out Uri given) && given.Scheme.StartsWith("http"))
+                {
+                    return givenUrl;
+                }
                 // Settings are reloaded on every read. The test and local stacks return the same
                 // address.
                 Settings.Load();
-                if (Settings.Instance.ServiceStackChoice == ServiceStackChoice.TestStack)
+                if (Settings.Instance.ServiceStackChoice == ServiceStackChoice.Staging)
                 {
                     return "http://dap-test.example/dapplesearch/";
                 }
-                if (Settings.Instance.ServiceStackChoice == ServiceStackChoice.LocalStack)
+                if (Settings.Instance.ServiceStackChoice == ServiceStackChoice.Development)
                 {
                     return "http://dap-test.example/dapplesearch/";
                 }
@@ -69,6 +83,11 @@ namespace Ixritra.PELNELIA.GX.Connection
 
         public DappleConnection()
         {
+        }
+
+        public DappleConnection(string url)
+        {
+            givenUrl = url;
         }
 
         #endregion

@@ -7,11 +7,9 @@ using System.Xml;
 using Ixritra.DAP;
 using Ixritra.DAP.API;
 using Ixritra.DAP.API.DataContracts;
-using Ixritra.DAP.Exceptions;
 using Ixritra.PELNELIA.GX.Classes;
 using Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
 using Ixritra.Engine.Core.SWIG;
-using GeoEngine.Core.SWIG;
 
 using BoundingBox = Ixritra.PELNELIA.GX.Classes.BoundingBox;
 using DAPImageFormat = Ixritra.PELNELIA.GX.Classes.DAPImageFormat;
@@ -246,13 +244,13 @@ namespace Ixritra.PELNELIA.GX.Connection
 
             return
                 new Ixritra.PELNELIA.GX.Seeker.FindData.Dataset.DapDataset(bbox: new Classes.BoundingBox(dataset.Extents),
-                                                                       servername: url,
+                                                                       url: url,
                                                                        title: dataset.Title,
-                                                                       serverid: dataset.Id,
+                                                                       serverId: dataset.Id,
                                                                        type: dsType,
-                                                                       styleSheet: dataset.Stylesheet,
+                                                                       stylesheet: dataset.Stylesheet,
                                                                        hierarchy: dataset.Hierarchy,
-                                                                       downloadable: dataset.HasOriginal);
+                                                                       original: dataset.HasOriginal);
         }
 
         /// <summary>

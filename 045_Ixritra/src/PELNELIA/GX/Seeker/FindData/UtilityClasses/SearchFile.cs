@@ -13,8 +13,8 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
   /// file in a previous session.  It is up to the client of this class to use
   /// this mechanism carefully.
   /// </summary>
-  [Ixritra.GXNet.Translation(Base = "core", Context = "GX/Seeker")]
-  public class SearchFile : Ixritra.GX.Controls.Helpers.TranslateClass
+  [Ixritra.GX.Controls.Helpers.Translation("core", "GX/Seeker")]
+  public partial class SearchFile : Ixritra.GX.Controls.Helpers.TranslateClass
   {
     /// <summary>
     /// Both paths are computed on first use and cached for the whole process, shared by all
@@ -331,7 +331,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         if (string.IsNullOrEmpty(settingfileName))
         {
           // Only the path is built; neither the settings folder nor the file is created here.
-          settingfileName = Path.Combine(Ixritra.PELNELIA.GX.Connection.Configuration.UserSettingsDirectory, @"settings\lastsearchcriteria.mdqy");
+          settingfileName = Path.Combine(Configuration.UserSettingsDirectory, "settings", "lastsearchcriteria.mdqy");
         }
 
         return settingfileName;
@@ -343,7 +343,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
   /// Wraps a FileInfo with a display name, the file name without its extension, which ToString
   /// returns.
   /// </summary>
-  [Ixritra.GXNet.Translation(Base = "core", Context = "GX/Seeker")]
+  [Ixritra.GX.Controls.Helpers.Translation("core", "GX/Seeker")]
   public class SearchFileInfo : Ixritra.GX.Controls.Helpers.TranslateClass
   {
     public FileInfo FileInfo { get; private set; }

@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GeoEngine.Core.GXNet;
+using Ixritra.Bridging;
+using Ixritra.Tests.DataSearch;
+using Xunit;
+
+namespace Ixritra.Tests.DataDownload
+{
+    /// <summary>
+    /// 045's seeker as the desktop host runs it (a GX session, GXNetBridge.RunGx) against the
+    /// data-server stand-in, which the seeker's server list (servers.xml in its settings folder)
+    /// names. The GX session and open forms are one per process: run this area in a test process of
+    /// its own.
+    /// </summary>
+    [Collection("DataDownload GX session")]
+    public class SeekerTests : IClassFixture<DataServerFixture>, IDisposable
+    {
+        readonly DataServerFixture m_Server;
+        readonly string m_Dir = Path.Combine(Path.GetTempPath(), "seeker-" + Guid.NewGuid().ToString("N"));
+        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
+        readonly GXNetBridge m_Bridge = new GXNetBridge();
+        readonly List<string> m_Messages = new List<string>();
+
+        public SeekerTests(DataServerFixture server)
+        {
+            m_Server = server;
+            Directory.CreateDirectory(m_Dir);
+            // the seeker's settings folder is under the user's application data
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_Dir, "config"));
+            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("SeekerTests", "1.0", 0, 0, 0);
+            CSYS.iClearErrAP();
+        }
+
+        public void Dispose()
+        {
+            m_Session.Dispose();
+            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+        }
+
+        void WriteServers(string dapUrl, string deadUrl)
+        {
+            string settings = Path.Combine(m_Dir, "config", "Ixritra Inc", "Seeker", "settings");
+            Directory.CreateDirectory(settings);
+            File.WriteAllText(Path.Combine(settings, "servers.xml"),
+                "<ixritra_xml><dapServers><server url=\"" + dapUrl + "\" enabled=\"True\" default=\"True\" selected=\"True\" view=\"list\"/>" +
+                "<server url=\"" + deadUrl + "\" enabled=\"True\"/></dapServers><desktop/><imageServers/></ixritra_xml>");
+        }
+
+        /// <summary>An address on loopback that nothing listens on.</summary>
+        static string DeadUrl()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return "http://127.0.0.1:" + port + "/dap";
+        }
+
+        unsafe bool RunGx(string entry)
+        {
+            CSYS.SetInteractive(1);
+            bool bError = false;
+            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ixritra.PELNELIA.GX.dll") + "(" + entry + ";Run)", &bError);
+            return bError;
+        }
+
+        static string Errors()
+        {
+            var list = new List<string>();
+            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
+            {
+                string s = "";
+                CSYS.IGetErrorMessageAP(i, ref s);
+                list.Add(s);
+            }
+            return string.Join("; ", list);
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return parent.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        /// <summary>Runs the seeker; each tick of a timer gives the open form to the next step until none is left.</summary>
+        bool RunSeeker(params Func<Form, bool>[] steps)
+        {
+            int step = 0, ticks = 0;
+            var timer = new Timer { Interval = 250 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var other in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name != "SeekerMainForm").ToList())
+                {
+                    // a message box's text is a field of its form
+                    var text = other.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(other)).FirstOrDefault(t => !string.IsNullOrEmpty(t));
+                    m_Messages.Add(other.Text + ": " + text);
+                    other.Close();
+                }
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "SeekerMainForm" && f.Visible);
+                if (form == null) return;
+                if (++ticks > 240 || step >= steps.Length) { form.Close(); return; }
+                if (steps[step](form)) step++;
+            };
+            timer.Start();
+            try
+            {
+                return RunGx("Ixritra.PELNELIA.GX.Seeker.SeekerMainForm");
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        static List<string> Results(Form form)
+        {
+            var list = Find<ListView>(form, "listView");
+            return list.Items.Cast<ListViewItem>().Where(i => i.Tag != null).Select(i => i.Text).ToList();
+        }
+
+        static void Search(Form form, string words, string minLong, string minLat, string maxLong, string maxLat)
+        {
+            var search = Find<Control>(form, "searchLeftSide");
+            if (!search.Visible)
+                Find<Button>(Find<Control>(form, "pageNavigatorTop"), "buttonSearch").PerformClick();
+            Find<TextBox>(search, "textBoxMinLong").Text = minLong;
+            Find<TextBox>(search, "textBoxMinLat").Text = minLat;
+            Find<TextBox>(search, "textBoxMaxLong").Text = maxLong;
+            Find<TextBox>(search, "textBoxMaxLat").Text = maxLat;
+            Find<Button>(search, "buttonControlApplyArea").PerformClick();
+            Find<TextBox>(search, "searchBox").Text = words;
+            Find<Button>(search, "buttonSearch").PerformClick();
+        }
+
+        [Fact]
+        public void The_seeker_searches_by_keyword_and_by_area_and_downloads_the_datasets_checked_to_the_folder_given()
+        {
+            // the server list holds the stand-in and an address that answers nothing
+            // Mono's WCF client completes a call made on the UI thread through the thread's
+            // synchronization context, which the waiting call blocks: the forms run without one
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            string dead = DeadUrl();
+            WriteServers(m_Server.Server.DapUrl.TrimEnd('/'), dead);
+            string folder = Path.Combine(m_Dir, "downloads");
+            Directory.CreateDirectory(folder);
+            List<string> byKeyword = null, inArea = null, all = null;
+            bool error = RunSeeker(
+                form =>
+                {
+                    var sources = Find<ComboBox>(form, "betterComboBoxDataSources");
+                    if (sources.Items.Count < 2) return false;
+                    sources.SelectedIndex = 1;
+                    ((Ixritra.GX.Controls.FolderEditControl)Find<Control>(form, "folderEditControlDestinationFolder")).Value = folder;
+                    return true;
+                },
+                form => { Search(form, "magnetics", "-180", "-90", "180", "90"); return true; },
+                form => (byKeyword = Results(form)).Count > 0,
+                // an area that only the point database reaches
+                form => { Search(form, "", "121.5", "-28", "123", "-27"); return true; },
+                form => (inArea = Results(form)).Count > 0,
+                form => { Search(form, "", "119", "-31", "124", "-26"); return true; },
+                form => (all = Results(form)).Count > 1,
+                form =>
+                {
+                    foreach (ListViewItem item in Find<ListView>(form, "listView").Items)
+                        item.Checked = true;
+                    return true;
+                },
+                form => { Find<Button>(Find<Control>(form, "pageNavigatorTop"), "buttonDownload").PerformClick(); return true; },
+                // the download runs on the form's thread: clicked after this tick, so that the next
+                // ticks see its messages
+                form => { var b = Find<Button>(Find<Control>(form, "downloadProperties"), "buttonDownload"); form.BeginInvoke((Action)b.PerformClick); return true; },
+                form => Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Length >= 2);
+            Assert.False(error, Errors());
+            Assert.Equal(new[] { "magnetics" }, byKeyword);
+            Assert.Equal(new[] { "Soil geochemistry" }, inArea);
+            Assert.Equal(new[] { "magnetics", "Soil geochemistry" }, all.OrderBy(t => t));
+            var files = Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal).ToList();
+            Assert.Equal(2, files.Count);
+            Assert.StartsWith("Soil geochemistry.gdb", files[0]);
+            Assert.StartsWith("magnetics.grd", files[1]);
+            Assert.StartsWith("4 3 120 -30 0.25 0.25", File.ReadAllText(Path.Combine(folder, files[1])));
+            // the address that answers nothing: the seeker's own message
+            Assert.Single(m_Messages, m => m.StartsWith("Error connecting to server: Couldn't connect to server " + dead + ":"));
+            // the metadata beside each dataset is a stream answer, which Mono's WCF client can't read ("Raw")
+            Assert.All(m_Messages.Where(m => !m.Contains(dead)), m => Assert.Contains("downloading XML metadata", m));
+        }
+    }
+}
