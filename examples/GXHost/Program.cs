@@ -6,7 +6,8 @@
 //   mono GXHost.exe [-i|-b] [GROUP.PARAM=value ...] "path.dll(Namespace.Class;Method[;param])" [arg ...]
 //   mono GXHost.exe [-i|-b] [GROUP.PARAM=value ...] "tool.cs(Namespace.Class;Method;)"
 //   mono GXHost.exe -list path.dll
-// -db FILE loads a database (the stand-in's plain form) as the host's current database.
+// -db FILE loads a database (the stand-in's plain form) as the host's current database; -map FILE
+// loads a map as the host's current map.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,7 +20,7 @@ namespace GXHost
     {
         static int Usage()
         {
-            Console.Error.WriteLine("usage: GXHost [-i|-b] [-db FILE] [GROUP.PARAM=value ...] \"path.dll(Namespace.Class;Method[;param])\" [arg ...]");
+            Console.Error.WriteLine("usage: GXHost [-i|-b] [-db FILE] [-map FILE] [GROUP.PARAM=value ...] \"path.dll(Namespace.Class;Method[;param])\" [arg ...]");
             Console.Error.WriteLine("       GXHost -list path.dll");
             return 64;
         }
@@ -57,6 +58,7 @@ namespace GXHost
             var settings = new List<KeyValuePair<string, string>>();
             var extra = new List<object>();
             var databases = new List<string>();
+            var maps = new List<string>();
             for (int i = 0; i < args.Length; i++)
             {
                 string a = args[i];
@@ -64,6 +66,7 @@ namespace GXHost
                 else if (a == "-b") interactive = 0;
                 else if (a == "-list" && i + 1 < args.Length) list = args[++i];
                 else if (a == "-db" && i + 1 < args.Length) databases.Add(Path.GetFullPath(args[++i]));
+                else if (a == "-map" && i + 1 < args.Length) maps.Add(Path.GetFullPath(args[++i]));
                 // GROUP.PARAM=value is a parameter, whatever its value holds (a "(" too)
                 else if (entry == null && a.Contains("=") && a.IndexOf('.') > 0 && a.IndexOf('.') < a.IndexOf('=') && !a.Substring(0, a.IndexOf('=')).Contains("("))
                     settings.Add(new KeyValuePair<string, string>(a.Substring(0, a.IndexOf('=')), a.Substring(a.IndexOf('=') + 1)));
@@ -94,6 +97,7 @@ namespace GXHost
 
                     CSYS.SetInteractive(interactive);
                     foreach (var db in databases) Ixritra.Desktop.GXNet.CEDB.Load(db);
+                    foreach (var map in maps) Ixritra.Desktop.GXNet.CEMAP.Load(map);
                     foreach (var s in settings)
                     {
                         int dot = s.Key.IndexOf('.');

@@ -210,7 +210,6 @@ namespace Ixritra.Desktop.GXNet
 
     public partial class CEMAP : CHANDLE
     {
-        internal CEMAP() : base() { }
         public void ActivateGroup(string p0) {  }
         public int ActivateView(string p0) { return 0; }
         public void DropMapClipData(int p0) {  }
@@ -218,7 +217,6 @@ namespace Ixritra.Desktop.GXNet
         public int GetMapLayoutProps(ref int p0, ref double p1, ref int p2, ref int p3, ref int p4, ref int p5, ref int p6, ref int p7) { return 0; }
         public int IGet3DViewName(ref string p0) { p0 = ""; return 0; }
         public int IGetCurrentView(ref string p0) { p0 = ""; return 0; }
-        public int IGetName(ref string p0) { p0 = ""; return 0; }
         public CMAP Lock() { return new CMAP(); }
         public int MakeCurrent() { return 0; }
         public void Redraw() {  }
@@ -241,13 +239,6 @@ namespace Ixritra.Desktop.GXNet
         public int iIsLocked() { return 0; }
         public int iRealizeGroupSnapshot(CLST p0) { return 0; }
         public int iSetCurrentView(string p0) { return 0; }
-        public static CEMAP Current() { return new CEMAP(); }
-        public static CEMAP CurrentIfExists() { return new CEMAP(); }
-        public static CEMAP Load(string p0) { return new CEMAP(); }
-        public static CEMAP LoadNoActivate(string p0) { return new CEMAP(); }
-        public static int UnLoad(string p0) { return 0; }
-        public static int iHaveCurrent() { return 0; }
-        public static int iLoaded(string p0) { return 0; }
     }
 
     public partial class CEMAPTEMPLATE : CHANDLE

@@ -8,7 +8,8 @@ namespace Ixritra.Tests.DataDownload
 {
     /// <summary>
     /// 045's AddBingLayerToMap as the desktop host runs it, in batch mode: the map it adds the layer
-    /// to must be loaded first (the GX stand-in's map list is empty), and it stops with its message.
+    /// to must be loaded first; with one loaded it reaches the map and checks its data view's
+    /// coordinate system (the stand-in's view has none).
     /// </summary>
     [Collection("DataDownload GX session")]
     public class BingLayerTests : IDisposable
@@ -21,7 +22,21 @@ namespace Ixritra.Tests.DataDownload
         }
 
         [Fact]
-        public unsafe void Without_a_map_the_Bing_layer_stops_before_its_map_call()
+        public unsafe void The_Bing_layer_needs_a_loaded_map_with_a_coordinate_system()
+        {
+            Assert.Contains("must have a map loaded to use this method.", Run());
+            Ixritra.Desktop.GXNet.CEMAP.Load(Path.Combine(Path.GetTempPath(), "bing.map"));
+            try
+            {
+                Assert.Contains("must have a valid coordinate system defined", Run());
+            }
+            finally
+            {
+                Ixritra.Desktop.GXNet.CEMAP.UnLoad(Path.Combine(Path.GetTempPath(), "bing.map"));
+            }
+        }
+
+        unsafe string Run()
         {
             CSYS.iClearErrAP();
             CSYS.SetInteractive(0);
@@ -31,7 +46,7 @@ namespace Ixritra.Tests.DataDownload
             Assert.True(bError);
             string message = "";
             CSYS.IGetErrorMessageAP(0, ref message);
-            Assert.Contains("must have a map loaded to use this method.", message);
+            return message;
         }
     }
 }
