@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using GeoEngine.Core.GXNet;
-using Ixritra.Bridging;
 using Xunit;
 
 namespace Ixritra.Tests.DataDownload
@@ -12,17 +11,14 @@ namespace Ixritra.Tests.DataDownload
     /// coordinate system (the stand-in's view has none).
     /// </summary>
     [Collection("DataDownload GX session")]
-    public class BingLayerTests : IDisposable
+    public class BingLayerTests : Ixritra.Tests.Shared.GxSessionTest
     {
-        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session = new Ixritra.Desktop.GXNet.CGX_NET("BingTests", "1.0", 0, 0, 0);
-
-        public void Dispose()
+        public BingLayerTests() : base("BingTests")
         {
-            m_Session.Dispose();
         }
 
         [Fact]
-        public unsafe void The_Bing_layer_needs_a_loaded_map_with_a_coordinate_system()
+        public void The_Bing_layer_needs_a_loaded_map_with_a_coordinate_system()
         {
             Assert.Contains("must have a map loaded to use this method.", Run());
             Ixritra.Desktop.GXNet.CEMAP.Load(Path.Combine(Path.GetTempPath(), "bing.map"));
@@ -36,17 +32,12 @@ namespace Ixritra.Tests.DataDownload
             }
         }
 
-        unsafe string Run()
+        string Run()
         {
             CSYS.iClearErrAP();
             CSYS.SetInteractive(0);
-            bool bError = false;
-            new GXNetBridge().RunGx(m_Session.GeoGXHandle.ToPointer(),
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ixritra.PELNELIA.GX.dll") + "(Ixritra.PELNELIA.GX.AddBingLayerToMap;Run)", &bError);
-            Assert.True(bError);
-            string message = "";
-            CSYS.IGetErrorMessageAP(0, ref message);
-            return message;
+            Assert.True(RunCommand(Tool("Ixritra.PELNELIA.GX.dll") + "(Ixritra.PELNELIA.GX.AddBingLayerToMap;Run)"));
+            return ErrorList()[0];
         }
     }
 }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using GeoEngine.Core.GXNet;
-using Ixritra.Bridging;
 using Ixritra.Tests.DataSearch;
 using Xunit;
 
@@ -17,28 +16,16 @@ namespace Ixritra.Tests.DataDownload
     /// its own.
     /// </summary>
     [Collection("DataDownload GX session")]
-    public class SeekerTests : IClassFixture<DataServerFixture>, IDisposable
+    public class SeekerTests : Ixritra.Tests.Shared.GxSessionTest, IClassFixture<DataServerFixture>
     {
         readonly DataServerFixture m_Server;
-        readonly string m_Dir = Path.Combine(Path.GetTempPath(), "seeker-" + Guid.NewGuid().ToString("N"));
-        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
-        readonly GXNetBridge m_Bridge = new GXNetBridge();
         readonly List<string> m_Messages = new List<string>();
 
-        public SeekerTests(DataServerFixture server)
+        public SeekerTests(DataServerFixture server) : base("SeekerTests")
         {
             m_Server = server;
-            Directory.CreateDirectory(m_Dir);
             // the seeker's settings folder is under the user's application data
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_Dir, "config"));
-            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("SeekerTests", "1.0", 0, 0, 0);
-            CSYS.iClearErrAP();
-        }
-
-        public void Dispose()
-        {
-            m_Session.Dispose();
-            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
         }
 
         void WriteServers(string dapUrl, string deadUrl)
@@ -60,24 +47,10 @@ namespace Ixritra.Tests.DataDownload
             return "http://127.0.0.1:" + port + "/dap";
         }
 
-        unsafe bool RunGx(string entry)
+        bool RunGx(string entry)
         {
             CSYS.SetInteractive(1);
-            bool bError = false;
-            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ixritra.PELNELIA.GX.dll") + "(" + entry + ";Run)", &bError);
-            return bError;
-        }
-
-        static string Errors()
-        {
-            var list = new List<string>();
-            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
-            {
-                string s = "";
-                CSYS.IGetErrorMessageAP(i, ref s);
-                list.Add(s);
-            }
-            return string.Join("; ", list);
+            return RunCommand(Tool("Ixritra.PELNELIA.GX.dll") + "(" + entry + ";Run)");
         }
 
         static T Find<T>(Control parent, string name) where T : Control

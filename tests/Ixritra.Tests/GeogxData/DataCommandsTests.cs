@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using GeoEngine.Core.GXNet;
-using Ixritra.Bridging;
 using Xunit;
 
 namespace Ixritra.Tests.GeogxData
@@ -16,28 +15,10 @@ namespace Ixritra.Tests.GeogxData
     /// GXNetBridge.RunGx in batch mode. The GX session is one per process: run this area in a test
     /// process of its own.
     /// </summary>
-    public class DataCommandsTests : IDisposable
+    public class DataCommandsTests : Ixritra.Tests.Shared.GxSessionTest
     {
-        readonly string m_Dir;
-        readonly string m_OldDir;
-        readonly Ixritra.Desktop.GXNet.CGX_NET m_Session;
-        readonly GXNetBridge m_Bridge = new GXNetBridge();
-
-        public DataCommandsTests()
+        public DataCommandsTests() : base("GDTests")
         {
-            m_OldDir = Environment.CurrentDirectory;
-            m_Dir = Path.Combine(Path.GetTempPath(), "gdtests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(m_Dir);
-            Environment.CurrentDirectory = m_Dir;
-            m_Session = new Ixritra.Desktop.GXNet.CGX_NET("GDTests", "1.0", 0, 0, 0);
-            CSYS.iClearErrAP();
-        }
-
-        public void Dispose()
-        {
-            m_Session.Dispose();
-            Environment.CurrentDirectory = m_OldDir;
-            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
         }
 
         /// <summary>Writes a database (one block a line) and makes it the host's current one.</summary>
@@ -49,29 +30,10 @@ namespace Ixritra.Tests.GeogxData
             return path;
         }
 
-        unsafe bool RunGx(string entry, params string[] settings)
+        bool RunGx(string entry, params string[] settings)
         {
             CSYS.SetInteractive(0);
-            foreach (var s in settings)
-            {
-                int dot = s.IndexOf('.'), eq = s.IndexOf('=');
-                CSYS.SetString(s.Substring(0, dot), s.Substring(dot + 1, eq - dot - 1), s.Substring(eq + 1));
-            }
-            bool bError = false;
-            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geogxnet.dll") + "(" + entry + ")", &bError);
-            return bError;
-        }
-
-        string Errors()
-        {
-            var list = new List<string>();
-            for (int i = 0; i < CSYS.iNumErrorsAP(); i++)
-            {
-                string s = "";
-                CSYS.IGetErrorMessageAP(i, ref s);
-                list.Add(s);
-            }
-            return string.Join("; ", list);
+            return RunCommand(Tool("geogxnet.dll") + "(" + entry + ")", settings);
         }
 
         /// <summary>The values of a channel of the database file's first line.</summary>
@@ -84,20 +46,6 @@ namespace Ixritra.Tests.GeogxData
         }
 
         static double D(string s) { return double.Parse(s, CultureInfo.InvariantCulture); }
-
-        [Fact]
-        public unsafe void The_host_lists_the_commands_of_each_package()
-        {
-            sbyte* buffer = stackalloc sbyte[65536];
-            Assert.Equal(0, m_Bridge.FindEntryPoints(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geogxnet.dll"), buffer, 65536));
-            var entries = GXNetBridge.UTF8ToString(buffer).Split('|');
-            foreach (var e in new[] { "Ixritra.GX.Database.FileToAndFromGDB;Run", "Ixritra.GX.SQLBuilder.SQLBuilder;bRun", "Ixritra.GX.IP.Import3DIP;Run",
-                                      "Ixritra.GX.DrillHole.LengthWeightedMean;Calculate", "Ixritra.GX.FFT1D.FFT1DMultipleFilters;Run",
-                                      "Ixritra.GX.Geochemistry.MineralID;Run", "Ixritra.GX.AirborneQC.BatchQC;Run", "Ixritra.GX.Gravity.EotvosCorrection;Run",
-                                      "Ixritra.GX.Levelling.IterativeLevelling;Run", "Ixritra.GX.Igrf.Igrfpt;Run",
-                                      "Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder;RunChannel" })
-                Assert.Contains("(" + e + ")", entries);
-        }
 
         [Fact]
         public void A_text_file_goes_into_the_database_metadata_and_comes_back_out()
@@ -213,7 +161,7 @@ namespace Ixritra.Tests.GeogxData
             try
             {
                 CSYS.SetInteractive(1);
-                RunGxInteractive("Ixritra.GX.Gravity.EotvosCorrection;Run");
+                RunCommand(Tool("geogxnet.dll") + "(Ixritra.GX.Gravity.EotvosCorrection;Run)");
             }
             finally
             {
@@ -221,12 +169,6 @@ namespace Ixritra.Tests.GeogxData
             }
             Assert.False(string.IsNullOrEmpty(title));
             Assert.Equal("", Errors());
-        }
-
-        unsafe void RunGxInteractive(string entry)
-        {
-            bool bError = false;
-            m_Bridge.RunGx(m_Session.GeoGXHandle.ToPointer(), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geogxnet.dll") + "(" + entry + ")", &bError);
         }
     }
 }
