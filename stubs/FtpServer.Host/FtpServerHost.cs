@@ -1,7 +1,7 @@
 // Runs the FTP server package FubarDev.FtpServer (NuGet) on 127.0.0.1 over a folder, with one
 // user name and password and explicit TLS (050's FTP client asks for AUTH TLS): the FTP server
 // that the editor's FTP folders point at. Its certificate is a self-signed one for
-// 127.0.0.1 (loopback.pfx beside it, made for this stand-in); a client trusts it by its thumbprint.
+// 127.0.0.1, made at start-up (BouncyCastle); a client trusts it by its thumbprint.
 using System;
 using System.Security.Claims;
 using System.Security.Cryptography.X509Certificates;
@@ -11,6 +11,13 @@ using FubarDev.FtpServer;
 using FubarDev.FtpServer.AccountManagement;
 using FubarDev.FtpServer.Authentication;
 using FubarDev.FtpServer.FileSystem.DotNet;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Pkcs;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.X509;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace FtpServer.Host
@@ -35,7 +42,7 @@ namespace FtpServer.Host
                 iPort = ((System.Net.IPEndPoint)oListener.LocalEndpoint).Port;
                 oListener.Stop();
             }
-            Certificate = new X509Certificate2(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FtpServerHost).Assembly.Location), "loopback.pfx"), string.Empty, X509KeyStorageFlags.Exportable);
+            Certificate = LoopbackCertificate();
             var oServices = new ServiceCollection();
             oServices.Configure<AuthTlsOptions>(o => o.ServerCertificate = Certificate);
             oServices.Configure<DotNetFileSystemOptions>(o => o.RootPath = strRoot);
@@ -46,6 +53,30 @@ namespace FtpServer.Host
             m_oHost = m_oServices.GetRequiredService<IFtpServerHost>();
             m_oHost.StartAsync(CancellationToken.None).Wait();
             Url = "ftp://127.0.0.1:" + iPort;
+        }
+
+        /// <summary>A self-signed certificate for 127.0.0.1 with its private key.</summary>
+        private static X509Certificate2 LoopbackCertificate()
+        {
+            var oKeys = new RsaKeyPairGenerator();
+            oKeys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
+            AsymmetricCipherKeyPair oPair = oKeys.GenerateKeyPair();
+            var oName = new X509Name("CN=127.0.0.1");
+            var oGenerator = new X509V3CertificateGenerator();
+            oGenerator.SetSerialNumber(Org.BouncyCastle.Math.BigInteger.One);
+            oGenerator.SetIssuerDN(oName);
+            oGenerator.SetSubjectDN(oName);
+            oGenerator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+            oGenerator.SetNotAfter(DateTime.UtcNow.AddYears(1));
+            oGenerator.SetPublicKey(oPair.Public);
+            var oCertificate = oGenerator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", oPair.Private));
+            var oStore = new Pkcs12StoreBuilder().Build();
+            oStore.SetKeyEntry("loopback", new AsymmetricKeyEntry(oPair.Private), new[] { new X509CertificateEntry(oCertificate) });
+            using (var oStream = new System.IO.MemoryStream())
+            {
+                oStore.Save(oStream, new char[0], new SecureRandom());
+                return new X509Certificate2(oStream.ToArray(), string.Empty, X509KeyStorageFlags.Exportable);
+            }
         }
 
         public void Dispose()
