@@ -454,8 +454,7 @@ namespace FTPUtil
                 catch(Exception ex)
                 {
                     // ignore any errors since it is likely that the folder already exists and that is what we want
-                    // (the refusal's response is closed: under Mono an open one keeps its connection, and the third request to the server hung
-                    // until it timed out)
+                    // (the refusal's response is closed: under Mono an open one keeps its connection)
                     (ex as WebException)?.Response?.Close();
                 }
             }            
