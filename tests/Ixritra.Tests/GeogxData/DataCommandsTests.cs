@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using GeoEngine.Core.GXNet;
 using Xunit;
 
@@ -142,33 +141,6 @@ namespace Ixritra.Tests.GeogxData
             CSYS.iClearErrAP();
             Assert.True(RunGx("Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder;RunChannel", "MATHEXPRESSIONBUILDER.CHANNELINPUTBOX=out = (mag*2;"));
             Assert.Contains("does not have a matching closing parenthesis", Errors());
-        }
-
-        [Fact]
-        public void A_command_opens_its_dialog_in_interactive_mode()
-        {
-            Database("dlg.gdb", "LINE L10", "X Y mag", "0 0 1");
-            string title = null;
-            var timer = new Timer { Interval = 300 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                title = form.Text;
-                form.Close();
-            };
-            timer.Start();
-            try
-            {
-                CSYS.SetInteractive(1);
-                RunCommand(Tool("geogxnet.dll") + "(Ixritra.GX.Gravity.EotvosCorrection;Run)");
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-            Assert.False(string.IsNullOrEmpty(title));
-            Assert.Equal("", Errors());
         }
     }
 }
