@@ -46,52 +46,27 @@ namespace Ixritra.Desktop.GXNet
     /// <summary>The databases loaded in the host; the last one loaded is current.</summary>
     public partial class CEDB : CHANDLE
     {
-        static readonly List<string> s_Loaded = new List<string>();
+        static readonly LoadedDocuments s_Loaded = new LoadedDocuments();
         readonly string m_szName;
 
         internal CEDB(string name) : base() { m_szName = name; }
         internal CEDB() : this("") { }
 
-        static int Find(string name)
-        {
-            return s_Loaded.FindIndex(s => string.Equals(Path.GetFullPath(s), Path.GetFullPath(name), StringComparison.OrdinalIgnoreCase));
-        }
-
-        public static CEDB Load(string name)
-        {
-            lock (s_Loaded)
-            {
-                int i = Find(name);
-                if (i >= 0) s_Loaded.RemoveAt(i);
-                s_Loaded.Add(name);
-            }
-            return new CEDB(name);
-        }
-
-        public static void UnLoad(string name)
-        {
-            lock (s_Loaded)
-            {
-                int i = Find(name);
-                if (i >= 0) s_Loaded.RemoveAt(i);
-            }
-        }
-
-        public static int iLoaded(string name) { lock (s_Loaded) return Find(name) >= 0 ? 1 : 0; }
-        public static int iHaveCurrent() { lock (s_Loaded) return s_Loaded.Count > 0 ? 1 : 0; }
+        public static CEDB Load(string name) { s_Loaded.Load(name); return new CEDB(name); }
+        public static void UnLoad(string name) { s_Loaded.UnLoad(name); }
+        public static int iLoaded(string name) { return s_Loaded.iLoaded(name); }
+        public static int iHaveCurrent() { return s_Loaded.iHaveCurrent(); }
 
         /// <summary>The current database; the host's error when none is loaded.</summary>
         public static CEDB Current()
         {
-            lock (s_Loaded)
-            {
-                if (s_Loaded.Count == 0) throw new CERROR("There is no current database.");
-                return new CEDB(s_Loaded[s_Loaded.Count - 1]);
-            }
+            string name = s_Loaded.Current;
+            if (name == null) throw new CERROR("There is no current database.");
+            return new CEDB(name);
         }
 
         public static CEDB CurrentNoActivate() { return Current(); }
-        public static CEDB CurrentIfExists() { lock (s_Loaded) return s_Loaded.Count > 0 ? new CEDB(s_Loaded[s_Loaded.Count - 1]) : null; }
+        public static CEDB CurrentIfExists() { string name = s_Loaded.Current; return name != null ? new CEDB(name) : null; }
 
         public CDB Lock() { return CDB.Open(m_szName, "SUPER", ""); }
         public void UnLock() { }
