@@ -629,7 +629,8 @@ namespace Ixritra.GX.ViewMeta
                 }
                 hWndProcess = p.MainWindowHandle;
 
-                if (hWndProcess != IntPtr.Zero)
+                // Mono gives no MainWindowHandle: an editor still running, or ended without an error, had its window.
+                if (hWndProcess != IntPtr.Zero || !p.HasExited || p.ExitCode == 0)
                 {
                     SetForegroundWindow(hWndProcess);
                     // The editor's window exists, so this waits for the editor to close, pumping
@@ -641,8 +642,8 @@ namespace Ixritra.GX.ViewMeta
                 }
                 else
                 {
-                    // The editor may have exited without ever showing a window. The view is still
-                    // refreshed below.
+                    // The editor has exited with an error without ever showing a window. The view is
+                    // still refreshed below.
                     MessageBox.Show(this, _("Failed to launch the Metadata Editor program."), _("Editor Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
 
