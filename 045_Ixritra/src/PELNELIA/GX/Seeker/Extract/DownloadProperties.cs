@@ -11,6 +11,7 @@ using Ixritra.PELNELIA.GX.Classes;
 
 namespace Ixritra.PELNELIA.GX.Seeker.Extract
 {
+    using Dataset = Ixritra.PELNELIA.GX.Seeker.FindData.Dataset;
     /// <summary>
     /// Panel for editing download options of the datasets picked for download. Each selected
     /// dataset keeps its own DatasetOptions. Each "apply to all" checkbox makes its setting come
@@ -36,14 +37,14 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         /// AddDataset copies them into newly added datasets.
         /// </summary>
         private DatasetOptions globalOptions = new DatasetOptions(string.Empty, Configuration.BaseDirectory);
-        private FindData.Dataset.Dataset currentDataset = null;
+        private Dataset.Dataset currentDataset = null;
         private DatasetOptions currentOptions = null;
         /// <summary>
         /// Keyed by dataset name, so two datasets with the same name cannot both be selected. Item3
         /// is the options object that the handlers below edit in place.
         /// </summary>
-        private SortedList<string, Tuple<FindData.Dataset.Dataset, Server, DatasetOptions>> selectedDatasets =
-            new SortedList<string, Tuple<FindData.Dataset.Dataset, Server, DatasetOptions>>();
+        private SortedList<string, Tuple<Dataset.Dataset, Server, DatasetOptions>> selectedDatasets =
+            new SortedList<string, Tuple<Dataset.Dataset, Server, DatasetOptions>>();
 
         /// <summary>
         /// Returns the live list, not a copy, so changes made through it are seen by this panel.
@@ -143,7 +144,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         /// The new options take the destination folder shown now. Later folder edits reach them
         /// through folderEditControlDestinationFolder_TextChanged.
         /// </summary>
-        internal void AddDataset(Server server, FindData.Dataset.Dataset dataset, Ixritra.PELNELIA.GX.Classes.BoundingBox area)
+        internal void AddDataset(Server server, Dataset.Dataset dataset, Ixritra.PELNELIA.GX.Classes.BoundingBox area)
         {
             DatasetOptions op = new DatasetOptions(dataset, area, folderEditControlDestinationFolder.Value);
             // SortedList.Add throws if a dataset with this name is already selected.
@@ -179,7 +180,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
             buttonDownload.Enabled = selectedDatasets.Any(x => !x.Value.Item1.IsOffline);
         }
 
-        internal void RemoveDataset(FindData.Dataset.Dataset dataset)
+        internal void RemoveDataset(Dataset.Dataset dataset)
         {
             // Removing a name that is not in the list leaves the list unchanged.
             selectedDatasets.Remove(dataset.Name);
@@ -196,7 +197,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         /// Shows one of three states: an editable online selected dataset, a selected offline
         /// dataset, or nothing to edit (null or not selected).
         /// </summary>
-        public void LoadDataset(FindData.Dataset.Dataset dataset)
+        public void LoadDataset(Dataset.Dataset dataset)
         {
             currentDataset = dataset;
 
@@ -289,12 +290,12 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
             // to download only. With "apply to all" checked, this change propagates through
             // displayAll_CheckedChanged to every selected dataset.
             if (Options.Client.Type == Options.Client.ClientType.MapInfo &&
-                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.Map &&
-                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.Picture &&
-                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.PictureSection &&
-                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.Grid &&
-                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.GridSection &&
-                currentDataset.Type != FindData.Dataset.Dataset.DatasetType.SPF)
+                currentDataset.Type != Dataset.Dataset.DatasetType.Map &&
+                currentDataset.Type != Dataset.Dataset.DatasetType.Picture &&
+                currentDataset.Type != Dataset.Dataset.DatasetType.PictureSection &&
+                currentDataset.Type != Dataset.Dataset.DatasetType.Grid &&
+                currentDataset.Type != Dataset.Dataset.DatasetType.GridSection &&
+                currentDataset.Type != Dataset.Dataset.DatasetType.SPF)
             {
                 radioButtonDownloadOnly.Checked = true;
                 radioButtonDownloadOpen.Checked = false;
@@ -326,12 +327,12 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
 
             switch (currentDataset.Type)
             {
-                case FindData.Dataset.Dataset.DatasetType.Grid:
-                case FindData.Dataset.Dataset.DatasetType.GridSection:
-                case FindData.Dataset.Dataset.DatasetType.Map:
-                case FindData.Dataset.Dataset.DatasetType.Picture:
-                case FindData.Dataset.Dataset.DatasetType.PictureSection:
-                case FindData.Dataset.Dataset.DatasetType.Voxel:
+                case Dataset.Dataset.DatasetType.Grid:
+                case Dataset.Dataset.DatasetType.GridSection:
+                case Dataset.Dataset.DatasetType.Map:
+                case Dataset.Dataset.DatasetType.Picture:
+                case Dataset.Dataset.DatasetType.PictureSection:
+                case Dataset.Dataset.DatasetType.Voxel:
                     panelResolution.Visible = true;
                     labelRecommendedResolutionValue.Text = string.Format("{0} {1}",
                         currentOptions.DatasetDownloadResolution.MinimalResolution.ToString(CultureInfo.CurrentCulture),
@@ -382,14 +383,14 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
             // This type list must stay the same as in CanBeReprojected.
             switch (currentDataset.Type)
             {
-                case FindData.Dataset.Dataset.DatasetType.ArcGIS:
-                case FindData.Dataset.Dataset.DatasetType.Grid:
-                case FindData.Dataset.Dataset.DatasetType.ImageServer:
-                case FindData.Dataset.Dataset.DatasetType.Picture:
-                case FindData.Dataset.Dataset.DatasetType.Voxel:
-                case FindData.Dataset.Dataset.DatasetType.Point:
-                case FindData.Dataset.Dataset.DatasetType.SPF:
-                case FindData.Dataset.Dataset.DatasetType.WMS:
+                case Dataset.Dataset.DatasetType.ArcGIS:
+                case Dataset.Dataset.DatasetType.Grid:
+                case Dataset.Dataset.DatasetType.ImageServer:
+                case Dataset.Dataset.DatasetType.Picture:
+                case Dataset.Dataset.DatasetType.Voxel:
+                case Dataset.Dataset.DatasetType.Point:
+                case Dataset.Dataset.DatasetType.SPF:
+                case Dataset.Dataset.DatasetType.WMS:
                     panelCS.Visible = true;
                     if (checkBoxCS.Checked)
                     {
@@ -412,19 +413,19 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         {
             switch (currentDataset.Type)
             {
-                case FindData.Dataset.Dataset.DatasetType.ArcGIS:
-                case FindData.Dataset.Dataset.DatasetType.Database:
-                case FindData.Dataset.Dataset.DatasetType.Drillhole:
-                case FindData.Dataset.Dataset.DatasetType.Grid:
-                case FindData.Dataset.Dataset.DatasetType.GridSection:
-                case FindData.Dataset.Dataset.DatasetType.ImageServer:
-                case FindData.Dataset.Dataset.DatasetType.Map:
-                case FindData.Dataset.Dataset.DatasetType.Picture:
-                case FindData.Dataset.Dataset.DatasetType.PictureSection:
-                case FindData.Dataset.Dataset.DatasetType.Point:
-                case FindData.Dataset.Dataset.DatasetType.SPF:
-                case FindData.Dataset.Dataset.DatasetType.Voxel:
-                case FindData.Dataset.Dataset.DatasetType.WMS:
+                case Dataset.Dataset.DatasetType.ArcGIS:
+                case Dataset.Dataset.DatasetType.Database:
+                case Dataset.Dataset.DatasetType.Drillhole:
+                case Dataset.Dataset.DatasetType.Grid:
+                case Dataset.Dataset.DatasetType.GridSection:
+                case Dataset.Dataset.DatasetType.ImageServer:
+                case Dataset.Dataset.DatasetType.Map:
+                case Dataset.Dataset.DatasetType.Picture:
+                case Dataset.Dataset.DatasetType.PictureSection:
+                case Dataset.Dataset.DatasetType.Point:
+                case Dataset.Dataset.DatasetType.SPF:
+                case Dataset.Dataset.DatasetType.Voxel:
+                case Dataset.Dataset.DatasetType.WMS:
                     panelWindowing.Visible = true;
                     if (checkBoxWindowing.Checked)
                     {
@@ -447,19 +448,19 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         {
             switch (currentDataset.Type)
             {
-                case FindData.Dataset.Dataset.DatasetType.Grid:
-                case FindData.Dataset.Dataset.DatasetType.GridSection:
+                case Dataset.Dataset.DatasetType.Grid:
+                case Dataset.Dataset.DatasetType.GridSection:
                     panelType.Visible = true;
                     comboBoxDatasetTypes.DataSource = Options.Grid.TypeOptionStrings;
                     comboBoxDatasetTypes.SelectedIndex = currentOptions.TypeIndex;
                     break;
-                case FindData.Dataset.Dataset.DatasetType.Picture:
-                case FindData.Dataset.Dataset.DatasetType.PictureSection:
+                case Dataset.Dataset.DatasetType.Picture:
+                case Dataset.Dataset.DatasetType.PictureSection:
                     panelType.Visible = true;
                     comboBoxDatasetTypes.DataSource = Options.Picture.TypeOptionStrings;
                     comboBoxDatasetTypes.SelectedIndex = currentOptions.TypeIndex;
                     break;
-                case FindData.Dataset.Dataset.DatasetType.SPF:
+                case Dataset.Dataset.DatasetType.SPF:
                     panelType.Visible = true;
                     if (Options.Client.Type == Options.Client.ClientType.MapInfo)
                     {
@@ -485,8 +486,8 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         {
             switch (currentDataset.Type)
             {
-                case FindData.Dataset.Dataset.DatasetType.Grid:
-                case FindData.Dataset.Dataset.DatasetType.Picture:
+                case Dataset.Dataset.DatasetType.Grid:
+                case Dataset.Dataset.DatasetType.Picture:
                     // Grid and Picture datasets must be DapDataset here. Otherwise the cast yields
                     // null and this line throws.
                     if ((currentDataset as DapDataset).HasOriginal)
@@ -566,18 +567,18 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
         /// <summary>
         /// Keep in step with the type list in SetupCoordinateSystemPanel.
         /// </summary>
-        private bool CanBeReprojected(FindData.Dataset.Dataset dataset)
+        private bool CanBeReprojected(Dataset.Dataset dataset)
         {
             switch (dataset.Type)
             {
-                case FindData.Dataset.Dataset.DatasetType.ArcGIS:
-                case FindData.Dataset.Dataset.DatasetType.Grid:
-                case FindData.Dataset.Dataset.DatasetType.ImageServer:
-                case FindData.Dataset.Dataset.DatasetType.Picture:
-                case FindData.Dataset.Dataset.DatasetType.Voxel:
-                case FindData.Dataset.Dataset.DatasetType.Point:
-                case FindData.Dataset.Dataset.DatasetType.SPF:
-                case FindData.Dataset.Dataset.DatasetType.WMS:
+                case Dataset.Dataset.DatasetType.ArcGIS:
+                case Dataset.Dataset.DatasetType.Grid:
+                case Dataset.Dataset.DatasetType.ImageServer:
+                case Dataset.Dataset.DatasetType.Picture:
+                case Dataset.Dataset.DatasetType.Voxel:
+                case Dataset.Dataset.DatasetType.Point:
+                case Dataset.Dataset.DatasetType.SPF:
+                case Dataset.Dataset.DatasetType.WMS:
                     return true;
                 default:
                     return false;
