@@ -157,12 +157,13 @@ namespace Ixritra.DappleSearchClient
             // unindented line.
             request.Headers["IxritraMapSearchRequest"] = Encoder.Search(keywords, AoI, numResults, offset, handle);
 
-            using WebResponse response = request.GetResponse();
-
             XmlDocument resultDoc = new XmlDocument();
-            // No resolver, so the response cannot pull in external DTDs or entities.
-            resultDoc.XmlResolver = null;
-            resultDoc.Load(response.GetResponseStream());
+            using (WebResponse response = request.GetResponse())
+            {
+                // No resolver, so the response cannot pull in external DTDs or entities.
+                resultDoc.XmlResolver = null;
+                resultDoc.Load(response.GetResponseStream());
+            }
 
             // A server error element becomes a DappleSearchException before decoding is tried.
             CheckIfError(resultDoc);

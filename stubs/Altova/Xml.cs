@@ -112,7 +112,6 @@ namespace Altova.Xml
         public Node(Node node) { domNode = node.domNode; }
 
         public XmlNode DomNode { get { return domNode; } }
-        public XmlNode getDOMNode() { return domNode; }
 
         public void Dispose() { }
 

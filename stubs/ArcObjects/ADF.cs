@@ -119,15 +119,6 @@ namespace ESRI.ArcGIS.ADF.CATIDs
                 if (add) keys.Add(regKey); else keys.Remove(regKey);
             }
         }
-
-        public static bool IsRegistered(string category, string regKey)
-        {
-            lock (registered)
-            {
-                HashSet<string> keys;
-                return registered.TryGetValue(category, out keys) && keys.Contains(regKey);
-            }
-        }
     }
 
     public static class MxCommands

@@ -179,10 +179,6 @@ namespace ESRI.ArcGIS.Carto
         }
     }
 
-    public class RasterLayerClass : RasterLayer
-    {
-    }
-
     internal static class WorkspaceExtensions
     {
         public static IName FullName(this IWorkspace ws)
@@ -216,7 +212,7 @@ namespace ESRI.ArcGIS.Carto
         public static ILayer Read(XElement e, string baseDirectory)
         {
             string kind = (string)e.Attribute("kind") ?? "Feature";
-            Layer l = kind == "Group" ? new GroupLayerClass() : kind == "Raster" ? (Layer)new RasterLayerClass() : new FeatureLayerClass();
+            Layer l = kind == "Group" ? new GroupLayerClass() : kind == "Raster" ? (Layer)new RasterLayer() : new FeatureLayerClass();
             l.Kind = kind;
             l.Name = (string)e.Attribute("name");
             l.Visible = (bool?)e.Attribute("visible") ?? true;
@@ -472,7 +468,6 @@ namespace ESRI.ArcGIS.Carto
     public interface IMapDocument
     {
         string DocumentFilename { get; }
-        int MapCount { get; }
         IActiveView ActiveView { get; }
         IPageLayout PageLayout { get; }
         IMap get_Map(int index);
@@ -492,7 +487,6 @@ namespace ESRI.ArcGIS.Carto
         private IActiveView active;
 
         public string DocumentFilename { get; private set; }
-        public int MapCount { get { return maps.Count; } }
         public IActiveView ActiveView { get { return active; } }
         public IPageLayout PageLayout { get { return new PageLayout(maps); } }
         public IMap get_Map(int index) { return maps[index]; }

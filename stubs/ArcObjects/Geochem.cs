@@ -225,15 +225,6 @@ namespace ESRI.ArcGIS.Geodatabase
         bool get_NameExists(esriDatasetType type, string name);
     }
 
-    public interface IWorkspaceEdit
-    {
-        void StartEditing(bool withUndoRedo);
-        void StopEditing(bool saveEdits);
-        void StartEditOperation();
-        void StopEditOperation();
-        bool IsBeingEdited();
-    }
-
     public interface IEnumDataset
     {
         IDataset Next();
@@ -590,7 +581,7 @@ namespace ESRI.ArcGIS.Geodatabase
         }
     }
 
-    public partial class Workspace : IWorkspace2, IWorkspaceEdit
+    public partial class Workspace : IWorkspace2
     {
         public bool Exists() { return System.IO.Directory.Exists(PathName); }
 
@@ -657,13 +648,6 @@ namespace ESRI.ArcGIS.Geodatabase
             lock (featureClasses) list = featureClasses.Values.Select(f => (IDatasetName)f.FullName).ToList();
             return new DatasetNameEnum(list);
         }
-
-        private bool editing;
-        public void StartEditing(bool withUndoRedo) { editing = true; }
-        public void StopEditing(bool saveEdits) { editing = false; }
-        public void StartEditOperation() { }
-        public void StopEditOperation() { }
-        public bool IsBeingEdited() { return editing; }
 
         private class DatasetEnum : IEnumDataset
         {

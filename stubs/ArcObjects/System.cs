@@ -188,10 +188,6 @@ namespace ESRI.ArcGIS.esriSystem
         public void Add(object unk) { items.Add(unk); }
     }
 
-    public class ArrayClass : Array
-    {
-    }
-
     public interface IStream
     {
     }

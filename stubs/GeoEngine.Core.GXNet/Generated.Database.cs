@@ -1,5 +1,5 @@
 // Stand-in for the desktop host's core GX API: the constant holders and members that geogxnet's
-// database, IP, drill-hole and processing packages (032, issue 14) name and the other stand-in
+// database, IP, drill-hole and processing packages (032) name and the other stand-in
 // files lack. Values from 007's IntConstants where the names match (GS_DOUBLE 5, GS_FLOAT 4,
 // DB_SYMB_CHAN 2, DB_SYMB_LINE 1, DB_LOCK_READONLY 0, DB_LOCK_READWRITE 1, DB_WAIT_INFINITY -1,
 // DB_LINE_TYPE_NORMAL 0, DB_LINE_TYPE_TIE 2, ST_STDDEV 11, IPJ_ORIENT_*, DH_PLOT_*, VVU_INTERP_*);
@@ -218,7 +218,6 @@ namespace GeoEngine.Core.GXNet
     {
         static string s_BrowseLoc = string.Empty;
         public static void SetBrowseLoc(string path) { s_BrowseLoc = path ?? string.Empty; }
-        public static string GetBrowseLoc() { return s_BrowseLoc; }
     }
     /// <summary>A text file written line by line (mode 0 new, else appended).</summary>
     public partial class CWA

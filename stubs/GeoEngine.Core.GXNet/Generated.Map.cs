@@ -24,7 +24,6 @@ namespace GeoEngine.Core.GXNet
     /// <summary>Which kinds the coordinate system wizard allows (its comments: 1 geographic, 2 projected, 3 either).</summary>
     public static class IPJ_MODE
     {
-        public const int IPJ_MODE_ANY = 0;
         public const int IPJ_MODE_GEOG = 1;
         public const int IPJ_MODE_PROJ = 2;
         public const int IPJ_MODE_PROJ_GEOG = 3;
@@ -73,7 +72,6 @@ namespace GeoEngine.Core.GXNet
 
     public static class ITF
     {
-        public const int ITF_NO = 0;
         public const int ITF_YES = 1;
     }
 

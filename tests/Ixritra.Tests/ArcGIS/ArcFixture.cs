@@ -31,7 +31,7 @@ namespace Ixritra.Tests.ArcGIS
 
         public static RasterLayer RasterLayer(string path, string name)
         {
-            RasterLayerClass layer = new RasterLayerClass();
+            RasterLayer layer = new RasterLayer();
             layer.CreateFromFilePath(path);
             layer.Name = name;
             layer.SpatialReference = SpatialReference.FromText(Utm50S);

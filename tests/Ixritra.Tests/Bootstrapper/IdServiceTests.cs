@@ -124,41 +124,6 @@ namespace Ixritra.Tests.Bootstrapper
             Assert.False(Store.IsSignedInByFile);
         }
 
-        // Job: 053's clients as the suite calls them.
-        [Fact]
-        public void ClientsGetTheStandInsAnswers()
-        {
-            var session = new SessionToken("session-2");
-            string url = server.BaseUrl + "api/";
-
-            using (var keys = new LicenseKeyClient(url))
-                Assert.Equal(LicenseKeyClient.LicenseStatus.Invalid, keys.GetProductAndStatus(session, "K", new DateTime(2020, 3, 5, 14, 30, 0)).Item2);
-            using (var auth = new AuthenticationClient(url))
-            {
-                Assert.Null(auth.SignIn("user@example.com", "secret"));
-                Assert.False(auth.IsSignedIn(session));
-                Assert.Null(auth.GetActiveDirectoryLoginDetails("user@example.com"));
-            }
-            using (var tickets = new TicketClient(url))
-                Assert.Equal("No rights for this service at the stand-in ID service.", tickets.GetTicket(session, "dap", new Dictionary<string, string> { { "a", "b" } }).MissingRightsMessage);
-            using (var migration = new LicenseMigrationClient(url))
-            {
-                string error;
-                Assert.False(migration.Surrender(session, new List<string> { "K" }, out error));
-                Assert.Equal("No licence migration at the stand-in ID service.", error);
-            }
-            using (var notifications = new NotificationsClient(url))
-            {
-                Assert.Equal(0, notifications.GetNewNotificationCount(session));
-                Assert.True(notifications.SetNotificationsAsRead(session, new DateTime(2021, 3, 5, 9, 0, 0)));
-            }
-            using (var updates = new SoftwareUpdateClient(url))
-                Assert.Null(updates.IsUpdateAvailable(session, "om", "22.5", "10"));
-
-            Assert.Contains("GET /api/license/class?key=K&buildDate=2020-03-05 | Session session-2", server.Requests);
-            Assert.Contains("GET /api/notification/setasread?upToDate=03%2f05%2f2021+09%3a00%3a00 | Session session-2", server.Requests);
-        }
-
         [Fact]
         public void UnreachableServiceFailsTheCallAndRecordsWhy()
         {

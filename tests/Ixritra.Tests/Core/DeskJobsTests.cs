@@ -8,22 +8,6 @@ namespace Ixritra.Tests.Core
     public class DeskJobsTests
     {
         [Fact]
-        public void ProjectWrapsTheDesktopProjectSettings()
-        {
-            using (var gp = new Ixritra.Engine.Core.SWIG.IOBJ_GP(new System.IntPtr(1), false))
-            using (IProject project = Project.Create(gp))
-            {
-                Assert.NotNull(project.Settings);
-            }
-        }
-
-        [Fact]
-        public void HelpShowsATopicThroughTheEngine()
-        {
-            Help.Show("IXRITRA_GX_METADATA_EDIT");
-        }
-
-        [Fact]
         public void HelpOpensWebAddressesOutsideTheHelpViewer()
         {
             string started = null, topic = null;

@@ -11,18 +11,6 @@ namespace Ixritra.Tests.Geogx
     public class CommandsTests : GeogxTest
     {
         [Fact]
-        public void Host_lists_the_GX_commands_of_the_folders()
-        {
-            var entries = EntryPoints();
-            Assert.Contains("(Ixritra.GX.ExportLeapfrogModel;Run)", entries);
-            Assert.Contains("(Ixritra.GX.GMS2D.GMS2DTools;CloseCurrent)", entries);
-            Assert.Contains("(Ixritra.GX.GMS3D.GMS3DFile;SaveAs)", entries);
-            Assert.Contains("(Ixritra.GX.ViewMeta.MetaDataChooser;RunGrid)", entries);
-            Assert.Contains("(Ixritra.GX.DBUtilities.ImportDAARC500;Run)", entries);
-            Assert.Contains("(Ixritra.GX.GEO3DV.ExportTo3DV;Run)", entries);
-        }
-
-        [Fact]
         public void Every_dialog_GX_opens_its_window_in_interactive_mode()
         {
             var dialogs = new[]

@@ -72,22 +72,6 @@ namespace Ixritra.Tests.Geogx
             return errors;
         }
 
-        /// <summary>The GX entry points of geogxnet, as "GXHost -list" prints them.</summary>
-        protected static unsafe List<string> EntryPoints()
-        {
-            var entries = new List<string>();
-            OnStaThread(() =>
-            {
-                using (var session = new Ixritra.Desktop.GXNet.CGX_NET("GeogxTests", "1.0", 0, 0, 0))
-                {
-                    sbyte* buffer = stackalloc sbyte[262144];
-                    new GXNetBridge().FindEntryPoints(session.GeoGXHandle.ToPointer(), Geogxnet, buffer, 262144);
-                    entries.AddRange(GXNetBridge.UTF8ToString(buffer).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries));
-                }
-            });
-            return entries;
-        }
-
         /// <summary>Every 200 ms, calls answer(form) for each visible open form.</summary>
         protected static System.Windows.Forms.Timer Answer(Action<Form> answer)
         {

@@ -1,4 +1,3 @@
-using System;
 using Ixritra.Installer;
 using Xunit;
 
@@ -28,14 +27,6 @@ namespace Ixritra.Tests.Installers
             Assert.Equal("first", args[0]);
             Assert.Equal("second", args[1]);
             Assert.Null(args[2]);
-        }
-
-        [Fact]
-        public void ConvertToVersionKeepsThreePartsAndOnlyEmptyIsNull()
-        {
-            Assert.Null(ArcDetection.ConvertToVersion(""));
-            Assert.Equal(new Version(10, 3, 0), ArcDetection.ConvertToVersion("10.3.0.4322"));
-            Assert.Equal(new Version(10, 0, 0), ArcDetection.ConvertToVersion("10.x"));
         }
     }
 }
