@@ -139,6 +139,12 @@ public class GenerateNativeStandIns : Task
                     sb.AppendLine("char *" + e.Key + "(const char *domain, const char *key, const char *def) { return strdup(def ? def : \"\"); }");
                     continue;
                 }
+                // the 3D view's data volume: the stand-in's view holds no data, so an empty volume at the origin
+                if (e.Key == "CSharp_I3DView_GetRealVolume")
+                {
+                    sb.AppendLine("void " + e.Key + "(void *view, double *x0, double *y0, double *z0, double *x1, double *y1, double *z1) { *x0 = *y0 = *z0 = *x1 = *y1 = *z1 = 0.0; }");
+                    continue;
+                }
                 // the ArcGIS licence: the global ArcObjects core is handed out only with a licence, so none
                 if (e.Key == "CSharp_IArcCore_ipGlobal")
                 {

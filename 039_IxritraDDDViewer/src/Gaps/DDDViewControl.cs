@@ -25,6 +25,7 @@ namespace Ixritra.DDDViewer
 
         GUI_3DN_MODE m_eMode = GUI_3DN_MODE.GUI_3DN_MODE_ROTATE;
         bool m_bDigitizing, m_bEditingInterpretations, m_bConnected;
+        Digitizer m_digitizer;
         readonly HashSet<string> m_wireframing = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         public DDDViewControl()
@@ -184,7 +185,7 @@ namespace Ixritra.DDDViewer
 
         public void ZoomToVisibleGroups() { RedrawNow(); }
         public void ResetFocus() { Focus(); }
-        public void CreateSnapshot() { }
+        public void CreateSnapshot() { Snapshots.CreateSnapshot(); }
 
         public void UpdateCursor()
         {
@@ -301,8 +302,22 @@ namespace Ixritra.DDDViewer
         #endregion
 
         #region digitizing, interpretations, wireframing
-        public void StartDigitizing() { m_bDigitizing = true; DDDView.TurnOnReferencePlane(); Redraw(); }
-        public void EndDigitizing() { m_bDigitizing = false; if (DDDView != null) DDDView.TurnOffReferencePlane(); Redraw(); }
+        /// <summary>Shows the digitizer (the Section View panel) beside the view and hands it the view's mouse.</summary>
+        public void StartDigitizing()
+        {
+            if (m_digitizer == null) m_digitizer = new Digitizer(this);
+            m_bDigitizing = true;
+            DocView.EnableForDigitizing(m_digitizer);
+            ViewInteractor = m_digitizer;
+            m_digitizer.Start();
+            Redraw();
+        }
+
+        public void EndDigitizing()
+        {
+            if (m_bDigitizing) { m_digitizer.Stop(); DocView.DisableForDigitizing(); ViewInteractor = null; }
+            m_bDigitizing = false; if (DDDView != null) DDDView.TurnOffReferencePlane(); Redraw();
+        }
         public void StopDefiningDigitizingPlane() { }
         public bool bDoesDigitizerReferencePlaneIntersectView() { return DDDView.bDoesReferencePlaneIntersectView(); }
         public void UpdateDigitzerPositioningControls() { }

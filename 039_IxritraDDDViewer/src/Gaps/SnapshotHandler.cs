@@ -1,5 +1,6 @@
 // Written from its callers (DDDDocView with 055's SnapshotsDialog): the 3D view's named snapshots
-// of the camera (rotation, offset, scale, distance), kept for the open view.
+// of the camera (rotation, offset, scale, distance), kept for the open view. The dialog takes each
+// as "name|data": the data is the snapshot's place in this list when the dialog opened.
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -50,7 +51,7 @@ namespace Ixritra.DDDViewer
 
         public List<string> GetSnapshotList()
         {
-            return m_snapshots.Select(s => s.Key).ToList();
+            return m_snapshots.Select((s, i) => s.Key + "|" + i).ToList();
         }
 
         /// <summary>Puts the view's camera where the named snapshot was taken.</summary>
@@ -66,13 +67,13 @@ namespace Ixritra.DDDViewer
             o3DView.Redraw(false, false);
         }
 
-        /// <summary>Keeps the snapshots the dialog kept, in its order, and opens the chosen one (-1: none).</summary>
+        /// <summary>Keeps the snapshots the dialog kept ("name|data"), in its order and under its names, and opens the chosen one (-1: none).</summary>
         public void UpdateSnapshots(List<string> names, long lOpen)
         {
-            var kept = names.Select(n => m_snapshots.FirstOrDefault(s => s.Key == n)).Where(s => s.Value != null).ToList();
+            var kept = names.Select(n => n.Split('|')).Select(p => new KeyValuePair<string, Camera>(p[0], m_snapshots[int.Parse(p[p.Length - 1])].Value)).ToList();
             m_snapshots.Clear();
             m_snapshots.AddRange(kept);
-            if (lOpen >= 0 && lOpen < names.Count) SetSnapshotView(names[(int)lOpen]);
+            if (lOpen >= 0 && lOpen < kept.Count) SetSnapshotView(kept[(int)lOpen].Key);
             UpdateMenu();
         }
 

@@ -45,6 +45,70 @@ namespace Ixritra.Tests.Viewer3D
             }
         }
 
+        [Fact]
+        public void A_snapshot_taken_with_the_camera_button_is_listed_in_the_snapshots_dialog_and_keeps_its_new_name()
+        {
+            DDDDocView view;
+            ViewerHost.HostGP gp;
+            var listed = new List<string>();
+            using (Form form = ViewerHost.Program.CreateWindow(DDDDocView.ViewerType.MapViewer, out view, out gp))
+            using (var user = new Timer { Interval = 200 })
+            {
+                form.Show();
+                Pump();
+                ViewerHost.Program.FindMenuItem(view, "c_butCamera").PerformClick();
+                // The user's part in the dialogs: rename the snapshot to "Front" and OK; the second time, Cancel.
+                user.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f != form);
+                    if (dialog == null) return;
+                    Func<string, Control> find = name => Controls(dialog).First(c => c.Name == name);
+                    if (dialog is Ixritra.Managed.RenameSnapshot) { find("tbName").Text = "Front"; Click((Button)find("btOK")); }
+                    else if (listed.Count == 1) { listed.Add("renamed"); Click((Button)find("btOK")); }
+                    else
+                    {
+                        var box = (ListBox)find("lbSnapshots");
+                        listed.Add(string.Join(",", box.Items.Cast<string>()));
+                        box.SelectedIndex = box.Items.Count - 1;
+                        Click((Button)find(listed.Count == 1 ? "btRename" : "btCancel"));
+                    }
+                };
+                user.Start();
+                ViewerHost.Program.FindMenuItem(view, "manageSnapshotsToolStripMenuItem").PerformClick();
+                ViewerHost.Program.FindMenuItem(view, "manageSnapshotsToolStripMenuItem").PerformClick();
+            }
+
+            Assert.Equal(new[] { "Snapshot 1", "renamed", "Front" }, listed);
+        }
+
+        [Fact]
+        public void Digitizing_shows_the_digitizer_panel_beside_the_view_until_it_ends()
+        {
+            DDDDocView view;
+            ViewerHost.HostGP gp;
+            using (Form form = ViewerHost.Program.CreateWindow(DDDDocView.ViewerType.MapViewer, out view, out gp))
+            {
+                form.Show();
+                Pump();
+                var viewControl = Controls(view).OfType<DDDViewControl>().First();
+
+                // as the tools panel's digitizer button does (on the stand-in's view, rotation 0, the button refuses)
+                viewControl.StartDigitizing();
+                Pump();
+                Assert.True(Controls(view).OfType<Digitizer>().Single().Visible);
+
+                viewControl.EndDigitizing();
+                Pump();
+                Assert.Empty(Controls(view).OfType<Digitizer>());
+            }
+        }
+
+        /// <summary>Clicks from the message loop, so that a dialog the click opens does not run inside the timer.</summary>
+        static void Click(Button button)
+        {
+            button.BeginInvoke((Action)button.PerformClick);
+        }
+
         internal static IEnumerable<Control> Controls(Control c)
         {
             foreach (Control child in c.Controls)
