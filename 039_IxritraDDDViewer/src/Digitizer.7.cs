@@ -886,7 +886,7 @@ namespace Ixritra.DDDViewer
             this.collarZFromGridBox.RequiredFileExtension = "";
             this.collarZFromGridBox.Size = new System.Drawing.Size(178, 21);
             this.collarZFromGridBox.TabIndex = 143;
-            this.collarZFromGridBox.UseCombobox = Ixritra.GX.Controls.UseComboboxEnum.Yes;
+            this.collarZFromGridBox.UseCombobox = Ixritra.GX.Controls.UseComboboxEnum.AlwaysUseCombobox;
             this.collarZFromGridBox.FileTextChanged += new System.EventHandler(this.collarZFromGridBox_FileTextChanged);
             this.collarZFromGridBox.Enter += new System.EventHandler(this.collarZFromGridBox_Enter);
             this.collarZFromGridBox.Leave += new System.EventHandler(this.collarZFromGridBox_Leave);

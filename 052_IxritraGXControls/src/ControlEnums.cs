@@ -13,9 +13,9 @@ namespace Ixritra.GX.Controls
 		// other names the callers use for the same two parts
 		NAME = Name, name = Name, By_Name = Name, IsName = Name, NameOnly = Name, UsesItemName = Name,
 		ListName = Name, ListItem = Name, List = Name, ItemData = Name, None = Name, SYMB = Name,
-		Symbol = Name, strB = Name,
+		Symbol = Name,
 		ALIAS = Alias, AliasOnly = Alias, AltName = Alias, Display = Alias, ItemNameAliases = Alias,
-		Value = Alias, By_Value = Alias
+		Value = Alias, By_Value = Alias, strB = Alias
 	}
 
 	/// <summary>
@@ -27,7 +27,9 @@ namespace Ixritra.GX.Controls
 		/// Yes is 0, so a default-initialised field means a combo box is used.
 		/// </summary>
 		Yes = 0,
-		No = 1
+		No = 1,
+		// other names the callers use
+		AlwaysUseCombobox = Yes
 	}
 
 	/// <summary>

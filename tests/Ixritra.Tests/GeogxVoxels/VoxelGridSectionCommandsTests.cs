@@ -66,11 +66,10 @@ namespace Ixritra.Tests.GeogxVoxels
                 "MASTER_VOXEL.CONSTANT_VALUE=7", "MASTER_VOXEL.OUPUT_VOXEL=m.ixritra_voxel"), Errors());
             Assert.Equal(new[] { "2 1 2 0 0 0 1 1 1", "7 7", "7 7" }, File.ReadAllLines("m.ixritra_voxel"));
 
-            // each cell the mean of the valid cells around it; the dummy stays a dummy
+            // on the form's defaults (smoothing, one pass, dummies interpolated): each cell the mean of the valid cells around it
             Assert.False(RunGx("Ixritra.GX.VoxUtils.FilterVoxel;Run", "FILTERVOXEL.INPUT=in.ixritra_voxel",
-                "FILTERVOXEL.OUTPUT=out.ixritra_voxel", "FILTERVOXEL.FILTER=Smoothing", "FILTERVOXEL.NPASSES=1",
-                "FILTERVOXEL.DUMMYHANDLING=Dummy"), Errors());
-            Assert.Equal(new[] { "3 1 2 0 0 0 10 10 5", "2 3.6 4.5", "* 3.6 4.5" }, File.ReadAllLines("out.ixritra_voxel"));
+                "FILTERVOXEL.OUTPUT=out.ixritra_voxel"), Errors());
+            Assert.Equal(new[] { "3 1 2 0 0 0 10 10 5", "2 3.6 4.5", "2 3.6 4.5" }, File.ReadAllLines("out.ixritra_voxel"));
 
             // the slices at constant x from the second on: y along, z up
             File.WriteAllLines("colour.tbl", new[] { "0 0 255", "255 0 0" });
