@@ -204,6 +204,7 @@ namespace GeoEngine.Core.GXNet
         internal int m_iNX, m_iNY, m_iNZ;
         internal double m_rX0, m_rY0, m_rZ0, m_rDX = 1, m_rDY = 1, m_rDZ = 1;
         internal double[,,] m_V = new double[0, 0, 0];
+        internal string m_szFile;
 
         /// <summary>Opens a voxel file; a missing or unreadable voxel is the host's error.</summary>
         public static CVOX Create(string file)
@@ -217,6 +218,7 @@ namespace GeoEngine.Core.GXNet
             var lines = System.IO.File.ReadAllLines(path);
             var h = lines[0].Split(sep, StringSplitOptions.RemoveEmptyEntries);
             var vox = new CVOX();
+            vox.m_szFile = file;
             vox.m_iNX = int.Parse(h[0], ci); vox.m_iNY = int.Parse(h[1], ci); vox.m_iNZ = int.Parse(h[2], ci);
             vox.m_rX0 = double.Parse(h[3], ci); vox.m_rY0 = double.Parse(h[4], ci); vox.m_rZ0 = double.Parse(h[5], ci);
             vox.m_rDX = double.Parse(h[6], ci); vox.m_rDY = double.Parse(h[7], ci); vox.m_rDZ = double.Parse(h[8], ci);
@@ -273,12 +275,61 @@ namespace GeoEngine.Core.GXNet
             return vox;
         }
 
-        /// <summary>Element type (always double here), a reserved 0, and the cell counts.</summary>
-        public void GetInfo(ref int type, ref int reserved, ref int nx, ref int ny, ref int nz)
+        /// <summary>Element type (always double here), the array size (1: one value a cell), and the cell counts.</summary>
+        public void GetInfo(ref int type, ref int arraySize, ref int nx, ref int ny, ref int nz)
         {
             type = 5;
-            reserved = 0;
+            arraySize = 1;
             nx = m_iNX; ny = m_iNY; nz = m_iNZ;
+        }
+
+        /// <summary>The origin and the cell sizes.</summary>
+        public int GetSimpleLocation(ref double x0, ref double y0, ref double z0, ref double dx, ref double dy, ref double dz)
+        {
+            x0 = m_rX0; y0 = m_rY0; z0 = m_rZ0;
+            dx = m_rDX; dy = m_rDY; dz = m_rDZ;
+            return 0;
+        }
+
+        /// <summary>The cell sizes as text, each multiplied by its scale.</summary>
+        public int IGetCellSizeStrings(ref string dx, ref string dy, ref string dz, object sx, object sy, object sz)
+        {
+            var ci = System.Globalization.CultureInfo.InvariantCulture;
+            dx = (m_rDX * Convert.ToDouble(sx, ci)).ToString("R", ci);
+            dy = (m_rDY * Convert.ToDouble(sy, ci)).ToString("R", ci);
+            dz = (m_rDZ * Convert.ToDouble(sz, ci)).ToString("R", ci);
+            return 0;
+        }
+
+        /// <summary>The statistics of the voxel's values.</summary>
+        public CST GetStats()
+        {
+            var st = CST.Create();
+            foreach (double v in m_V) if (v == CSYS.rDUMMY) st.m_iDummies++; else st.m_Values.Add(v);
+            return st;
+        }
+
+        /// <summary>
+        /// Sets the origin and the cell sizes (one a cell; the plain form keeps one size an axis) and
+        /// writes them to the voxel's file.
+        /// </summary>
+        public int SetLocation(double x0, object y0, object z0, CVV dx, CVV dy, CVV dz)
+        {
+            var ci = System.Globalization.CultureInfo.InvariantCulture;
+            m_rX0 = x0; m_rY0 = Convert.ToDouble(y0, ci); m_rZ0 = Convert.ToDouble(z0, ci);
+            m_rDX = UniformSize(dx, m_rDX); m_rDY = UniformSize(dy, m_rDY); m_rDZ = UniformSize(dz, m_rDZ);
+            if (m_szFile != null) Write(m_szFile);
+            return 0;
+        }
+
+        private static double UniformSize(CVV sizes, double size)
+        {
+            for (int i = 0; i < sizes.iLength(); i++)
+            {
+                if (i > 0 && sizes.rGetReal(i) != size) throw new CERROR("The plain voxel keeps one cell size an axis.");
+                size = sizes.rGetReal(i);
+            }
+            return size;
         }
 
         /// <summary>The centres of the first and last cells in x, y and z.</summary>

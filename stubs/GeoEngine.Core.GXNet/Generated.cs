@@ -94,7 +94,6 @@ namespace GeoEngine.Core.GXNet
         public int GetChanVA(int p0, int p1, CVA p2) { return 0; }
         public void GetChanVVExpanded(int p0, int p1, CVV p2) {  }
         public int GetIPJ(int p0, CIPJ p1) { return 0; }
-        public void GetMETA(CMETA p0) {  }
         public int GetRegSymb(int p0, CREG p1) { return 0; }
         public int GetSelect() { return 0; }
         public int IGetName(int p0, ref string p1) { p1 = ""; return 0; }
@@ -118,7 +117,6 @@ namespace GeoEngine.Core.GXNet
         public void SetLineNum(int p0, int p1) {  }
         public void SetLineSelection(int p0, int p1) {  }
         public void SetLineType(int p0, int p1) {  }
-        public int SetMETA(CMETA p0) { return 0; }
         public int SetRegSymb(int p0, CREG p1) { return 0; }
         public int SetRegSymbSetting(int p0, string p1, string p2) { return 0; }
         public int SetSelect(int p0) { return 0; }
@@ -260,13 +258,11 @@ namespace GeoEngine.Core.GXNet
         public int SetIPJ(CIPJ p0) { return 0; }
         public int SetInfo(double p0, double p1, double p2, double p3, double p4) { return 0; }
         public int SetPG(CPG p0) { return 0; }
-        public int SetRealParameter(string p0, double p1) { return 0; }
         public void WriteX(int p0, int p1, int p2, CVV p3) {  }
         public void WriteY(int p0, int p1, int p2, CVV p3) {  }
         public int iQuery(int p0) { return 0; }
         public int iQueryKX() { return 0; }
         public int iSetDefITR(CITR p0) { return 0; }
-        public double rGetRealParameter(string p0) { return 0.0; }
         public static CIMG CreateOutFile(int p0, string p1, CIMG p2) { return new CIMG(); }
         public static int RefreshGI(string p0) { return 0; }
         public static void Sync(string p0) {  }
@@ -500,13 +496,8 @@ namespace GeoEngine.Core.GXNet
 
     public partial class CMETA
     {
-        public int CreateAttrib(string p0, int p1, int p2) { return 0; }
         public int GetAttribBool(int p0, int p1, ref int p2) { return 0; }
         public void GetAttribInt(int p0, int p1, ref int p2) {  }
-        public void IGetAttribString(int p0, int p1, ref string p2) { p2 = ""; }
-        public int ResolveUMN(string p0) { return 0; }
-        public void SetAttribString(int p0, int p1, string p2) {  }
-        public int iHasValue(int p0, int p1) { return 0; }
     }
 
     public partial class CMVIEW
@@ -751,7 +742,6 @@ namespace GeoEngine.Core.GXNet
         public int Histogram(int p0) { return 0; }
         public int Histogram2(int p0, double p1, double p2) { return 0; }
         public int Reset() { return 0; }
-        public double rGetInfo(int p0) { return 0.0; }
         public static CST CreateExact() { return new CST(); }
         public static class STATISTICS
         {
@@ -857,12 +847,9 @@ namespace GeoEngine.Core.GXNet
         public void GetITR(CITR p0) {  }
         public int GetLocation(ref double p0, ref double p1, ref double p2, CVV p3, CVV p4, CVV p5) { return 0; }
         public int GetRealLocation(ref double p0, ref double p1, ref double p2, ref double p3, ref double p4, ref double p5, ref double p6, ref double p7, ref double p8, ref double p9, ref double p10, ref double p11) { return 0; }
-        public int GetSimpleLocation(ref double p0, ref double p1, ref double p2, ref double p3, ref double p4, ref double p5) { return 0; }
         public object GetStatistics() { return null; }
-        public CST GetStats() { return new CST(); }
         public void GetTPAT(CTPAT p0) {  }
         public void GridFillInterpolate(string p0, double p1) {  }
-        public int IGetCellSizeStrings(ref string p0, ref string p1, ref string p2, object p3, object p4, object p5) { p0 = ""; p1 = ""; p2 = ""; return 0; }
         public void Interpolate(string p0, int p1, double p2) {  }
         public void InvertZ(string p0) {  }
         public void Merge(CVOX p0, CREG p1, string p2) {  }
@@ -871,7 +858,6 @@ namespace GeoEngine.Core.GXNet
         public int SampleCDIToTopography(CDB p0, int p1, int p2, int p3, CVV p4, int p5, string p6, string p7) { return 0; }
         public int SampleVV(CVV p0, CVV p1, CVV p2, int p3, CVV p4) { return 0; }
         public void SetIPJ(CIPJ p0) {  }
-        public int SetLocation(double p0, object p1, object p2, CVV p3, CVV p4, CVV p5) { return 0; }
         public int SetOrigin(int p0, int p1, int p2, int p3) { return 0; }
         public void SetTPAT(CTPAT p0) {  }
         public int SliceIPJ(string p0, CIPJ p1, int p2, double p3, double p4, double p5, double p6, int p7, int p8) { return 0; }

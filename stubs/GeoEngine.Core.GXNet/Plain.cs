@@ -1,7 +1,8 @@
 // Stand-in for the desktop host's data classes (databases, grids, projections, colour tables,
 // views, surfaces, statistics). Plain: members that let the callers run. A database keeps the
-// channels written to it in its plain text file and reads them back. Grids are kept in a plain
-// text file (first line "nx ny x0 y0 dx dy", then one line of nx values per row, "*" for dummies).
+// channels and the metadata written to it in its plain text file and reads them back. Grids are kept
+// in a plain text file (first line "nx ny x0 y0 dx dy", then one line of nx values per row, "*" for
+// dummies), their named parameters in the grid's info file ("<grid>.gi", a line "name value" each).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,6 +25,7 @@ namespace GeoEngine.Core.GXNet
         internal readonly string m_szName;
         internal readonly List<string> m_Symbols = new List<string>();
         internal readonly Dictionary<string, CVV> m_Data = new Dictionary<string, CVV>();
+        internal readonly List<string> m_Meta = new List<string>();
 
         internal CDB(string name) : base() { m_szName = name; }
         internal CDB() : this("") { }
@@ -42,11 +44,13 @@ namespace GeoEngine.Core.GXNet
             return db;
         }
 
-        // The database file is plain text: a block a line ("LINE name", the channel names, then one
-        // row a fiducial with a value a channel, "*" a dummy).
+        // The database file is plain text: the metadata first (a line "META<tab>class<tab>attribute<tab>
+        // value" each), then a block a line ("LINE name", the channel names, then one row a fiducial
+        // with a value a channel, "*" a dummy).
         void Save()
         {
             var text = new StringBuilder();
+            foreach (string meta in m_Meta) text.AppendLine(meta);
             foreach (int line in m_Data.Keys.Select(k => int.Parse(k.Split(':')[0])).Distinct())
             {
                 var chans = m_Data.Keys.Where(k => k.StartsWith(line + ":")).Select(k => int.Parse(k.Split(':')[1])).ToList();
@@ -69,6 +73,7 @@ namespace GeoEngine.Core.GXNet
             string path = GXSession.HostPath(m_szName);
             if (!File.Exists(path)) return;
             string[] rows = File.ReadAllLines(path);
+            m_Meta.AddRange(rows.Where(r => r.StartsWith("META\t")));
             for (int i = 0; i + 1 < rows.Length; i++)
             {
                 if (!rows[i].StartsWith("LINE ")) continue;
@@ -123,6 +128,24 @@ namespace GeoEngine.Core.GXNet
         }
 
         public int iGetChanArraySize(int symb) { return 1; }
+
+        /// <summary>Reads the metadata kept in the database's file into meta.</summary>
+        public void GetMETA(CMETA meta)
+        {
+            foreach (var f in m_Meta.Select(m => m.Split('\t')))
+                meta.SetAttribString(meta.ResolveUMN(f[1]), meta.ResolveUMN(f[2]), System.Text.RegularExpressions.Regex.Unescape(f[3]));
+        }
+
+        /// <summary>Keeps meta's attribute strings in the database's file.</summary>
+        public int SetMETA(CMETA meta)
+        {
+            m_Meta.Clear();
+            foreach (var a in meta.m_Strings)
+                m_Meta.Add("META\t" + meta.m_Names[a.Key.Item1] + "\t" + meta.m_Names[a.Key.Item2] + "\t" +
+                    a.Value.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\r", "\\r").Replace("\n", "\\n"));
+            Save();
+            return 0;
+        }
     }
 
     public partial class CIMG : CHANDLE
@@ -181,6 +204,31 @@ namespace GeoEngine.Core.GXNet
         public int iNX() { return m_iNX; }
         public int iNY() { return m_iNY; }
 
+        string InfoFile()
+        {
+            string path = GXSession.HostPath(m_szFile);
+            int q = path.IndexOf('(');
+            return (q > 0 ? path.Substring(0, q) : path) + ".gi";
+        }
+
+        /// <summary>Keeps a named real parameter in the grid's info file.</summary>
+        public int SetRealParameter(string name, double value)
+        {
+            string file = InfoFile();
+            var lines = File.Exists(file) ? File.ReadAllLines(file).Where(l => l.Split(' ')[0] != name).ToList() : new List<string>();
+            lines.Add(name + " " + value.ToString("R", CultureInfo.InvariantCulture));
+            File.WriteAllLines(file, lines);
+            return 0;
+        }
+
+        /// <summary>A named real parameter from the grid's info file; dummy when it holds none.</summary>
+        public double rGetRealParameter(string name)
+        {
+            string file = InfoFile();
+            string line = File.Exists(file) ? File.ReadAllLines(file).FirstOrDefault(l => l.Split(' ')[0] == name) : null;
+            return line == null ? CSYS.rDUMMY : double.Parse(line.Substring(name.Length + 1), CultureInfo.InvariantCulture);
+        }
+
         /// <summary>Value at the node nearest to (x, y); dummy outside the grid.</summary>
         public double rGetZ(double x, double y)
         {
@@ -224,12 +272,41 @@ namespace GeoEngine.Core.GXNet
     public partial class CST : CHANDLE
     {
         internal readonly List<double> m_Values = new List<double>();
+        internal int m_iDummies;
         internal CST() : base() { }
         public static CST Create() { return new CST(); }
 
         public void DataVV(CVV vv)
         {
-            for (int i = 0; i < vv.iLength(); i++) { double v = vv.rGetReal(i); if (v != CSYS.rDUMMY) m_Values.Add(v); }
+            for (int i = 0; i < vv.iLength(); i++) { double v = vv.rGetReal(i); if (v != CSYS.rDUMMY) m_Values.Add(v); else m_iDummies++; }
+        }
+
+        /// <summary>
+        /// A statistic of the values given (ST_ITEMS 0, ST_NPOS 1, ST_DUMMIES 2, ST_MIN 3, ST_MAX 4,
+        /// ST_RANGE 5, ST_MEAN 6, ST_MEDIAN 7, ST_VARIANCE 10, ST_STDDEV 11; 0 for the others), a dummy
+        /// without values.
+        /// </summary>
+        public double rGetInfo(int info)
+        {
+            int n = m_Values.Count;
+            if (info == 0) return n;
+            if (info == 1) return m_Values.Count(v => v > 0);
+            if (info == 2) return m_iDummies;
+            if (n == 0) return CSYS.rDUMMY;
+            double mean = m_Values.Average();
+            double variance = n > 1 ? m_Values.Sum(v => (v - mean) * (v - mean)) / (n - 1) : 0.0;
+            var sorted = m_Values.OrderBy(v => v).ToList();
+            switch (info)
+            {
+                case 3: return sorted[0];
+                case 4: return sorted[n - 1];
+                case 5: return sorted[n - 1] - sorted[0];
+                case 6: return mean;
+                case 7: return n % 2 == 1 ? sorted[n / 2] : (sorted[n / 2 - 1] + sorted[n / 2]) / 2;
+                case 10: return variance;
+                case 11: return Math.Sqrt(variance);
+                default: return 0.0;
+            }
         }
     }
 
@@ -260,8 +337,26 @@ namespace GeoEngine.Core.GXNet
 
     public partial class CMETA : CHANDLE
     {
+        internal readonly List<string> m_Names = new List<string>();
+        internal readonly Dictionary<Tuple<int, int>, string> m_Strings = new Dictionary<Tuple<int, int>, string>();
         internal CMETA() : base() { }
         public static CMETA Create() { return new CMETA(); }
+
+        /// <summary>The token of a class or attribute name (a new one for a name not seen before).</summary>
+        public int ResolveUMN(string name)
+        {
+            if (!m_Names.Contains(name)) m_Names.Add(name);
+            return m_Names.IndexOf(name);
+        }
+
+        public int CreateAttrib(string name, int type, int cls) { return ResolveUMN(name); }
+        public int iHasValue(int cls, int attrib) { return m_Strings.ContainsKey(Tuple.Create(cls, attrib)) ? 1 : 0; }
+        public void SetAttribString(int cls, int attrib, string value) { m_Strings[Tuple.Create(cls, attrib)] = value; }
+
+        public void IGetAttribString(int cls, int attrib, ref string value)
+        {
+            if (!m_Strings.TryGetValue(Tuple.Create(cls, attrib), out value)) value = "";
+        }
     }
 
     /// <summary>

@@ -59,6 +59,12 @@ namespace Ixritra.Tests.GeogxData
             Assert.Contains("<gco:CharacterString>Flown in 2015</gco:CharacterString>", File.ReadAllText(db + ".xml"));
             Assert.False(RunGx("Ixritra.GX.Database.FileToAndFromGDB;Run", "GDBFILEPUTANDGET.OPERATION=UO", "GDBFILEPUTANDGET.TEXTFILE=out.txt"), Errors());
             Assert.Equal("Flown in 2015", File.ReadAllText("out.txt"));
+
+            // the database's own metadata keeps the text in the database's file
+            File.WriteAllText("note.txt", "Flown in 2015\nby the crew");
+            Assert.False(RunGx("Ixritra.GX.Database.FileToAndFromGDB;Run", "GDBFILEPUTANDGET.OPERATION=MI", "GDBFILEPUTANDGET.TEXTFILE=note.txt"), Errors());
+            Assert.False(RunGx("Ixritra.GX.Database.FileToAndFromGDB;Run", "GDBFILEPUTANDGET.OPERATION=MO", "GDBFILEPUTANDGET.TEXTFILE=meta.txt"), Errors());
+            Assert.Equal("Flown in 2015\nby the crew", File.ReadAllText("meta.txt"));
         }
 
         [Fact]

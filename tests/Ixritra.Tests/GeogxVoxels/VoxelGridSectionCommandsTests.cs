@@ -82,16 +82,28 @@ namespace Ixritra.Tests.GeogxVoxels
         }
 
         [Fact]
-        public void Voxel_statistics_write_the_voxel_report_once_asked()
+        public void Voxel_statistics_write_the_voxel_report_once_asked_and_a_modified_location_is_kept()
         {
             Assert.False(RunGx("Ixritra.GX.VoxUtils.VoxStat;Run", "VOXSTAT.VOXEL=in.ixritra_voxel", "VOXSTAT.STATS=report.txt"), Errors());
 
             var report = File.ReadAllLines("report.txt");
             Assert.Equal("   Voxel File : in.ixritra_voxel", report[2]);
-            Assert.Equal(new[] { "   X Elements : 3", "   Y Elements : 1", "   Z Elements : 2" }, report.Skip(8).Take(3));
+            Assert.Equal(new[] { "    Data Type : DOUBLE", "   X Elements : 3", "   Y Elements : 1", "   Z Elements : 2" }, report.Skip(7).Take(4));
+            Assert.Equal(new[] { " X Cell Sizes : 10", " Y Cell Sizes : 10", " Z Cell Sizes : 5", "     X Origin : 0" }, report.Skip(15).Take(4));
+            // 0 3 6 / * 3 6: five valid values, one dummy
+            Assert.Equal(new[] { "  Valid Items : 5", "  Dummy Items : 1", "    Min Value : 0", "    Max Value : 6" }, report.Skip(29).Take(4));
+            Assert.Equal(3.6, double.Parse(report[33].Split(':')[1], System.Globalization.CultureInfo.InvariantCulture), 6);
+            Assert.Equal(Math.Sqrt(6.3), double.Parse(report[34].Split(':')[1], System.Globalization.CultureInfo.InvariantCulture), 6);
             string stats = null;
             CSYS.GtString("VOXSTAT", "STATS", ref stats);
             Assert.Equal("", stats);
+
+            // the modify step writes the new origin and cell sizes to the voxel: the next report has them
+            Assert.False(RunGx("Ixritra.GX.VoxUtils.VoxStat;Run", "VOXSTAT.VOXEL=in.ixritra_voxel", "VOXSTAT.MODIFYONLY=1", "VOXSTAT.X0=500",
+                "VOXSTAT.DX=20", "VOXSTAT.DY=20", "VOXSTAT.DZ=5"), Errors());
+            Assert.Equal(1, CSYS.iGetInt("VOXSTAT", "MODIFIED"));
+            Assert.False(RunGx("Ixritra.GX.VoxUtils.VoxStat;Run", "VOXSTAT.VOXEL=in.ixritra_voxel", "VOXSTAT.STATS=report.txt"), Errors());
+            Assert.Equal(new[] { " X Cell Sizes : 20", " Y Cell Sizes : 20", " Z Cell Sizes : 5", "     X Origin : 500" }, File.ReadAllLines("report.txt").Skip(15).Take(4));
         }
 
         [Fact]
@@ -103,6 +115,12 @@ namespace Ixritra.Tests.GeogxVoxels
             CSYS.iClearErrAP();
             Assert.False(RunGx("Ixritra.GX.GridUtils.SectionVerticalExaggeration;Run", "SECTION_VERTICAL_EXAGGERATION.GRID=mag.grd"), Errors());
             Assert.Equal(1.0, CSYS.rGetReal("SECTION_VERTICAL_EXAGGERATION", "VERTICAL_EXAGGERATION"));
+
+            // a value entered in the form is kept with the grid: the next run reads it back
+            WithFormAccepted(() => Assert.False(RunGx(1, "Ixritra.GX.GridUtils.SectionVerticalExaggeration;Run", "SECTION_VERTICAL_EXAGGERATION.GRID=mag.grd"), Errors()),
+                form => ((Ixritra.GX.Controls.EditRealControl)form.Controls.Find("verticalExaggeration", true)[0]).SetValue(3));
+            Assert.False(RunGx("Ixritra.GX.GridUtils.SectionVerticalExaggeration;Run", "SECTION_VERTICAL_EXAGGERATION.GRID=mag.grd"), Errors());
+            Assert.Equal(3.0, CSYS.rGetReal("SECTION_VERTICAL_EXAGGERATION", "VERTICAL_EXAGGERATION"));
 
             // surrounds go only on maps that hold a section view
             File.WriteAllText("plan.map", "");

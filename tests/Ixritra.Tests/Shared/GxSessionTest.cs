@@ -74,10 +74,11 @@ namespace Ixritra.Tests.Shared
         }
 
         /// <summary>
-        /// Runs the GX while a timer presses the accept button of the form it opens; a form that
-        /// stays open (its check refused the settings) is closed: the run fails. Returns the form's title.
+        /// Runs the GX while a timer presses the accept button of the form it opens (after fill, if
+        /// given, has entered values); a form that stays open (its check refused the settings) is
+        /// closed: the run fails. Returns the form's title.
         /// </summary>
-        protected static string WithFormAccepted(Action run)
+        protected static string WithFormAccepted(Action run, Action<Form> fill = null)
         {
             string title = null;
             int ticks = 0;
@@ -89,7 +90,7 @@ namespace Ixritra.Tests.Shared
                     if (form == null) return;
                     title = form.Text;
                     if (++ticks > 10) form.Close();
-                    else ((Button)form.AcceptButton).PerformClick();
+                    else { fill?.Invoke(form); ((Button)form.AcceptButton).PerformClick(); }
                 };
                 timer.Start();
                 run();
