@@ -47,6 +47,7 @@ namespace Ixritra.Tests.Geogx
             File.WriteAllText(a, "");
             File.WriteAllText(b, "");
             var listed = new string[0];
+            bool shown = false;
             string chosen = null;
             OnStaThread(() =>
             {
@@ -54,12 +55,14 @@ namespace Ixritra.Tests.Geogx
                 {
                     var projects = All(f).Where(c => c.GetType().Name == "RecentProject").ToList();
                     listed = projects.Select(p => (string)p.GetType().GetProperty("Path", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(p)).ToArray();
+                    shown = projects.All(p => p.Parent.ClientRectangle.Contains(p.Bounds));
                     projects.Last().GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(projects.Last(), new object[] { EventArgs.Empty });
                 }))
                     chosen = Ixritra.GX.Startup.CreateOrOpenProjectDialog.Display(new[] { a, Path.Combine(Dir, "gone.gpf"), b }, false, false, "en");
             });
             Assert.Equal(new[] { a, b }, listed);
+            Assert.True(shown, "a recent project lies outside the list");
             Assert.Equal(b, chosen);
         }
     }
