@@ -83,5 +83,31 @@ namespace Ixritra.Tests.GridAnalysis
             CSYS.GtString("SNAKEGX", "OUTPUTFILE", ref bounds);
             Assert.Equal("./peaks_BOUNDS_t1.ply", bounds);
         }
+
+        [Fact]
+        public void Central_peak_detection_from_its_form_takes_the_threshold_range_clicked()
+        {
+            System.Drawing.Size shown = System.Drawing.Size.Empty;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Visible && f.AcceptButton != null);
+                    if (form == null) return;
+                    timer.Stop();
+                    var range = form.Controls.Find("rangeThresh", true)[0];
+                    shown = range.Size;
+                    range.Controls.OfType<System.Windows.Forms.RadioButton>().First().PerformClick();
+                    ((System.Windows.Forms.Button)form.AcceptButton).PerformClick();
+                };
+                timer.Start();
+                Assert.False(RunGx("Porphyry.dll", "Porphyry.CPD", 1,
+                    "THRESHGX.INPUTFILE=mag.grd", "THRESHGX.OUTPUTFILE=peaks.gdb", "THRESHGX.EXCLUDERAD=3",
+                    "THRESHGX.STARTTHRESH=1", "THRESHGX.ENDTHRESH=5", "THRESHGX.THRESHINC=2"), Errors());
+            }
+
+            Assert.True(shown.Width > 0 && shown.Height > 0, "the Range button is " + shown);
+            Assert.Equal(new[] { "./peaks_t1.gdb", "./peaks_t3.gdb", "./peaks_t5.gdb" }, Documents("Database").Where(d => d.Contains("peaks")));
+        }
     }
 }
