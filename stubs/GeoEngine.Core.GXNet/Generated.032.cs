@@ -4,14 +4,6 @@ using System;
 
 namespace GeoEngine.Core.GXNet
 {
-    public partial class CMVIEW
-    {
-        public static CMVIEW Create(CMAP p0, string p1, int p2) { return new CMVIEW(); }
-    }
-}
-
-namespace GeoEngine.Core.GXNet
-{
     public partial class CMXD : CHANDLE
     {
         internal CMXD() : base() { }

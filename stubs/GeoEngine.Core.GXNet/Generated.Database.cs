@@ -281,7 +281,8 @@ namespace GeoEngine.Core.GXNet
     /// <summary>
     /// The database's symbols, on the channels its plain text file keeps (Plain.cs): a line is a
     /// symbol that holds data as a line (a "LINE" block of the file, or a line PutChanVV wrote),
-    /// every other symbol is a channel; all lines are selected. A symbol not found is -1.
+    /// every other symbol is a channel (the normal channels are those not arrays); all lines are
+    /// selected. A symbol not found is -1.
     /// </summary>
     public partial class CDB
     {
@@ -290,7 +291,7 @@ namespace GeoEngine.Core.GXNet
         /// <summary>The lines: those made as lines (m_Lines) and those holding data as lines.</summary>
         List<int> Lines()
         {
-            return m_Data.Keys.Select(k => int.Parse(k.Split(':')[0])).Concat(m_Lines).Distinct().OrderBy(l => l).ToList();
+            return m_Data.Keys.Concat(m_Arrays.Keys).Select(k => int.Parse(k.Split(':')[0])).Concat(m_Lines).Distinct().OrderBy(l => l).ToList();
         }
 
         bool IsLine(int symb) { return Lines().Contains(symb); }
@@ -329,7 +330,7 @@ namespace GeoEngine.Core.GXNet
             lst.Clear();
             var lines = Lines();
             for (int i = 0; i < m_Symbols.Count; i++)
-                if (m_Symbols[i].Length > 0 && !lines.Contains(i)) lst.AddSymbItem(m_Symbols[i], i);
+                if (m_Symbols[i].Length > 0 && !lines.Contains(i) && !m_ArraySize.ContainsKey(i)) lst.AddSymbItem(m_Symbols[i], i);
         }
 
         /// <summary>Lines (type 1, DB_SYMB_LINE) or channels (any other type).</summary>

@@ -42,7 +42,6 @@ namespace GeoEngine.Core.GXNet
         internal CAGG() : base() { }
         public int ChangeBrightness(double p0) { return 0; }
         public void LayerIMG(string p0, int p1, string p2, double p3) {  }
-        public void LayerIMGEx(string p0, int p1, string p2, double p3, double p4, double p5) {  }
         public void LayerShadeIMG(string p0, string p1, double p2, double p3, ref double p4) {  }
         public static CAGG Create() { return new CAGG(); }
     }
@@ -81,8 +80,6 @@ namespace GeoEngine.Core.GXNet
 
     public partial class CDB
     {
-        public int ArrayLST(CLST p0) { return 0; }
-        public int ArraySizeLST(int p0, CLST p1) { return 0; }
         public void AssociateClass(int p0, string p1) {  }
         public void ClassChanLST(CLST p0, string p1) {  }
         public int Commit() { return 0; }
@@ -91,7 +88,6 @@ namespace GeoEngine.Core.GXNet
         public int Discard() { return 0; }
         public int DupSymbNoLock(int p0, string p1) { return 0; }
         public void EasyMakerSymb(int p0, string p1, string p2) {  }
-        public int GetChanVA(int p0, int p1, CVA p2) { return 0; }
         public void GetChanVVExpanded(int p0, int p1, CVV p2) {  }
         public int GetIPJ(int p0, CIPJ p1) { return 0; }
         public void GetMETA(CMETA p0) {  }
@@ -254,12 +250,13 @@ namespace GeoEngine.Core.GXNet
     public partial class CIMG
     {
         public int GetIPJ(CIPJ p0) { return 0; }
-        public int GetInfo(ref double p0, ref double p1, ref double p2, ref double p3, ref double p4) { return 0; }
+        /// <summary>Cell sizes, origin and rotation (none here).</summary>
+        public int GetInfo(ref double dx, ref double dy, ref double x0, ref double y0, ref double rot) { dx = m_rDX; dy = m_rDY; x0 = m_rX0; y0 = m_rY0; rot = 0.0; return 0; }
         public void GetPG(CPG p0) {  }
         public void InheritIMG(CIMG p0) {  }
         public int SetIPJ(CIPJ p0) { return 0; }
-        public int SetInfo(double p0, double p1, double p2, double p3, double p4) { return 0; }
-        public int SetPG(CPG p0) { return 0; }
+        public int SetInfo(double dx, double dy, double x0, double y0, double rot) { m_rDX = dx; m_rDY = dy; m_rX0 = x0; m_rY0 = y0; return 0; }
+        public int SetPG(CPG pg) { for (int r = 0; r < m_iNY && r < pg.m_Z.GetLength(0); r++) for (int c = 0; c < m_iNX && c < pg.m_Z.GetLength(1); c++) m_Z[r, c] = pg.m_Z[r, c]; return 0; }
         public int SetRealParameter(string p0, double p1) { return 0; }
         public void WriteX(int p0, int p1, int p2, CVV p3) {  }
         public void WriteY(int p0, int p1, int p2, CVV p3) {  }
@@ -367,7 +364,8 @@ namespace GeoEngine.Core.GXNet
         public int iWarpType() { return 0; }
         public int iWarped() { return 0; }
         public double rGetNorthAzimuth(double p0, double p1) { return 0.0; }
-        public static double rUnitScale(string p0, double p1) { return 0.0; }
+        /// <summary>The unit's metres; the stand-in's units table is empty: the default given.</summary>
+        public static double rUnitScale(string unit, double defaultScale) { return defaultScale; }
         public static class QuerySourceTypeEnum
         {
             public const int CIPJ_W_VIEW = 0;
@@ -440,7 +438,6 @@ namespace GeoEngine.Core.GXNet
         internal CMAP() : base() { }
         public void AGGList(CLST p0, int p1) {  }
         public void Clean() {  }
-        public int Commit() { return 0; }
         public int DeleteView(string p0) { return 0; }
         public void Discard() {  }
         public void DupMap(CMAP p0, int p1) {  }
@@ -471,7 +468,6 @@ namespace GeoEngine.Core.GXNet
         public int iIsLocked() { return 0; }
         public int iPackedFiles() { return 0; }
         public double rGetMapScale() { return 0.0; }
-        public static CMAP Create(string p0, int p1) { return new CMAP(); }
         public static CMAP Current() { return new CMAP(); }
         public static void Sync(string p0) {  }
         public static class VIEW_LIST_CONTENTS
@@ -511,7 +507,6 @@ namespace GeoEngine.Core.GXNet
 
     public partial class CMVIEW
     {
-        public int Aggregate(CAGG p0, string p1) { return 0; }
         public int BestFitWindow(ref double p0, ref double p1, ref double p2, ref double p3, ref double p4, ref double p5, ref double p6, ref double p7, int p8) { return 0; }
         public void ClearESRILDTs() {  }
         public void ClipClear() {  }
@@ -622,7 +617,6 @@ namespace GeoEngine.Core.GXNet
         public static CMVIEW Create(CMAP p0, string p1, double p2) { return new CMVIEW(); }
         public static CMVIEW Create(object p0, string p1, int p2) { return new CMVIEW(); }
         public static CMVIEW Create(object p0, string p1, object p2) { return new CMVIEW(); }
-        public static CMVIEW CreateCrookedSection(CMAP p0, CIPJ p1, string p2, double p3, double p4, double p5, double p6, double p7, double p8, double p9, double p10, CVV p11, CVV p12, CVV p13) { return new CMVIEW(); }
         public static class MODE
         {
             public const int EXISTING = 0;
@@ -673,7 +667,13 @@ namespace GeoEngine.Core.GXNet
         public int iNRows() { return 0; }
         public int iNSlices() { return 0; }
         public double rGet(int p0, int p1) { return 0.0; }
-        public static CPG Create(int p0, int p1, int p2) { return new CPG(); }
+        /// <summary>A pager of rows by columns of dummies.</summary>
+        public static CPG Create(int rows, int cols, int type)
+        {
+            var pg = new CPG { m_Z = new double[rows, cols] };
+            for (int r = 0; r < rows; r++) for (int c = 0; c < cols; c++) pg.m_Z[r, c] = CSYS.rDUMMY;
+            return pg;
+        }
         public static CPG Create3D(int p0, int p1, int p2, int p3) { return new CPG(); }
         public static class eType
         {

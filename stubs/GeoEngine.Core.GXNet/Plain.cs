@@ -1,7 +1,8 @@
 // Stand-in for the desktop host's data classes (databases, grids, projections, colour tables,
-// views, surfaces, statistics). Plain: members that let the callers run. A database keeps the
-// channels written to it in its plain text file and reads them back. Grids are kept in a plain
-// text file (first line "nx ny x0 y0 dx dy", then one line of nx values per row, "*" for dummies).
+// maps, views, surfaces, statistics). Plain: members that let the callers run. A database keeps the
+// channels (and array channels) written to it in its plain text file and reads them back. Grids are
+// kept in a plain text file (first line "nx ny x0 y0 dx dy", then one line of nx values per row, "*"
+// for dummies); a map keeps its views and the grids shown in them in one.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,6 +25,9 @@ namespace GeoEngine.Core.GXNet
         internal readonly string m_szName;
         internal readonly List<string> m_Symbols = new List<string>();
         internal readonly Dictionary<string, CVV> m_Data = new Dictionary<string, CVV>();
+        internal readonly Dictionary<string, CVA> m_Arrays = new Dictionary<string, CVA>();
+        /// <summary>The array channels and their sizes (columns).</summary>
+        internal readonly Dictionary<int, int> m_ArraySize = new Dictionary<int, int>();
 
         internal CDB(string name) : base() { m_szName = name; }
         internal CDB() : this("") { }
@@ -43,23 +47,30 @@ namespace GeoEngine.Core.GXNet
         }
 
         // The database file is plain text: a block a line ("LINE name", the channel names, then one
-        // row a fiducial with a value a channel, "*" a dummy).
+        // row a fiducial with a value a channel, "*" a dummy). An array channel is named "name[n]"
+        // and takes n values (its columns) of each row.
         void Save()
         {
             var text = new StringBuilder();
-            foreach (int line in m_Data.Keys.Select(k => int.Parse(k.Split(':')[0])).Distinct())
+            foreach (int line in m_Data.Keys.Concat(m_Arrays.Keys).Select(k => int.Parse(k.Split(':')[0])).Distinct())
             {
                 var chans = m_Data.Keys.Where(k => k.StartsWith(line + ":")).Select(k => int.Parse(k.Split(':')[1])).ToList();
+                var arrays = m_Arrays.Keys.Where(k => k.StartsWith(line + ":")).Select(k => int.Parse(k.Split(':')[1])).ToList();
                 text.AppendLine("LINE " + m_Symbols[line]);
-                text.AppendLine(string.Join(" ", chans.Select(c => m_Symbols[c])));
-                int rows = chans.Max(c => m_Data[line + ":" + c].iLength());
+                text.AppendLine(string.Join(" ", chans.Select(c => m_Symbols[c]).Concat(arrays.Select(a => m_Symbols[a] + "[" + m_ArraySize[a] + "]"))));
+                int rows = chans.Select(c => m_Data[line + ":" + c].iLength()).Concat(arrays.Select(a => m_Arrays[line + ":" + a].iLen())).Max();
                 for (int r = 0; r < rows; r++)
                     text.AppendLine(string.Join(" ", chans.Select(c =>
                     {
                         string v = "*";
                         if (r < m_Data[line + ":" + c].iLength()) m_Data[line + ":" + c].IGetString(r, ref v);
                         return v;
-                    })));
+                    }).Concat(arrays.SelectMany(a => Enumerable.Range(0, m_ArraySize[a]).Select(c =>
+                    {
+                        var va = m_Arrays[line + ":" + a];
+                        double v = r < va.iLen() ? va.m_Rows[r][c] : CSYS.rDUMMY;
+                        return v == CSYS.rDUMMY ? "*" : v.ToString("R", CultureInfo.InvariantCulture);
+                    })))));
             }
             File.WriteAllText(GXSession.HostPath(m_szName), text.ToString());
         }
@@ -73,14 +84,31 @@ namespace GeoEngine.Core.GXNet
             {
                 if (!rows[i].StartsWith("LINE ")) continue;
                 int line = CreateSymb(rows[i].Substring(5), SYMB_TYPE.LINE, 0, 0);
-                int[] chans = rows[++i].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(n => CreateSymb(n, SYMB_TYPE.CHAN, 0, 0)).ToArray();
+                string[] names = rows[++i].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                int[] sizes = names.Select(n => n.EndsWith("]") ? int.Parse(n.Substring(n.IndexOf('[') + 1).TrimEnd(']'), CultureInfo.InvariantCulture) : 0).ToArray();
+                int[] chans = names.Select((n, c) => CreateSymb(sizes[c] > 0 ? n.Substring(0, n.IndexOf('[')) : n, SYMB_TYPE.CHAN, 0, 0)).ToArray();
                 CVV[] vvs = chans.Select(c => CVV.Create(1, 0)).ToArray();
+                CVA[] vas = sizes.Select(n => n > 0 ? CVA.Create(5, 0, n) : null).ToArray();
                 for (int r = 0; i + 1 < rows.Length && !rows[i + 1].StartsWith("LINE "); r++)
                 {
                     string[] values = rows[++i].Split(' ');
-                    for (int c = 0; c < chans.Length; c++) vvs[c].SetString(r, c < values.Length ? values[c] : "*");
+                    for (int c = 0, v = 0; c < chans.Length; c++)
+                    {
+                        if (sizes[c] == 0) { vvs[c].SetString(r, v < values.Length ? values[v] : "*"); v++; continue; }
+                        vas[c].SetLn(r + 1);
+                        for (int k = 0; k < sizes[c]; k++, v++)
+                        {
+                            double d;
+                            vas[c].m_Rows[r][k] = v < values.Length && double.TryParse(values[v], NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : CSYS.rDUMMY;
+                        }
+                    }
                 }
-                for (int c = 0; c < chans.Length; c++) m_Data[line + ":" + chans[c]] = vvs[c];
+                for (int c = 0; c < chans.Length; c++)
+                {
+                    if (sizes[c] == 0) { m_Data[line + ":" + chans[c]] = vvs[c]; continue; }
+                    m_Arrays[line + ":" + chans[c]] = vas[c];
+                    m_ArraySize[chans[c]] = sizes[c];
+                }
             }
         }
 
@@ -122,7 +150,37 @@ namespace GeoEngine.Core.GXNet
             name = symb >= 0 && symb < m_Symbols.Count ? m_Symbols[symb] : "";
         }
 
-        public int iGetChanArraySize(int symb) { return 1; }
+        public int iGetChanArraySize(int symb)
+        {
+            int size;
+            return m_ArraySize.TryGetValue(symb, out size) ? size : 1;
+        }
+
+        /// <summary>A line's array channel (no rows when the line holds none).</summary>
+        public int GetChanVA(int line, int chan, CVA va)
+        {
+            CVA a;
+            va.SetLn(0);
+            if (!m_Arrays.TryGetValue(line + ":" + chan, out a)) return 0;
+            va.Copy2(0, 0, a, 0, 0, a.iLen(), a.iCol());
+            return 0;
+        }
+
+        /// <summary>The array channels.</summary>
+        public int ArrayLST(CLST lst)
+        {
+            lst.Clear();
+            foreach (var a in m_ArraySize.OrderBy(a => a.Key)) lst.AddSymbItem(m_Symbols[a.Key], a.Key);
+            return 0;
+        }
+
+        /// <summary>The array channels of the size given.</summary>
+        public int ArraySizeLST(int size, CLST lst)
+        {
+            lst.Clear();
+            foreach (var a in m_ArraySize.Where(a => a.Value == size).OrderBy(a => a.Key)) lst.AddSymbItem(m_Symbols[a.Key], a.Key);
+            return 0;
+        }
     }
 
     public partial class CIMG : CHANDLE
@@ -165,7 +223,9 @@ namespace GeoEngine.Core.GXNet
             if (!ReadHeader(file, out img.m_iNX, out img.m_iNY, out img.m_rX0, out img.m_rY0, out img.m_rDX, out img.m_rDY))
                 throw new CERROR("Grid " + file + " could not be opened.");
             img.m_Z = new double[img.m_iNY, img.m_iNX];
-            var rows = File.ReadLines(GXSession.HostPath(file)).Skip(1).ToList();
+            string path = GXSession.HostPath(file);
+            if (path.IndexOf('(') > 0) path = path.Substring(0, path.IndexOf('('));
+            var rows = File.ReadLines(path).Skip(1).ToList();
             for (int r = 0; r < img.m_iNY; r++)
             {
                 var vals = r < rows.Count ? rows[r].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
@@ -316,9 +376,65 @@ namespace GeoEngine.Core.GXNet
         }
     }
 
+    /// <summary>
+    /// A map: a plain text file of its views, a line a view ("VIEW name x y width height", its
+    /// place and size on the map in mm) and a line a grid shown in one ("GRID view grid"), written
+    /// on Commit.
+    /// </summary>
+    public partial class CMAP
+    {
+        internal string m_szFile;
+        internal readonly List<string> m_Lines = new List<string>();
+
+        /// <summary>A new map (mode 1) or the map file's views to add to.</summary>
+        public static CMAP Create(string name, int mode)
+        {
+            var map = new CMAP { m_szFile = name };
+            string path = GXSession.HostPath(name);
+            if (mode != 1 && File.Exists(path)) map.m_Lines.AddRange(File.ReadAllLines(path));
+            else File.WriteAllText(path, "");
+            return map;
+        }
+
+        public int Commit()
+        {
+            if (m_szFile != null) File.WriteAllLines(GXSession.HostPath(m_szFile), m_Lines);
+            return 0;
+        }
+    }
+
+    /// <summary>The grids of an aggregate (its layers).</summary>
+    public partial class CAGG
+    {
+        internal readonly List<string> m_Grids = new List<string>();
+
+        public void LayerIMGEx(string grid, int zoneMethod, string zoneFile, double min, double max, double contour) { m_Grids.Add(grid); }
+    }
+
     public partial class CMVIEW : CHANDLE
     {
+        internal CMAP m_Map;
+        internal string m_szName;
+
         internal CMVIEW() : base() { }
+
+        /// <summary>A view of the map (the view is not checked).</summary>
+        public static CMVIEW Create(CMAP map, string name, int mode) { return new CMVIEW { m_Map = map, m_szName = name }; }
+
+        /// <summary>A crooked section view, placed at (x, y) on the map, width by height mm.</summary>
+        public static CMVIEW CreateCrookedSection(CMAP map, CIPJ ipj, string name, double x, double y, double width, double height,
+            double scale, double verticalExaggeration, double start, double top, CVV distance, CVV vx, CVV vy)
+        {
+            map.m_Lines.Add(string.Format(CultureInfo.InvariantCulture, "VIEW {0} {1:R} {2:R} {3:R} {4:R}", name, x, y, width, height));
+            return Create(map, name, 1);
+        }
+
+        /// <summary>The aggregate's grids go into the view.</summary>
+        public int Aggregate(CAGG agg, string name)
+        {
+            if (m_Map != null) foreach (var grid in agg.m_Grids) m_Map.m_Lines.Add("GRID " + m_szName + " " + grid);
+            return 0;
+        }
 
         /// <summary>Colour as 0x00BBGGRR; descriptions are "R<r>G<g>B<b>".</summary>
         public static void Color2RGB(int color, ref int r, ref int g, ref int b)

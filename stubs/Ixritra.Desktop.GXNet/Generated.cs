@@ -325,7 +325,31 @@ namespace Ixritra.Desktop.GXNet
         internal CPGU() : base() { }
         public static void DirectGriddingDB(CPG p0, double p1, double p2, double p3, double p4, double p5, CDB p6, int p7, int p8, int p9, int p10) {  }
         public static void DirectGriddingDB3D(CPG p0, double p1, double p2, double p3, double p4, double p5, double p6, int p7, CDB p8, int p9, int p10, int p11, int p12, int p13) {  }
-        public static int DirectGriddingVV(CPG p0, double p1, double p2, double p3, double p4, double p5, CVV p6, CVV p7, CVV p8, int p9) { return 0; }
+        /// <summary>
+        /// Each point's value into the cell whose node (x0 + i dx, y0 + j dy, rotated by rot degrees)
+        /// is nearest: the minimum (0), maximum (1), mean (2) or number (3) of the values a cell gets.
+        /// </summary>
+        public static int DirectGriddingVV(CPG pg, double x0, double y0, double dx, double dy, double rot, CVV x, CVV y, CVV z, int method)
+        {
+            int rows = pg.m_Z.GetLength(0), cols = pg.m_Z.GetLength(1);
+            var sum = new double[rows, cols];
+            var count = new int[rows, cols];
+            double a = -rot * System.Math.PI / 180.0;
+            for (int i = 0; i < z.iLength() && i < x.iLength() && i < y.iLength(); i++)
+            {
+                double px = x.rGetReal(i) - x0, py = y.rGetReal(i) - y0, v = z.rGetReal(i);
+                if (x.rGetReal(i) == CSYS.rDUMMY || y.rGetReal(i) == CSYS.rDUMMY || v == CSYS.rDUMMY) continue;
+                int c = (int)System.Math.Floor((px * System.Math.Cos(a) - py * System.Math.Sin(a)) / dx + 0.5);
+                int r = (int)System.Math.Floor((px * System.Math.Sin(a) + py * System.Math.Cos(a)) / dy + 0.5);
+                if (r < 0 || c < 0 || r >= rows || c >= cols) continue;
+                sum[r, c] = count[r, c] == 0 ? v : method == 0 ? System.Math.Min(sum[r, c], v) : method == 1 ? System.Math.Max(sum[r, c], v) : sum[r, c] + v;
+                count[r, c]++;
+            }
+            for (int r = 0; r < rows; r++)
+                for (int c = 0; c < cols; c++)
+                    pg.m_Z[r, c] = method == 3 ? count[r, c] : count[r, c] == 0 ? CSYS.rDUMMY : method == 2 ? sum[r, c] / count[r, c] : sum[r, c];
+            return 0;
+        }
         public static void IDWGriddingDAT(CPG p0, CDAT p1, CREG p2) {  }
         public static void IDWGriddingDAT3D(CPG p0, CDAT p1, CREG p2) {  }
         public static int IDWGriddingDB(CPG p0, CDB p1, int p2, int p3, int p4, CREG p5) { return 0; }
@@ -358,33 +382,112 @@ namespace Ixritra.Desktop.GXNet
     public partial class CVAU : CHANDLE
     {
         internal CVAU() : base() { }
-        public static int Prune(CVA p0, CVV p1, int p2) { return 0; }
+        /// <summary>Removes the rows whose reference value is a dummy (option 0) or valid (1).</summary>
+        public static int Prune(CVA va, CVV reference, int option)
+        {
+            for (int r = System.Math.Min(va.iLen(), reference.iLength()) - 1; r >= 0; r--)
+                if ((reference.rGetReal(r) == CSYS.rDUMMY) == (option == 0)) va.m_Rows.RemoveAt(r);
+            return 0;
+        }
     }
 
     public partial class CVVU
     {
         public static int Clip(CVV p0, double p1, double p2, int p3) { return 0; }
         public static int ClipToDetectLimit(object p0, double p1, int p2) { return 0; }
-        public static int Distance(CVV p0, CVV p1, CVV p2, double p3, double p4, double p5, double p6) { return 0; }
+        /// <summary>The distance along the points from the first (a dummy where X or Y is a dummy).</summary>
+        public static int Distance(CVV x, CVV y, CVV d, double xFidStart, double xFidIncr, double yFidStart, double yFidIncr)
+        {
+            int n = System.Math.Min(x.iLength(), y.iLength());
+            d.SetLen(n);
+            d.SetFidStart(x.rGetFidStart());
+            d.SetFidIncr(x.rGetFidIncr());
+            double sum = 0, px = CSYS.rDUMMY, py = CSYS.rDUMMY;
+            for (int i = 0; i < n; i++)
+            {
+                double vx = x.rGetReal(i), vy = y.rGetReal(i);
+                if (vx == CSYS.rDUMMY || vy == CSYS.rDUMMY) { d.SetReal(i, CSYS.rDUMMY); continue; }
+                if (px != CSYS.rDUMMY) sum += System.Math.Sqrt((vx - px) * (vx - px) + (vy - py) * (vy - py));
+                d.SetReal(i, sum);
+                px = vx;
+                py = vy;
+            }
+            return 0;
+        }
         public static void Distance3D(CVV p0, CVV p1, CVV p2, double p3, CVV p4) {  }
         public static void DistanceNonCumulative(CVV p0, CVV p1, CVV p2, double p3, double p4, double p5, double p6) {  }
         public static int DummyRange(CVV p0, double p1, double p2, int p3, int p4) { return 0; }
         public static int DummyRangeEx(CVV p0, double p1, double p2, int p3, int p4, int p5) { return 0; }
-        public static int DummyRepeat(CVV p0, int p1) { return 0; }
+        /// <summary>
+        /// Of each run of equal values (strings in a string vector) one stays: the first (mode 0), the
+        /// last (1) or the middle (2); the others become dummies.
+        /// </summary>
+        public static int DummyRepeat(CVV vv, int mode)
+        {
+            int n = vv.iLength();
+            var text = new string[n];
+            for (int i = 0; i < n; i++) vv.IGetString(i, ref text[i]);
+            for (int start = 0; start < n; )
+            {
+                int end = start;
+                while (end + 1 < n && text[end + 1] == text[start]) end++;
+                int keep = mode == 0 ? start : mode == 1 ? end : (start + end) / 2;
+                for (int i = start; i <= end; i++)
+                    if (i != keep)
+                    {
+                        if (vv.IsString) vv.SetString(i, ""); else vv.SetReal(i, CSYS.rDUMMY);
+                    }
+                start = end + 1;
+            }
+            return 0;
+        }
         public static int FindGaps3D(CVV p0, CVV p1, CVV p2, double p3, CVV p4) { return 0; }
         public static int FindStringItems(object p0, object p1, int p2, int p3, int p4, object p5) { return 0; }
         public static int OffsetCorrectXYZ(CVV p0, CVV p1, CVV p2, double p3, double p4, double p5, double p6, CVV p7, CVV p8, CVV p9) { return 0; }
         public static int PolyFill(CVV p0, int p1, CVV p2) { return 0; }
-        public static int Prune(CVV p0, CVV p1, int p2) { return 0; }
+        /// <summary>Removes the elements whose reference value is a dummy (option 0) or valid (1).</summary>
+        public static int Prune(CVV vv, CVV reference, int option)
+        {
+            var keep = CVV.Create(5, 0);
+            for (int i = 0, k = 0; i < vv.iLength(); i++)
+                if (i >= reference.iLength() || (reference.rGetReal(i) == CSYS.rDUMMY) != (option == 0)) keep.SetReal(k++, vv.rGetReal(i));
+            keep.SetFidStart(vv.rGetFidStart());
+            keep.SetFidIncr(vv.rGetFidIncr());
+            vv.Copy(keep);
+            return 0;
+        }
         public static int RemoveDummy2(CVV p0, CVV p1) { return 0; }
-        public static int RemoveDummy3(CVV p0, CVV p1, CVV p2) { return 0; }
+        /// <summary>Removes the elements where any of the three vectors holds a dummy.</summary>
+        public static int RemoveDummy3(CVV a, CVV b, CVV c)
+        {
+            var dummy = CVV.Create(5, 0);
+            int n = System.Math.Min(a.iLength(), System.Math.Min(b.iLength(), c.iLength()));
+            for (int i = 0; i < n; i++) dummy.SetReal(i, a.rGetReal(i) == CSYS.rDUMMY || b.rGetReal(i) == CSYS.rDUMMY || c.rGetReal(i) == CSYS.rDUMMY ? CSYS.rDUMMY : 0.0);
+            Prune(a, dummy, 0);
+            Prune(b, dummy, 0);
+            Prune(c, dummy, 0);
+            return 0;
+        }
         public static void RemoveDummy4(CVV p0, CVV p1, CVV p2, CVV p3) {  }
         public static int RemoveXYDup(CVV p0, CVV p1, object p2, int p3) { return 0; }
         public static int SearchReplace(CVV p0, double p1, double p2) { return 0; }
         public static int Spline(CVV p0, CVV p1, CVV p2, int p3, double p4, object p5, double p6, int p7, int p8) { return 0; }
         public static int Translate(CVV p0, double p1, double p2) { return 0; }
         public static int iDummyBackTracks(CVV p0) { return 0; }
-        public static int iFindDummy(CVV p0, int p1, int p2, double p3, double p4) { return 0; }
+        /// <summary>
+        /// The first (direction 0) or last (1) index from start to end (-1 the last element) that
+        /// holds a dummy (type 0) or a value (1); -1 when none does.
+        /// </summary>
+        public static int iFindDummy(CVV vv, int direction, int type, double start, double end)
+        {
+            int first = (int)start, last = end < 0 ? vv.iLength() - 1 : System.Math.Min((int)end, vv.iLength() - 1);
+            for (int k = 0; k <= last - first; k++)
+            {
+                int i = direction == 0 ? first + k : last - k;
+                if ((vv.rGetReal(i) != CSYS.rDUMMY) == (type == 1)) return i;
+            }
+            return -1;
+        }
     }
 
 }

@@ -139,6 +139,12 @@ public class GenerateNativeStandIns : Task
                     sb.AppendLine("char *" + e.Key + "(const char *domain, const char *key, const char *def) { return strdup(def ? def : \"\"); }");
                     continue;
                 }
+                // the engine's dummy values (the GX API's rDUMMY), which Ixritra.Core.Data compares against
+                if (e.Key == "CSharp_IGS_GetDoubleDummy" || e.Key == "CSharp_IGS_GetFloatDummy")
+                {
+                    sb.AppendLine(e.Value + " " + e.Key + "() { return -1.0E32" + (e.Value == "float" ? "f" : "") + "; }");
+                    continue;
+                }
                 // the ArcGIS licence: the global ArcObjects core is handed out only with a licence, so none
                 if (e.Key == "CSharp_IArcCore_ipGlobal")
                 {
