@@ -145,6 +145,12 @@ public class GenerateNativeStandIns : Task
                     sb.AppendLine("void " + e.Key + "(void *view, double *x0, double *y0, double *z0, double *x1, double *y1, double *z1) { *x0 = *y0 = *z0 = *x1 = *y1 = *z1 = 0.0; }");
                     continue;
                 }
+                // the engine's dummy values (the GX API's rDUMMY), which Ixritra.Core.Data compares against
+                if (e.Key == "CSharp_IGS_GetDoubleDummy" || e.Key == "CSharp_IGS_GetFloatDummy")
+                {
+                    sb.AppendLine(e.Value + " " + e.Key + "() { return -1.0E32" + (e.Value == "float" ? "f" : "") + "; }");
+                    continue;
+                }
                 // the ArcGIS licence: the global ArcObjects core is handed out only with a licence, so none
                 if (e.Key == "CSharp_IArcCore_ipGlobal")
                 {
