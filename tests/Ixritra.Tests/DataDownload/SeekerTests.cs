@@ -20,6 +20,7 @@ namespace Ixritra.Tests.DataDownload
     {
         readonly DataServerFixture m_Server;
         readonly List<string> m_Messages = new List<string>();
+        readonly List<string> m_Unreachable = new List<string>();
 
         public SeekerTests(DataServerFixture server) : base("SeekerTests")
         {
@@ -56,6 +57,19 @@ namespace Ixritra.Tests.DataDownload
         static T Find<T>(Control parent, string name) where T : Control
         {
             return parent.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        /// <summary>A control the test acts on as a user does: shown and inside its parents' client
+        /// areas, in a window that fits a 1280x1024 screen (else its name is listed).</summary>
+        T Use<T>(Control parent, string name) where T : Control
+        {
+            Control control = Find<T>(parent, name), c = control;
+            for (; c.Parent != null; c = c.Parent)
+                if (!c.Visible || !c.Parent.ClientRectangle.Contains(c.Bounds))
+                    m_Unreachable.Add(name);
+            if (c.Width > 1280 || c.Height > 1024)
+                m_Unreachable.Add(name);
+            return (T)control;
         }
 
         /// <summary>Runs the seeker; each tick of a timer gives the open form to the next step until none is left.</summary>
@@ -95,18 +109,17 @@ namespace Ixritra.Tests.DataDownload
             return list.Items.Cast<ListViewItem>().Where(i => i.Tag != null).Select(i => i.Text).ToList();
         }
 
-        static void Search(Form form, string words, string minLong, string minLat, string maxLong, string maxLat)
+        void Search(Form form, string words, string minLong, string minLat, string maxLong, string maxLat)
         {
+            Use<Button>(Find<Control>(form, "pageNavigatorTop"), "buttonSearch").PerformClick();
             var search = Find<Control>(form, "searchLeftSide");
-            if (!search.Visible)
-                Find<Button>(Find<Control>(form, "pageNavigatorTop"), "buttonSearch").PerformClick();
-            Find<TextBox>(search, "textBoxMinLong").Text = minLong;
-            Find<TextBox>(search, "textBoxMinLat").Text = minLat;
-            Find<TextBox>(search, "textBoxMaxLong").Text = maxLong;
-            Find<TextBox>(search, "textBoxMaxLat").Text = maxLat;
-            Find<Button>(search, "buttonControlApplyArea").PerformClick();
-            Find<TextBox>(search, "searchBox").Text = words;
-            Find<Button>(search, "buttonSearch").PerformClick();
+            Use<TextBox>(search, "textBoxMinLong").Text = minLong;
+            Use<TextBox>(search, "textBoxMinLat").Text = minLat;
+            Use<TextBox>(search, "textBoxMaxLong").Text = maxLong;
+            Use<TextBox>(search, "textBoxMaxLat").Text = maxLat;
+            Use<Button>(search, "buttonControlApplyArea").PerformClick();
+            Use<TextBox>(search, "searchBox").Text = words;
+            Use<Button>(search, "buttonSearch").PerformClick();
         }
 
         [Fact]
@@ -122,14 +135,7 @@ namespace Ixritra.Tests.DataDownload
             Directory.CreateDirectory(folder);
             List<string> byKeyword = null, inArea = null, all = null;
             bool error = RunSeeker(
-                form =>
-                {
-                    var sources = Find<ComboBox>(form, "betterComboBoxDataSources");
-                    if (sources.Items.Count < 2) return false;
-                    sources.SelectedIndex = 1;
-                    ((Ixritra.GX.Controls.FolderEditControl)Find<Control>(form, "folderEditControlDestinationFolder")).Value = folder;
-                    return true;
-                },
+                form => Find<ComboBox>(form, "betterComboBoxDataSources").Items.Count > 1,
                 form => { Search(form, "magnetics", "-180", "-90", "180", "90"); return true; },
                 form => (byKeyword = Results(form)).Count > 0,
                 // an area that only the point database reaches
@@ -139,15 +145,22 @@ namespace Ixritra.Tests.DataDownload
                 form => (all = Results(form)).Count > 1,
                 form =>
                 {
-                    foreach (ListViewItem item in Find<ListView>(form, "listView").Items)
+                    foreach (ListViewItem item in Use<ListView>(form, "listView").Items)
                         item.Checked = true;
+                    Use<Button>(Find<Control>(form, "pageNavigatorTop"), "buttonDownload").PerformClick();
                     return true;
                 },
-                form => { Find<Button>(Find<Control>(form, "pageNavigatorTop"), "buttonDownload").PerformClick(); return true; },
                 // the download runs on the form's thread: clicked after this tick, so that the next
                 // ticks see its messages
-                form => { var b = Find<Button>(Find<Control>(form, "downloadProperties"), "buttonDownload"); form.BeginInvoke((Action)b.PerformClick); return true; },
+                form =>
+                {
+                    Use<Ixritra.GX.Controls.FolderEditControl>(form, "folderEditControlDestinationFolder").Value = folder;
+                    var b = Use<Button>(Find<Control>(form, "downloadProperties"), "buttonDownload");
+                    form.BeginInvoke((Action)b.PerformClick);
+                    return true;
+                },
                 form => Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Length >= 2);
+            Assert.Empty(m_Unreachable.Distinct());
             Assert.False(error, Errors());
             Assert.Equal(new[] { "magnetics" }, byKeyword);
             Assert.Equal(new[] { "Soil geochemistry" }, inArea);
