@@ -368,8 +368,6 @@ namespace InstallResources
 
 			}
 
-			// Five arguments is accepted for FULLINSTALL, but Main sets the custom path only for
-			// six, so the fifth is ignored.
 			if (args.Length == 4 || args.Length == 5)
 			{
 				if (args[0].ToString().Equals("FULLINSTALL", StringComparison.InvariantCulture))
@@ -459,7 +457,7 @@ namespace InstallResources
 				}
 				else if (args[0] == "FULLINSTALL")
 				{
-					success = FullInstallResources(args[1], args[2], args[3], customResourcePath, ref errorMessage);
+					success = FullInstallResources(args[1], args[2], args[3], args.Length == 5 ? args[4] : customResourcePath, ref errorMessage);
 				}
 				else if (args[0] == "REPAIR")
 				{

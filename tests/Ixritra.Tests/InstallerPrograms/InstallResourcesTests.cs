@@ -27,6 +27,22 @@ namespace Ixritra.Tests.InstallerPrograms
             }
         }
 
+        // FULLINSTALL ResourcePath UserResourcePath ResourceFilePath CustomResourcePath: the custom pack is installed too.
+        [Fact]
+        public void FullInstallInstallsTheCustomPack()
+        {
+            using (var folder = new ProgramFolder())
+            {
+                folder.MakePack(Path.Combine("custom", "mine"), null, CatalogType.Custom);
+                string resources = folder.Path_("packs", "resources"), records = folder.Path_("user", "resources"), files = folder.Path_("files");
+                Directory.CreateDirectory(resources);
+
+                Assert.Equal(0, folder.Run("InstallResources.exe", "FULLINSTALL", resources, records, files, folder.Path_("packs", "custom")));
+                Assert.Equal("a,b", File.ReadAllText(Path.Combine(files, "table.csv")));
+                Assert.True(File.Exists(Path.Combine(records, "mine", "user_catalog.xmlz")));
+            }
+        }
+
         // The licence manager (native stand-in) refuses every licence: the files of a catalog that
         // names licences go, with the catalog; a catalog naming none stays.
         [Fact]

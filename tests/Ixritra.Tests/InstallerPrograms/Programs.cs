@@ -23,15 +23,15 @@ namespace Ixritra.Tests.InstallerPrograms
             return path;
         }
 
-        /// <summary>A resource pack folder as 063's builder makes it (table.csv, maps/style.xml).</summary>
-        public string MakePack(string name, string licenses = null)
+        /// <summary>A resource pack folder as 063's builder makes it (table.csv, maps/style.xml); a custom pack with CatalogType.Custom.</summary>
+        public string MakePack(string name, string licenses = null, CatalogType type = CatalogType.Resource)
         {
             string source = Path_("source-" + name);
             Directory.CreateDirectory(Path.Combine(source, "maps"));
             File.WriteAllText(Path.Combine(source, "table.csv"), "a,b");
             File.WriteAllText(Path.Combine(source, "maps", "style.xml"), "<x/>");
             string pack = Path_("packs", name);
-            CatalogUtil.CreateNewAndReturnNumberOfCustomFilesAdded(source, pack, new Version(1, 0, 0, 0), name, "Tester", "Test pack", null, null, null, CatalogType.Resource);
+            CatalogUtil.CreateNewAndReturnNumberOfCustomFilesAdded(source, pack, new Version(1, 0, 0, 0), name, "Tester", "Test pack", null, null, null, type);
             if (licenses != null)
             {
                 string catalogFile = Path.Combine(pack, "resource_catalog.xmlz");
