@@ -88,7 +88,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping
 
 		/// <summary>
 		/// False when a file exists whose name is strName with its extension replaced by any listed
-		/// Ext.
+		/// Ext (upper-cased, or in lower case).
 		/// </summary>
 		public bool IsValidFile(string strName)
 		{
@@ -100,7 +100,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping
 			foreach (Extension ext in m_oExtensionList.Values)
 			{
 				FullFilename = System.IO.Path.ChangeExtension(strName, ext.Ext);
-				if (File.Exists(FullFilename))
+				if (File.Exists(FullFilename) || File.Exists(System.IO.Path.ChangeExtension(strName, ext.Ext.ToLower())))
 				{
 					returnValue = false;
 					break;
@@ -120,7 +120,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping
 			foreach (Extension ext in m_oExtensionList.Values)
 			{
 				FullFilename = System.IO.Path.ChangeExtension(strName, ext.Ext);
-				if (File.Exists(FullFilename))
+				if (File.Exists(FullFilename) || File.Exists(System.IO.Path.ChangeExtension(strName, ext.Ext.ToLower())))
 				{
 					returnValue = false;
 					break;

@@ -1,12 +1,42 @@
 using System.IO;
+using System.Xml;
 using Ixritra.PELNELIA.Client.Library;
+using Ixritra.PELNELIA.Client.Library.FileMapping;
 using Xunit;
 
 namespace Ixritra.Tests.DataSearch
 {
-    /// <summary>042's ArcGIS work runs 018's interface program, behind the ArcGIS licence.</summary>
+    /// <summary>042's ArcGIS work runs 018's interface program, behind the ArcGIS licence; its file mappings.</summary>
     public class ClientLibraryTests
     {
+        // The cataloguer's file mappings: a file (or folder) that belongs to a dataset beside it
+        // is no dataset of its own, whatever the case of the dataset's extension.
+        [Fact]
+        public void AFileBesideItsDatasetIsNoDataset()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "file-mappings-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "roads.idx"));
+            foreach (string name in new[] { "roads.shp", "roads.dbf", "lone.dbf" })
+                File.WriteAllText(Path.Combine(folder, name), "");
+            var doc = new XmlDocument();
+            doc.LoadXml("<file_mappings><dataset ext='.shp' type='GIS' enabled='true' image_size='800'>" +
+                "<associated_file ext='.dbf'/><associated_directory ext='.idx'/></dataset>" +
+                "<dataset ext='.dbf' type='RDBMS' enabled='true' image_size='800'/></file_mappings>");
+            var mappings = new FileMappings();
+            mappings.bLoad(doc.DocumentElement);
+            try
+            {
+                Assert.True(mappings.IsValidFile(Path.Combine(folder, "roads.shp")));
+                Assert.True(mappings.IsValidFile(Path.Combine(folder, "lone.dbf")));
+                Assert.False(mappings.IsValidFile(Path.Combine(folder, "roads.dbf")));
+                Assert.False(mappings.IsValidDirectory(Path.Combine(folder, "roads.idx")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void ArcGisLayerInformationStopsAtTheRefusedLicence()
         {
