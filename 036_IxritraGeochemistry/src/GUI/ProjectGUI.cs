@@ -146,7 +146,7 @@ namespace Ixritra.Geochemistry.GUI
                 FileGDBDataSourceWorkspace.CreateFileGeodatabase(directoryname, filname);
 
                 //set the geochem settings
-                GeochemSettings settings = SettingOfFileGeodatabase(directoryname + "\\" + filname);
+                GeochemSettings settings = SettingOfFileGeodatabase(Path.Combine(directoryname, filname));
 
                 // create the GFA schema
                 IDataSourceWorkspace workspace = DataSourceFactory.GetDataSourceWorkspace(settings.CurrentDataProvider, settings.CurrentWorkspaceLocation);
@@ -357,7 +357,7 @@ namespace Ixritra.Geochemistry.GUI
 
             GeochemSettings settings = new GeochemSettings();
             settings.CurrentDataProvider = Utilities.DataProvider.FileGDB;
-            settings.CurrentWorkspaceLocation = directoryname + "\\" + filname;
+            settings.CurrentWorkspaceLocation = Path.Combine(directoryname, filname);
             // LastIndexOf here is case-sensitive. "Survey.GDB" gives -1, and Substring then
             // throws, because ParseFilePath only appends ".gdb" when no ".gdb" in any case is
             // present.
@@ -371,9 +371,9 @@ namespace Ixritra.Geochemistry.GUI
         private static void ParseFilePath(string filegdbpath, ref string pathname, ref string filename)
         {
             string selectedpath = filegdbpath;
-            // A path with no backslash is either a drive or share-style name split on its last
+            // A path with no separator is either a drive or share-style name split on its last
             // colon, or a bare name resolved against the process current directory.
-            int i = selectedpath.LastIndexOf("\\");
+            int i = selectedpath.LastIndexOf(Path.DirectorySeparatorChar);
 
             //check to see whether the full name of geodatabase is input.
             if (i == -1)
@@ -396,8 +396,8 @@ namespace Ixritra.Geochemistry.GUI
             }
             else
             {
-                pathname = selectedpath.Substring(0, i);
-                filename = selectedpath.Substring(i + 1);
+                pathname = Path.GetDirectoryName(selectedpath);
+                filename = Path.GetFileName(selectedpath);
             }
 
             // Filtering happens before the ".gdb" check, so the suffix test and the later name cut

@@ -10,6 +10,7 @@ using ESRI.ArcGIS.Geodatabase;
 using GeoEngine.Core.GXNet;
 using Ixritra.Bridging;
 using Ixritra.Geochemistry.Dao.Workspace;
+using Ixritra.Geochemistry.GUI;
 using Ixritra.Geochemistry.GUI.Analysis;
 using Ixritra.Geochemistry.Objects;
 using Xunit;
@@ -40,6 +41,48 @@ namespace Ixritra.Tests.Geochem
             // a licensed command answers not enabled
             Assert.False(ArcMapHost.Program.Run(Dll, "GeoGeochem.Command.HistogramAnalysisCommand", app, log));
             Assert.Contains("GeoGeochem.Command.HistogramAnalysisCommand: \"Histogram Analysis...\" (Geochemistry) enabled=False", log.ToString());
+        }
+
+        // New Project's dialog (behind the licence): the geodatabase is made at the location given,
+        // not in the working folder, and the project opens there.
+        [Fact]
+        public void NewProjectMakesItsGeodatabaseAtTheLocationGiven()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "geochem-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "work"));
+            Directory.CreateDirectory(Path.Combine(dir, "proj"));
+            string oldDir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.Combine(dir, "work");
+            var messages = new List<string>();
+            var closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    messages.Add(box.Text);
+                    box.DialogResult = DialogResult.Cancel;
+                }
+            };
+            try
+            {
+                using (var dialog = new ProjectGUI(new ArcMapHost.MapApplication(), null))
+                {
+                    dialog.CurrentFileGeodatabase = Path.Combine(dir, "proj", "Soils");
+                    closer.Start();
+                    Assert.True(dialog.NewProject(), string.Join("; ", messages));
+                }
+                Assert.True(Directory.Exists(Path.Combine(dir, "proj", "Soils.gdb")));
+                Assert.Equal(Path.Combine(dir, "proj", "Soils.gdb"), DataSourceFactory.GetDataSourceWorkspace().ConnectionString);
+                Assert.Equal("Soils", DataSourceFactory.GetDataSourceWorkspace().GetAllProject()[0].Name);
+            }
+            finally
+            {
+                closer.Dispose();
+                Environment.CurrentDirectory = oldDir;
+                FileGDBDataSourceWorkspace.DisconnectFileGeodatabase();
+                DataSourceFactory.ReSet();
+                Directory.Delete(dir, true);
+            }
         }
 
         [Fact]
