@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Net;
 using System.Security.Principal;
+using System.Threading;
 using Ixritra.DAP.API;
 using Ixritra.PELNELIA.Client.Library;
 using Ixritra.MetaDataEditor.Connection;
@@ -53,6 +54,10 @@ namespace Ixritra.MetaDataEditor
         /// </summary>
         public void Setup(Workflows listOfWorkflows)
         {
+            // Under Mono a synchronous service call made with the window thread's context waits for
+            // that thread and times out: the context is set aside for the calls, put back after.
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             try
             {
                 //if not logged-in
@@ -76,6 +81,10 @@ namespace Ixritra.MetaDataEditor
             catch
             {
                 // ignored
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
 
@@ -129,8 +138,8 @@ namespace Ixritra.MetaDataEditor
         }
 
         /// <summary>
-        /// Each row is read as username, role name and step, in that order; an empty role name maps
-        /// to Workflows.Role.User and a name that is not a Workflows.Role throws.
+        /// Each row is read as workflow name (kept as "username"), role name and step, in that order;
+        /// an empty role name maps to Workflows.Role.User and a name that is not a Workflows.Role throws.
         /// </summary>
         protected void GetPrivileges(Workflows listOfWorkflows)
         {

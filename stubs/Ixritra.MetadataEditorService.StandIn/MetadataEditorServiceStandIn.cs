@@ -54,7 +54,7 @@ namespace Ixritra.MetadataEditorService.StandIn
                     continue;
                 int iStep;
                 int.TryParse(Cell(oHeader, oRow, stepColumn), out iStep);
-                oRows.Add(new List<object> { strUser, Cell(oHeader, oRow, roleColumn), iStep });
+                oRows.Add(new List<object> { Cell(oHeader, oRow, workflowColumn), Cell(oHeader, oRow, roleColumn), iStep });
             }
             return oRows;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Ixritra.MetaDataEditor;
@@ -55,33 +56,44 @@ namespace Ixritra.Tests.MetadataEditor
             Assert.Equal("North block", oDoc.SelectSingleNode("/metadata/pSingleDatasetData/tbProjectName").InnerText);
         }
 
-        private class RoleOf : Role
-        {
-            public void Privileges(Workflows oWorkflows) { GetPrivileges(oWorkflows); }
-        }
-
+        // The editor's window asks the service for the user's roles (EditMetadata's constructor, on
+        // the window's thread): a DataAdmin gets the workflow's publish queue and no Submit.
         [Fact]
-        public void TheUsersRolesComeFromTheServiceForEachWorkflow()
+        public void ADataAdminsRolesComeFromTheServiceOnTheWindowThread()
         {
             string strData = TempFolder();
             string strUser = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
             File.WriteAllText(Path.Combine(strData, "roles.csv"),
-                "username,workflow,role,step\n" + strUser + ",Survey,Reviewer,1\nsomeone,Survey,DataAdmin,2\n" + strUser + ",Survey,,0\n");
+                "username,workflow,role,step\n" + strUser + ",Survey,DataAdmin,0\nsomeone,Survey,Reviewer,0\n" + strUser + ",Survey,,0\n");
+            foreach (string strFolder in new[] { "outbox", "review", "published", "rejected" })
+                Directory.CreateDirectory(Path.Combine(strData, strFolder));
             var oDoc = new XmlDocument();
-            oDoc.LoadXml("<root><workflows><workflow name='Survey' rejectQueue='/tmp/reject'>" +
+            oDoc.LoadXml("<root><workflows><workflow name='Survey' rejectQueue='" + Path.Combine(strData, "rejected") + "'>" +
                 "<database server='s' name='d'><roles table='roles' userNameColumn='username' workflowColumn='workflow' roleColumn='role' stepColumn='step'/></database>" +
-                "<user>/tmp/outbox</user><reviewer>/tmp/review</reviewer></workflow></workflows></root>");
+                "<user>" + Path.Combine(strData, "outbox") + "</user><reviewer>" + Path.Combine(strData, "review") + "</reviewer>" +
+                "<dataadmin>" + Path.Combine(strData, "published") + "</dataadmin></workflow></workflows></root>");
             var oWorkflows = new Workflows();
             oWorkflows.Load(oDoc);
 
-            using (var oServer = new MetadataEditorServiceStandIn(strData, 0))
+            SynchronizationContext oContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
             {
-                var oRole = new RoleOf { Url = oServer.BaseUrl };
-                oRole.Privileges(oWorkflows);
+                using (var oServer = new MetadataEditorServiceStandIn(strData, 0))
+                {
+                    var oRole = new Role { Url = oServer.BaseUrl };
+                    oRole.Setup(oWorkflows);
+                    Assert.Equal(new[] { Tuple.Create("Survey", Workflows.Role.DataAdmin, 0), Tuple.Create("Survey", Workflows.Role.User, 0) }, oRole.ListOfRoles);
 
-                Assert.Equal(2, oRole.ListOfRoles.Count);
-                Assert.Equal(Tuple.Create(strUser, Workflows.Role.Reviewer, 1), oRole.ListOfRoles[0]);
-                Assert.Equal(Workflows.Role.User, oRole.ListOfRoles[1].Item2);
+                    var oAllowed = new AllowedWorkflowsForRole(oWorkflows, oRole);
+                    oAllowed.ConfigureAllowedWorkflows();
+                    Assert.Equal(new[] { "Survey" }, oAllowed.ListOfPublishQueues.Keys);
+                    Assert.False(oAllowed.CanSubmit);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(oContext);
             }
         }
     }
