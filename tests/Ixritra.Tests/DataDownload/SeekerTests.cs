@@ -126,9 +126,6 @@ namespace Ixritra.Tests.DataDownload
         public void The_seeker_searches_by_keyword_and_by_area_and_downloads_the_datasets_checked_to_the_folder_given()
         {
             // the server list holds the stand-in and an address that answers nothing
-            // Mono's WCF client completes a call made on the UI thread through the thread's
-            // synchronization context, which the waiting call blocks: the forms run without one
-            WindowsFormsSynchronizationContext.AutoInstall = false;
             string dead = DeadUrl();
             WriteServers(m_Server.Server.DapUrl.TrimEnd('/'), dead);
             string folder = Path.Combine(m_Dir, "downloads");

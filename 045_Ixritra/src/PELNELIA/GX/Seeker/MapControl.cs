@@ -53,6 +53,10 @@ namespace Ixritra.PELNELIA.GX.Seeker
             string url = Servers.Instance.MapAndRegionSourceUrl;
             if (!string.IsNullOrEmpty(url) && Servers.Instance.ListOfServers.Contains(url) && Servers.Instance.ListOfServers[url] is DAPServer server)
             {
+                // Under Mono a synchronous service call made with the window thread's context waits for
+                // that thread: the context is set aside for the call, put back after.
+                System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
                 try
                 {
                     var view = new BoundingBox(viewMaxX, viewMaxY, viewMinX, viewMinY);
@@ -62,6 +66,10 @@ namespace Ixritra.PELNELIA.GX.Seeker
                 catch
                 {
                     browserMap = null;
+                }
+                finally
+                {
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                 }
             }
             Invalidate();

@@ -216,7 +216,21 @@ namespace Ixritra.PELNELIA.GX.Seeker
             // the download options, not SelectedDatasets.
             Download download = new Download(this, searchAndResultsRightSide.GetAoi(), downloadProperties.SelectedDatasets);
             download.DownloadCompleteCallBack += downloadLeftSide.UpdateDownloadStatus;
-            download.Start();
+            // Under Mono a synchronous service call made with the window thread's context waits for
+            // that thread: the context is set aside for the download's calls (and not installed again
+            // by the forms it opens), put back after.
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                download.Start();
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+            }
         }
 
         private void Seeker_FormClosing(object sender, FormClosingEventArgs e)
