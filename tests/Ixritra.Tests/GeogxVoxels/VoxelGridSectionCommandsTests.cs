@@ -133,8 +133,17 @@ namespace Ixritra.Tests.GeogxVoxels
         {
             Assert.False(RunGx("Ixritra.GX.CrookedSections.CrookedSectionReferenceGrid;Run", "CROOKEDSECTION_REFGRID.XINC=50"), Errors());
 
-            Assert.True(RunGx("Ixritra.GX.CrookedSections.ExtractCrookedSectionTraceToGDB;Run"));
-            Assert.Contains("the current map does not contain any crooked section views.", Errors());
+            File.WriteAllText("plan.map", "");
+            Ixritra.Desktop.GXNet.CEMAP.Load(Path.GetFullPath("plan.map"));
+            try
+            {
+                Assert.True(RunGx("Ixritra.GX.CrookedSections.ExtractCrookedSectionTraceToGDB;Run"));
+                Assert.Contains("the current map does not contain any crooked section views.", Errors());
+            }
+            finally
+            {
+                Ixritra.Desktop.GXNet.CEMAP.UnLoad(Path.GetFullPath("plan.map"));
+            }
         }
     }
 }
