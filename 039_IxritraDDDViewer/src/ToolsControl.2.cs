@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Linq;
 
 using Ixritra.Core;
 using Ixritra.Desk;
@@ -273,7 +274,7 @@ namespace Ixritra.DDDViewer
             lastSelectedTabPage = c_tabSelection.SelectedTab;
             // Pages are moved to the hidden tab control instead of being removed. Each
             // Show*Controls method then adds back only the pages that fit the selected item.
-            foreach (TabPage tp in c_tabSelection.TabPages)
+            foreach (TabPage tp in c_tabSelection.TabPages.Cast<TabPage>().ToList())
             {
                 c_tabHidden.TabPages.Add(tp);
             }
