@@ -184,13 +184,15 @@ namespace Ixritra.DataServer.StandIn
 
         /// <summary>
         /// The extraction: the part of the dataset inside the box (the whole of it for no box), in
-        /// the dataset's own form, under the file name asked for.
+        /// the dataset's own form, under the file name asked for (without a GX qualifier such as
+        /// "(GRD)", as a server writes it).
         /// </summary>
         public byte[] Extract(CatalogEntry e, BoundingBox box, string filename)
         {
             double minx = box == null ? double.MinValue : box.MinX, miny = box == null ? double.MinValue : box.MinY;
             double maxx = box == null ? double.MaxValue : box.MaxX, maxy = box == null ? double.MaxValue : box.MaxY;
             if (string.IsNullOrEmpty(filename)) filename = System.IO.Path.GetFileName(e.Path);
+            filename = System.Text.RegularExpressions.Regex.Replace(filename, @"\([^()]*\)$", "");
             string text;
             if (e.Type == DatasetType.Grid)
             {

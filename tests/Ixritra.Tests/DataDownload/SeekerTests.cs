@@ -131,6 +131,7 @@ namespace Ixritra.Tests.DataDownload
             string folder = Path.Combine(m_Dir, "downloads");
             Directory.CreateDirectory(folder);
             List<string> byKeyword = null, inArea = null, all = null;
+            string shownName = null;
             bool error = RunSeeker(
                 form => Find<ComboBox>(form, "betterComboBoxDataSources").Items.Count > 1,
                 form => { Search(form, "magnetics", "-180", "-90", "180", "90"); return true; },
@@ -151,8 +152,15 @@ namespace Ixritra.Tests.DataDownload
                 // ticks see its messages
                 form =>
                 {
+                    // the grid selected in the page's list shows its options; a new name typed there
+                    Use<ListView>(form, "listViewDatasets").Items.Cast<ListViewItem>().First(i => i.Text == "magnetics").Selected = true;
+                    var name = Use<TextBox>(Find<Control>(form, "downloadProperties"), "textBoxDatasetName");
+                    shownName = name.Text;
+                    name.Focus();
+                    name.Text = "survey";
                     Use<Ixritra.GX.Controls.FolderEditControl>(form, "folderEditControlDestinationFolder").Value = folder;
                     var b = Use<Button>(Find<Control>(form, "downloadProperties"), "buttonDownload");
+                    b.Focus();
                     form.BeginInvoke((Action)b.PerformClick);
                     return true;
                 },
@@ -165,8 +173,9 @@ namespace Ixritra.Tests.DataDownload
             var files = Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal).ToList();
             Assert.Equal(2, files.Count);
             Assert.StartsWith("Soil geochemistry.gdb", files[0]);
-            Assert.StartsWith("magnetics.grd", files[1]);
-            Assert.StartsWith("4 3 120 -30 0.25 0.25", File.ReadAllText(Path.Combine(folder, files[1])));
+            Assert.Equal("magnetics", shownName);
+            Assert.Equal("survey.grd", files[1]);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(m_Server.Folder, "geophysics", "magnetics.grd")), File.ReadAllBytes(Path.Combine(folder, files[1])));
             // the address that answers nothing: the seeker's own message
             Assert.Single(m_Messages, m => m.StartsWith("Error connecting to server: Couldn't connect to server " + dead + ":"));
             // the metadata beside each dataset is a stream answer, which Mono's WCF client can't read ("Raw")
