@@ -2,7 +2,8 @@
 // call: ArcMap's document and contents views (ArcMapUI), table windows and classification
 // dialogs (CartoUI, GeoDatabaseUI), colour ramps and symbols (Display), and the geodatabase's
 // tables, cursors, row buffers, field editing and query definitions, over the in-memory tables of
-// Geodatabase.cs (a table is a FeatureClass without geometry; rows live as long as the process).
+// Geodatabase.cs (a table is a FeatureClass without geometry; a file geodatabase's tables are also
+// kept in its folder, GeodatabaseFiles.cs).
 // Where clauses: comparisons "field op value" (=, <>, <, >, <=, >=, LIKE, IS NULL; the field may
 // stand in lower() or upper()) joined by AND/OR;
 // a query definition joins its tables on the equalities of its where clause. No ArcMap runs here:
@@ -624,6 +625,7 @@ namespace ESRI.ArcGIS.Geodatabase
             if (m.Success)
             {
                 lock (featureClasses) featureClasses.Remove(m.Groups[1].Value);
+                DeleteTableFile(m.Groups[1].Value);
                 return;
             }
             throw new COMException("SQL not supported here: " + sql);
@@ -633,6 +635,7 @@ namespace ESRI.ArcGIS.Geodatabase
         public void Drop(string name)
         {
             lock (featureClasses) featureClasses.Remove(name);
+            DeleteTableFile(name);
         }
 
         public IEnumDataset get_Datasets(esriDatasetType type)
@@ -683,6 +686,7 @@ namespace ESRI.ArcGIS.Geodatabase
             fc.oidName = list.List[0].Name;
             for (int i = 0; i < list.List.Count; i++)
                 if (list.List[i].Type == esriFieldType.esriFieldTypeGeometry) fc.shapeName = list.List[i].Name;
+            fc.WriteFile();
             return fc;
         }
 
@@ -735,7 +739,7 @@ namespace ESRI.ArcGIS.Geodatabase
         public int RowCount(IQueryFilter filter) { return Rows(filter).Count; }
         public int FeatureCount(IQueryFilter filter) { return Rows(filter).Count; }
         public IFeature GetFeature(int oid) { return (IFeature)GetRow(oid); }
-        public void AddField(IField field) { FieldList.List.Add(field); }
+        public void AddField(IField field) { FieldList.List.Add(field); WriteFile(); }
 
         public void DeleteField(IField field)
         {
@@ -745,6 +749,7 @@ namespace ESRI.ArcGIS.Geodatabase
             FieldList.List.RemoveAt(i);
             lock (rows)
                 foreach (Feature f in rows.Values) f.RemoveColumn(i);
+            WriteFile();
         }
 
         public void DeleteSearchedRows(IQueryFilter filter)

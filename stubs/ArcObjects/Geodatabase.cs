@@ -1,6 +1,7 @@
 // Stands in for ArcObjects' Geodatabase library: workspaces and dataset names over folders on disk,
-// feature classes and tables held in memory (rows live as long as the process), field checking and
-// conversion that copy the schema only. No real geodatabase engine is behind it.
+// feature classes and tables held in memory (a file geodatabase's also in its folder, see
+// GeodatabaseFiles.cs), field checking and conversion that copy the schema only. No real
+// geodatabase engine is behind it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -83,7 +84,10 @@ namespace ESRI.ArcGIS.Geodatabase
             {
                 Workspace ws;
                 if (!open.TryGetValue(full, out ws))
+                {
                     open[full] = ws = new Workspace(full, type);
+                    ws.ReadTables();
+                }
                 return ws;
             }
         }
@@ -393,11 +397,13 @@ namespace ESRI.ArcGIS.Geodatabase
         internal void Store(Feature f)
         {
             lock (rows) rows[f.OID] = f;
+            Append(f, false);
         }
 
         internal void Remove(Feature f)
         {
             lock (rows) rows.Remove(f.OID);
+            Append(f, true);
         }
 
         internal List<Feature> Query(IQueryFilter filter)

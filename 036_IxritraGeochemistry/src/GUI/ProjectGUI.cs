@@ -573,7 +573,7 @@ namespace Ixritra.Geochemistry.GUI
                     {
                         try
                         {
-                            file.CopyTo(selectedpath + "\\" + file.Name);
+                            file.CopyTo(Path.Combine(selectedpath, file.Name));
                         }
                         catch
                         {

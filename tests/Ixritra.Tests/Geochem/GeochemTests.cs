@@ -44,9 +44,10 @@ namespace Ixritra.Tests.Geochem
         }
 
         // New Project's dialog (behind the licence): the geodatabase is made at the location given,
-        // not in the working folder, and the project opens there.
+        // not in the working folder, and the project opens there. Save Project As writes its files
+        // into the geodatabase chosen, where the project opens renamed after it.
         [Fact]
-        public void NewProjectMakesItsGeodatabaseAtTheLocationGiven()
+        public void NewProjectMakesItsGeodatabaseAtTheLocationGivenAndSaveAsCopiesIt()
         {
             string dir = Path.Combine(Path.GetTempPath(), "geochem-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "work"));
@@ -59,8 +60,13 @@ namespace Ixritra.Tests.Geochem
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    messages.Add(box.Text);
-                    box.DialogResult = DialogResult.Cancel;
+                    // Save Project As's browser: the user types the new geodatabase and presses OK
+                    bool browse = box.GetType().Name == "BrowseGeoDatabase";
+                    if (browse)
+                        box.GetType().GetProperty("GeodatabaseLocation").SetValue(box, Path.Combine(dir, "proj", "Copy.gdb"));
+                    else
+                        messages.Add(box.Text);
+                    box.DialogResult = browse ? DialogResult.OK : DialogResult.Cancel;
                 }
             };
             try
@@ -74,6 +80,9 @@ namespace Ixritra.Tests.Geochem
                 Assert.True(Directory.Exists(Path.Combine(dir, "proj", "Soils.gdb")));
                 Assert.Equal(Path.Combine(dir, "proj", "Soils.gdb"), DataSourceFactory.GetDataSourceWorkspace().ConnectionString);
                 Assert.Equal("Soils", DataSourceFactory.GetDataSourceWorkspace().GetAllProject()[0].Name);
+
+                Assert.True(ProjectGUI.SaveAsProject(new ArcMapHost.MapApplication(), null), string.Join("; ", messages));
+                Assert.Equal("Copy", DataSourceFactory.GetDataSourceWorkspace(Ixritra.Geochemistry.Utilities.DataProvider.FileGDB, Path.Combine(dir, "proj", "Copy.gdb")).GetAllProject()[0].Name);
             }
             finally
             {
