@@ -28,7 +28,7 @@ namespace Ixritra.Tests.Viewer3D
         }
 
         [Fact]
-        public void The_document_view_opens_with_its_tool_panels_and_its_menus_reach_the_hosts_command_call()
+        public void The_document_view_opens_with_its_tool_panels_and_its_menus_reach_the_hosts_command_call_and_a_selected_item_shows_only_its_own_pages()
         {
             DDDDocView view;
             ViewerHost.HostGP gp;
@@ -36,12 +36,23 @@ namespace Ixritra.Tests.Viewer3D
             {
                 form.Show();
                 Pump();
-                var tree = Controls(view).OfType<TreeView>().First();
+                var tree = Controls(view).OfType<Ixritra.GX.Controls.MultiSelectTreeControl>().First();
                 Assert.Equal(new[] { "Planes & Surfaces", "3D Objects" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
 
                 ViewerHost.Program.FindMenuItem(view, "displayPlanOrSectionGridsMenuItem").PerformClick();
 
                 Assert.Equal(new[] { "[DOTNET] geogxnet.dll(Ixritra.GX.GridUtils.PlotGrids3D;Run)" }, gp.Commands);
+
+                var tools = Controls(view).OfType<ToolsControl>().First();
+                var pages = Controls(tools).OfType<TabControl>().First(t => t.Name == "c_tabSelection");
+                // the engine stand-in's view holds no items: a plane and a 3D group as Connect adds them
+                var plane = tools.AddNode(tree.Nodes[0], "plane", "Plane", -1, new PlaneInfo(new Ixritra.Engine.Map.SWIG.plane_info("Plane")), true, true);
+                var group = tools.AddNode(tree.Nodes[1], "group", "Group", 0, new Group3DInfo(new Ixritra.Engine.Map.SWIG.group_3d_info("Group", 0)), true, true);
+
+                tree.SelectSingleNode(plane);
+                Assert.Equal(new[] { "c_tabPagePlaneAttributes", "c_tabPageClip" }, pages.TabPages.Cast<TabPage>().Select(p => p.Name));
+                tree.SelectSingleNode(group);
+                Assert.Equal(new[] { "c_tabPageGroupAttributes", "c_tabPageClip" }, pages.TabPages.Cast<TabPage>().Select(p => p.Name));
             }
         }
 
@@ -100,29 +111,6 @@ namespace Ixritra.Tests.Viewer3D
                 viewControl.EndDigitizing();
                 Pump();
                 Assert.Empty(Controls(view).OfType<Digitizer>());
-            }
-        }
-
-        [Fact]
-        public void Selecting_an_item_shows_only_its_own_pages()
-        {
-            DDDDocView view;
-            ViewerHost.HostGP gp;
-            using (Form form = ViewerHost.Program.CreateWindow(DDDDocView.ViewerType.MapViewer, out view, out gp))
-            {
-                form.Show();
-                Pump();
-                var tools = Controls(view).OfType<ToolsControl>().First();
-                var tree = Controls(tools).OfType<Ixritra.GX.Controls.MultiSelectTreeControl>().First();
-                var pages = Controls(tools).OfType<TabControl>().First(t => t.Name == "c_tabSelection");
-                // the engine stand-in's view holds no items: a plane and a 3D group as Connect adds them
-                var plane = tools.AddNode(tree.Nodes[0], "plane", "Plane", -1, new PlaneInfo(new Ixritra.Engine.Map.SWIG.plane_info("Plane")), true, true);
-                var group = tools.AddNode(tree.Nodes[1], "group", "Group", 0, new Group3DInfo(new Ixritra.Engine.Map.SWIG.group_3d_info("Group", 0)), true, true);
-
-                tree.SelectSingleNode(plane);
-                Assert.Equal(new[] { "c_tabPagePlaneAttributes", "c_tabPageClip" }, pages.TabPages.Cast<TabPage>().Select(p => p.Name));
-                tree.SelectSingleNode(group);
-                Assert.Equal(new[] { "c_tabPageGroupAttributes", "c_tabPageClip" }, pages.TabPages.Cast<TabPage>().Select(p => p.Name));
             }
         }
 
