@@ -172,7 +172,7 @@ namespace Ixritra.Tests.DataDownload
             Assert.Equal(new[] { "magnetics", "Soil geochemistry" }, all.OrderBy(t => t));
             var files = Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal).ToList();
             Assert.Equal(2, files.Count);
-            Assert.StartsWith("Soil geochemistry.gdb", files[0]);
+            Assert.Equal("Soil geochemistry.gdb", files[0]);
             Assert.Equal("magnetics", shownName);
             Assert.Equal("survey.grd", files[1]);
             Assert.Equal(File.ReadAllBytes(Path.Combine(m_Server.Folder, "geophysics", "magnetics.grd")), File.ReadAllBytes(Path.Combine(folder, files[1])));
