@@ -273,7 +273,8 @@ namespace GeoEngine.Core.GXNet
             try { File.Copy(GXSession.HostPath(src), GXSession.HostPath(dst), true); return 0; } catch (Exception) { return 1; }
         }
 
-        static string StripQualifiers(string file)
+        /// <summary>The file name without its GX qualifiers ("(GRD)" and the like).</summary>
+        internal static string StripQualifiers(string file)
         {
             int i = file.IndexOf('(');
             return i > 0 ? file.Substring(0, i) : file;

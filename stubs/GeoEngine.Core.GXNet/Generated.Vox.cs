@@ -142,9 +142,7 @@ namespace GeoEngine.Core.GXNet
 
         internal static void WritePlain(string file, int nx, int ny, double x0, double y0, double dx, double dy, double[,] z)
         {
-            string path = GXSession.HostPath(file);
-            int q = path.IndexOf('(');
-            if (q > 0) path = path.Substring(0, q);
+            string path = CSYS.StripQualifiers(GXSession.HostPath(file));
             var ci = System.Globalization.CultureInfo.InvariantCulture;
             var sb = new System.Text.StringBuilder();
             sb.Append(string.Format(ci, "{0} {1} {2:R} {3:R} {4:R} {5:R}\n", nx, ny, x0, y0, dx, dy));
@@ -209,9 +207,7 @@ namespace GeoEngine.Core.GXNet
         /// <summary>Opens a voxel file; a missing or unreadable voxel is the host's error.</summary>
         public static CVOX Create(string file)
         {
-            string path = GXSession.HostPath(file ?? "");
-            int q = path.IndexOf('(');
-            if (q > 0) path = path.Substring(0, q);
+            string path = CSYS.StripQualifiers(GXSession.HostPath(file ?? ""));
             if (!System.IO.File.Exists(path)) throw new CERROR("Voxel " + file + " could not be opened.");
             var ci = System.Globalization.CultureInfo.InvariantCulture;
             var sep = new[] { ' ', '\t' };
@@ -239,9 +235,7 @@ namespace GeoEngine.Core.GXNet
 
         internal void Write(string file)
         {
-            string path = GXSession.HostPath(file);
-            int q = path.IndexOf('(');
-            if (q > 0) path = path.Substring(0, q);
+            string path = CSYS.StripQualifiers(GXSession.HostPath(file));
             var ci = System.Globalization.CultureInfo.InvariantCulture;
             var sb = new System.Text.StringBuilder();
             sb.Append(string.Format(ci, "{0} {1} {2} {3:R} {4:R} {5:R} {6:R} {7:R} {8:R}\n", m_iNX, m_iNY, m_iNZ, m_rX0, m_rY0, m_rZ0, m_rDX, m_rDY, m_rDZ));
@@ -305,7 +299,7 @@ namespace GeoEngine.Core.GXNet
         public CST GetStats()
         {
             var st = CST.Create();
-            foreach (double v in m_V) if (v == CSYS.rDUMMY) st.m_iDummies++; else st.m_Values.Add(v);
+            foreach (double v in m_V) st.Add(v);
             return st;
         }
 

@@ -224,9 +224,7 @@ namespace GeoEngine.Core.GXNet
             nx = ny = 0;
             x0 = y0 = 0;
             dx = dy = 1;
-            string path = GXSession.HostPath(file);
-            int q = path.IndexOf('(');
-            if (q > 0) path = path.Substring(0, q);
+            string path = CSYS.StripQualifiers(GXSession.HostPath(file));
             if (!File.Exists(path)) return false;
             var h = File.ReadLines(path).First().Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
             nx = int.Parse(h[0], CultureInfo.InvariantCulture);
@@ -246,8 +244,7 @@ namespace GeoEngine.Core.GXNet
             if (!ReadHeader(file, out img.m_iNX, out img.m_iNY, out img.m_rX0, out img.m_rY0, out img.m_rDX, out img.m_rDY))
                 throw new CERROR("Grid " + file + " could not be opened.");
             img.m_Z = new double[img.m_iNY, img.m_iNX];
-            string path = GXSession.HostPath(file);
-            if (path.IndexOf('(') > 0) path = path.Substring(0, path.IndexOf('('));
+            string path = CSYS.StripQualifiers(GXSession.HostPath(file));
             var rows = File.ReadLines(path).Skip(1).ToList();
             for (int r = 0; r < img.m_iNY; r++)
             {
@@ -266,9 +263,7 @@ namespace GeoEngine.Core.GXNet
 
         string InfoFile()
         {
-            string path = GXSession.HostPath(m_szFile);
-            int q = path.IndexOf('(');
-            return (q > 0 ? path.Substring(0, q) : path) + ".gi";
+            return CSYS.StripQualifiers(GXSession.HostPath(m_szFile)) + ".gi";
         }
 
         /// <summary>Keeps a named real parameter in the grid's info file.</summary>
@@ -338,7 +333,13 @@ namespace GeoEngine.Core.GXNet
 
         public void DataVV(CVV vv)
         {
-            for (int i = 0; i < vv.iLength(); i++) { double v = vv.rGetReal(i); if (v != CSYS.rDUMMY) m_Values.Add(v); else m_iDummies++; }
+            for (int i = 0; i < vv.iLength(); i++) Add(vv.rGetReal(i));
+        }
+
+        /// <summary>A value, or a dummy counted apart.</summary>
+        internal void Add(double v)
+        {
+            if (v != CSYS.rDUMMY) m_Values.Add(v); else m_iDummies++;
         }
 
         /// <summary>
