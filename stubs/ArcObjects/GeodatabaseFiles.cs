@@ -18,17 +18,21 @@ namespace ESRI.ArcGIS.Geodatabase
 {
     public partial class Workspace
     {
-        /// <summary>The file of a table, or null when the workspace is not a file geodatabase on disk.</summary>
+        /// <summary>Whether the workspace is a file geodatabase on disk, whose folder keeps its tables.</summary>
+        private bool KeepsFiles
+        {
+            get { return Type == esriWorkspaceType.esriLocalDatabaseWorkspace && PathName.EndsWith(".gdb", StringComparison.OrdinalIgnoreCase) && Directory.Exists(PathName); }
+        }
+
+        /// <summary>The file of a table, or null when the workspace keeps no files.</summary>
         internal string TableFile(string name)
         {
-            if (Type != esriWorkspaceType.esriLocalDatabaseWorkspace || !PathName.EndsWith(".gdb", StringComparison.OrdinalIgnoreCase) || !Directory.Exists(PathName))
-                return null;
-            return Path.Combine(PathName, name + ".table");
+            return KeepsFiles ? Path.Combine(PathName, name + ".table") : null;
         }
 
         internal void ReadTables()
         {
-            if (TableFile("x") == null)
+            if (!KeepsFiles)
                 return;
             foreach (string file in Directory.GetFiles(PathName, "*.table"))
                 FeatureClass.Read(this, file);
