@@ -78,9 +78,9 @@ namespace Acquire.Direct.Settings
             datasource = param1.DataSource;
             username = param1.UserName;
             IntPtr pPassword = param2.PasswordText;
-            // PtrToStringAnsi returns null for a zero pointer, and string.Copy then throws, so the
-            // native password pointer must be set.
-            password = string.Copy(Marshal.PtrToStringAnsi(pPassword));
+            // PtrToStringAnsi returns null for a zero pointer, so a zero pointer leaves the
+            // password unset.
+            password = pPassword == IntPtr.Zero ? null : string.Copy(Marshal.PtrToStringAnsi(pPassword));
             trusted = param1.TrustedConnection == 1;
         }
 
