@@ -773,7 +773,7 @@ namespace GridAnalysis
             {
                 // Statistics are only computed while the dialog is tall enough to show them, which
                 // avoids reading the grid while the advanced section is collapsed.
-                if (this.Height > 250)
+                if (this.Height > 250 && CSYS.iFileExist(this.inputFileControl.strFilePath()) == 1)
                 {
                     int n = 0, m = 0;
                     double min = 0.0, max = 0.0, mean = 0.0, stdDev = 0.0;

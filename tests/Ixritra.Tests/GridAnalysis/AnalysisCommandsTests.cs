@@ -62,6 +62,37 @@ namespace Ixritra.Tests.GridAnalysis
         }
 
         [Fact]
+        public void Amplitude_thresholding_reads_statistics_of_an_existing_grid_only_and_reports_no_failure_once_its_grid_is_added()
+        {
+            Exception typing = null;
+            TextWriter console = Console.Out;
+            var output = new StringWriter();
+            try
+            {
+                Console.SetOut(output);
+                WithFormAccepted(() =>
+                    Assert.False(RunGx("GridAnalysis.dll", "GridAnalysis.AmpThresh", 1,
+                        "NMSTHRESH.INPUTFILE=mag.grd", "NMSTHRESH.OUTPUTFILE=ridges.grd", "NMSTHRESH.THRESH=0.5"), Errors()),
+                    form =>
+                    {
+                        // the statistics show once the form is tall; the path is typed letter by letter
+                        var input = (Ixritra.GX.Controls.FileEditControl)form.Controls.Find("inputFileControl", true)[0];
+                        form.Height = 400;
+                        try { input.SetFilePath("ma"); } catch (Exception e) { typing = e; }
+                        input.SetFilePath("mag.grd");
+                    });
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            Assert.Null(typing);
+            Assert.Contains("./ridges.grd", Documents("Grid"));
+            Assert.DoesNotContain("Unable to add output grid", output.ToString());
+        }
+
+        [Fact]
         public void A_window_wider_than_the_grid_is_refused_before_the_analysis()
         {
             Assert.True(RunGx("GridAnalysis.dll", "GridAnalysis.OE", 0,
