@@ -248,7 +248,7 @@ namespace GridAnalysis
                     CPROJ.iRemoveDocument(strPath);
 
                     outputArray[index] = strPath;
-                    intArray[index] = size;
+                    intArray[index] = meters.Checked ? size / cellScale : size;
                 
                     index += 1;
 				}
@@ -496,9 +496,9 @@ namespace GridAnalysis
                 CSYS.DisplayMessage("Warning", "Cell width does not match cell height. \nUsing cell width by default.");
             }
 
-            // Only the cell width is used, truncated to a whole number. A width below 1 gives zero
-            // and makes the divisions in this class throw.
-            cellScale = (int)cellWidth;
+            // Only the cell width is used, truncated to a whole number. A width below 1 gives a
+            // scale of 1 so the divisions in this class stay valid.
+            cellScale = Math.Max(1, (int)cellWidth);
 
             // In metre mode the minimum of two cells is expressed in metres.
             int _tmp = cells.Checked ? 1 : cellScale;
