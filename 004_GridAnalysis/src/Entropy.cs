@@ -386,7 +386,7 @@ namespace GridAnalysis
 
       // Only the cell width is used, and any fraction is truncated, so a 12.5 m cell gives a scale
       // of 12.
-      cellScale = (int)cellWidth;
+      cellScale = Math.Max(1, (int)cellWidth);
       int scale = cells.Checked ? 1 : cellScale;
 
       // Update filter size range
