@@ -427,8 +427,9 @@ namespace GridAnalysis
             {
                 CSYS.DisplayMessage("Warning", "Cell width does not match cell height. \nUsing cell width by default.");
             }
-            // The cell width is truncated to whole metres and used for every unit conversion.
-            this.cellScale = (int) num;
+            // The cell width is truncated to whole metres, at least 1, and used for every unit
+            // conversion.
+            this.cellScale = Math.Max(1, (int) num);
             int num3 = this.cells.Checked ? 1 : this.cellScale;
             // The minimum here is 3 cells, or 3 cells' worth of metres, depending on the unit
             // selected.
