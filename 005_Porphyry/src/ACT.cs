@@ -609,7 +609,7 @@ namespace Porphyry
 
             // The cell width is used even when the height differs. The cast truncates, so 12.5 m
             // becomes 12.
-            this.cellScale = (int)cellWidth; //cells should be uniform, use cell height otherwise
+            this.cellScale = Math.Max(1, (int)cellWidth); //cells should be uniform, use cell height otherwise
 
             //Set minimum and max values for all radius for cells to be 1 and minWinSize, and for meters to be cellScale and cellScale * minWinSize
 
