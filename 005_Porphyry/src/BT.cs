@@ -317,34 +317,34 @@ namespace Porphyry
         }
 
         /// <summary>
-        /// Converts the weight to slider units by truncation, e.g. 0.379 -&gt; 37. Values outside
+        /// Converts the weight to slider units by rounding, e.g. 0.379 -&gt; 38. Values outside
         /// the slider range leave the slider unchanged.
         /// </summary>
         private void alpha_TextChanged(object sender, EventArgs e)
         {
-            int c = (int)(alpha.dGetValue() * 100);
+            int c = (int)Math.Round(alpha.dGetValue() * 100);
             if (c >= alphaSlider.Minimum && c <= alphaSlider.Maximum)
                 this.alphaSlider.Value = c;
         }
 
         /// <summary>
-        /// Same mapping as alpha: truncates weight*100 and ignores values outside the slider range.
+        /// Same mapping as alpha: rounds weight*100 and ignores values outside the slider range.
         /// </summary>
         private void beta_TextChanged(object sender, EventArgs e)
         {
-            int c = (int)(beta.dGetValue() * 100);
+            int c = (int)Math.Round(beta.dGetValue() * 100);
             if (c >= betaSlider.Minimum && c <= betaSlider.Maximum)
-                this.betaSlider.Value = (int)(beta.dGetValue() * 100);
+                this.betaSlider.Value = c;
         }
 
         /// <summary>
-        /// Same mapping as alpha: truncates weight*100 and ignores values outside the slider range.
+        /// Same mapping as alpha: rounds weight*100 and ignores values outside the slider range.
         /// </summary>
         private void gamma_TextChanged(object sender, EventArgs e)
         {
-            int c = (int)(gamma.dGetValue() * 100);
+            int c = (int)Math.Round(gamma.dGetValue() * 100);
             if (c >= gammaSlider.Minimum && c <= gammaSlider.Maximum)
-                this.gammaSlider.Value = (int)(gamma.dGetValue() * 100);
+                this.gammaSlider.Value = c;
         }
 
         private void InitializeComponent()
