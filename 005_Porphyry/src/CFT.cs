@@ -727,7 +727,7 @@ namespace Porphyry
 
             // Cell width truncates to whole metres, e.g. 12.5 gives 12, and the width is used even
             // when the height differs.
-            cellScale = (int)cellwidth;
+            cellScale = Math.Max(1, (int)cellwidth);
             // Cell mode bounds radii to 1..minWinSize cells; metre mode bounds them to
             // cellScale..cellScale*minWinSize.
             int minCellScale = cells.Checked ? 1 : cellScale;
