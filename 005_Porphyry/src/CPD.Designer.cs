@@ -529,7 +529,7 @@ namespace Porphyry
             {
                 CSYS.DisplayMessage("Warning", "Cell width does not match cell height. \nUsing cell width by default.");
             }
-            cellScale = (int) cellW;
+            cellScale = Math.Max(1, (int) cellW);
 
             //1 is the minimum pixel radius given
             int minVal = (cells.Checked) ? 1 : cellScale;
