@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml;
@@ -82,11 +83,11 @@ namespace Ixritra.DappleSearch.API.DataContracts
                 {
                     BoundingBox bbox = new BoundingBox();
                     // Parsed as float and widened to double, so coordinates lose precision beyond
-                    // about seven significant digits; parsing follows the current culture.
-                    bbox.MinX = float.Parse(childElem.GetAttribute("minx"));
-                    bbox.MinY = float.Parse(childElem.GetAttribute("miny"));
-                    bbox.MaxX = float.Parse(childElem.GetAttribute("maxx"));
-                    bbox.MaxY = float.Parse(childElem.GetAttribute("maxy"));
+                    // about seven significant digits; parsing uses the invariant culture.
+                    bbox.MinX = float.Parse(childElem.GetAttribute("minx"), CultureInfo.InvariantCulture);
+                    bbox.MinY = float.Parse(childElem.GetAttribute("miny"), CultureInfo.InvariantCulture);
+                    bbox.MaxX = float.Parse(childElem.GetAttribute("maxx"), CultureInfo.InvariantCulture);
+                    bbox.MaxY = float.Parse(childElem.GetAttribute("maxy"), CultureInfo.InvariantCulture);
                     this.BoundingBox = bbox;
                 }
                 else if (childElem.Name == "text_filter")
