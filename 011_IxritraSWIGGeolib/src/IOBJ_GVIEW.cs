@@ -116,7 +116,7 @@ public class IOBJ_GVIEW : IOBJ_MSG {
     IntPtr ptr = geolibPINVOKE.IOBJ_GVIEW_GetTied3DViewName(swigCPtr);
     // The string arrives as a BSTR owned by the caller, so it is copied and then freed at once; a
     // zero pointer yields null.
-    string ret = Marshal.PtrToStringBSTR(ptr); Marshal.FreeBSTR(ptr);
+    string ret = (ptr == IntPtr.Zero) ? null : Marshal.PtrToStringBSTR(ptr); Marshal.FreeBSTR(ptr);
     return ret;
   }
 
