@@ -342,7 +342,7 @@ namespace Ixritra.PELNELIA.Client.Library
             {
                 if (bON)
                     Instance.m_uiProgress++;
-                else
+                else if (Instance.m_uiProgress > 0)
                     Instance.m_uiProgress--;
 
                 if (Instance.m_oForm != null)
