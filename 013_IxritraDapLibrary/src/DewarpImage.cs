@@ -156,10 +156,13 @@ namespace Ixritra.Dap.Library
         // Clean up handles
         if (dewarpedGridImageHandle != null)
           dewarpedGridImageHandle.Destroy();
+        dewarpedGridImageHandle = null;
         if (dewarpedGridImageCoordinateSystem != null)
           dewarpedGridImageCoordinateSystem.Destroy();
+        dewarpedGridImageCoordinateSystem = null;
         if (gridImageCoordinateSystem != null)
           gridImageCoordinateSystem.Destroy();
+        gridImageCoordinateSystem = null;
       }
     }
 
@@ -228,13 +231,14 @@ namespace Ixritra.Dap.Library
       {
         if (proj != null)
           proj.Destroy();
-        // These handles are destroyed here but the fields are not set to null, so a later call on
-        // the same object would destroy them a second time unless the setup methods are run again
-        // first.
+        // These handles are destroyed here and the fields are set to null, so a later call on
+        // the same object does not destroy them a second time.
         if(dewarpedGridImageCoordinateSystem != null)
           dewarpedGridImageCoordinateSystem.Destroy();
+        dewarpedGridImageCoordinateSystem = null;
         if(gridImageCoordinateSystem != null)
           gridImageCoordinateSystem.Destroy();
+        gridImageCoordinateSystem = null;
       }
     }
 
