@@ -132,10 +132,10 @@ namespace Ixritra.Dap.Library.Error
                     {
                         lock (threadStack)
                         {
-                            // Keeps the oldest iCount entries and removes the newest; an iCount at
-                            // or above the current count removes nothing.
-                            for (int i = threadStack.Count; i > iCount; i--)
-                                threadStack.RemoveAt(i - 1);
+                            // Removes the newest iCount entries; an iCount at or above the current
+                            // count removes all of them.
+                            for (int i = 0; i < iCount && threadStack.Count > 0; i++)
+                                threadStack.RemoveAt(threadStack.Count - 1);
                         }
                     }
                 }
