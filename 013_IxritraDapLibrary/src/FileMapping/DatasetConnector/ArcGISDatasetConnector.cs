@@ -281,10 +281,13 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
         //--------------------------------------------------------------
         protected void PopulateMetadata(Ixritra.SWIG.Geolib.IMETA ipMeta, uint uiClassToken, System.Xml.XmlElement oElement)
         {
-            // The loop casts every child to XmlElement, so comments or text mixed in with element
-            // children would throw.
-            foreach (System.Xml.XmlElement oItem in oElement.ChildNodes)
+            // The loop walks every child node and skips any that is not an element, such as
+            // comments or text mixed in with element children.
+            foreach (System.Xml.XmlNode oNode in oElement.ChildNodes)
             {
+                System.Xml.XmlElement oItem = oNode as System.Xml.XmlElement;
+                if (oItem == null)
+                    continue;
                 // An element holding only text becomes a string attribute; any other element
                 // becomes a subclass and is walked recursively.
                 if (oItem.ChildNodes.Count == 1 && oItem.ChildNodes[0].NodeType == System.Xml.XmlNodeType.Text)
