@@ -191,6 +191,8 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                 // Removes the downloaded image even when drawing fails; strFullPath is null if the
                 // failure happened before a temp name was made.
                 if (!string.IsNullOrEmpty(strFullPath)) { System.IO.File.Delete(strFullPath); }
+
+                Ixritra.SWIG.Geolib.Context.DebugUnstack(iFrame);
             }
         }
 
@@ -448,10 +450,10 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                         ipSourceCoordinateSystem = Ixritra.SWIG.Geolib.IIPJ.ipCreate();
                         ipSourceCoordinateSystem.MakeWGS84();
 
-                        // ReadToFollowing moves forward in the shared reader, so this ENVELOPE may
-                        // belong to a later dataset if this one has none, and later datasets then
-                        // start from after it.
-                        if (oReader.ReadToFollowing("ENVELOPE"))
+                        // ReadToDescendant only searches inside this dataset's element, so a
+                        // dataset with no ENVELOPE leaves the extent unset and later datasets
+                        // are still read in order.
+                        if (oReader.ReadToDescendant("ENVELOPE"))
                         {
                             oSourceExtent = new Ixritra.SWIG.Geolib.GS_D2AREA();
                             oSourceExtent.dMinX = System.Convert.ToDouble(oReader.GetAttribute("minx"));
