@@ -191,11 +191,13 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
             if (m_oHGD != null)
             {
                 m_oHGD.Destroy();
+                m_oHGD = null;
             }
 
             if (m_oITR != null)
             {
                 m_oITR.Destroy();
+                m_oITR = null;
             }
 
             // This stops the finalizer from destroying the native handles a second time.
