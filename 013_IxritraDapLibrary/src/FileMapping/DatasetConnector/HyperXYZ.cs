@@ -181,12 +181,14 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
             if (m_oHXYZ != null)
             {
                 m_oHXYZ.Destroy();
+                m_oHXYZ = null;
             }
 
             // m_oRenderMVIEW is released here if it was set.
             if (m_oRenderMVIEW != null)
             {
                 m_oRenderMVIEW.Destroy();
+                m_oRenderMVIEW = null;
             }
 
             // This stops the finalizer from destroying the native handles a second time.
