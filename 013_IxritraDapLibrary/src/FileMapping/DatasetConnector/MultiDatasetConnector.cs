@@ -172,10 +172,10 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
             
             setInfo = oFindInformation(strKey);
 
-            strFileName = strKey;
+            strFileName = m_strFileName;
 
             // Uses the name stored in the meta when one is found, otherwise the connector's own
-            // file; with no meta at all the key itself is passed to the renderer as the file name.
+            // file; with no meta at all the connector's own file is passed to the renderer.
             if (setInfo.hMETA != null && !Ixritra.Dap.Library.MetaData.Util.bGetName(setInfo.hMETA, out strFileName))
                 strFileName = m_strFileName;
 
