@@ -273,6 +273,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
 			}
 			catch
 			{
+				bRet = false;
 			}
 			finally
 			{
