@@ -39,7 +39,8 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                 m_strHXYZFile = string.Format(@"{0}.{1}", strFileName, "cache\\" + Path.GetFileNameWithoutExtension(strFileName) + ".hxyz");
                 // An existing cache is reused unless bGenerate forces a fresh import from the
                 // acQuire database.
-                if (File.Exists(m_strHXYZFile) && !bGenerate)
+                bool bReuseCache = File.Exists(m_strHXYZFile) && !bGenerate;
+                if (bReuseCache)
                 {
                     hxyz = IHXYZ.ipOpen(m_strHXYZFile);
                     if (hxyz == null)
@@ -55,9 +56,9 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                 m_oHXYZConnector = new HyperXYZ(hxyz, m_strHXYZFile, String.Empty);
                 m_oMeta = IMETA.ipCreate();
                 m_oMeta.sCopy(m_oHXYZConnector.oMeta(String.Empty));
-                // This tests File.Exists again after GenerateHXYZ has created the file, so on that
-                // branch only bGenerate makes it true.
-                if (!File.Exists(m_strHXYZFile) || bGenerate)
+                // This uses the cache state recorded before GenerateHXYZ could create the file, so
+                // it is true whenever a fresh import was made.
+                if (!bReuseCache)
                 {
                     // The campaign name is known only after a fresh import; a reopened cache keeps
                     // the name already stored in its metadata.
