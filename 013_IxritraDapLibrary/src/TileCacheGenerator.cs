@@ -102,7 +102,8 @@ namespace Ixritra.Dap.Library
         /// </summary>
         protected void CreateTiles()
         {
-            Bitmap oBitmap = new Bitmap(ImageWidth, ImageHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            using (Bitmap oBitmap = new Bitmap(ImageWidth, ImageHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
+            {
             m_ipDataset.DrawImage(oBitmap, m_oArea);
             // The whole area gives an 8x8 grid at level 3, then 4x4 at level 2 and 2x2 at level 1.
             // Recursion stops once the grid is 2 tiles across.
@@ -130,6 +131,7 @@ namespace Ixritra.Dap.Library
                 }
             }
 
+            }
             m_ipTileCache.sSave();
         }
 
