@@ -757,8 +757,8 @@ namespace MXDPackager
                         return false;
                     }
 
-                    // The unique name is used both for a new feature dataset and for the feature
-                    // class inside it.
+                    // The unique name is used for the feature class, and a second unique name
+                    // derived from it for the new feature dataset that holds it.
                     string strFC = CreateName(ipInputFCname.Name);
 
                     //Source featureclasses and tables are copied to local file geodatabases, using the input feature class dataset name
@@ -835,7 +835,7 @@ namespace MXDPackager
                             geometryDefEdit.SpatialReference_2 = theField.GeometryDef.SpatialReference;
 
                             // create the feature dataset
-                            IFeatureDataset pOutputFeatureDataset = ipFeatureWorkspace.CreateFeatureDataset(strFC, theField.GeometryDef.SpatialReference);
+                            IFeatureDataset pOutputFeatureDataset = ipFeatureWorkspace.CreateFeatureDataset(CreateName(strFC), theField.GeometryDef.SpatialReference);
 
                             if (pOutputFeatureDataset == null)
                             {
