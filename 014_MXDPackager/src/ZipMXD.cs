@@ -59,7 +59,7 @@ namespace MXDPackager
                 pCompress = new ZipFile();
                 // Entry names that need it are stored as Unicode. Plain ASCII names keep the
                 // default encoding.
-                pCompress.AlternateEncoding = System.Text.Encoding.Unicode;
+                pCompress.AlternateEncoding = System.Text.Encoding.UTF8;
                 pCompress.AlternateEncodingUsage = ZipOption.AsNecessary;
                 pCompress.TempFileFolder = strTempOutputDirectory;
 

@@ -136,5 +136,19 @@ namespace Ixritra.Tests.ArcGIS
             Assert.Single(Directory.GetFileSystemEntries(Path.GetDirectoryName(zip)));
             Assert.Throws<ArgumentNullException>(() => ArcFixture.Create(Exe.GetType("MXDPackager.ZipMXD", true), ""));
         }
+
+        [Fact]
+        public void ZipStoresNonAsciiNamesAsUtf8()
+        {
+            string dir = ArcFixture.NewFolder();
+            File.WriteAllText(Path.Combine(dir, "Карта.lyr"), "l");
+            Directory.CreateDirectory(Path.Combine(dir, "地図.gdb"));
+            File.WriteAllText(Path.Combine(dir, "地図.gdb", "grid_asc"), "g");
+            string zip = Path.Combine(ArcFixture.NewFolder(), "a.lyr.zip");
+            object zipper = ArcFixture.Create(Exe.GetType("MXDPackager.ZipMXD", true), dir);
+            Assert.True((bool)ArcFixture.Call(zipper, "bZip", zip));
+            using (ZipFile z = ZipFile.Read(zip))
+                Assert.Equal(new[] { "Карта.lyr", "地図.gdb/", "地図.gdb/grid_asc" }, z.Entries.Select(x => x.FileName).OrderBy(x => x, StringComparer.Ordinal).ToArray());
+        }
     }
 }
