@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Xml;
 using System.Xml.Linq;
 using System.Collections;
 
@@ -53,7 +54,7 @@ namespace Ixritra.Exceptions
                         select new XElement("Frame", prettierFrame)) : null,
                     exception.Data.Count > 0 ? new XElement("Data",
                         from entry in exception.Data.Cast<DictionaryEntry>()
-                        let safeKey = RemoveTroublesomeCharacters(entry.Key.ToString())
+                        let safeKey = XmlConvert.EncodeLocalName(RemoveTroublesomeCharacters(entry.Key.ToString()))
                         let safeValue = entry.Value == null ? "null" : RemoveTroublesomeCharacters(entry.Value.ToString())
                         select new XElement(safeKey, safeValue)
                     ) : null,

@@ -24,5 +24,20 @@ namespace Ixritra.Tests.Basics
             Assert.Contains("<SystemArgumentException>", info);
             Assert.EndsWith("\r\n\r\n", info);
         }
+
+        [Fact]
+        public void DataKeysThatAreNoXmlNamesAreLogged()
+        {
+            UnhandledException.UnhandledExceptionInfo = null;
+            var ex = new InvalidOperationException("outer");
+            ex.Data["my key"] = "a";
+            ex.Data["1st"] = "b";
+            ex.Data["ns:key"] = "c";
+            UnhandledException.LogException(ex);
+            string info = UnhandledException.UnhandledExceptionInfo;
+            Assert.Contains("<my_x0020_key>a</my_x0020_key>", info);
+            Assert.Contains("<_x0031_st>b</_x0031_st>", info);
+            Assert.Contains("<ns_x003A_key>c</ns_x003A_key>", info);
+        }
     }
 }
