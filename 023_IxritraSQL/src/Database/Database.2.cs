@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Data;
 using System.Data.OleDb;
@@ -164,8 +165,8 @@ namespace Ixritra.SQL.Database
         }
 
         /// <summary>
-        /// Each parameter name is swapped for a positional "?", so parameters must be supplied in
-        /// the same order they appear in the SQL.
+        /// Each parameter name is swapped for a positional "?", and values are bound in the order
+        /// the names appear in the SQL, once per occurrence.
         /// </summary>
         public override IDataReader oQuery(string strSql, DatabaseParameter[] parameters)
         {
@@ -174,15 +175,11 @@ namespace Ixritra.SQL.Database
 
             if (strSql == null) throw new ArgumentNullException("strSql");
 
-            foreach (DatabaseParameter parameter in parameters)
-            {
-                // A plain text replace also hits names that are prefixes of others: replacing
-                // "@p1" turns "@p10" into "?0", so longer names must come first in the array.
-                strSql = strSql.Replace(parameter.Name, "?");
-            }
+            List<DatabaseParameter> ordered = new List<DatabaseParameter>();
+            strSql = ToPositional(strSql, parameters, ordered);
 
             OleDbCommand cmd = new OleDbCommand(strSql, m_oConnection);
-            foreach (DatabaseParameter parameter in parameters)
+            foreach (DatabaseParameter parameter in ordered)
             {
                 // OLE DB binds by position, so the name passed here is only a label.
                 cmd.Parameters.AddWithValue(parameter.Name, parameter.Value);
@@ -201,27 +198,40 @@ namespace Ixritra.SQL.Database
         }
 
         /// <summary>
-        /// Same positional rewrite as the parameterized query, with the same ordering and prefix
-        /// rules.
+        /// Same positional rewrite and binding as the parameterized query.
         /// </summary>
         public override void Execute(string strSql, DatabaseParameter[] parameters)
         {
             //	 all params are named with @ at the beginning: @param1
             //   Oracle does not have named params: so to make this work, we will swap all @paramName for ?
 
-            foreach (DatabaseParameter parameter in parameters)
-            {
-                strSql = strSql.Replace(parameter.Name, "?");
-            }
+            List<DatabaseParameter> ordered = new List<DatabaseParameter>();
+            strSql = ToPositional(strSql, parameters, ordered);
 
             OleDbCommand cmd = new OleDbCommand(strSql, m_oConnection);
-            foreach (DatabaseParameter parameter in parameters)
+            foreach (DatabaseParameter parameter in ordered)
             {
                 cmd.Parameters.AddWithValue(parameter.Name, parameter.Value);
             }
 
             cmd.ExecuteNonQuery();
             cmd.Dispose();
+        }
+
+        /// <summary>
+        /// Swaps each parameter name for "?" ("@p1" not inside "@p10") and adds the parameters to
+        /// ordered in the order the names appear in the SQL, once per occurrence.
+        /// </summary>
+        private static string ToPositional(string strSql, DatabaseParameter[] parameters, List<DatabaseParameter> ordered)
+        {
+            string pattern = "(?:" + string.Join("|", Array.ConvertAll(parameters, p => Regex.Escape(p.Name))) + @")(?!\w)";
+            return Regex.Replace(strSql, pattern, m =>
+            {
+                int i = Array.FindIndex(parameters, p => p.Name == m.Value);
+                if (i < 0) return m.Value;
+                ordered.Add(parameters[i]);
+                return "?";
+            });
         }
 
         /// <summary>
@@ -467,12 +477,12 @@ namespace Ixritra.SQL.Database
         {
             List<string> oList = new List<string>();
 
-            // "sp_databases" is not a SQLite statement, so executing it fails at the engine.
-            SQLiteCommand oCmd = new SQLiteCommand("sp_databases", m_oConnection);
+            // PRAGMA database_list returns one row per attached database, named in the "name" column.
+            SQLiteCommand oCmd = new SQLiteCommand("PRAGMA database_list", m_oConnection);
             SQLiteDataReader oReader = oCmd.ExecuteReader();
             while (oReader.Read())
             {
-                int nOrd = oReader.GetOrdinal("DATABASE_NAME");
+                int nOrd = oReader.GetOrdinal("name");
                 if (nOrd >= 0 && !oReader.IsDBNull(nOrd))
                     oList.Add(oReader.GetString(nOrd));
             }

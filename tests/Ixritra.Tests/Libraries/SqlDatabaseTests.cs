@@ -31,6 +31,7 @@ namespace Ixritra.Tests.Libraries
                         new[] { new Database.DatabaseParameter("@name", "DH-02"), new Database.DatabaseParameter("@grade", DBNull.Value), new Database.DatabaseParameter("@note", "3.75") });
                     Assert.Equal(2L, db.GetMostRecentIdentityValueCreated());
 
+                    Assert.Equal(new List<string> { "main" }, db.oDatabaseList());
                     Assert.Equal(new List<string> { "Samples" }, db.oTableList());
                     Assert.Equal(new List<string> { "Id", "Name", "Grade", "Note" }, db.oColumnList("Samples"));
 
