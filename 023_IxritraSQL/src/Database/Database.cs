@@ -257,7 +257,7 @@ namespace Ixritra.SQL.Database
 				double value;
 				// The value is read by name and converted through its string form, so numeric and
 				// text columns both parse under invariant culture.
-				string strValue = oReader[columnName].ToString();
+				string strValue = Convert.ToString(oReader[columnName], System.Globalization.CultureInfo.InvariantCulture);
 				if (Double.TryParse(strValue, System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out value))
 					return value;
 			}

@@ -41,6 +41,11 @@ namespace Ixritra.Tests.Libraries
                         Assert.True(reader.Read());
                         Assert.Equal("DH-01", Database.ReadString(reader, schema, "name"));
                         Assert.Equal(2.5, Database.ReadDouble(reader, schema, "GRADE"));
+                        // A number column reads the same under a culture with a decimal comma.
+                        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                        try { Assert.Equal(2.5, Database.ReadDouble(reader, schema, "GRADE")); }
+                        finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
                         Assert.Equal(string.Empty, Database.ReadString(reader, schema, "Note"));
                         Assert.Equal(-1e+32, Database.ReadDouble(reader, schema, "Note"));
                         Assert.Throws<KeyNotFoundException>(() => Database.ReadString(reader, schema, "Missing"));
