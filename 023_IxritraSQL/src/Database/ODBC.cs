@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
+using System.Linq;
 using System.Xml;
 
 namespace Ixritra.SQL.Database
@@ -169,7 +170,7 @@ namespace Ixritra.SQL.Database
 
 		public override IDataReader oQuery(string strSql, DatabaseParameter[] parameters)
 		{
-			foreach (DatabaseParameter p in parameters)
+			foreach (DatabaseParameter p in parameters.OrderByDescending(x => x.Name.Length))
 			{
 				// Names become positional "?" markers. The Odbc provider binds by position, so the
 				// parameter array order must follow the order the names appear in the SQL text.
@@ -201,7 +202,7 @@ namespace Ixritra.SQL.Database
 
 		public override void Execute(string strSql, DatabaseParameter[] parameters)
 		{
-			foreach (DatabaseParameter p in parameters)
+			foreach (DatabaseParameter p in parameters.OrderByDescending(x => x.Name.Length))
 			{
 				strSql = strSql.Replace(p.Name, "?");
 			}
