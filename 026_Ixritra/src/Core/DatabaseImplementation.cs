@@ -952,19 +952,31 @@ namespace Ixritra.Core
 
         internal VectorImplementation ReadData(LineImplementation line, ChannelImplementation channel, out double fidStart, out double fidIncrement)
         {
-            using (VectorImplementation vector = CreateChannelVector(channel))
+            VectorImplementation vector = CreateChannelVector(channel);
+            try
             {
                 ReadData(line, channel, vector, out fidStart, out fidIncrement);
                 return vector;
+            }
+            catch (Exception)
+            {
+                vector.Dispose();
+                throw;
             }
         }
 
         internal VectorImplementation ReadDataAs(LineImplementation line, ChannelImplementation channel, Data.DataType type, out double fidStart, out double fidIncrement)
         {
-            using (VectorImplementation vector = new VectorImplementation(type))
+            VectorImplementation vector = new VectorImplementation(type);
+            try
             {
                 ReadData(line, channel, vector, out fidStart, out fidIncrement);
                 return vector;
+            }
+            catch (Exception)
+            {
+                vector.Dispose();
+                throw;
             }
         }
 
