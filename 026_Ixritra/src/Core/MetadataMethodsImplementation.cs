@@ -117,9 +117,8 @@ namespace Ixritra.Core
                 return;
             
             // Escaping turns markup characters into entities. The InnerXml assignment below needs
-            // this, since it parses its text as XML. The InnerText assignments take the escaped
-            // text literally, so those elements end up holding the entity text, for example
-            // "&amp;" for "&".
+            // this, since it parses its text as XML. The InnerText assignments use the original
+            // text, since InnerText escapes it itself when the document is saved.
             string description2 = System.Security.SecurityElement.Escape(description);
             
             // This overwrites (sets) description text in the metadata file.
@@ -147,7 +146,7 @@ namespace Ixritra.Core
             if (xmlDescription != null)
             {
                 // Update old-format description
-                xmlDescription.InnerText = description2;
+                xmlDescription.InnerText = description;
 
                 // Also update GE2.30+ abstract item (in ISO format - whichever is lower in the xml structure, Description or Abstract)
                 XmlNode xmlAbstract = xmlRoot.SelectSingleNode("/gmd:MD_Metadata/gmd:identificationInfo/gmd:MD_DataIdentification/gmd:abstract", nsmgr);
@@ -166,7 +165,7 @@ namespace Ixritra.Core
                 {
                     // Create and set new (old-format) description
                     xmlDescription = xmlMeta.CreateElement("description", "http://www.ixritra.com/schema/geo");
-                    xmlDescription.InnerText = description2;
+                    xmlDescription.InnerText = description;
                     xmlDataset.AppendChild(xmlDescription);
                 }
 
@@ -174,14 +173,20 @@ namespace Ixritra.Core
                 XmlNode xmlIdentificationInfo = xmlRoot.SelectSingleNode("/gmd:MD_Metadata/gmd:identificationInfo/gmd:MD_DataIdentification", nsmgr);
                 if (xmlIdentificationInfo != null)
                 {
-                    // A new abstract is appended as the last child. If an abstract already exists,
-                    // there will now be two.
+                    // An existing abstract is updated; otherwise a new abstract is appended as the
+                    // last child.
+                    XmlNode xmlExistingAbstract = xmlIdentificationInfo.SelectSingleNode("gmd:abstract", nsmgr);
+                    if (xmlExistingAbstract != null)
+                        xmlExistingAbstract.InnerXml = String.Format("<gco:CharacterString>{0}</gco:CharacterString>", description2);
+                    else
+                    {
                     XmlElement xmlAbstract = xmlMeta.CreateElement("gmd:abstract", "http://www.isotc211.org/2005/gmd");
                     XmlElement xmlCharString = xmlMeta.CreateElement("gco:CharacterString", "http://www.isotc211.org/2005/gco");
-                    xmlCharString.InnerText = description2;
+                    xmlCharString.InnerText = description;
                     xmlAbstract.AppendChild(xmlCharString);
 
                     xmlIdentificationInfo.AppendChild(xmlAbstract);
+                    }
                 }
             }
 
