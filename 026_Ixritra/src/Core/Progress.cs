@@ -128,6 +128,9 @@ namespace Ixritra.Core
 
             if (previousState == false)
                 ISys.Progress(ap, true);
+
+            if (GetType() == typeof(ProgressImplementation))
+                Name = processName;
         }
 
         /// <summary>
