@@ -166,12 +166,18 @@ namespace Ixritra.Core
         public int RunDotNetGxNonInteractively(string assemblyFile, string dotNetGxstring)
         {
             // Saves the script-mode flag, forces it on for the command, then restores it. The
-            // restore is skipped if RunDotNetGx throws.
+            // restore also happens if RunDotNetGx throws.
             Boolean state = gp.bRunScript_GP();
             gp.SetRunScript_GP(true);
-            int iRetVal = RunDotNetGx(assemblyFile, dotNetGxstring);
-            gp.SetRunScript_GP(state);
-            return iRetVal;
+            try
+            {
+                int iRetVal = RunDotNetGx(assemblyFile, dotNetGxstring);
+                return iRetVal;
+            }
+            finally
+            {
+                gp.SetRunScript_GP(state);
+            }
         }
 
         private int RunDotNetGx(string assemblyFile, string dotNetGxstring)
