@@ -263,8 +263,8 @@ namespace Ixritra.Core
         }
 
         /// <summary>
-        /// Shared between the call and its callback. It is not cleared between calls, so a call
-        /// whose callback never runs returns the previous image.
+        /// Shared between the call and its callback. It is cleared at the start of each call, so a
+        /// call whose callback never runs returns null.
         /// </summary>
         Tuple<System.Drawing.Bitmap, Area> renderedImage = null;
 
@@ -290,24 +290,31 @@ namespace Ixritra.Core
             // this protects us from threading issues.
             lock (this)
             {
+                renderedImage = null;
                 // The delegate is held in a local while the native call runs, so it stays alive
                 // for a callback made during that call.
                 Ixritra.SWIG.Geolib.IQualeRoSWIG.RenderServerImageCallback callback = new Ixritra.SWIG.Geolib.IQualeRoSWIG.RenderServerImageCallback(QualeRoRenderServerImageCallback);
                 IQualeRoSWIG.RenderServerImage(type, url, layerId, SWIGConvert.Convert(area), coordinateSystem.IPJ, sizeX, sizeY, callback, IntPtr.Zero);
-            }
 
-            // Read after the lock has been released, so a concurrent call can replace the value
-            // before it is returned.
-            return renderedImage;
+                // Read while the lock is held, so a concurrent call cannot replace the value
+                // before it is returned.
+                return renderedImage;
+            }
         }
 
         Int16 QualeRoRenderServerImageCallback(IntPtr info, IntPtr bitmapData, Int32 sizeX, Int32 sizeY, double minX, double minY, double maxX, double maxY, bool valid)
         {
+            if (!valid)
+            {
+                renderedImage = null;
+                return 0;
+            }
+
             // Wraps the native pixels without copying them, at 4 bytes per pixel, so a width of
             // 256 gives a stride of 1024.
             System.Drawing.Bitmap ephemeral = new System.Drawing.Bitmap(sizeX, sizeY, sizeX * 4, PixelFormat.Format32bppArgb, bitmapData);
             // Copies into a Bitmap that owns its own memory, so the result stays valid after the
-            // native buffer goes away. The valid flag is not read.
+            // native buffer goes away.
             renderedImage = Tuple.Create(new System.Drawing.Bitmap(ephemeral), new Area(minX, minY, maxX, maxY));
 
             return 0;
