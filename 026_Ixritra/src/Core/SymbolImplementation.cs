@@ -226,15 +226,23 @@ namespace Ixritra.Core
 
         public void ReadWriteLockAndDo(Action method)
         {
-            if (lockedRead)
+            if (lockedWrite)
             {
                 method();
             }
             else
             {
                 bool wasLocked = false;
+                bool readReleased = false;
                 try
                 {
+                    // A read lock held by this instance is released before the read-write lock
+                    // is requested, and taken again afterwards.
+                    if (lockedRead)
+                    {
+                        UnLockSymbol();
+                        readReleased = true;
+                    }
                     LockSymbolForReadWrite();
                     wasLocked = true;
                     method();
@@ -243,6 +251,8 @@ namespace Ixritra.Core
                 {
                     if (wasLocked)
                         UnLockSymbol();
+                    if (readReleased)
+                        LockSymbolForRead();
                 }
             }
         }
