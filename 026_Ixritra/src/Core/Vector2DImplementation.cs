@@ -111,8 +111,8 @@ namespace Ixritra.Core
                 else
                 {
                     // Moves the pointer forward within the current block. For example, 10 doubles
-                    // at 8 bytes each shift it by 80. ToInt32 limits the address to 32 bits.
-                    data = new IntPtr(data.ToInt32() + elements * elementBytes);
+                    // at 8 bytes each shift it by 80.
+                    data = new IntPtr(data.ToInt64() + (long)elements * elementBytes);
                 }
             }
 
