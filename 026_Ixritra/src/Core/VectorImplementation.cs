@@ -504,8 +504,8 @@ namespace Ixritra.Core
             IntPtr setPtr = IntPtr.Zero;
             try
             {
-                // A zero length skips both the native call and the resize, so SetIntArray with an
-                // empty array leaves the vector length unchanged.
+                // A zero length skips the native call; the resize below still runs, so SetIntArray
+                // with an empty array leaves an empty vector.
                 if (length > 0)
                 {
                     setPtr = Marshal.AllocHGlobal(length * Marshal.SizeOf(array[0]));
@@ -531,12 +531,12 @@ namespace Ixritra.Core
                     {
                         throw new UnmanagedException(_n("IVV.sSetr"));
                     }
-                    // The vector is cut or extended to exactly start + length after writing, so
-                    // with resize on, any old data past that point is dropped.
-                    if (resize)
-                    {
-                        SetLength(start + length);
-                    }
+                }
+                // The vector is cut or extended to exactly start + length after writing, so
+                // with resize on, any old data past that point is dropped.
+                if (resize)
+                {
+                    SetLength(start + length);
                 }
             }
             finally
@@ -584,9 +584,8 @@ namespace Ixritra.Core
             {
                 throw new ArgumentNullException("indices", "Array cannot be null.");
             }
-            // Only a permutation of the same length is allowed; indices must have as many entries
-            // as the vector.
-            if (indices.Length != Length)
+            // indices may select fewer entries than the vector holds, but never more.
+            if (indices.Length > Length)
             {
                 throw new IndexOutOfRangeException("Array length mismatch between indices parameter and the vector length.");
             }
