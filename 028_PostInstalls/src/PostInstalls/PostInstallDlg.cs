@@ -512,6 +512,7 @@ namespace PostInstalls
             catch (Exception exc1)
             {
                 Console.WriteLine(exc1.Message);
+                m_errorMessage = string.Format(_("Installation failed with error: {0}"), exc1.Message);
             }
 
             if (InvokeRequired == true)
@@ -592,7 +593,10 @@ namespace PostInstalls
                 if (m_bRemovePrevious)
                     m_bRemovePrevious = false;
 
-                DialogResult = DialogResult.OK;
+                if (string.IsNullOrEmpty(m_errorMessage))
+                    DialogResult = DialogResult.OK;
+                else
+                    DialogResult = DialogResult.Cancel;
             }
             else
             {
