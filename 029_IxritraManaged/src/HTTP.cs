@@ -289,9 +289,9 @@ namespace Ixritra.Managed
             }
 
 
-            // Also reached when both attempts ended in an authentication error, so true does not
-            // prove a response arrived.
-            return true;
+            // Also reached when both attempts ended in an authentication error, in which case no
+            // response arrived.
+            return bResponseReceived;
         }
 
         /// <summary>

@@ -54,5 +54,48 @@ namespace Ixritra.Tests.Core
             var shown = ShowAndClose(() => VOX.ThematicVoxelInfoDialog(IntPtr.Zero, new IntPtr(1), IntPtr.Zero));
             Assert.Equal("ClassifiedVoxelMetaTool: Classified Voxel", shown[shown.Count - 1]);
         }
+
+        // A server that refuses both attempts (the second with the credentials the stand-in's
+        // login prompt gives back) sent no data: the send fails.
+        [Fact]
+        public void HttpSendFailsWhenEveryAttemptIsRefused()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            int requests = 0;
+            // Other test classes in this process set the default proxy to null; the proxy probe
+            // needs one that names no proxy.
+            var defaultProxy = System.Net.WebRequest.DefaultWebProxy;
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy();
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var context = listener.GetContext();
+                        requests++;
+                        context.Response.StatusCode = 401;
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                Assert.False(new HTTP(url).Send("data"));
+                Assert.Equal(2, requests);
+            }
+            finally
+            {
+                listener.Stop();
+                System.Net.WebRequest.DefaultWebProxy = defaultProxy;
+            }
+        }
     }
 }
