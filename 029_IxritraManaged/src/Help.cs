@@ -32,6 +32,7 @@ namespace Ixritra.Managed
         private static string currentHelpSystemFile = string.Empty;
         private static string currentHelpTopicID = string.Empty;
         private static string currentHtmFile = string.Empty;
+        private static readonly AutoResetEvent currentFieldsCopied = new AutoResetEvent(false);
         #endregion
         #region Public methods
         public static bool DisplayMadCapHelpTopicReturnTrueIfSuccessful(string helpSystemFile, string helpTopicID, ref string errorMessageIfUnsuccessful)
@@ -124,6 +125,7 @@ namespace Ixritra.Managed
                 Thread helpViewerAsApplicationThread = new Thread(RunHelpViewerAsApplication);
                 helpViewerAsApplicationThread.SetApartmentState(ApartmentState.STA);
                 helpViewerAsApplicationThread.Start();
+                currentFieldsCopied.WaitOne();
                 // The thread is registered right after Start, but the viewer is added to
                 // helpViewers only later on that thread; until then a topic request for the same
                 // file is ignored.
@@ -183,6 +185,7 @@ namespace Ixritra.Managed
             string helpSystemFile = currentHelpSystemFile;
             string helpTopicID = currentHelpTopicID;
             string htmfile = currentHtmFile;
+            currentFieldsCopied.Set();
             HelpViewer helpViewer = new HelpViewer(helpSystemFile, helpTopicID, htmfile);
             if (helpViewerLastSizes.ContainsKey(helpSystemFile))
                 helpViewer.Size = helpViewerLastSizes[helpSystemFile];
