@@ -64,7 +64,7 @@ namespace Ixritra.Managed
             {
                 // If no proxy is configured in the application, the system proxy is probed, and if
                 // one is found it is used through the Windows settings.
-                if (!useProxy || !useWindowsProxySettings)
+                if (!useProxy)
                 {
                     // This may improve usability when proxy authentication  
                     // is used, and the settings under Connections -> LAN 
@@ -183,6 +183,7 @@ namespace Ixritra.Managed
 
             string site = _n(@"http://www.google.com");
             HttpWebResponse resp = null;
+            HttpStatusCode status = 0;
 
             // Cookies set during the test requests are kept for later requests that use the same
             // jar.
@@ -192,7 +193,7 @@ namespace Ixritra.Managed
             // with message "(407) Proxy Authentication Required." but the 
             // Status property would be ProtocolError. And besides exception 
             // would be thrown, so it is easier to handle.
-            while ((resp == null || resp.StatusCode != HttpStatusCode.OK) && numTries < 3)
+            while ((resp == null || status != HttpStatusCode.OK) && numTries < 3)
             {
                 numTries++;
                 try
@@ -214,6 +215,7 @@ namespace Ixritra.Managed
                         st.Close();
                     }
 
+                    status = resp.StatusCode;
                     resp.Close();
                 }
                 catch (WebException e)
