@@ -61,7 +61,7 @@ namespace Ixritra.Managed
                 try
                 {
                     zip = new ZipFile();
-                    zip.AlternateEncoding = Encoding.Unicode; //GX8944 Use Unicode to support all Asian languages.
+                    zip.AlternateEncoding = Encoding.UTF8; //GX8944 Use Unicode to support all Asian languages.
                     zip.AlternateEncodingUsage = ZipOption.AsNecessary; //Only apply this encoding is the default is insufficient i.e. for non ASCII characters.
                     // Ionic.Zip writes its temporary files into the zip's own folder instead of
                     // the system temp location.

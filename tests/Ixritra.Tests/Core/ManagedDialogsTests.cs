@@ -55,6 +55,26 @@ namespace Ixritra.Tests.Core
             Assert.Equal("ClassifiedVoxelMetaTool: Classified Voxel", shown[shown.Count - 1]);
         }
 
+        [Fact]
+        public void ZipKeepsNonAsciiFileNames()
+        {
+            string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "zip-" + Guid.NewGuid().ToString("N"));
+            string source = System.IO.Path.Combine(root, "in"), target = System.IO.Path.Combine(root, "out");
+            System.IO.Directory.CreateDirectory(source);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(source, "Grüße-東京.txt"), "x");
+            try
+            {
+                string error = null;
+                Assert.True(Zip.CreateZipArchiveReturnTrueIfSuccessful(System.IO.Path.Combine(root, "a.zip"), source, "*", true, ref error), error);
+                Assert.True(Zip.ExtractZipArchiveReturnTrueIfSuccessful(System.IO.Path.Combine(root, "a.zip"), target, ref error), error);
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(target, "Grüße-東京.txt")));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(root, true);
+            }
+        }
+
         // A server that refuses both attempts (the second with the credentials the stand-in's
         // login prompt gives back) sent no data: the send fails.
         [Fact]
