@@ -532,6 +532,9 @@ namespace Ixritra.GX.AirborneQC
                         VVStDv.SetLen(numPoints);
                         VVMin.SetLen(numPoints);
                         VVMax.SetLen(numPoints);
+                        VVStDv.FillReal(Dummy);
+                        VVMin.FillReal(Dummy);
+                        VVMax.FillReal(Dummy);
 
                         // The flag buffer is reset to the integer dummy for every line, because
                         // the same VV is reused across lines.
@@ -1565,6 +1568,8 @@ namespace Ixritra.GX.AirborneQC
             }
             finally
             {
+                if (view != null)
+                    view.Dispose();
                 if (map != null)
                     csMap.UnLock();
             }
