@@ -1422,7 +1422,7 @@ namespace Ixritra.GX.CoordSysWizard
 				HideControl(8);
 				HideControl(9);
 			} 
-			else if (m_strAbbrev.Equals("KROV")) 
+			else if (m_strAbbrev.Equals("KROV") || m_strAbbrev.Equals("KROVM")) 
 			{
 				//Czech Krovak North Orientated or Modified
 				m_iProj = 8;
