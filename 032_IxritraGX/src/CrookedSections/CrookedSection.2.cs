@@ -790,7 +790,7 @@ namespace Ixritra.GX.CrookedSections
                 hDB.UnLockSymb(topoCh);
 
                 // We need to adjust the elevation topo VV by the XY units
-                topoVV.Trans(0, elevationUnitsScaling / xyUnitsScaling);
+                topoVV.Trans(0, topoScaling / xyUnitsScaling);
 
             }
             else
