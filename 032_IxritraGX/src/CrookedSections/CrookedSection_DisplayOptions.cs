@@ -170,6 +170,9 @@ namespace Ixritra.GX.CrookedSections
         {
             get
             {
+                int value;
+                if (int.TryParse(comboBoxControlColourMethod.strGetValue(), out value))
+                    return value;
                 return colourMethod;
             }
             set
