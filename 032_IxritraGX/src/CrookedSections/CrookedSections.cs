@@ -582,9 +582,11 @@ namespace Ixritra.GX.CrookedSections
         double width = (maxCoord[j] - minCoord[j]);
 
         // width equals the divisor, so each term reduces to coordWidth[j] and totalSumWidths is
-        // the sum of the map widths; if a view's coordinate span is zero the term is 0/0 and
-        // yields NaN.
-        totalSumWidths += width * coordWidth[j] / (maxCoord[j] - minCoord[j]);
+        // the sum of the map widths; a view whose coordinate span is zero adds nothing.
+        if (width != 0.0)
+        {
+          totalSumWidths += width * coordWidth[j] / (maxCoord[j] - minCoord[j]);
+        }
         totalWidth += width;
         avMin = Math.Min(avMin, minCoord[j]);
       }
@@ -592,6 +594,10 @@ namespace Ixritra.GX.CrookedSections
       // Ratio converts ground coordinate units to map units: the total map width of all views over
       // their total coordinate span. Example: two views 100 and 300 map units wide spanning 1000
       // and 3000 m give 400 / 4000 = 0.1 map units per metre.
+      if (totalWidth == 0.0)
+      {
+        return;
+      }
       double ratio = totalSumWidths / totalWidth;
       // Offset chosen so the smallest coordinate of all views maps to map position 0; with ratio
       // 0.1 and avMin 500000, zero is -50000.
