@@ -2542,7 +2542,7 @@ namespace Ixritra.GX.CrookedSections
             {
                GeoEngine.Core.GXNet.CSYS.ProgName(this._("Calculating depth range"), 1);
 
-               for (int RowIndex = 0; RowIndex <= (Num - 1); RowIndex += Num - 1)
+               for (int RowIndex = 0; RowIndex <= (Num - 1); RowIndex += Math.Max(Num - 1, 1))
                {
                   Depthsin.GetVV(RowIndex, 1, Finalvv);
                   // Depths measured positive down are negated first, then shifted by the row's
