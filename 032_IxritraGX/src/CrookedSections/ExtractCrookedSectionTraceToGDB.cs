@@ -140,7 +140,7 @@ namespace Ixritra.GX.CrookedSections
                 if (hMAPVIEW != null) hMAPVIEW.Dispose();
                 if (hEMAP != null)
                     if (hMAP != null)
-                        hMAP.Dispose();
+                        hEMAP.UnLock();
 
                 if (hLST != null) hLST.Dispose();
             }
