@@ -669,7 +669,7 @@ namespace Ixritra.GX.CrookedSections
             // Backward compatibility - define the line channel if running in script mode if
             // the setting is present.   Note that SECTION.LINE is defined as the unit 
             // name (1 based).  
-            if (CSYS.iInteractive() == 0 && lineSelectionControl.strGetValue().Equals(CurrentLine))
+            if (CSYS.iInteractive() == 0 && lineSelectionControl.strGetValue().Equals("D"))
             {
                 CSYS.GtString("SECTION", "LINE", ref CurrentLine);
                 if (String.IsNullOrEmpty(CurrentLine))
