@@ -181,6 +181,13 @@ namespace Ixritra.GX.CrookedSections
             SetGridDisplayControls(displayChannel.strGetName());
         }
 
+        private bool HasStoredString(string parameterName)
+        {
+            string stored = string.Empty;
+            CSYS.GtString(ini.GroupName, parameterName, ref stored);
+            return !string.IsNullOrEmpty(stored);
+        }
+
         /// <summary>
         /// Set GX Parameters in ini.
         /// </summary>
@@ -191,17 +198,19 @@ namespace Ixritra.GX.CrookedSections
                 string channel = item.ToString();
                 // Only values that differ from the defaults are written, so a channel left at its
                 // defaults adds no entries to the stored settings. A value changed back to its
-                // default is not written over an earlier stored value.
+                // default is written when an earlier value is stored.
                 if (GridDisplayMethods.ContainsKey(channel) &&
                     !string.IsNullOrEmpty(GridDisplayMethods[channel]) &&
-                    !GridDisplayMethods[channel].Equals(defaultMethod))
+                    (!GridDisplayMethods[channel].Equals(defaultMethod) ||
+                     HasStoredString(GridDisplayColorMethodGXParameterName(channel))))
                 {
                     string parameterName = GridDisplayColorMethodGXParameterName(channel);
                     CSYS.SetString(ini.GroupName, parameterName, GridDisplayMethods[channel]);
                 }
                 if (GridDisplayZoneFiles.ContainsKey(channel) &&
                     !string.IsNullOrEmpty(GridDisplayZoneFiles[channel]) &&
-                    !GridDisplayZoneFiles[channel].Equals(defaultZoneFile))
+                    (!GridDisplayZoneFiles[channel].Equals(defaultZoneFile) ||
+                     HasStoredString(GridDisplayZoneFileGXParameterName(channel))))
                 {
                     string parameterName = GridDisplayZoneFileGXParameterName(channel);
                     CSYS.SetString(ini.GroupName, parameterName, GridDisplayZoneFiles[channel]);
@@ -210,21 +219,24 @@ namespace Ixritra.GX.CrookedSections
                 // real brightness.
                 if (GridDisplayBrightness.ContainsKey(channel) &&
                     GridDisplayBrightness[channel] != -1e+32 &&
-                    GridDisplayBrightness[channel] != defaultBrightness)
+                    (GridDisplayBrightness[channel] != defaultBrightness ||
+                     CSYS.rGetReal(ini.GroupName, GridDisplayBrightnessGXParameterName(channel)) != -1e+32))
                 {
                     string parameterName = GridDisplayBrightnessGXParameterName(channel);
                     CSYS.SetReal(ini.GroupName, parameterName, GridDisplayBrightness[channel]);
                 }
                 if (GridDisplayPixel.ContainsKey(channel) &&
                     GridDisplayPixel[channel] != -2147483647 &&
-                    GridDisplayPixel[channel] != defaultPixel)
+                    (GridDisplayPixel[channel] != defaultPixel ||
+                     CSYS.iGetInt(ini.GroupName, GridDisplayPixelGXParameterName(channel)) != -2147483647))
                 {
                     string parameterName = GridDisplayPixelGXParameterName(channel);
                     CSYS.SetInt(ini.GroupName, parameterName, GridDisplayPixel[channel]);
                 }
                 if (GridDisplayReversed.ContainsKey(channel) &&
                     GridDisplayReversed[channel] != -2147483647 &&
-                    GridDisplayReversed[channel] != defaultReversed)
+                    (GridDisplayReversed[channel] != defaultReversed ||
+                     CSYS.iGetInt(ini.GroupName, GridDisplayReversedGXParameterName(channel)) != -2147483647))
                 {
                     string parameterName = GridDisplayReversedGXParameterName(channel);
                     CSYS.SetInt(ini.GroupName, parameterName, GridDisplayReversed[channel]);
