@@ -1296,10 +1296,9 @@ namespace Ixritra.GX.DBUtilities
             
             label = letter + rootName.Substring(1) ;
             string auxPath;
-            // Cutting 7 characters assumes the name is a 7-character stem with no extension; any
-            // extension stays in the directory part, which breaks the path.
+            // The sibling file is placed in the same directory as the data file.
             if (datafile.Length > 7)
-                auxPath = datafile.Substring(0, datafile.Length - 7) + label;
+                auxPath = Path.Combine(Path.GetDirectoryName(datafile) ?? string.Empty, label);
             else
                 auxPath = label;
 
