@@ -221,7 +221,7 @@ namespace Ixritra.GX.Database
                         string foo;
                         int index;
                         this.SplitArrayChannelName(channel, out foo, out index);
-                        if (index >= 0 && index < selectedChanSize)
+                        if (index >= 0 && index < selectedChanSize && foo.Equals(arrayChannels.CurrentValue()))
                         {
                             this.OutputChannelsList.Items.Add(channel);
                         }
@@ -234,7 +234,7 @@ namespace Ixritra.GX.Database
                     {
                         // Every element not already in the output goes to the input list, so each
                         // index appears in exactly one of the two lists.
-                        if (!this.selectedArrayChannelElements.ContainsKey(i))
+                        if (!(this.selectedArrayChannelElements.ContainsKey(i) && this.selectedArrayChannelElements[i] == arrayChannels.CurrentValue()))
                         {
                             this.AddNewItemToInputArrayList(arrayChannels.CurrentValue() + IndexStartCharacter + i + IndexEndCharacter);
                         }
