@@ -581,6 +581,10 @@ namespace Ixritra.GX.Database
                         {
                             DB.LineLST(lineSelection);
                         }
+                        else
+                        {
+                            lineSelection.AddItem(curLine, curLine);
+                        }
                     }
                     else
                     {
