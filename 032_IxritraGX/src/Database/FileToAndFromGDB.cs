@@ -235,10 +235,9 @@ namespace Ixritra.GX.Database
     {
       using (StreamReader sr = new StreamReader(textFile.CurrentValue()))
       {
-        // The text is escaped once here because it is later written both through InnerText and
-        // through InnerXml; the InnerText writes then store the escaped form, so '<' ends up in
-        // the file as "&amp;lt;".
-        string destMetaXml = SecurityElement.Escape(sr.ReadToEnd());
+        // The text is kept as read because InnerText escapes it on write; it is escaped only
+        // where it is written through InnerXml.
+        string destMetaXml = sr.ReadToEnd();
 
         XmlTextReader rdr = new XmlTextReader(userMetaFilePath);
         rdr.XmlResolver = null;
@@ -264,7 +263,7 @@ namespace Ixritra.GX.Database
           // Also, gmd/identificationInfo/gmd:MD_DataIdentification/gmd:abstract
           XmlNode node1 = root.SelectSingleNode("/gmd:MD_Metadata/gmd:identificationInfo/gmd:MD_DataIdentification/gmd:abstract", nsmgr);
           if (node1 != null)
-            node1.InnerXml = String.Format("<gco:CharacterString>{0}</gco:CharacterString>", destMetaXml);
+            node1.InnerXml = String.Format("<gco:CharacterString>{0}</gco:CharacterString>", SecurityElement.Escape(destMetaXml));
         }
         else
         {
