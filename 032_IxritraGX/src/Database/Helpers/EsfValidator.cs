@@ -22,6 +22,7 @@ namespace Ixritra.GX.Database.Helpers
 
         CEDB db = CEDB.Current();
         db.Lock();
+        db.UnLock();
       }
       catch (Exception)
       {
