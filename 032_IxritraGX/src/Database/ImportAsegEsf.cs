@@ -480,10 +480,10 @@ namespace Ixritra.GX.Database
                                         convertor[j] = new ColumnAction(
                                             delegate(string str)
                                         {
-                                            float number = 0;
+                                            double number = 0;
                                             int date = 0;
 
-                                            if (float.TryParse(str, out number))
+                                            if (double.TryParse(str, out number))
                                             {
                                                 // Rounds the parsed value to the nearest whole
                                                 // number, so 20240315.4 becomes 20240315 and a value
@@ -1024,6 +1024,10 @@ namespace Ixritra.GX.Database
                 foreach (string key in Units.Keys)
                 {
                     n = hDB.FindChan(key);
+                    if (n < 0)
+                    {
+                        continue;
+                    }
                     hDB.LockSymb(n, 1, -1);
                     hDB.SetChanUnit(n, Units[key]);
                     hDB.UnLockSymb(n);
