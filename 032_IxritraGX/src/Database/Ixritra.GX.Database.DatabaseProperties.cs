@@ -564,6 +564,10 @@ namespace Ixritra.GX.Database
             {
                 oCEDB.UnLock();
             }
+            else
+            {
+                oDB.Dispose();
+            }
         }
 
         private void UpdateDatabase(CDB oDB)
