@@ -631,6 +631,13 @@ namespace Ixritra.GX.Database
 							referenceSet = true;
 						}
 
+						if (correct)
+						{
+							// The reference was shifted by the elevation converted into depth
+							// units, so each row's elevations are converted the same way.
+							elevationVV.Trans(0.0, MeasurementUnits.getFactorToConvertSourceToDest(GetElevationChannelMeasurementUnits(), GetDepthChannelMeasurementUnits()));
+						}
+
 						badIndex = 0;
 						badCol = 0;
 						// A return of 0 means some line differs from the reference by more than
