@@ -339,11 +339,12 @@ namespace Ixritra.GX.Database
         /// </summary>
         protected override void Dispose( bool disposing )
         {
-            // Unlocking and disposing happen only when components exist. hDB is assumed to be set
+            // Unlocking and disposing happen only when disposing. hDB is assumed to be set
             // whenever hEDB is.
-            if( disposing && ( components != null ) )
+            if( disposing )
             {
-                components.Dispose();
+                if (components != null)
+                    components.Dispose();
                 if (hEDB != null)
                 {
                     // The database symbols are unlocked before the database itself.
