@@ -237,8 +237,8 @@ namespace Ixritra.GX.DatumReprojection
             m_iRyFieldInDatumTrfCSV = m_oDatumTrfCSV.iFindField ("Ry");
             m_iRzFieldInDatumTrfCSV = m_oDatumTrfCSV.iFindField ("Rz");
             m_iScaleFieldInDatumTrfCSV = m_oDatumTrfCSV.iFindField ("scale");
-            m_iDatumTrfFieldInESRIDatumTrfCSV = m_oDatumTrfCSV.iFindField ("Datum_trf");
-            m_iCodeFieldInESRIDatumTrfCSV = m_oDatumTrfCSV.iFindField ("Code");
+            m_iDatumTrfFieldInESRIDatumTrfCSV = m_oESRIDatumTrfCSV.iFindField ("Datum_trf");
+            m_iCodeFieldInESRIDatumTrfCSV = m_oESRIDatumTrfCSV.iFindField ("Code");
             m_iAliasFieldInDatumAliasCSV = m_oDatumAliasCSV.iFindField("Alias"); 
             m_iDatumFieldInDatumAliasCSV = m_oDatumAliasCSV.iFindField("Datum");
 
@@ -1235,7 +1235,9 @@ namespace Ixritra.GX.DatumReprojection
             }
 
             SmartSortLST(m_oLST);
+            m_bDropDownConversionInProgress = true;
             m_comboBoxControl_LocalDatumTransform.Init(m_oLST, 0);
+            m_bDropDownConversionInProgress = false;
 
             ConvertDropDownBetweenIxritraAndESRINames ();
 
