@@ -1135,7 +1135,7 @@ namespace Ixritra.GX.DrillHole
 				if (map.iExistView("*data") == 0)
 					return false;
 
-				CMVIEW v = CMVIEW.Create(map, _("*Data"), (int)(eMVIEWHandleType.MVIEW_HANDLE_READ));
+				CMVIEW v = CMVIEW.Create(map, _n("*Data"), (int)(eMVIEWHandleType.MVIEW_HANDLE_READ));
 				try
 				{
 					if (v.iIsSection() == 1)
