@@ -208,10 +208,10 @@ namespace Ixritra.GX.DrillHole
                         // in the All buffers stay as they were.
                         if (StartFid - iStart < LengthOfSegment.iLength())
 						{
-                            // The copy count is capped by the hole's length, so a fid range longer
+                            // The copy count is capped by the hole's intervals from the offset on, so a fid range longer
                             // than the hole fills only the leading slots. Example: FidCount 10
                             // with 6 intervals copies 6.
-                            int len = Math.Min(FidCount, LengthOfSegment.iLength());
+                            int len = Math.Min(FidCount, LengthOfSegment.iLength() - (StartFid - iStart));
                             LengthOfSegmentAll.Copy2(0, LengthOfSegment, (StartFid - iStart), len);
                             AssayAll.Copy2(0, Assay, StartFid - iStart, len);
                         }
