@@ -151,10 +151,12 @@ namespace Ixritra.GX.Extensions
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
-            // Settings are written on every dispose, including when the dialog was never shown or
-            // was cancelled. The scroll position is the one captured in FormClosing, because the
-            // tree may no longer report it once it is being torn down.
-            SaveUISettings();
+            // Settings are written on an explicit dispose once the settings path is known,
+            // including when the dialog was never shown or was cancelled. The scroll position is
+            // the one captured in FormClosing, because the tree may no longer report it once it
+            // is being torn down.
+            if (disposing && !string.IsNullOrEmpty(uiSettingsFile))
+                SaveUISettings();
 
             if (disposing && (components != null))
             {

@@ -46,6 +46,13 @@ namespace Ixritra.Tests.Geogx
         }
 
         [Fact]
+        public void Menu_extensions_refuse_a_batch_run_with_that_reason_alone()
+        {
+            // the form is disposed before it knew where its settings go: nothing else is reported
+            Assert.Contains("must be run interactively", Assert.Single(RunGx("(Ixritra.GX.Extensions.LoadUnload;Run)", false)));
+        }
+
+        [Fact]
         public void DAARC500_import_creates_the_new_database_and_hands_the_magnetometer_file_to_the_import()
         {
             File.WriteAllText("D230115", "");
