@@ -152,8 +152,8 @@ namespace Ixritra.GX.Extensions
                     foreach (string item in topLevelMenus)
                     {
                         removedHotKeysName = RemoveHotkeys(item);
-                        // Compared without stripping topLevelMenuName, so a name that still
-                        // carries '&' matches no menu and every menu ends up excluded.
+                        // LoadUnload passes topLevelMenuName with its hotkey markers already
+                        // removed; stripping it again would turn "R&D" (from "R&&D") into "RD".
                         if (removedHotKeysName != topLevelMenuName)
                         {
                             exclusions.Add(item);
@@ -177,15 +177,17 @@ namespace Ixritra.GX.Extensions
             {
                 if (Loaded)
                 {
-                    // Adds at most one exclusion per call, but it does not check for one that is
-                    // already there. A repeated unload can add a duplicate, which throws off the
-                    // count check in UnloadIfEverythingIsExcluded.
+                    // Adds at most one exclusion per call, and none when that menu is already
+                    // excluded, so the count check in UnloadIfEverythingIsExcluded stays accurate.
                     foreach (string item in topLevelMenus)
                     {
                         string removedMenuItemName = RemoveHotkeys(item);
                         if (removedMenuItemName == topLevelMenuName)
                         {
-                            exclusions.Add(item);
+                            if (FindExclusion(item) < 0)
+                            {
+                                exclusions.Add(item);
+                            }
                             break;
                         }
                     }
