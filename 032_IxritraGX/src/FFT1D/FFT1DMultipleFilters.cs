@@ -511,6 +511,11 @@ namespace Ixritra.GX.FFT1D
                         filteredVV.SetFidIncr(fidIncrResample);
                         double rateSampling = vvLine.rGetFidIncr();
 
+						if (fft1d != null)
+						{
+							fft1d.Dispose();
+							fft1d = null;
+						}
 						fft1d = CFFT.Create(vvLine, rateSampling, 2);
 						for (int n = 0; n < 6; n++)
 						{
