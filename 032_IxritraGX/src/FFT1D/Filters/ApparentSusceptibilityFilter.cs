@@ -23,7 +23,7 @@ namespace Ixritra.GX.FFT1D.Filters
             this.declinationControl.DefaultValue = 0.0;
             // Amplitude defaults to 20, not zero like the other angles.
             this.amplitudeControl.DefaultValue = 20.0;
-            this.lineDirectionControl.DefaultValue = 0.0;
+            this.lineDirectionControl.DefaultValue = -1E+32;
             this.depthControl.DefaultValue = 0.0;
             this.lowPassCutoffControl.DefaultValue = 0.0;
             // Field strength must be above zero, so it gets a nonzero default.
