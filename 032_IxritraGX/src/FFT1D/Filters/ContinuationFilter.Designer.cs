@@ -58,7 +58,7 @@ namespace Ixritra.GX.FFT1D.Filters {
             this.upDownControl.ErrorProviderBuddy = null;
             this.upDownControl.Force = true;
             this.upDownControl.Name = "upDownControl";
-            this.upDownControl.NameOrAlias = Ixritra.GX.Controls.ListItemEnum.Name;
+            this.upDownControl.NameOrAlias = Ixritra.GX.Controls.ListItemEnum.Alias;
             this.upDownControl.Required = true;
             // 
             // labelControl3
