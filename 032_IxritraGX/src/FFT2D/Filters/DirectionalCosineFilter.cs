@@ -71,7 +71,7 @@ namespace Ixritra.GX.FFT2D.Filters
                 dCentre += 90.0;
 
                 return new string[] { dCentre.ToString(CultureInfo.InvariantCulture), 
-                    this.cosineDegreeControl.Text,
+                    this.cosineDegreeControl.dGetValue().ToString(CultureInfo.InvariantCulture),
                     (this.pass.Checked ? "1" : "0") };
 
             }
