@@ -552,8 +552,14 @@ namespace Ixritra.GX.Geochemistry
                     // The database is locked only for the import itself and unlocked before its
                     // channels are loaded and line 0 is removed.
                     CDB db = ipEdb.Lock();
-                    CDU.ImportIoGAS(db, dataFilePath, ipTemplateFilePath);
-                    ipEdb.UnLock();
+                    try
+                    {
+                        CDU.ImportIoGAS(db, dataFilePath, ipTemplateFilePath);
+                    }
+                    finally
+                    {
+                        ipEdb.UnLock();
+                    }
                     ipEdb.LoadAllChans();
                     ipEdb.DelLine0();
                 }
