@@ -307,6 +307,7 @@ namespace Ixritra.GX.Geochemistry
 					m_hDB.LockSymb(symb_nr, 0, -1); //Lock symbol Channel reference
 
 					int iReferenceLength = m_hDB.iGetChannelLength(symb_nr, iReference);
+					vv.SetLen(iReferenceLength);
 					// Fills one value per row of the reference channel on this line, so the new
 					// channel gets the same length, e.g. 250 rows gives 250 copies of the mineral
 					// name.
