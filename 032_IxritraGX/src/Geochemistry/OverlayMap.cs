@@ -612,8 +612,10 @@ namespace Ixritra.GX.Geochemistry
 					lbGroups.SetSelected(0, true);
 			}
 			
+			string szXStage, szYStage, szZStage, szXField, szYField, szZField;
+			int iViewType = GetOxidesAndStagesFromTheMapView(out szXStage, out szYStage, out szZStage, out szXField, out szYField, out szZField);
 			m_hOverlayLST = CLST.Create(256);
-			CSEMPLOT.OverlayLST(m_hOverlayLST, 2, m_iType);
+			CSEMPLOT.OverlayLST(m_hOverlayLST, 2, iViewType);
 			
 			// The overlay name defaults to the view name.
 			editStringMapName.SetValue(szViewName);
