@@ -46,7 +46,7 @@ namespace Ixritra.GX.GetData.FindDataControl.UtilityClasses
         (numberField + numberComparisonOperator + numberValue) |
         (dateField + dateComparisonOperator + dateValue) |
         (Expression + booleanOperator + Expression) |
-        string.Format("({0})", Expression);
+        (ToTerm("(") + Expression + ")");
       // Only string fields accept StartsWith, EndsWith and Contains; numbers and dates take
       // relational operators.
       stringComparisonOperator.Rule = ToTerm("=") | "!=" | _n("StartsWith") | _n("EndsWith") | _n("Contains");
