@@ -169,7 +169,7 @@ namespace Ixritra.GX.GetData
     }
 
     [DllImport("user32.dll")]
-    public static extern void mouse_event(long dwFlags, long dx, long dy, long cButtons, long dwExtraInfo);
+    public static extern void mouse_event(int dwFlags, int dx, int dy, int cButtons, IntPtr dwExtraInfo);
 
     private void GetData_ResizeBegin(object sender, EventArgs e)
     {
@@ -195,7 +195,7 @@ namespace Ixritra.GX.GetData
           this.MaximumSize = this.Size;
 
           //make the resize stop
-          mouse_event(0x0006, Cursor.Position.X, Cursor.Position.Y, 0L, 0L);
+          mouse_event(0x0006, Cursor.Position.X, Cursor.Position.Y, 0, IntPtr.Zero);
         }
       }
     }
