@@ -299,8 +299,9 @@ namespace Ixritra.GX.Gravity
                     {
                         CSYS.ProgUpdateL(line, totalLines);
 
-                        CVV dbTimeVV = CVV.Create(1, 0);
-                        CVV dbBathyVV = CVV.Create(1, 0);
+                        using (CVV dbTimeVV = CVV.Create(1, 0))
+                        using (CVV dbBathyVV = CVV.Create(1, 0))
+                        {
 
                         int iLine = lstLines.iGetInt(1, line);
                         cdb.GetChanVV(iLine, referenceChannelSymbol, dbTimeVV);
@@ -362,6 +363,7 @@ namespace Ixritra.GX.Gravity
                                     }
                                 }
                             }
+                        }
                         }
                     }
                 }
