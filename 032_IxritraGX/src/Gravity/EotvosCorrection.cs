@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using GeoEngine.Core.GXNet;
@@ -346,6 +347,8 @@ namespace Ixritra.GX.Gravity
 
             int timeChannelSymb = int.Parse( this.timeChannel.strGetValue());
             int latitudeChannelSymb = int.Parse(this.latitudeChannel.strGetValue());
+            this.db.LockSymb(timeChannelSymb, 1, -1);
+            this.db.LockSymb(latitudeChannelSymb, 1, -1);
 
             //heading channel
             int headingChannelSymb = -1;
@@ -547,7 +550,7 @@ namespace Ixritra.GX.Gravity
             string difX2 = string.Format(_n("@DX2 = ({0}.offset({1})-{0}.OFFSET(-{1}))**2;"), xChannel, offset);
             string difY2 = string.Format(_n("@DY2 = ({0}.offset({1})-{0}.OFFSET(-{1}))**2;"), yChannel, offset);
 
-            string difT = string.Format(_n("@DT = ({0}.offset({1})-{0}.OFFSET(-{1}))*{2};"),
+            string difT = string.Format(CultureInfo.InvariantCulture, _n("@DT = ({0}.offset({1})-{0}.OFFSET(-{1}))*{2};"),
                 this.timeChannel.strGetName(), offset, timeToHoursFactor);
 
             // Velocity is in knots, which assumes X and Y are in metres. For example, DX=3000 and
