@@ -17,6 +17,7 @@ namespace Ixritra.GX.Gravity
     {
         bool isNewDB = false;
         bool projectionWarningIssued=false;
+        int callerInteractive = 0;
 
         /// <summary> 
         /// Required designer variable.
@@ -126,7 +127,7 @@ namespace Ixritra.GX.Gravity
                                 CSYS.Cancel();
                             }
                         }
-                        else if (!haveEnoughChannelsForImport(40))
+                        else if (!haveEnoughChannelsForImport(100))
                         {
                             //User selected YES -> current database has too few channels
                             string dbFileName=String.Empty;
@@ -134,7 +135,7 @@ namespace Ixritra.GX.Gravity
                             // reloaded afterwards.
                             Ixritra.Desktop.GXNet.CEDB.Current().IGetName(ref dbFileName);
 
-                            int answer = CSYS.iDisplayQuestion(_("Import Database"), _("Current database contains fewer than 40 channels. Database requires at least 40 channels for the data import to work. Do you want to grow the database?"));
+                            int answer = CSYS.iDisplayQuestion(_("Import Database"), _("Current database contains fewer than 100 channels. Database requires at least 100 channels for the data import to work. Do you want to grow the database?"));
                             // Answer 0 cancels the import instead of growing.
                             if (answer == 0)
                             {
@@ -253,6 +254,7 @@ namespace Ixritra.GX.Gravity
                 CSYS.Abort(strError);
 
             int interactive = CSYS.iInteractive();
+            callerInteractive = interactive;
             Ixritra.Desktop.GXNet.CEDB eDB = Ixritra.Desktop.GXNet.CEDB.Current();
             using (CREG reg = CREG.Create(64))
             using (CIPJ inputIPJ = CIPJ.Create())
@@ -502,9 +504,9 @@ namespace Ixritra.GX.Gravity
             string nominalUnits = units.Substring(1).Trim().ToLower();
             if (nominalUnits.StartsWith("feet"))
             {
-                // "feet" is shortened to "ft" and the text after the fifth character is appended,
+                // "feet" is shortened to "ft" and the trimmed text after "feet" is appended,
                 // so "feet us" becomes "ftus".
-                nominalUnits = String.Format("ft{0}",nominalUnits.Substring(5));
+                nominalUnits = String.Format("ft{0}",nominalUnits.Substring(4).Trim());
             }
             double nominalFactor = 1.0;
             if (!GetDoubleParameter(header, 2000, 56, 24,out nominalFactor))
@@ -543,7 +545,7 @@ namespace Ixritra.GX.Gravity
             // Same "feet" to "ft" rewrite as for XY units.
             if (units.StartsWith("feet"))
             {
-                units = String.Format("ft{0}",units.Substring(5));
+                units = String.Format("ft{0}",units.Substring(4).Trim());
             }
 
             //scaling factor to apply to units to get metres
@@ -662,10 +664,14 @@ namespace Ixritra.GX.Gravity
             }
 
             //issue a warning on a projection that has not yet been added to the import code
-            if (!String.IsNullOrEmpty(projectionName) && CSYS.iInteractive() == 1 && !projectionWarningIssued)
+            if (!String.IsNullOrEmpty(projectionName))
             {
-                string message = String.Format(this._("The projection method \"{0}\" is not currently supported on import. Please set up XY channel projection manually"), projectionName);
-                MessageBox.Show(message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                if (callerInteractive == 1 && !projectionWarningIssued)
+                {
+                    string message = String.Format(this._("The projection method \"{0}\" is not currently supported on import. Please set up XY channel projection manually"), projectionName);
+                    MessageBox.Show(message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    projectionWarningIssued = true;
+                }
                 return;
             }
 
