@@ -180,47 +180,59 @@ namespace Ixritra.GX.Gravity
 
             try
             {
-                this.InitializeForm();
-
-                if (CSYS.iInteractive() != 0)
-                {
-                    dlgResult = ShowDialog();
-                }
-            }
-
-            catch (ApplicationException appExc)
-            {
-                // An ApplicationException with an empty message is treated as a silent cancel
-                // rather than an abort.
-                if (appExc.Message.Length > 0)
-                {
-                    CSYS.Abort(appExc.Message);
-                }
-                else
-                {
-                    dlgResult = DialogResult.Cancel;
-                }
-            }
-
-            catch (Exception exc)
-            {
-                CSYS.Abort(CreateGXFailureMessage(exc.Message));
-            }
-
-            if (dlgResult == DialogResult.OK)
-            {
                 try
                 {
-                    Execute();
+                    this.InitializeForm();
+
+                    if (CSYS.iInteractive() != 0)
+                    {
+                        dlgResult = ShowDialog();
+                    }
+                }
+
+                catch (ApplicationException appExc)
+                {
+                    // An ApplicationException with an empty message is treated as a silent cancel
+                    // rather than an abort.
+                    if (appExc.Message.Length > 0)
+                    {
+                        CSYS.Abort(appExc.Message);
+                    }
+                    else
+                    {
+                        dlgResult = DialogResult.Cancel;
+                    }
                 }
 
                 catch (Exception exc)
                 {
-                    // Exceptions with an empty message end the run without an abort message.
-                    if (exc.Message.Length > 0)
+                    CSYS.Abort(CreateGXFailureMessage(exc.Message));
+                }
+
+                if (dlgResult == DialogResult.OK)
+                {
+                    try
                     {
-                        CSYS.Abort(exc.Message);
+                        Execute();
                     }
+
+                    catch (Exception exc)
+                    {
+                        // Exceptions with an empty message end the run without an abort message.
+                        if (exc.Message.Length > 0)
+                        {
+                            CSYS.Abort(exc.Message);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                if (this.db != null)
+                {
+                    this.db.UnLockAllSymb();
+                    this.edb.UnLock();
+                    this.db = null;
                 }
             }
         }
