@@ -1096,7 +1096,7 @@ namespace Ixritra.GX.GridUtils
 
                         for (int i = 0; i < iChanArraySize; i++)
                         {
-                            hVVLineYValues.SetReal(i, rGridStart + (double)(i - 1) * rDY);
+                            hVVLineYValues.SetReal(i, rGridStart + (double)i * rDY);
                         }
 
                         hVVDepths.SetLen(0);            //  row positions
