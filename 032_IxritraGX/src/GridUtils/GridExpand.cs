@@ -200,16 +200,10 @@ namespace Ixritra.GX.GridUtils
 				#endregion
 
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				// Failures during expansion are shown in a message box and the error state is
-				// cleared, so Run does not abort.
-				if (ex.Message.Length > 0)
-					System.Windows.Forms.MessageBox.Show(ex.Message, this.Text,System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
-				
-				//clear error
-				CSYS.iClearErrAP();
-
+				// Failures during expansion are passed on to Run, which aborts with the message.
+				throw;
 			}
 		}
 

@@ -46,6 +46,17 @@ namespace Ixritra.Tests.GeogxVoxels
             Assert.Equal("6 6 90 180 10 10", big[0]);
             Assert.Equal("* 1 2 3 * *", big[3]);
             Assert.Equal("* 4 * 6 * *", big[4]);
+
+            // a grid file that can't be read: the run fails (a message box, closed here, is no answer in batch)
+            File.WriteAllText("bad.grd", "not a grid");
+            using (var close = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                close.Tick += delegate { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray()) f.Close(); };
+                close.Start();
+                Assert.True(RunGx("Ixritra.GX.GridUtils.GridExpand;Run", "GRIDXPND.GRDIN=bad.grd", "GRIDXPND.GRDOUT=bad_big.grd",
+                    "GRIDXPND.MINPER=100", "GRIDXPND.SHAPE=SQUARE"));
+            }
+            Assert.False(File.Exists("bad_big.grd"));
         }
 
         [Fact]
