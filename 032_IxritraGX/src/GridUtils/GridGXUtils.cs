@@ -226,7 +226,7 @@ namespace Ixritra.GX.GridUtils
             double xMin, yMin;
             GetDimensions2D(cellSize, out nx, out ny, out xMin, out yMin);
 
-            int iFlag = 1;
+            int iFlag = int.MaxValue;
             int n = 8;
             int iFlag2 = 1;
             int nMin = Math.Min(nx, ny);
