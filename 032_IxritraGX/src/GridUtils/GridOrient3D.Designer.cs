@@ -302,7 +302,7 @@ namespace Ixritra.GX.GridUtils
             // 
             // GridOrient3D
             // 
-            AcceptButton = m_btnDefault;
+            AcceptButton = m_btnOK;
             resources.ApplyResources(this, "$this");
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             CancelButton = m_btnCancel;
