@@ -351,6 +351,7 @@ namespace Ixritra.GX.GridUtils
             FileUtil.strStripQualifiers(ref sGridNameStripped);
 
             //Get the default X-Y extents of the data
+            this.minimumX = 1.0e32;
             this.GetDataXYRange();
 
             if (this.minimumX == 1.0e32)
