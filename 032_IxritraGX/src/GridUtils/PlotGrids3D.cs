@@ -271,7 +271,7 @@ namespace Ixritra.GX.GridUtils
                     CSYS.GtString(ini.GroupName, "VIEW", ref viewName);
                     if (viewName.Length == 0)
                     {
-                        cEMAP.IGet3DViewName(ref viewName);
+                        (cEMAP ?? Ixritra.Desktop.GXNet.CEMAP.Current()).IGet3DViewName(ref viewName);
                     }
                 }
 
