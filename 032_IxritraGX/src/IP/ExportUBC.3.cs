@@ -595,15 +595,15 @@ namespace Ixritra.GX.IP
         private bool ExportRES()
         {
             string type = m_cmbType.strGetValue();
-            // "RES" is compared untranslated but "RES and IP" is compared translated, which
-            // matches how the type list items are created.
-            return type.Equals("RES", StringComparison.OrdinalIgnoreCase) || type.Equals(_("RES and IP"), StringComparison.OrdinalIgnoreCase);
+            // "RES" and "RES and IP" are both compared untranslated, which matches how the type
+            // list items are created.
+            return type.Equals("RES", StringComparison.OrdinalIgnoreCase) || type.Equals("RES and IP", StringComparison.OrdinalIgnoreCase);
         }
 
         private bool ExportIP()
         {
             string type = m_cmbType.strGetValue();
-            return type.Equals("IP", StringComparison.OrdinalIgnoreCase) || type.Equals(_("RES and IP"), StringComparison.OrdinalIgnoreCase);
+            return type.Equals("IP", StringComparison.OrdinalIgnoreCase) || type.Equals("RES and IP", StringComparison.OrdinalIgnoreCase);
         }
 
         private string GetStringFromRealControl(EditRealControl ctl)
