@@ -197,6 +197,8 @@ namespace Ixritra.GX.IP
 				hSymb = hRefDB.FindChan(xCh);
 				if (hSymb == -1)
 					hSymb = hRefDB.FindChan(yCh);
+				if (hSymb == -1)
+					return;
 
 				hRefDB.LockSymb(hSymb, 0, -1);
 				hRefDB.GetIPJ(hSymb, hIPJ);
@@ -747,13 +749,13 @@ namespace Ixritra.GX.IP
 				if (chZ != -1)
 					hRefDB.UnLockSymb(chZ);
 
-				if (chStn != -1)
+				if (createStationLocations)
 					ipDB.UnLockSymb(chStn);
 
-				if (chEnsureX != -1)
+				if (createStationLocations)
 					ipDB.UnLockSymb(chEnsureX);
 
-				if (chEnsureY != -1)
+				if (createStationLocations)
 					ipDB.UnLockSymb(chEnsureY);
 
 				if (chChk != -1)
