@@ -122,9 +122,8 @@ namespace Ixritra.GX.IP
 
         private void GetMxDelayIfLineContainsIt()
         {
-            // Only the numeric delay is kept. The unit word must be present for a match but is
-            // dropped.
-            LineContains(_n(@"Mx\s+Delay\s*:\s*(\d+)\s*(\w+)"), ref mxDelay);
+            // Only the numeric delay is kept. A unit word after it is optional and dropped.
+            LineContains(_n(@"Mx\s+Delay\s*:\s*(\d+)\s*(\w*)"), ref mxDelay);
         }
 
         private void LineContains(string regexString, ref string value)

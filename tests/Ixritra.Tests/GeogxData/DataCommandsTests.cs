@@ -82,6 +82,15 @@ namespace Ixritra.Tests.GeogxData
         }
 
         [Fact]
+        public void The_3D_IP_conversion_keeps_every_digit_of_a_delay_without_a_unit()
+        {
+            File.WriteAllLines("ip3d.txt", new[] { "UNITS: m", "Mx Delay: 120", "Times = 20,40,80", "readingID C1_X I V", "1 0 2000 5" });
+            object converter = Activator.CreateInstance(typeof(Ixritra.GX.IP.Import3DIP).Assembly.GetType("Ixritra.GX.IP.IP3dToIPDataConverter"));
+            converter.GetType().GetMethod("Convert").Invoke(converter, new object[] { "ip3d.txt", "ip.dmp" });
+            Assert.EndsWith(" T=120,20,40,80", File.ReadAllLines("ip.dmp")[1]);
+        }
+
+        [Fact]
         public void The_length_weighted_mean_of_an_assay_over_all_holes()
         {
             Database("dh.gdb", "LINE DH1", "DH_From DH_To Au", "0 2 1", "2 5 2", "5 6 4", "LINE DH2", "DH_From DH_To Au", "0 4 3");
