@@ -487,30 +487,6 @@ namespace Ixritra.GX.IP
 
             try
             {
-                #region CHANNEL RENAMING
-                // 3D arrays record their electrode channel names in the database REG instead of
-                // renaming channels.
-                if (arrayType == ArrayType.IP_3D)
-                {
-                    Save3DElectrodeChannels();
-                }
-                else
-                {
-                    AssignElectrodeChannel(tx1, _n("T1"));
-                    AssignElectrodeChannel(tx2, _n("T2"));
-                    AssignElectrodeChannel(rx1, _n("R1"));
-                    AssignElectrodeChannel(rx2, _n("R2"));
-                }
-
-                // Electrodes become T1, T2, R1 and R2 plus X or Y from the nominal direction, as
-                // in T1X. Current becomes I, vp becomes Vp and sp becomes Sp.
-                if (vp.Required)
-                    RenameChannel(vp, _n("Vp"));
-
-                RenameChannel(current, _n("I"));
-                RenameChannel(sp, _n("Sp"));
-                #endregion
-
                 #region CHANNEL UNITS
                 string units;
                 GetChannelUnits(current, out units);
@@ -554,6 +530,30 @@ namespace Ixritra.GX.IP
                     SetChannelUnits(rx1, units);
                 if (rx2.Required)
                     SetChannelUnits(rx2, units);
+                #endregion
+
+                #region CHANNEL RENAMING
+                // 3D arrays record their electrode channel names in the database REG instead of
+                // renaming channels.
+                if (arrayType == ArrayType.IP_3D)
+                {
+                    Save3DElectrodeChannels();
+                }
+                else
+                {
+                    AssignElectrodeChannel(tx1, _n("T1"));
+                    AssignElectrodeChannel(tx2, _n("T2"));
+                    AssignElectrodeChannel(rx1, _n("R1"));
+                    AssignElectrodeChannel(rx2, _n("R2"));
+                }
+
+                // Electrodes become T1, T2, R1 and R2 plus X or Y from the nominal direction, as
+                // in T1X. Current becomes I, vp becomes Vp and sp becomes Sp.
+                if (vp.Required)
+                    RenameChannel(vp, _n("Vp"));
+
+                RenameChannel(current, _n("I"));
+                RenameChannel(sp, _n("Sp"));
                 #endregion
 
                 #region LINE PARAMETERS
@@ -1387,6 +1387,14 @@ namespace Ixritra.GX.IP
         {
             string oldChanName = ctl.strGetName();
             RenameChannel(oldChanName, newChanName);
+
+            if (string.IsNullOrEmpty(oldChanName) || newChanName.ToUpper().Equals(oldChanName.ToUpper()))
+                return;
+
+            hDB.ChanLST(hChanLST);
+            hChanLST.InsertItem(0, "", "");
+            ctl.Init(hChanLST, 0);
+            ctl.SetName(newChanName);
         }
 
 
@@ -1525,6 +1533,8 @@ namespace Ixritra.GX.IP
                     nominalDirection.SetCurrentValue(1);
                 }
             }
+
+            SetRxTxRequirementsBasedOnArrayType(GetArrayType());
 
             SetupDomainControls();
         }
@@ -1735,7 +1745,7 @@ namespace Ixritra.GX.IP
 
                 // The four electrode tabs are built only once; the designer's single placeholder
                 // page is cleared first.
-                if (ipElectrodeTabControl.TabPages.Count < 4)
+                if (ipElectrodeTabControl.TabPages.Count < 4 && hDB != null)
                 {
                     if (hChanLST == null)
                     {
