@@ -323,11 +323,10 @@ namespace Ixritra
                     {
                         CWA wa = CWA.Create("_rangrid.con", 0);
                         string strLine = TranslateForm._n("{0}     / cs");
-                        // The null provider formats the cell size with the current culture, while
-                        // the lines below use the invariant culture. The control file is read as
-                        // comma-separated text, so a comma decimal separator here would split the
-                        // value.
-                        strLine = String.Format(null, strLine, dCellSize);
+                        // The cell size is formatted with the invariant culture, as are the lines
+                        // below. The control file is read as comma-separated text, so a comma
+                        // decimal separator here would split the value.
+                        strLine = String.Format(System.Globalization.CultureInfo.InvariantCulture, strLine, dCellSize);
                         wa.Puts(strLine);
                         wa.NewLine();
                         wa.Puts(TranslateForm._n("         / xmin,ymin,xmax,ymax,bclip"));
@@ -459,9 +458,9 @@ namespace Ixritra
                         for (int i = 0; i < iHoles; i++)
                         {
                             CSYS.ProgUpdateL(i, iHoles);
-                            Double dZ = vv1.rGetReal(i);
+                            Double dZ = vv3.rGetReal(i);
                             // A dummy Z marks a hole with no contact of the chosen unit. Where the
-                            // hole meets the grid, the intersection replaces the dummy Z and X.
+                            // hole meets the grid, the intersection replaces the dummy Z, X and Y.
                             // The loop assumes vv1 holds one entry per selected hole, in hole-list
                             // order.
                             if (dZ == rDUMMY)
@@ -469,8 +468,9 @@ namespace Ixritra
                                 int iHole = lstPar.iGetInt(1, i);
                                 if (m_hDH.iFindHoleIntersection(iHole, imgZ, ref dZ, ref dEX, ref dEY).Equals(1))
                                 {
-                                    vv1.SetReal(i, dZ);
-                                    vv2.SetReal(i, dEX);
+                                    vv3.SetReal(i, dZ);
+                                    vv1.SetReal(i, dEX);
+                                    vv2.SetReal(i, dEY);
                                 }
                             }
                         }
