@@ -616,6 +616,7 @@ namespace Ixritra.GX.Levelling
             {
                 CSYS.Abort(strMessages);
             }
+            int iInteractive = CSYS.iInteractive();
 
             try 
             {
@@ -642,7 +643,7 @@ namespace Ixritra.GX.Levelling
                     // Leveling GX's will run in a non-interactive mode in this class
                     cedb = CEDB.Current();
                     cedb.IGetName(ref strCurDB);
-                    int iInteractive = CSYS.iInteractive();
+                    iInteractive = CSYS.iInteractive();
 
                     GetGXParams();  // store GX parameters
 
@@ -880,8 +881,8 @@ namespace Ixritra.GX.Levelling
                     {
                         CSYS.Cancel();
                     }
-                    // Interactivity is restored only on the success path. If a GX cancels before
-                    // this line, the finally block does not restore it.
+                    // Interactivity is restored here on the success path. If a GX cancels before
+                    // this line, the finally block restores it.
                     CSYS.SetInteractive(iInteractive);
 
                     // kill temp and error channels
@@ -918,6 +919,7 @@ namespace Ixritra.GX.Levelling
                     if (db != null)
                         cedb.UnLock();
                     SetGXParams();
+                    CSYS.SetInteractive(iInteractive);
                 }
         }
 
