@@ -179,13 +179,13 @@ namespace Ixritra.GX.Map
             // MON_ files may have been saved with strings such as "Post Min/Max" instead of "1".
             string colourBarStyle = string.Empty;
             CSYS.GtString("COLORBAR", "STYLE", ref colourBarStyle);
-            // A stored "Post Min/Max" is mapped to "1" and any other value to "0", so STYLE always
-            // holds a digit for the post-end-values checkbox.
+            // A stored "Post Min/Max" is mapped to "1" and any other value except "1" to "0", so
+            // STYLE always holds a digit for the post-end-values checkbox.
             if (colourBarStyle.Equals(TranslateForm._n("Post Min/Max"), StringComparison.InvariantCultureIgnoreCase))
             {
                 CSYS.SetString("COLORBAR", "STYLE", "1");
             }
-            else
+            else if (!colourBarStyle.Equals("1"))
             {
                 CSYS.SetString("COLORBAR", "STYLE", "0");
             }
