@@ -733,6 +733,7 @@ namespace Ixritra.GX.Map
 					}
 
 					cEMAP.Dispose();
+					cEMAP = null;
 					cNativeMap.Dispose();
 					// Set to null so the finally block does not dispose it a second time; the view
 					// reference is not cleared, so finally disposes it again.
@@ -750,8 +751,10 @@ namespace Ixritra.GX.Map
 			}
 			finally
 			{
-				if (cNativeMap != null) cNativeMap.Dispose();
 				if (m_CMVIEWNativeView != null) m_CMVIEWNativeView.Dispose();
+				if (cEMAP != null && cNativeMap != null && 1 == cEMAP.iIsLocked()) cEMAP.UnLock();
+				if (cNativeMap != null) cNativeMap.Dispose();
+				if (cEMAP != null) cEMAP.Dispose();
 				if (pj != null) pj.Dispose();
 				if (cGIS != null) cGIS.Dispose();
 			}
