@@ -268,7 +268,9 @@ namespace Ixritra.GX.MapTemplate
 
             // Get coordinate system outputs
             // Open a IxriTra units table stored in data base
+            if (m_oLTB!=null) m_oLTB.Dispose();
             m_oLTB = CLTB.Create("units",0,1,"");
+            m_cmbUnit.Items.Clear();
             m_iDescr =  m_oLTB.iFindField("Description");
             m_iFactor = m_oLTB.iFindField("Factor");
             if (m_iDescr == -1) CSYS.Abort(_("The [Description] not found in units table."));
