@@ -587,7 +587,7 @@ namespace Ixritra.GX.MapTemplate
 
         /// <summary>
         /// Reports the double bounds. A missing bound is left at -1e+32. The bounds are read
-        /// through IntValue().
+        /// through DoubleValue().
         /// </summary>
         void IDoubleRangeCallbackContainer.GetRange(String strPropertyName, ref double dMin, ref double dMax)
         {
@@ -595,9 +595,9 @@ namespace Ixritra.GX.MapTemplate
             dMax = -1e+32;
             maptemplate.propertyType oPropertyType = (maptemplate.propertyType)m_hashPropType[strPropertyName];
             if (oPropertyType.Hasmin())
-                dMin = oPropertyType.min.IntValue();
+                dMin = oPropertyType.min.DoubleValue();
             if (oPropertyType.Hasmax())
-                dMax = oPropertyType.max.IntValue();
+                dMax = oPropertyType.max.DoubleValue();
         }
 
     }
