@@ -519,6 +519,8 @@ namespace Ixritra.GX.MapTemplate
 								m_dBaseUnitConv = 25.4;
 							else if( m_mapTemplate.units.ToString() == TranslateForm._n("cm") )
 								m_dBaseUnitConv = 10;
+							else
+								m_dBaseUnitConv = 1;
 
 							if (m_mapTemplate.Hasviews())
 							{
@@ -982,14 +984,12 @@ namespace Ixritra.GX.MapTemplate
 									// An external clip polygon is registered on the new sheet.
 									// Later, every group but "Coordinates" is bound to it (when n
 									// ≥ 0).
-									int n = oMVIEW_WORK2.iSetExtClipPLY( 0, "Regional Mask", oMAPVIEW );
-
 									oMVIEW_WORK = CMVIEW.Create( m_oMAP, "Data", 0 );
-									// The source Data view's clip polygon is read after it was
-									// registered on the new sheet, so the sheet gets the polygon
-									// left by the previous sheet. On the first sheet that polygon
-									// is empty.
+									// The source Data view's clip polygon is read before it is
+									// registered on the new sheet.
 									oMVIEW_WORK.GetClipPLY( oMAPVIEW );
+
+									int n = oMVIEW_WORK2.iSetExtClipPLY( 0, "Regional Mask", oMAPVIEW );
 
 									oMVIEW_WORK.GetUserIPJ( oIPJ_OLD2 );
 
