@@ -64,10 +64,13 @@ namespace Ixritra.GX.MapTemplate
                 m_pagePreviewControl = null;
             }
 
-            // Cancelling the close keeps the form alive so PreviewSheets can show it again; the
+            // Cancelling a close by the user keeps the form alive so PreviewSheets can show it again; the
             // preview control is dropped each time, so Selection returns empty until the next
             // preview.
-            e.Cancel = true;
+            FormClosingEventArgs closingArgs = e as FormClosingEventArgs;
+            if (closingArgs == null || closingArgs.CloseReason == CloseReason.UserClosing)
+                e.Cancel = true;
+            base.OnClosing(e);
         }
 
         internal void PreviewSheets(IWin32Window owner, string strTemplateFile, maptemplate.maptemplateType mapTemplate, maptemplate.viewType dataView, GeoEngine.Core.GXNet.CMAP oMap, GeoEngine.Core.GXNet.CIPJ oDataIPJ,
