@@ -478,8 +478,15 @@ namespace Ixritra.GX.MapTemplate
           CPROJ.iRemoveDocument(mapFile);
         // The source template's lock stays held while the map is built from the temporary copy,
         // and it is released in the finally block.
-        cMAPTEMPLATE = CMAPTEMPLATE.Create(strTemplateFile, "", 1);
-        cMAPTEMPLATE.CreateMap(mapFile, "MAPTEMPLATE_NEWMAPFROMCURRENT");
+        CMAPTEMPLATE cNewMAPTEMPLATE = CMAPTEMPLATE.Create(strTemplateFile, "", 1);
+        try
+        {
+          cNewMAPTEMPLATE.CreateMap(mapFile, "MAPTEMPLATE_NEWMAPFROMCURRENT");
+        }
+        finally
+        {
+          cNewMAPTEMPLATE.Dispose();
+        }
         CEMAP.Load(mapFile);
       }
       catch (Exception exp)
