@@ -949,10 +949,9 @@ namespace Ixritra.GX.MapTemplate
                 for(int i=0;i<oMapTemplate.views.viewCount;i++)
                 {
                     maptemplate.viewType v=oMapTemplate.views.GetviewAt(i);
-                    // Coordinates are read back only for views that have none in the file. A view
-                    // that already has coordinates keeps them, and its VIEWPARAM values are
-                    // ignored here.
-                    if(!v.Hascoordinates())
+                    // Coordinates are read back for every view whose coordinates key exists, and
+                    // they replace any coordinates the view already has.
+                    if(GeoEngine.Core.GXNet.CSYS.iExistString(strParamGroup,string.Format("VIEWPARAM_{0}\\coordinates",v.name))!=0)
                     {
                         GeoEngine.Core.GXNet.CSYS.GtString(strParamGroup,string.Format("VIEWPARAM_{0}\\coordinates",v.name),ref strGroup);
                         if(string.Compare(strGroup,_n("latlon"),true)==0 || string.Compare(strGroup,_n("xy"),true)==0)
@@ -960,6 +959,10 @@ namespace Ixritra.GX.MapTemplate
                             maptemplate.projectionType oProj=null;
 		                    // The new coordinates element is cleared of both kinds before one kind
 		                    // is added, so it ends up holding only latlon or only xy.
+		                    if(v.Hascoordinates())
+		                    {
+			                    v.Removecoordinates();
+		                    }
 		                    v.Addcoordinates(v.Newcoordinates());
                             maptemplate.coordinatesType oCoords=v.Getcoordinates();
 		                    if(oCoords.Haslatloncoordinates())

@@ -73,6 +73,9 @@ namespace Ixritra.Tests.GeogxMaps
 
                 File.WriteAllText(template, "<maptemplate><media>A4</media><orientation>landscape</orientation><units>cm</units><views>" + string.Format(view, coordinates) + "</views></maptemplate>");
                 Assert.Equal("", RunGx("Ixritra.GX.MapTemplate.MapTemplate;NewMapFromLibrary", "MAPTEMPLATE_NEWMAPFROMLIB.TEMPLATE=" + name, "MAPTEMPLATE_NEWMAPFROMLIB.MAPFILE=sheet.map"));
+
+                // the stored "none" takes the view's coordinates away
+                Assert.Contains("View \"Data\" needs defined coordinates", RunGx("Ixritra.GX.MapTemplate.MapTemplate;NewMapFromLibrary", "MAPTEMPLATE_NEWMAPFROMLIB.TEMPLATE=" + name, "MAPTEMPLATE_NEWMAPFROMLIB.MAPFILE=sheet.map", "MAPTEMPLATE_NEWMAPFROMLIB.VIEWPARAM_Data\\coordinates=none"));
             }
             finally
             {
