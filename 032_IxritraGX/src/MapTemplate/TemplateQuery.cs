@@ -59,7 +59,7 @@ namespace Ixritra.GX.MapTemplate
                         {
                             // Entries take the form view\group, using the string form of each name
                             // object.
-                            strview[iCount] = string.Format("{0}\\{1}", oMapTemplate.views.GetviewAt(iView).name, oMapTemplate.views.GetviewAt(iView).datagroups.GetdatagroupAt(iGroup));
+                            strview[iCount] = string.Format("{0}\\{1}", oMapTemplate.views.GetviewAt(iView).name, oMapTemplate.views.GetviewAt(iView).datagroups.GetdatagroupAt(iGroup).name);
                             iCount++;
                         }
                     }

@@ -84,6 +84,15 @@ namespace Ixritra.Tests.GeogxMaps
         }
 
         [Fact]
+        public void TemplateQuery_NamesTheDataGroupsOfEachView()
+        {
+            File.WriteAllText("groups.ixritra_maptemplate", "<maptemplate><views><view><name>Data</name><datagroups><datagroup><name>mag</name></datagroup>" +
+                "<datagroup><name>grav</name></datagroup></datagroups></view><view><name>Base</name></view></views></maptemplate>");
+            var root = new maptemplate.maptemplateType(new maptemplate.maptemplateDoc().Load("groups.ixritra_maptemplate"));
+            Assert.Equal(new[] { "Data\\mag", "Data\\grav" }, Ixritra.GX.MapTemplate.TemplateQuery.GetDataGroupNames(root));
+        }
+
+        [Fact]
         public void LayoutViewProperties_MustRunInteractively()
         {
             Assert.Contains("GX must be run interactively", RunGx("Ixritra.GX.MapLayout.MapLayout;MapLayoutViewProperties"));
