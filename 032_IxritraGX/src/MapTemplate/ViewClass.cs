@@ -981,12 +981,11 @@ namespace Ixritra.GX.MapTemplate
 				double dCy = 0.5 * (dCly1 + dCly2);
 				oPly.Rotate(dCx, dCy, dRot);
 
-				// get the extents, X and Y diffs are the same by design
+				// get the extents of the rotated polygon
 				oPly.Extent(ref dMinX, ref dMinY, ref dMaxX, ref dMaxY);
 				dCoordDiffX = (dMaxX - dMinX);
-				// Y is taken from the X extent on purpose, so both ratios use the same span once
-				// the clipped polygon has been rotated.
-				dCoordDiffY = (dMaxX - dMinX);
+				// Y is taken from the Y extent of the clipped polygon once it has been rotated.
+				dCoordDiffY = (dMaxY - dMinY);
 			}
 			else
 				return;	// do nothing, no coordinates to work with
