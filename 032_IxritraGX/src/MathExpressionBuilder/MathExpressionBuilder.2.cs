@@ -855,7 +855,7 @@ namespace Ixritra.GX.MathExpressionBuilder
                     CSYS.Abort(sValidateError);
                 }
                 else
-                    throw new System.Exception("");
+                    throw new System.Exception(sValidateError);
             }
 
             // A trailing ';' is added so the last statement is terminated, e.g. "a=b" becomes

@@ -173,5 +173,14 @@ namespace Ixritra.Tests.GeogxData
             Assert.True(RunGx("Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder;RunChannel", "MATHEXPRESSIONBUILDER.CHANNELINPUTBOX=out = (mag*2;"));
             Assert.Contains("does not have a matching closing parenthesis", Errors());
         }
+
+        [Fact]
+        public void The_expression_builder_reports_settings_that_fail_its_check()
+        {
+            Database("mag.gdb", "LINE L10", "X mag", "0 100");
+
+            Assert.True(RunGx("Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder;RunChannel", "MATHEXPRESSIONBUILDER.CHANNELINPUTBOX=out = nochan*2;"));
+            Assert.Contains("nochan", Errors());
+        }
     }
 }
