@@ -352,6 +352,7 @@ private void ExecuteGrid()
     CIMG hInputGrid = null;
     CIMG hInputGridOutputVariable = null;
     CIMG hGridOutput = null;
+    List<CIMG> lstInputGridsOutputVariable = new List<CIMG>();
     try
     {
         hIEXP = CIEXP.Create();
@@ -427,6 +428,7 @@ private void ExecuteGrid()
                         if (bFormulaContainsOutput)
                         {
                             hInputGridOutputVariable = CIMG.CreateFile(5, sFilePath, 0);
+                            lstInputGridsOutputVariable.Add(hInputGridOutputVariable);
                             hInputGridOutputVariable.InheritIMG(hInputGrid);
                             hIEXP.AddGrid(hInputGridOutputVariable, sIdentifier);
                         }
@@ -441,6 +443,7 @@ private void ExecuteGrid()
                     else
                     {
                         hInputGridOutputVariable = CIMG.CreateFile(5, sFilePath, 0);
+                        lstInputGridsOutputVariable.Add(hInputGridOutputVariable);
                         hInputGridOutputVariable.InheritIMG(hInputGrid);
                         hIEXP.AddGrid(hInputGridOutputVariable, sIdentifier);
                     }	
@@ -512,6 +515,10 @@ private void ExecuteGrid()
         {
             hInputGridOutputVariable.Dispose();
         }
+        foreach (CIMG hGrid in lstInputGridsOutputVariable)
+        {
+            hGrid.Dispose();
+        }
         if (hGridOutput != null)
         {
             hGridOutput.Dispose();
@@ -555,6 +562,10 @@ private void ExecuteGrid()
         if (hInputGridOutputVariable != null)
         {
             hInputGridOutputVariable.Dispose();
+        }
+        foreach (CIMG hGrid in lstInputGridsOutputVariable)
+        {
+            hGrid.Dispose();
         }
 
         if (Directory.Exists(strTempDirectory))
