@@ -273,7 +273,7 @@ namespace Ixritra.GX.MathExpressionBuilder
                 for (; sWhiteSpace.Contains(Convert.ToString(ca[i])); i--);
 
                 //If the character at the end is an operator, error - expression is not complete
-                if (sOperators.Contains(Convert.ToString(ca[iEndParenthesesPosition])))
+                if (sOperators.Contains(Convert.ToString(ca[i])))
                 {
                     iStartErrorPosition = i;
                     iEndErrorPosition = i;
@@ -429,7 +429,7 @@ namespace Ixritra.GX.MathExpressionBuilder
                         {
                             // In a number like 1e-5 or 2E+3, a '+' or '-' directly after 'e'/'E'
                             // belongs to the number and does not end the value.
-                            if (!((ca[iLetter].Equals('+') || ca[iLetter].Equals('-')) && (ca[iLetter - 1].Equals('e') || ca[iLetter - 1].Equals('E'))))
+                            if (!bIsExponentSign(ca, iLetter))
                             {
                                 int jD;
                                 // Move back over whitespace to the last character of the value
@@ -459,7 +459,7 @@ namespace Ixritra.GX.MathExpressionBuilder
                                     // Gather the value back to whitespace or an operator, keeping
                                     // an exponent sign inside it. For example "1e-5" is read as
                                     // one word.
-                                    for (; jD >= 0 && (!sWhiteSpace.Contains(Convert.ToString(ca[jD])) && (!sOperators.Contains(Convert.ToString(ca[jD])) || (jD > 0 && ((ca[jD].Equals('+') || ca[jD].Equals('-')) && (ca[jD - 1].Equals('e') || ca[jD - 1].Equals('E')))))); jD--)
+                                    for (; jD >= 0 && (!sWhiteSpace.Contains(Convert.ToString(ca[jD])) && (!sOperators.Contains(Convert.ToString(ca[jD])) || bIsExponentSign(ca, jD))); jD--)
                                     {
                                         sLastWord = Convert.ToString(ca[jD]) + sLastWord;
                                     }
@@ -593,7 +593,7 @@ namespace Ixritra.GX.MathExpressionBuilder
                         }
                         else
                         {
-                            for (; jH >= 0 && (!sWhiteSpace.Contains(Convert.ToString(ca[jH])) && (!sOperators.Contains(Convert.ToString(ca[jH])) || (jH > 0 && ((ca[jH].Equals('+') || ca[jH].Equals('-')) && (ca[jH - 1].Equals('e') || ca[jH - 1].Equals('E')))))); jH--)
+                            for (; jH >= 0 && (!sWhiteSpace.Contains(Convert.ToString(ca[jH])) && (!sOperators.Contains(Convert.ToString(ca[jH])) || bIsExponentSign(ca, jH))); jH--)
                             {
                                 sLastWord = Convert.ToString(ca[jH]) + sLastWord;
                             }
@@ -781,6 +781,24 @@ namespace Ixritra.GX.MathExpressionBuilder
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Determines whether the '+' or '-' at iPos is the exponent sign of a number such as 1e-5
+        /// </summary>
+        private static bool bIsExponentSign(char[] ca, int iPos)
+        {
+            if (iPos < 2 || !(ca[iPos] == '+' || ca[iPos] == '-') || !(ca[iPos - 1] == 'e' || ca[iPos - 1] == 'E'))
+            {
+                return false;
+            }
+            int k = iPos - 2;
+            bool bHasDigit = false;
+            for (; k >= 0 && (char.IsDigit(ca[k]) || ca[k] == '.'); k--)
+            {
+                bHasDigit |= char.IsDigit(ca[k]);
+            }
+            return bHasDigit && (k < 0 || (!char.IsLetterOrDigit(ca[k]) && ca[k] != '_' && ca[k] != '@'));
         }
     }
 }

@@ -182,5 +182,14 @@ namespace Ixritra.Tests.GeogxData
             Assert.True(RunGx("Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder;RunChannel", "MATHEXPRESSIONBUILDER.CHANNELINPUTBOX=out = nochan*2;"));
             Assert.Contains("nochan", Errors());
         }
+
+        [Fact]
+        public void The_expression_builder_subtracts_from_a_channel_whose_name_ends_in_e()
+        {
+            string db = Database("mage.gdb", "LINE L10", "X mage", "0 5", "10 3");
+
+            Assert.False(RunGx("Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder;RunChannel", "MATHEXPRESSIONBUILDER.CHANNELINPUTBOX=out = mage-X + 2e-1;"), Errors());
+            Assert.Equal(new[] { "5.2", "-6.8" }, Channel(db, "out"));
+        }
     }
 }
