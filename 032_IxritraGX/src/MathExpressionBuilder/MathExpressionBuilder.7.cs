@@ -71,22 +71,22 @@ namespace Ixritra.GX.MathExpressionBuilder
 
             //Now verify that there aren't more commas than needed.  This is done specially so that there are no "firsts" for the code
             //that follows.
-            iCommaIndex1 = sWholeFunction.IndexOf(',');
+            iCommaIndex1 = iIndexOfTopLevelComma(sWholeFunction, iParenIndex);
             // Each comma is searched for only after the previous one was found, so a -1 in one
-            // slot means every later slot is also -1. The search covers the whole string and is
-            // not limited to one nesting level. A comma inside a nested call such as
-            // "max(a,min(b,c))" is counted too.
+            // slot means every later slot is also -1. Only commas at the top level of this call's
+            // argument list are counted. A comma inside a nested call such as "max(a,min(b,c))"
+            // or inside a quoted string is skipped.
             if (-1 != iCommaIndex1)
             {
                 // The search starts one past the previous comma, so the same comma is never
                 // counted twice.
-                iCommaIndex2 = sWholeFunction.IndexOf(',', iCommaIndex1 + 1);
+                iCommaIndex2 = iIndexOfTopLevelComma(sWholeFunction, iCommaIndex1 + 1);
                 if (-1 != iCommaIndex2)
                 {
-                    iCommaIndex3 = sWholeFunction.IndexOf(',', iCommaIndex2 + 1);
+                    iCommaIndex3 = iIndexOfTopLevelComma(sWholeFunction, iCommaIndex2 + 1);
                     if (-1 != iCommaIndex3)
                     {
-                        iCommaIndex4 = sWholeFunction.IndexOf(',', iCommaIndex3 + 1);
+                        iCommaIndex4 = iIndexOfTopLevelComma(sWholeFunction, iCommaIndex3 + 1);
                         // No function here takes more than 3 arguments, so a fourth comma always
                         // fails before the name is checked. Only that comma is highlighted.
                         if (-1 != iCommaIndex4)
@@ -1039,6 +1039,34 @@ namespace Ixritra.GX.MathExpressionBuilder
             // position and description arguments are left as they were passed in.
             return true;
         }//end bFunctionIsWellFormed
+
+        /// <summary>
+        /// Returns the index of the next comma at or after iStart that is not inside nested
+        /// parentheses or a quoted string, or -1 if there is none.
+        /// </summary>
+        private int iIndexOfTopLevelComma(string sText, int iStart)
+        {
+            int iDepth = 0;
+            char cQuote = '\0';
+            for (int i = iStart; i < sText.Length; i++)
+            {
+                char c = sText[i];
+                if (cQuote != '\0')
+                {
+                    if (c == cQuote)
+                        cQuote = '\0';
+                }
+                else if (c == '"' || c == '\'')
+                    cQuote = c;
+                else if (c == '(')
+                    iDepth++;
+                else if (c == ')')
+                    iDepth--;
+                else if (c == ',' && iDepth == 0)
+                    return i;
+            }
+            return -1;
+        }
 
         #endregion Private methods.
     }//end class
