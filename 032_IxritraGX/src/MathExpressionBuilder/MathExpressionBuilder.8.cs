@@ -213,9 +213,16 @@ namespace Ixritra.GX.MathExpressionBuilder
                 pAssignIdentifiers.Controls.Remove(cControl);
                 cControl.Dispose();
             }
-            // The counter drops by one per removed identifier, so the next row fills the next free
-            // slot. Removed rows in the middle are not moved up.
-            iIdentifierRowNum -= clMatchedIdentifierList.Count;
+            // The counter moves to one past the highest remaining row, so the next row fills the
+            // next free slot. Removed rows in the middle are not moved up.
+            iIdentifierRowNum = 0;
+            foreach (Control cControl in pAssignIdentifiers.Controls)
+            {
+                if (cControl.Name.StartsWith(_n("value-")))
+                {
+                    iIdentifierRowNum = Math.Max(iIdentifierRowNum, cControl.TabIndex + 1);
+                }
+            }
         }
 
 
