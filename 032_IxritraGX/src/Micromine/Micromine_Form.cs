@@ -1123,6 +1123,11 @@ namespace Ixritra.GX.Micromine
                     }
                 }
 
+                m_iSTRStringCol = -1;
+                m_iSTRJoinCol = -1;
+                m_iXCol = -1;
+                m_iYCol = -1;
+                m_iZCol = -1;
                 for (int i = 0; i < m_iDataNumVariables; i++ )
                 {
                     // When a name appears more than once, the last STRING or JOIN column seen
@@ -1160,8 +1165,8 @@ namespace Ixritra.GX.Micromine
                     strLine = streamReader.ReadLine();
                 }
 
-                // The column indices found by earlier reads are only reset when they are found
-                // again. They are fields that persist across files.
+                // The column indices are fields that persist across files, so they are reset
+                // before being looked up for this file.
                 m_strarrDataTable = new string[m_iDataNumTableRows, m_iDataNumVariables];
 
                 streamReader.Close();
@@ -2305,53 +2310,60 @@ namespace Ixritra.GX.Micromine
                 CPLY hPLY = CPLY.Create();
                 CVV v3 = CVV.Create(1, 3);
                 CVV v4 = CVV.Create(1, 3);
-                // In 2D, polygons are built from consecutive triples of points in table order, not
-                // from the triangles table. Seven points give two polygons, and the last point is
-                // not used.
+                // In 2D, polygons are built from the triangles table, using each triangle's three
+                // vertex indices into the points.
+                DataTable oTri = m_oTrianglesTable[m_iTriangulationObjectIndexToUse];
+                int[] iTriPts = new int[oTri.Rows.Count * 3];
+                for (int t = 0; t < oTri.Rows.Count; t++)
+                {
+                    iTriPts[3 * t] = Convert.ToInt32(oTri.Rows[t][m_iTrianglesTablePt1Col[m_iTriangulationObjectIndexToUse]]);
+                    iTriPts[3 * t + 1] = Convert.ToInt32(oTri.Rows[t][m_iTrianglesTablePt2Col[m_iTriangulationObjectIndexToUse]]);
+                    iTriPts[3 * t + 2] = Convert.ToInt32(oTri.Rows[t][m_iTrianglesTablePt3Col[m_iTriangulationObjectIndexToUse]]);
+                }
                 if ((1 == xyztages && strDetailsMode.Equals("NSSECTION")))// plotting onto a new 2D section map (North-South)
                 {
-                    for (int i = 0; i < xVV.iLength(); i++)
+                    for (int i = 0; i < iTriPts.Length; i++)
                     {
                         if (((i + 1) % 3) == 0)
                         {
-                            v3.SetReal(0, yVV.rGetReal(i - 2));
-                            v3.SetReal(1, yVV.rGetReal(i - 1));
-                            v3.SetReal(2, yVV.rGetReal(i));
-                            v4.SetReal(0, zVV.rGetReal(i - 2));
-                            v4.SetReal(1, zVV.rGetReal(i - 1));
-                            v4.SetReal(2, zVV.rGetReal(i));
+                            v3.SetReal(0, yVV.rGetReal(iTriPts[i - 2]));
+                            v3.SetReal(1, yVV.rGetReal(iTriPts[i - 1]));
+                            v3.SetReal(2, yVV.rGetReal(iTriPts[i]));
+                            v4.SetReal(0, zVV.rGetReal(iTriPts[i - 2]));
+                            v4.SetReal(1, zVV.rGetReal(iTriPts[i - 1]));
+                            v4.SetReal(2, zVV.rGetReal(iTriPts[i]));
                             hPLY.AddPolygon(v3, v4);
                         }
                     }
                 }
                 else if ((1 == xyztages && strDetailsMode.Equals("EWSECTION")))// plotting onto a new 2D section map (East-West)
                 {
-                    for (int i = 0; i < xVV.iLength(); i++)
+                    for (int i = 0; i < iTriPts.Length; i++)
                     {
                         if (((i + 1) % 3) == 0)
                         {
-                            v3.SetReal(0, xVV.rGetReal(i - 2));
-                            v3.SetReal(1, xVV.rGetReal(i - 1));
-                            v3.SetReal(2, xVV.rGetReal(i));
-                            v4.SetReal(0, zVV.rGetReal(i - 2));
-                            v4.SetReal(1, zVV.rGetReal(i - 1));
-                            v4.SetReal(2, zVV.rGetReal(i));
+                            v3.SetReal(0, xVV.rGetReal(iTriPts[i - 2]));
+                            v3.SetReal(1, xVV.rGetReal(iTriPts[i - 1]));
+                            v3.SetReal(2, xVV.rGetReal(iTriPts[i]));
+                            v4.SetReal(0, zVV.rGetReal(iTriPts[i - 2]));
+                            v4.SetReal(1, zVV.rGetReal(iTriPts[i - 1]));
+                            v4.SetReal(2, zVV.rGetReal(iTriPts[i]));
                             hPLY.AddPolygon(v3, v4);
                         }
                     }
                 }
                 else // 2D plotting
                 {
-                    for (int i = 0; i < xVV.iLength(); i++)
+                    for (int i = 0; i < iTriPts.Length; i++)
                     {
                         if (((i + 1) % 3) == 0)
                         {
-                            v3.SetReal(0, xVV.rGetReal(i - 2));
-                            v3.SetReal(1, xVV.rGetReal(i - 1));
-                            v3.SetReal(2, xVV.rGetReal(i));
-                            v4.SetReal(0, yVV.rGetReal(i - 2));
-                            v4.SetReal(1, yVV.rGetReal(i - 1));
-                            v4.SetReal(2, yVV.rGetReal(i));
+                            v3.SetReal(0, xVV.rGetReal(iTriPts[i - 2]));
+                            v3.SetReal(1, xVV.rGetReal(iTriPts[i - 1]));
+                            v3.SetReal(2, xVV.rGetReal(iTriPts[i]));
+                            v4.SetReal(0, yVV.rGetReal(iTriPts[i - 2]));
+                            v4.SetReal(1, yVV.rGetReal(iTriPts[i - 1]));
+                            v4.SetReal(2, yVV.rGetReal(iTriPts[i]));
                             hPLY.AddPolygon(v3, v4);
                         }
                     }
