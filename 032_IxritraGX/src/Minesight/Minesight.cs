@@ -472,7 +472,18 @@ namespace Ixritra.GX.Minesight
             finally
             {
                 if (mapHandle != null)
+                {
+                    if (dataView != null)
+                    {
+                        dataView.Dispose();
+                        dataView = null;
+                    }
+
+                    if (1 == map.iIsLocked())
+                        map.UnLock();
+
                     mapHandle.Dispose();
+                }
 
                 if (dataView != null)
                     dataView.Dispose();
