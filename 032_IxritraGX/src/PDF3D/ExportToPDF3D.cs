@@ -638,7 +638,7 @@ namespace Ixritra.GX.PDF3D
           }
           else
           {
-            sPDFPath = sPDFPath.Replace(String.Format("{0}.pdf", oldFileCount), String.Format("{0}.pdf", fileCount));
+            sPDFPath = Regex.Replace(sPDFPath, String.Format(@"{0}(?=\.pdf)", oldFileCount), fileCount.ToString(), RegexOptions.IgnoreCase);
           }
           fileCount++;
           oldFileCount = fileCount - 1;
