@@ -1540,7 +1540,8 @@ namespace Ixritra.GX.SQLBuilder
                }
             }
 
-            for (int k = 0; k < (restAry.Length - 1); )
+            int k = 0;
+            for (; k < (restAry.Length - 1); )
             {
                string strCurCompare = restAry[k].Substring(2);
                strCurCompare = strCurCompare.Substring(0, strCurCompare.IndexOf("]"));
@@ -1623,8 +1624,8 @@ namespace Ixritra.GX.SQLBuilder
             }
 
             // The loop stops before the last element. If the last element was not absorbed into an
-            // OR group (which would end in "))"), it is appended here with AND.
-            if (!strQueryFirstHalf.EndsWith("))"))
+            // OR group (k then stops on the last index), it is appended here with AND.
+            if (k == restAry.Length - 1)
             {
                strQueryFirstHalf = string.Format(TranslateForm._n("{0} AND {1}"), strQueryFirstHalf, restAry[restAry.Length - 1]);
             }
