@@ -1872,7 +1872,7 @@ namespace Ixritra.GX.SectionTools
                 {
                     // The Data class is pointed at the current view before plotting, so the
                     // annotation is drawn into that view.
-                    map.SetClassName(_("Data"), viewName);
+                    map.SetClassName(_n("Data"), viewName);
                     maplGX.Process(map);
                 }
             }
@@ -2986,7 +2986,7 @@ namespace Ixritra.GX.SectionTools
                                     // A substring match takes the first map aggregate containing
                                     // this view's aggregate name. If nothing matches, the value
                                     // from the previous view is reused.
-                                    if (aggfromlst.Contains(aggNameFromView))
+                                    if (aggNameFromView != null && aggfromlst.Contains(aggNameFromView))
                                     {
                                         flightlineAggregateInUse = aggfromlst;
                                         break;
