@@ -1196,9 +1196,9 @@ namespace Ixritra.GX.Seeker
 
             if (defaultDapServerRemoved)
             {
-                // The first remaining server becomes the default. This indexes Urls[0], so
-                // removing the last server throws here.
-                DefaultDapURL = ListOfDapServers.Urls[0];
+                // The first remaining server becomes the default. When no server remains,
+                // there is no default.
+                DefaultDapURL = ListOfDapServers.Count > 0 ? ListOfDapServers.Urls[0] : null;
                 DefaultDapServerChanged = true;
             }
         }
