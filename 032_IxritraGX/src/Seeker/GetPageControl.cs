@@ -411,11 +411,8 @@ namespace Ixritra.GX.Seeker
                 foreach (ListViewItem selectedItem in listView.Items)
                 {
                     ListViewItem itemToAdd = (ListViewItem)selectedItem.Clone();
-                    //dap item already has Name, but others don't, so lets configure it
-                    if (selectedItem.Group.Equals(dapGroup))
-                    {
-                        itemToAdd.Name = selectedItem.Name;
-                    }
+                    //the clone does not carry the Name, so copy it for every group
+                    itemToAdd.Name = selectedItem.Name;
                     copyListView.Items.Add(itemToAdd);
                 }
 
@@ -688,13 +685,16 @@ namespace Ixritra.GX.Seeker
             }//End of for loop
 
             //The button and progress bar can be shutdown here only in cases where permission checking takes much longer than transferring
-            if (!transferringSelections)
+            lock (this)
             {
-                BuddyFindDataControl.EnableSearchAndResultsButtons();
-                StopProgress();
-            }
+                if (!transferringSelections)
+                {
+                    BuddyFindDataControl.EnableSearchAndResultsButtons();
+                    StopProgress();
+                }
 
-            updatingIconsToReflectPermissions = false;
+                updatingIconsToReflectPermissions = false;
+            }
         }//End of UpdateIconsToReflectPermissions()
 
         private void UpdateDatasetIconToReflectPermissions(DataSet d, int itemIndex)
