@@ -140,21 +140,13 @@ namespace Ixritra.GX.Seeker {
                     Uri uriToLoad = new Uri(newTempFile);
 
                     // only delete the data page if it is different from what we want to show
-                    if (uriToLoad.Equals(this.metadataWebBrowser.Url) == false) {
-                        DeletePreviousMetadataFile(this.metadataWebBrowser);
-                        SetMetadataLabel(string.Empty);
-                        this.metadataWebBrowser.Url = uriToLoad;
-                    }
+                    this.ShowMetadataPage(uriToLoad, string.Empty);
                 } else {
                     if(isMetaRestricted == false) {
                         // get rid of any previous metadata in case there was nothing useful to show
-                        DeletePreviousMetadataFile(this.metadataWebBrowser);
-                        this.metadataWebBrowser.Url = null;
-                        this.SetMetadataLabel(this.metadataUnavailableText);
+                        this.ShowMetadataPage(null, this.metadataUnavailableText);
                     } else {
-                        DeletePreviousMetadataFile(this.metadataWebBrowser);
-                        this.metadataWebBrowser.Url = null;
-                        this.SetMetadataLabel(this.metadataRestrictionText);
+                        this.ShowMetadataPage(null, this.metadataRestrictionText);
                     }
                 }
             }
@@ -380,6 +372,22 @@ namespace Ixritra.GX.Seeker {
                 } else {
                     // Text is wrapped at a width of 40.
                     GetData.GetData.SetMultilineTextForControl(this.metadataLabel, text, 40);
+                }
+            }
+            catch {
+                // ignore errors, e.g., control got disposed meanwhile 
+            }
+        }
+
+        private void ShowMetadataPage(Uri uriToLoad, string labelText) {
+            try {
+                if (this.metadataWebBrowser.InvokeRequired == true) {
+                    Action<Uri, string> action = this.ShowMetadataPage;
+                    this.resultsPageControl.Invoke(action, new object[] { uriToLoad, labelText });
+                } else if (uriToLoad == null || uriToLoad.Equals(this.metadataWebBrowser.Url) == false) {
+                    DeletePreviousMetadataFile(this.metadataWebBrowser);
+                    this.metadataWebBrowser.Url = uriToLoad;
+                    this.SetMetadataLabel(labelText);
                 }
             }
             catch {
