@@ -292,8 +292,8 @@ namespace Ixritra.GX.Seeker
 		}
 
 		/// <summary>
-		/// This recomputes the page count but keeps the current page. That page is clamped only
-		/// when it now lies beyond the last page.
+		/// This recomputes the page count but keeps the current page. That page is clamped when it
+		/// now lies beyond the last page, and raised to page 1 when it lies below the first page.
 		/// </summary>
 		public void Update(int numTotalResults, int numResultsPerPage)
 		{
@@ -313,6 +313,8 @@ namespace Ixritra.GX.Seeker
 			// If current page is higher than total pages after delete or retag, reduce it
 			if (this.currentPage > this.totalPages)
 				this.currentPage = this.totalPages;
+			if (this.currentPage < 1 && this.totalPages > 0)
+				this.currentPage = 1;
 
 			this.Setup();
         }
