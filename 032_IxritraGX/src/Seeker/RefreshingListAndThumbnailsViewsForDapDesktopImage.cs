@@ -173,10 +173,10 @@ namespace Ixritra.GX.Seeker
                         // is allowed to fill it.
                         tempResults.Clear();
 
-                        // The offset is the number of datasets already held, so each batch carries
-                        // on from where the last one ended.
+                        // The offset is the number of datasets the server has already returned,
+                        // so each batch carries on from where the last one ended.
                         command.
-                            GetCatalog(null, 0, resultsForListAndThumbnailsViews.Count,
+                            GetCatalog(null, 0, numberOfResultsForListAndThumbnailsViewsReturnedFromServer,
                             numberOfDatasetsToRequestFromServerInOneBatch,
                             searchText, metadataQueryXMLString, searchBoundingBox, ref tempResults);
 
@@ -258,9 +258,14 @@ namespace Ixritra.GX.Seeker
                     // With the filter on, fewer results can be kept than the page number assumes.
                     // Example: 45 kept, 20 per page, start 60 becomes 45 - 5 = 40, the start of
                     // the last partial page.
-                    if (startIndex > resultsForListAndThumbnailsViews.Count)
+                    if (startIndex >= resultsForListAndThumbnailsViews.Count &&
+                        resultsForListAndThumbnailsViews.Count > 0)
                     {
                         int fragment = resultsForListAndThumbnailsViews.Count % resultsPerPage;
+                        if (fragment == 0)
+                        {
+                            fragment = resultsPerPage;
+                        }
                         startIndex = resultsForListAndThumbnailsViews.Count - fragment;
                     }
                     // Re-pages the control from the kept count, so the page buttons match the
