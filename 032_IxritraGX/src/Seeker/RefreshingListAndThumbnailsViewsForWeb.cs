@@ -194,9 +194,10 @@ namespace Ixritra.GX.Seeker
 					// The page start can lie past the end of the list; it is moved back to the
 					// start of the last partial page, e.g. 45 items at 20 per page gives 45 - 5 =
 					// 40, shown as "Results 41-45".
-					if (startingResult > resultsForListAndThumbnailsViews.Count) //this happens if the user removes items from "My Selected Data"
+					if (startingResult >= resultsForListAndThumbnailsViews.Count) //this happens if the user removes items from "My Selected Data"
 					{
 						int partialLeftOvers = resultsForListAndThumbnailsViews.Count % resultsPerPage;
+						if (partialLeftOvers == 0) partialLeftOvers = Math.Min(resultsPerPage, resultsForListAndThumbnailsViews.Count);
 						startingResult = resultsForListAndThumbnailsViews.Count - partialLeftOvers;
 					}
                     // update page count
