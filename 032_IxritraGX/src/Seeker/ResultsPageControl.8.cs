@@ -335,9 +335,12 @@ namespace Ixritra.GX.Seeker
 				}
 				if (viewTabs.SelectedTab.Equals(treeTab))
 				{
-					// The desktop tree counts as visited even in the "entirely within" case, where
-					// it was not built.
-					visitedDesktopTreeView = true;
+					// The desktop tree counts as visited only when it was built, not in the
+					// "entirely within" case.
+					if (!BuddySearchPageControl.EntirelyWithin)
+					{
+						visitedDesktopTreeView = true;
+					}
 					visitedTreeViewInCurrentServerSession = true;
 				}
 				else
