@@ -778,12 +778,14 @@ namespace Ixritra.GX.Seeker
             catch
             {
             }
-
-            // The native message object is disposed on every path that gets this far, including a
-            // stale return and a swallowed exception, since both of those leave the try.
-            if (ixritraMessage != null)
+            finally
             {
-                ixritraMessage.Dispose();
+                // The native message object is disposed on every path, including a stale return
+                // and a swallowed exception, since both of those leave the try.
+                if (ixritraMessage != null)
+                {
+                    ixritraMessage.Dispose();
+                }
             }
         }
 
