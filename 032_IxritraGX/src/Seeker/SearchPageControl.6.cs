@@ -73,6 +73,7 @@ namespace Ixritra.GX.Seeker
         private List<ImageLayer> arcIMSImageResultsForTreeView;
         private Panel progressPanel;
         private Object lockObj = new Object();
+        private static Object countLock = new Object();
 
         internal AddingItemsToTreeViewSingleLevel(string url, string path, int resultsPerFolder, string text, BoundingBox boundingBox, bool entWithin, List<DataSet> results, List<DataSet> selections, System.Windows.Forms.TreeView trview,
             System.Windows.Forms.TreeNodeCollection collection, ResultsPageControl rpc, ProgressBar progBar, Label progLabel, Label errLabel, string folder, IntPtr treeHandle, FindDataControl fdc, string queryXMLString, List<ImageLayer> imgSelections, List<ImageLayer> arcIMSImageResults, Panel progPanel)
@@ -108,9 +109,12 @@ namespace Ixritra.GX.Seeker
         {
             // This counter is shared by every single-level add task running on the thread pool.
             // Only the task that brings it back to zero stops the progress panel and may re-enable
-            // the controls. The ++ and -- are not atomic, so tasks running at the same moment can
-            // skew the count.
-            resultsPageControl.addingItemsToTreeViewSingleLevelCount++;
+            // the controls. The ++ and -- are done under countLock, so tasks running at the same moment
+            // keep the count consistent.
+            lock (countLock)
+            {
+                resultsPageControl.addingItemsToTreeViewSingleLevelCount++;
+            }
 
             // Disable everything
             resultsPageControl.DisableTogglersAndServerBoxes();
@@ -132,7 +136,12 @@ namespace Ixritra.GX.Seeker
             }
 
             // Enable everything
-            if (--resultsPageControl.addingItemsToTreeViewSingleLevelCount == 0)
+            bool lastTask;
+            lock (countLock)
+            {
+                lastTask = --resultsPageControl.addingItemsToTreeViewSingleLevelCount == 0;
+            }
+            if (lastTask)
             {
                 StopProgress();
 
