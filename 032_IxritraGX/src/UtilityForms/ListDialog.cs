@@ -254,7 +254,7 @@ namespace Ixritra.GX.UtilityForms
             // Set DataSource before DisplayMember and ValueMember so the binding already knows the
             // ListItem type when the member names are resolved.
             m_listBox.DataSource = m_List;
-            m_listBox.DisplayMember = _("DisplayName");
+            m_listBox.DisplayMember = TranslateForm._n("DisplayName");
             // ValueMember "Item" makes SelectedValue the ListItem itself, which is why the
             // handlers cast SelectedValue to ListItem.
             m_listBox.ValueMember = TranslateForm._n("Item");
