@@ -377,7 +377,7 @@ namespace Ixritra.GX.UtilityForms
             // Binding here raises SelectedValueChanged. The callbacks are still unset at that
             // point, so the handler only fills the description labels.
             m_listBox.DataSource = m_List;
-            m_listBox.DisplayMember = _("DisplayName");
+            m_listBox.DisplayMember = TranslateForm._n("DisplayName");
             m_listBox.ValueMember = TranslateForm._n("Item");
 
 
