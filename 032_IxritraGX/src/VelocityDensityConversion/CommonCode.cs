@@ -135,7 +135,7 @@ namespace Ixritra.GX.VelocityDensityConversion
         {
           double s;
           double r;
-          double ratio = f1 / f2;
+          double ratio = f2 / f1;
           // With only two points known (x1 equals the previous point), a secant step is used;
           // otherwise an inverse quadratic fit through three points.
           if (X1 == x1)
