@@ -302,9 +302,9 @@ namespace Ixritra.GX.ViewMeta
         private void Execute()
         {
             string strDOC = string.Empty;
-            // Execute takes the path from the settings entry read here, with group "METADATA" and
-            // key "GMS3D", not from the control.
-            CSYS.GtString("METADATA", "GMS3D", ref strDOC);
+            // Execute takes the path from the settings entry read here, with group "GMS3D" and
+            // key "METADATA", not from the control.
+            CSYS.GtString("GMS3D", "METADATA", ref strDOC);
             LaunchTool(strDOC);
         }
 
