@@ -575,8 +575,8 @@ namespace Ixritra.GX.VoxUtils
                         reg.SetReal(_n("MAX_Z"), maxZ);
                     }
                     // Radius expressed in cells. When the user left radius blank, this divides the
-                    // -1E32 sentinel, not the default radius used above.
-                    reg.SetReal(_n("RADIUS_MIN"), radius.dGetValue() / cellSize.dGetValue());
+                    // default radius used above.
+                    reg.SetReal(_n("RADIUS_MIN"), rad / cellSize.dGetValue());
 
                     // Create the reference model
                     string refKrigVoxel = string.Empty;
