@@ -462,11 +462,10 @@ namespace Ixritra.GX.VoxUtils
 
         private void DoMath(string outputFile, string filter, CVOX vox)
         {
-            // Both temporary names come from the output name by replacing its extension, so an
-            // output path without ".ixritra_voxel" gives temporary names equal to the output path
-            // itself.
-            string tempVoxelGradMaxNorm   = outputFile.Replace(_n(".ixritra_voxel"), _n("_grad.ixritra_voxel"));
-            string tempVoxelGradRecp = outputFile.Replace(_n(".ixritra_voxel"), _n("_temp2.ixritra_voxel"));
+            // Both temporary names come from the output name with its extension removed and a
+            // suffix added, so they always differ from the output path itself.
+            string tempVoxelGradMaxNorm   = Path.ChangeExtension(outputFile, null) + _n("_grad.ixritra_voxel");
+            string tempVoxelGradRecp = Path.ChangeExtension(outputFile, null) + _n("_temp2.ixritra_voxel");
 
             CLST miscItems = null;
             string mathExpr = string.Empty;
