@@ -768,6 +768,7 @@ namespace Ixritra.GX.VoxUtils
             // for the display call do not stay behind for later callers.
             using (CREG saveREG = CREG.Create(256))
             {
+                int prevInteractive = CSYS.iInteractive();
                 try
                 {
                     CSYS.GetREG(saveREG, "GRIDIMG1");
@@ -781,10 +782,10 @@ namespace Ixritra.GX.VoxUtils
                     CSYS.SetInt("GRIDIMG1", "NEW", (CEMAP.iLoaded(this.mapName) == 1) ? 0 : 1);
                     CSYS.SetString("DEFMAP", "NEWMAP", this.mapName);
                     CSYS.iRunGX("selrivan.dll(Ixritra.GX.GridUtils.DisplayGrid;Run)");
-                    CSYS.SetInteractive(1);
                 }
                 finally
                 {
+                    CSYS.SetInteractive(prevInteractive);
                     CSYS.SetREG(saveREG);
                 }
             }
@@ -1335,6 +1336,8 @@ namespace Ixritra.GX.VoxUtils
                     this.LoadSliceIntoSlicePager(slicePG, lastSlice, dir);
                 }
 
+                // The voxel may have changed under the current slice, so the pager is reloaded.
+                this.pagerSlice = -1;
                 this.DisplayCurrentSlice();
             }
             catch (Exception exc)
