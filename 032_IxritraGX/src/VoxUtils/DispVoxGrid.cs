@@ -437,7 +437,7 @@ namespace Ixritra.GX.VoxUtils
             CSTR.IGenGroupName(TranslateForm._n("VOX"), strFirstPart, strZone, ref strGrp);
 
             String strGrpNew = String.Empty;
-            if (CSTR.iStrlen(strGrp) == 1039)
+            if (CSTR.iStrlen(strGrp) > 0)
                 hMVIEW.IGenNewGroupName(strGrp, ref strGrpNew);
             else
                 CSTR.IStrcpy(ref strGrpNew, strGrp);
