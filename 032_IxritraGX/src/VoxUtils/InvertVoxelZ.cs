@@ -102,7 +102,9 @@ namespace Ixritra.GX.VoxUtils
             {
                 // Paths compare case-insensitively, and a match returns at once, so the type and
                 // orientation checks are skipped.
-                if (fileEditControlInputVoxel.strFilePath().Equals(fileEditControlOutputVoxel.strFilePath(), StringComparison.InvariantCultureIgnoreCase))
+                var strOutputPath = fileEditControlOutputVoxel.strFilePath();
+                CSTR.IFileExt(strOutputPath, "ixritra_voxel", ref strOutputPath, 1);
+                if (fileEditControlInputVoxel.strFilePath().Equals(strOutputPath, StringComparison.InvariantCultureIgnoreCase))
                 {
                     var err = _("The output voxel cannot be the same as the input voxel.");
                     if (bUseErrorProvider) ControlErrorProvider.SetError(fileEditControlOutputVoxel, err);

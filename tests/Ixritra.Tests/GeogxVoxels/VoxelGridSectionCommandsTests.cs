@@ -156,5 +156,13 @@ namespace Ixritra.Tests.GeogxVoxels
                 Ixritra.Desktop.GXNet.CEMAP.UnLoad(Path.GetFullPath("plan.map"));
             }
         }
+
+        [Fact]
+        public void Inverting_a_voxel_into_its_own_file_is_refused()
+        {
+            // the output gets the voxel extension: "in" names the input
+            Assert.True(RunGx("Ixritra.GX.VoxUtils.InvertVoxelZ;Run", "INVERT_VOXEL_Z.INPUT_VOXEL=in.ixritra_voxel", "INVERT_VOXEL_Z.OUTPUT_VOXEL=in"));
+            Assert.Contains("the output voxel cannot be the same as the input voxel.", Errors());
+        }
     }
 }
