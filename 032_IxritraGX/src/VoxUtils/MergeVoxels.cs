@@ -101,13 +101,15 @@ namespace Ixritra.GX.VoxUtils
             }
             if (bResult)
             {
-                if (fileEditControlVoxel1.strFilePath()
-                    .Equals(fileEditControlVoxel2.strFilePath(), StringComparison.InvariantCultureIgnoreCase))
+                string strOutput = fileEditControlOutputVoxel.strFilePath();
+                CSTR.IFileExt(strOutput, "ixritra_voxel", ref strOutput, 1);
+                if (strOutput.Equals(fileEditControlVoxel1.strFilePath(), StringComparison.InvariantCultureIgnoreCase) ||
+                    strOutput.Equals(fileEditControlVoxel2.strFilePath(), StringComparison.InvariantCultureIgnoreCase))
                 {
                     string str = _("The output voxel cannot be the same as the input voxel.");
                     if (bUseErrorProvider)
                     {
-                        ControlErrorProvider.SetError(fileEditControlVoxel2, str);
+                        ControlErrorProvider.SetError(fileEditControlOutputVoxel, str);
                     }
                     strINIError += str;
                     return false;

@@ -164,5 +164,14 @@ namespace Ixritra.Tests.GeogxVoxels
             Assert.True(RunGx("Ixritra.GX.VoxUtils.InvertVoxelZ;Run", "INVERT_VOXEL_Z.INPUT_VOXEL=in.ixritra_voxel", "INVERT_VOXEL_Z.OUTPUT_VOXEL=in"));
             Assert.Contains("the output voxel cannot be the same as the input voxel.", Errors());
         }
+
+        [Fact]
+        public void Merging_into_an_input_voxel_is_refused()
+        {
+            File.WriteAllLines("b.ixritra_voxel", new[] { "3 1 2 0 0 0 10 10 5", "1 1 1", "2 2 2" });
+            Assert.True(RunGx("Ixritra.GX.VoxUtils.MergeVoxels;Run", "MERGE_VOXELS.VOXEL1=in.ixritra_voxel", "MERGE_VOXELS.VOXEL2=b.ixritra_voxel",
+                "MERGE_VOXELS.OUTPUT_VOXEL=b"));
+            Assert.Contains("the output voxel cannot be the same as the input voxel.", Errors());
+        }
     }
 }
