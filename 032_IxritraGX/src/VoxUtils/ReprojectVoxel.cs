@@ -289,7 +289,9 @@ namespace Ixritra.GX.VoxUtils
 				}
 			
 				// Warn if they outputted to the input file
-				if (inputVoxel.Equals(fileEditControlOutput.strFilePath()))
+				string outputVoxel = Path.ChangeExtension(fileEditControlOutput.strFilePath(),
+					isVectorVoxel(inputVoxel) ? TranslateForm._n("ixritra_vectorvoxel") : TranslateForm._n("ixritra_voxel"));
+				if (string.Equals(inputVoxel, outputVoxel, StringComparison.OrdinalIgnoreCase))
 				{
 					inputValid = false;
 					string errStr = _("The output voxel must not be the same as the input voxel.");
