@@ -291,6 +291,7 @@ namespace Ixritra.GX.VoxUtils
       if (!this.bValidateDialog(ref strError, false))
         CSYS.Abort(strError);
 
+      bool databaseUnlocked = false;
       try
       {
         // Initialize all handles
@@ -312,8 +313,9 @@ namespace Ixritra.GX.VoxUtils
         
         this.ProcessEachDatabaseLine();
         // The database is unlocked here, before the channel is loaded for display, because
-        // LoadChan goes through the editor. If anything earlier throws, only ReleaseHandles runs.
+        // LoadChan goes through the editor. If anything earlier throws, the finally block unlocks it.
         this.UnlockActiveDatabase();
+        databaseUnlocked = true;
         if (SampleFromVoxel.IsRunningInteractive())
         {
           this.DisplaySampleChannelInDatabase();
@@ -321,6 +323,8 @@ namespace Ixritra.GX.VoxUtils
       } // try
       finally
       {
+        if (!databaseUnlocked && this.hDB != null)
+          this.UnlockActiveDatabase();
         this.ReleaseHandles();
       } // finally
 
