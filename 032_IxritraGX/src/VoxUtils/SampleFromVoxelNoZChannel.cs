@@ -513,8 +513,8 @@ namespace Ixritra.GX.VoxUtils
 					dbIPJ.IGetUnits(ref dDbRatio, ref strDbUnits);
 
 					// The voxel Z extents are scaled into the database's units so the sampling
-					// elevations match the survey coordinates. The cell sizes found above are not
-					// scaled.
+					// elevations match the survey coordinates. The cell size found above is
+					// scaled the same way.
 					if (dChanRatio != dDbRatio)
 					{
 						// The ratio is voxel units over database units. For example, a voxel ratio
@@ -525,6 +525,9 @@ namespace Ixritra.GX.VoxUtils
 						// Z extents
 						minZ = minZ * dRatio;
 						maxZ = maxZ * dRatio;
+
+						// Cell size
+						cellSize = cellSize * dRatio;
 					}
 				} // Done with dbVOXIPJ
 			}
