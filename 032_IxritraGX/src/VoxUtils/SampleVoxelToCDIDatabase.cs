@@ -142,8 +142,8 @@ namespace Ixritra.GX.VoxUtils
             // Output channel cannot be the same as the elevation channel
             if (ret)
             {
-                string sOutputChan = comboBoxControlDepth.strGetName();
-                string sElevationChan = comboBoxControlOutputChannel.strGetName();
+                string sOutputChan = comboBoxControlOutputChannel.strGetName();
+                string sElevationChan = comboBoxControlElevation.strGetName();
                 if (sOutputChan.Equals(sElevationChan))
                 {
                     ret = false;
