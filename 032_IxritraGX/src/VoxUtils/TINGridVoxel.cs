@@ -635,6 +635,8 @@ namespace Ixritra.GX.VoxUtils
         {
             double dXYCellSizeRequested = this.cellSize.dGetValue();
             double dZCellSizeRequested = this.cellSizeZ.dGetValue();
+            if (dZCellSizeRequested == -1e+32)
+                dZCellSizeRequested = dXYCellSizeRequested;
 
             String strInterpolationMethod = this.griddingMethod.strGetValue();
             String strVoxelFile = this.outputVoxel.strFilePath();
