@@ -634,10 +634,9 @@ namespace Ixritra.GX.VoxUtils
                 zMin = CSYS.rGetReal("3D_DIRECT_GRIDDING", "ZMIN");
 
                 double cellSizeXRead = CSYS.rGetReal("3D_DIRECT_GRIDDING", "XCELLSIZE");
-                // The Y cell size is read from the XCELLSIZE key, not YCELLSIZE, so a predefined
-                // geometry always yields square XY cells even though YCELLSIZE is written back
-                // after gridding.
-                double cellSizeYRead = CSYS.rGetReal("3D_DIRECT_GRIDDING", "XCELLSIZE");
+                // The Y cell size is read from the YCELLSIZE key, which is written back after
+                // gridding.
+                double cellSizeYRead = CSYS.rGetReal("3D_DIRECT_GRIDDING", "YCELLSIZE");
                 double cellSizeZRead = CSYS.rGetReal("3D_DIRECT_GRIDDING", "ZCELLSIZE");
 
                 // Every value must be present. A partial geometry aborts instead of mixing stored
