@@ -284,7 +284,7 @@ namespace Ixritra.GX.VoxUtils
                     {
                         vox.GetLimitsXYZ(ref x0, ref y0, ref z0, ref x1, ref y1, ref z1);
 
-                        if (rStartElev < z0)
+                        if (rStartElev != rDummy && rStartElev < z0)
                         {
                             if (dIncrement == rDummy || dIncrement <= 0)
                             {
@@ -786,21 +786,27 @@ namespace Ixritra.GX.VoxUtils
                 double dNX = 0, dNY = 0, dRD = 0, dIA = 0;
                 int ni_valid = 0;
                 int iWarn = 0;
+                HashSet<string> usedSliceLabels = new HashSet<string>();
                 CSYS.ProgName(_("Gridding elevation"), 1);
 
                 for (iSurf = 0; iSurf < istnsur; iSurf++)
                 {
                     double rSurfEL = Start_Elevation + (iSurf) * elvinc;
                     // Casting to int truncates toward zero, so 12.7 and -12.7 become 12 and -12.
-                    // Slices closer together than 1 can therefore produce the same file name and
-                    // overwrite each other.
+                    // Slices closer together than 1 can therefore share a value, and later ones then
+                    // get the slice index appended to keep their file names apart.
                     int actualSurfEL = (int)rSurfEL;   //trim off the decimals
+                    string sliceLabel = actualSurfEL.ToString();
+                    if (!usedSliceLabels.Add(sliceLabel))
+                    {
+                        sliceLabel = string.Format("{0}_{1}", actualSurfEL, iSurf);
+                    }
 
                     //  *** Create the output grid name, inc. path
-                    strGrid = string.Format("{0}_{1}", strName, actualSurfEL);
+                    strGrid = string.Format("{0}_{1}", strName, sliceLabel);
                     CSTR.IFileCombineParts(strPath, strFile, strGrid, strExt, strQualifiers, ref strOut);
                     CSTR.IFileCombineParts(strPath, strFile, strGrid, giExtension, "", ref strImage);
-                    string reliefGridName = string.Format("{0}_Relief_{1}", strName, actualSurfEL);
+                    string reliefGridName = string.Format("{0}_Relief_{1}", strName, sliceLabel);
                     string strReliefGridFile = string.Empty;
                     CSTR.IFileCombineParts(strPath, strFile, reliefGridName, _n("GRD"), "", ref strReliefGridFile);
 
