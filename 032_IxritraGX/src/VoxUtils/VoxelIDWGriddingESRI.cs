@@ -571,9 +571,9 @@ namespace Ixritra.GX.VoxUtils
         private XYZRange GetDataXYZRange()
         {
 
-            // A minimum X that is no longer 1e+32 means the range has already been read, and null
-            // is returned.
-            if (this.minimumX != 1e+32)
+            // A minimum Z that is no longer 1e+32 means the XYZ range has already been read, and
+            // null is returned.
+            if (this.minimumZ != 1e+32)
                 return null;
 
             CDAT pDAT = null;
