@@ -391,9 +391,10 @@ namespace Ixritra.GX.VoxUtils
                         CIPJ hDrillIPJ = CIPJ.Create();
                         hDrill.GetIPJ(hDrillIPJ);
                         CPJ hVoxToDrillPJ = CPJ.CreateIPJ(hDrillIPJ, hTargetIPJ);
+                        CPJ hLimitsToDrillPJ = CPJ.CreateIPJ(hTargetIPJ, hDrillIPJ);
 
                         // convert the voxel limits to the drill proj coordinates
-                        hVoxToDrillPJ.ProjectBoundingRectangle(ref rMinXLimit, ref rMinYLimit,
+                        hLimitsToDrillPJ.ProjectBoundingRectangle(ref rMinXLimit, ref rMinYLimit,
                                                                 ref rMaxXLimit, ref rMaxYLimit);
                         
                         // define the slice locations in drill proj coordinates
@@ -679,12 +680,12 @@ namespace Ixritra.GX.VoxUtils
                             {
                                 strImageList = string.Format("{0}|", strImageList);
 
-                                // strSlice is overwritten here with the bare name. It is rebuilt
-                                // from the parts at the top of each iteration, so later lines are
-                                // unaffected.
-                                CSTR.IFileCombineParts("", "", strModGrid, strExt, "", ref strSlice);
+                                // The bare name is built in its own variable, so strSlice keeps
+                                // the full path for the steps below.
+                                string strBareSlice = "";
+                                CSTR.IFileCombineParts("", "", strModGrid, strExt, "", ref strBareSlice);
 
-                                strImageList += strSlice;
+                                strImageList += strBareSlice;
                             }
 
                             if (!bDisplayGridsIn3D)
