@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Ixritra.GX.Controls.Helpers;
 using GeoEngine.Core.GXNet;
 using Ixritra.Desktop.GXNet;
@@ -156,10 +157,10 @@ namespace Ixritra.GX.Voxi
             {
                 // With an elevation grid the constant is an offset on the sampled height; without
                 // one Z becomes a constant height, e.g. constant 100 gives Z = 100 on every point.
-                CSYS.SetString(_n("MATHEXPRESSIONBUILDER"), _n("CHANNELINPUTBOX"), string.Format(_n("C0 = C0+{0}"), constantValue));
+                CSYS.SetString(_n("MATHEXPRESSIONBUILDER"), _n("CHANNELINPUTBOX"), string.Format(CultureInfo.InvariantCulture, _n("C0 = C0+{0}"), constantValue));
             } else
             {
-                CSYS.SetString(_n("MATHEXPRESSIONBUILDER"), _n("CHANNELINPUTBOX"), string.Format(_n("C0 = {0}"), constantValue));
+                CSYS.SetString(_n("MATHEXPRESSIONBUILDER"), _n("CHANNELINPUTBOX"), string.Format(CultureInfo.InvariantCulture, _n("C0 = {0}"), constantValue));
             }
 
             CSYS.SetString(_n("MATHEXPRESSIONBUILDER"), _n("CHANNELEXPRESSIONFILE"), _n(""));
