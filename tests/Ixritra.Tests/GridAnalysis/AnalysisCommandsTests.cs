@@ -92,6 +92,34 @@ namespace Ixritra.Tests.GridAnalysis
             Assert.DoesNotContain("Unable to add output grid", output.ToString());
         }
 
+        /// <summary>
+        /// A grid in degrees (cells below one unit) with the windows given in metres: one cell is
+        /// taken as the scale, the unit conversions don't divide by zero.
+        /// </summary>
+        [Theory]
+        [InlineData("GridAnalysis.dll", "GridAnalysis.DRC", "DRCGX", "WAVESTART=10 WAVEEND=10 WAVESUB=1", "./out_10.grd")]
+        [InlineData("GridAnalysis.dll", "GridAnalysis.Entropy", "ENTROPYGX", "FILTERSIZE=3 BINS=8", "./out.grd")]
+        [InlineData("GridAnalysis.dll", "GridAnalysis.PhaseSymmetry", "PHASESYMGX", "MINSIZE=3", "./out.grd")]
+        [InlineData("Porphyry.dll", "Porphyry.ACT", "MCTGX", "STARTRAD=1 ENDRAD=3 RADINC=1", "./out.grd")]
+        [InlineData("Porphyry.dll", "Porphyry.CFT", "RSTGX", "STARTRAD=1 ENDRAD=3 RADINC=1", "./out.grd")]
+        [InlineData("Porphyry.dll", "Porphyry.CPD", "THRESHGX", "EXCLUDERAD=2 STARTTHRESH=1", "./out_t1.gdb")]
+        public void A_grid_in_degrees_runs_with_its_windows_in_metres(string dll, string entry, string group, string settings, string document)
+        {
+            File.WriteAllLines("deg.grd", new[] { "12 10 140 -30 0.5 0.5" }.Concat(File.ReadLines("mag.grd").Skip(1)));
+            var all = new List<string> { group + ".INPUTFILE=deg.grd", group + ".OUTPUTFILE=out" + Path.GetExtension(document), group + ".CELLMODE=0" };
+            all.AddRange(settings.Split(' ').Select(s => group + "." + s));
+
+            try
+            {
+                Assert.False(RunGx(dll, entry, 0, all.ToArray()), Errors());
+                Assert.Contains(document, Documents(null));
+            }
+            finally
+            {
+                CSYS.SetInt(group, "CELLMODE", 1);
+            }
+        }
+
         [Fact]
         public void A_window_wider_than_the_grid_is_refused_before_the_analysis()
         {
