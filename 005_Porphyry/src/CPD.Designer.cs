@@ -545,7 +545,7 @@ namespace Porphyry
         {
             if (loaded)
             {
-                if (this.Height > 420)
+                if (this.Height > 420 && CSYS.iFileExist(inputFileControl.strFilePath()) == 1)
                 {
                     int count = 0, dummy = 0;
                     double min = 0, max = 0, mean = 0, stdv = 0;
