@@ -121,6 +121,16 @@ namespace Ixritra.Tests.GridAnalysis
         }
 
         [Fact]
+        public void Boundary_tracing_keeps_the_weights_given()
+        {
+            Assert.False(RunGx("Porphyry.dll", "Porphyry.BT", 0,
+                "SNAKEGX.ENERGYINPUTFILE=mag.grd", "SNAKEGX.CENTREINPUTFILE=in.gdb", "SNAKEGX.OUTPUTFILE=bounds.ply",
+                "SNAKEGX.OUTPUTMAP=0", "SNAKEGX.ALPHA=0.29", "SNAKEGX.BETA=0.57", "SNAKEGX.GAMMA=0.58"), Errors());
+
+            Assert.Equal(new[] { 0.29, 0.57, 0.58 }, new[] { "ALPHA", "BETA", "GAMMA" }.Select(p => CSYS.rGetReal("SNAKEGX", p)));
+        }
+
+        [Fact]
         public void A_window_wider_than_the_grid_is_refused_before_the_analysis()
         {
             Assert.True(RunGx("GridAnalysis.dll", "GridAnalysis.OE", 0,
