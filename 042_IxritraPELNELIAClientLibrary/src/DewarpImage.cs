@@ -120,12 +120,15 @@ namespace Ixritra.PELNELIA.Client.Library
                 // otherwise released.
                 if (dewarpedGridImageHandle != null)
                     dewarpedGridImageHandle.Destroy();
+                dewarpedGridImageHandle = null;
 
                 if (dewarpedGridImageCoordinateSystem != null)
                     dewarpedGridImageCoordinateSystem.Destroy();
+                dewarpedGridImageCoordinateSystem = null;
 
                 if (gridImageCoordinateSystem != null)
                     gridImageCoordinateSystem.Destroy();
+                gridImageCoordinateSystem = null;
             }
         }
 
@@ -186,10 +189,12 @@ namespace Ixritra.PELNELIA.Client.Library
                 {
                     dewarpedGridImageCoordinateSystem.Destroy();
                 }
+                dewarpedGridImageCoordinateSystem = null;
                 if (gridImageCoordinateSystem != null)
                 {
                     gridImageCoordinateSystem.Destroy();
                 }
+                gridImageCoordinateSystem = null;
             }
         }
 
