@@ -128,11 +128,10 @@ namespace Ixritra.PELNELIA.Client.Library.Error
 				{
 					lock (oErrors)
 					{
-						// Removes from the end down to iCount entries, so the oldest iCount errors
-						// stay. With 5 errors and iCount 2, entries 5, 4 and 3 go. A negative
-						// iCount empties the list; an iCount at or above Count removes nothing.
-						for (int iIndex = oErrors.Count; iIndex > iCount; iIndex--)
-							oErrors.RemoveAt(iIndex - 1);
+						// Removes the newest iCount errors; an iCount at or above Count removes
+						// all of them.
+						for (int iIndex = 0; iIndex < iCount && oErrors.Count > 0; iIndex++)
+							oErrors.RemoveAt(oErrors.Count - 1);
 					}
 				}
 			}

@@ -1,8 +1,10 @@
 using System.IO;
+using System.Linq;
 using System.Xml;
 using Ixritra.PELNELIA.Client.Library;
 using Ixritra.PELNELIA.Client.Library.FileMapping;
 using Xunit;
+using Err = Ixritra.PELNELIA.Client.Library.Error.Error;
 
 namespace Ixritra.Tests.DataSearch
 {
@@ -53,6 +55,18 @@ namespace Ixritra.Tests.DataSearch
             {
                 File.Delete(layer);
             }
+        }
+
+        [Fact]
+        public void ClearWithACountRemovesThatManyOfTheNewestErrors()
+        {
+            Err.Clear();
+            foreach (string message in new[] { "e1", "e2", "e3", "e4", "e5" })
+                Err.Write(message);
+            Err.Clear(1);
+            Assert.Equal(4, Err.Count);
+            Err.Clear(2);
+            Assert.Equal(new[] { "e1", "e2" }, Err.GetErrors().Select(e => e.strMessage).ToArray());
         }
     }
 }
