@@ -167,9 +167,9 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 
 			DatasetInfo oInfo = oFindInformation(strKey);
 
-			string strName = strKey;
-			// Uses the key as the drawn name when there is no META, and the file name only when
-			// META exists but holds no name.
+			string strName = m_strFileName;
+			// Uses the name held in the META when there is one, otherwise the connector's own
+			// file name.
 			if (oInfo.hMETA != null && !Ixritra.PELNELIA.Client.Library.MetaData.Util.bGetName(oInfo.hMETA, out strName))
 				strName = m_strFileName;
 
