@@ -225,6 +225,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 			}
 			catch
 			{
+				retVal = false;
 			}
 			finally
 			{
