@@ -27,7 +27,8 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
                 // If the drillhole file doesn't exist, generate it.
                 m_strDrillholeFile = String.Format("{0}.cache\\{1}_collar.gdb", strFileName,Path.GetFileNameWithoutExtension(strFileName));
                 // bGenerate forces a fresh import even if the cache already exists.
-                if (!File.Exists(m_strDrillholeFile) || bGenerate)
+                bool bRegenerate = !File.Exists(m_strDrillholeFile) || bGenerate;
+                if (bRegenerate)
                 {
                     GenerateDrillhole(strFileName, strQualifiers, ref strDatasetName);
                 }
@@ -41,7 +42,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 
                 // If we've just generated it, OR it's been declared stale (even though it may exist), update the dataset name to reflect
                 // what it was in acQuire.
-                if (!File.Exists(m_strDrillholeFile) || bGenerate)
+                if (bRegenerate)
                 {
                     Util.bSetName(m_oMeta, strDatasetName);
 
