@@ -63,6 +63,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
 
             if (m_oDB != null)
                 m_oDB.Destroy();
+            m_oDB = null;
 
             // Both the finalizer and an explicit call end here, so the finalizer is suppressed
             // once native handles are released.

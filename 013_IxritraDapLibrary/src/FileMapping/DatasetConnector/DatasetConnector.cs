@@ -458,8 +458,10 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
             // used after disposal.
             if (m_oIPJ != null)
                 m_oIPJ.Destroy();
+            m_oIPJ = null;
             if (m_oMeta != null)
                 m_oMeta.Destroy();
+            m_oMeta = null;
             if (m_oExtents != null)
                 m_oExtents.Dispose();
             

@@ -168,6 +168,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
             
             if (m_oDOC != null)
                 m_oDOC.Destroy();
+            m_oDOC = null;
 
             GC.SuppressFinalize(this);
         }

@@ -130,6 +130,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
 
             if (m_oGIS != null)
                 m_oGIS.Destroy();
+            m_oGIS = null;
 
             GC.SuppressFinalize(this);
         }

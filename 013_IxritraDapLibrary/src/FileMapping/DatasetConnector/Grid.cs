@@ -210,18 +210,20 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
         /// </summary>
         public override void Dispose()
         {
-            // Dispose may run twice, from a failed constructor and later from the finalizer. The
-            // handles are destroyed without being set to null.
+            // Dispose may run twice; the handles are set to null once destroyed, so a second call
+            // destroys nothing.
             base.Dispose();
 
             if (m_oGRD != null)
             {
                 m_oGRD.Destroy();
+                m_oGRD = null;
             }
 
             if (m_oITR != null)
             {
                 m_oITR.Destroy();
+                m_oITR = null;
             }
 
             // After an explicit Dispose, this stops the finalizer from destroying the native

@@ -90,6 +90,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
             if (m_oHMAP != null)
             {
                 m_oHMAP.Destroy();
+                m_oHMAP = null;
             }
 
             GC.SuppressFinalize(this);

@@ -151,6 +151,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
 			base.Dispose();
 			if (m_oDocument != null) m_oDocument.Dispose();
 			if (m_oPIC != null) m_oPIC.Destroy();
+			m_oPIC = null;
 			GC.SuppressFinalize(this);
 		}
 

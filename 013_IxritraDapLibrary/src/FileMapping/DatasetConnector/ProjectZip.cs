@@ -80,7 +80,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
         {
             base.Dispose();
 
-            if (m_oDOC != null) { m_oDOC.Destroy(); }
+            if (m_oDOC != null) { m_oDOC.Destroy(); m_oDOC = null; }
             if (m_oPicture != null) { m_oPicture.Dispose(); }
 
             // The .tif.xml and .tif.gi side files are removed on dispose; delete failures are

@@ -176,6 +176,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
             if (m_ipIPJ != null)
             {
                 m_ipIPJ.Destroy();
+                m_ipIPJ = null;
             }
 
             if (m_oHXYZConnector != null)

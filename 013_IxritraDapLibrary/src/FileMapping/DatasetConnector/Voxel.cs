@@ -87,6 +87,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
 		{
 			base.Dispose();
 			if (m_oVOX != null) m_oVOX.Destroy();
+			m_oVOX = null;
 			GC.SuppressFinalize(this);
 		}
 

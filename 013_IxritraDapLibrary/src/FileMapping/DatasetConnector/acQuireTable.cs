@@ -136,6 +136,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
             // handles.
             if (m_oDapAcquire != null)
                 m_oDapAcquire.Destroy();
+            m_oDapAcquire = null;
 
             base.Dispose();
             System.GC.SuppressFinalize(this);
