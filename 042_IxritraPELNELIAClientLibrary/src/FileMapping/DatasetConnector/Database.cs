@@ -68,6 +68,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
             if (m_oDB != null)
             {
                 m_oDB.Destroy();
+                m_oDB = null;
             }
             GC.SuppressFinalize(this);
         }

@@ -289,12 +289,13 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         /// </summary>
         public override void Dispose()
         {
-            // Base resources are released first, then the document handle; the handle is not
-            // nulled, so a second Dispose calls Destroy on it again.
+            // Base resources are released first, then the document handle; the handle is
+            // nulled, so a second Dispose does not destroy it again.
             base.Dispose();
 
             if (m_oDOC != null)
                 m_oDOC.Destroy();
+            m_oDOC = null;
 
             System.GC.SuppressFinalize(this);
         }

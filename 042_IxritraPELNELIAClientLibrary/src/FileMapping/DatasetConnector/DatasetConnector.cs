@@ -508,9 +508,11 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 			// Dispose.
 			if (m_oIPJ != null)
 				m_oIPJ.Destroy();
+			m_oIPJ = null;
 
 			if (m_oMeta != null)
 				m_oMeta.Destroy();
+			m_oMeta = null;
 
 			if (m_oExtents != null)
 				m_oExtents.Dispose();

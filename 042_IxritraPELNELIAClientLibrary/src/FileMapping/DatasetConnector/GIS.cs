@@ -175,10 +175,11 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         {
             base.Dispose();
 
-            // The GIS handle is destroyed but not nulled, so a second Dispose calls Destroy on it
+            // The GIS handle is destroyed and nulled, so a second Dispose does not destroy it
             // again.
             if (m_oGIS != null)
                 m_oGIS.Destroy();
+            m_oGIS = null;
 
             System.GC.SuppressFinalize(this);
         }       // Dispose()

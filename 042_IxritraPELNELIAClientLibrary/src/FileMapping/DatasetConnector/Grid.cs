@@ -121,16 +121,18 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         #region Methods
 
         /// <summary>
-        /// Native handles are released here and not nulled, so the finaliser is suppressed to avoid
-        /// a second Destroy on the same handles.
+        /// Native handles are released here and nulled, and the finaliser is suppressed, so a
+        /// second call destroys nothing.
         /// </summary>
         public override void Dispose()
         {
             base.Dispose();
             if (m_oGRD != null)
                 m_oGRD.Destroy();
+            m_oGRD = null;
             if (m_oITR != null)
                 m_oITR.Destroy();
+            m_oITR = null;
             GC.SuppressFinalize(this);
         }
 

@@ -121,8 +121,10 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
             base.Dispose();
             if (m_oHGD != null)
                 m_oHGD.Destroy();
+            m_oHGD = null;
             if (m_oITR != null)
                 m_oITR.Destroy();
+            m_oITR = null;
             GC.SuppressFinalize(this);
         }
 

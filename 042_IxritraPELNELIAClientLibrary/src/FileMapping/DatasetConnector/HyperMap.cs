@@ -63,6 +63,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
             base.Dispose();
             if (m_oHMAP != null)
                 m_oHMAP.Destroy();
+            m_oHMAP = null;
             GC.SuppressFinalize(this);
         }
 

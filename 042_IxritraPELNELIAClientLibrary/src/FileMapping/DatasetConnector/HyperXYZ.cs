@@ -89,16 +89,18 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         #region Methods
 
         /// <summary>
-        /// Native handles are destroyed but not nulled, so the finaliser is suppressed to avoid a
-        /// second Destroy.
+        /// Native handles are destroyed and nulled, and the finaliser is suppressed, so a second
+        /// call destroys nothing.
         /// </summary>
         public override void Dispose()
         {
             base.Dispose();
             if (m_oHXYZ != null)
                 m_oHXYZ.Destroy();
+            m_oHXYZ = null;
             if (m_oRenderMVIEW != null)
                 m_oRenderMVIEW.Destroy();
+            m_oRenderMVIEW = null;
             GC.SuppressFinalize(this);
         }
 

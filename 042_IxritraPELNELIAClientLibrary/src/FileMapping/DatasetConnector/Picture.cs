@@ -129,6 +129,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 
 			if (m_oPIC != null)
 				m_oPIC.Destroy();
+			m_oPIC = null;
 
 			//Suppress finalization
 			System.GC.SuppressFinalize(this);

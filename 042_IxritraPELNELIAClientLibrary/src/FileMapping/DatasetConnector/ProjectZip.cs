@@ -94,6 +94,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
             if (m_oDOC != null)
             {
                 m_oDOC.Destroy();
+                m_oDOC = null;
             }
 
             // If we used the tif as our picture, it would have been disposed here.

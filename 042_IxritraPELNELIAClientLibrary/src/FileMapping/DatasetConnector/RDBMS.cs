@@ -185,6 +185,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 			if (m_ipIPJ != null)
 			{
 				m_ipIPJ.Destroy();
+				m_ipIPJ = null;
 			}
 
 			if (m_oHXYZConnector != null)

@@ -73,6 +73,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 
 			if (m_oVOX != null)
 				m_oVOX.Destroy();
+			m_oVOX = null;
 			//Suppress finalization
 			System.GC.SuppressFinalize(this);
 		}
