@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Linq;
 using System.Xml;
 
 namespace Ixritra.SQL.Database
@@ -117,10 +118,10 @@ namespace Ixritra.SQL.Database
 
 			// Each named parameter is replaced by a positional "?". The values are added in array
 			// order, so the array order must match the order the names appear in the SQL.
-			foreach (DatabaseParameter p in parameters)
+			foreach (DatabaseParameter p in parameters.OrderByDescending(x => x.Name.Length))
 			{
-				// Replace is plain text substitution, so a name that is a prefix of another, such
-				// as "@a" and "@ab", corrupts the longer one unless the longer name comes first.
+				// Replace is plain text substitution, so longer names go first: a name that is a
+				// prefix of another, such as "@a" and "@ab", would corrupt the longer one.
 				strSql = strSql.Replace(p.Name, "?");
 			}
 
@@ -149,7 +150,7 @@ namespace Ixritra.SQL.Database
 
         public override void Execute(string strSql, DatabaseParameter[] parameters)
 		{
-			foreach (DatabaseParameter p in parameters)
+			foreach (DatabaseParameter p in parameters.OrderByDescending(x => x.Name.Length))
 			{
 				strSql = strSql.Replace(p.Name, "?");
 			}
