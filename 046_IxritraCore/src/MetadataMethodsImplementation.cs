@@ -117,9 +117,8 @@ namespace Ixritra.Core
         return;
       }
 
-      // The text is escaped before it is assigned to InnerText, which escapes it again, so stored
-      // entities are double-encoded, as in "&amp;amp;". The InnerXml path below is escaped only
-      // once.
+      // The escaped text is for the InnerXml path below only; InnerText takes the description as
+      // it is and escapes it itself when the document is saved.
       string escapedDescription = System.Security.SecurityElement.Escape(description);
 
       System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(fileName);
@@ -142,7 +141,7 @@ namespace Ixritra.Core
       // is not created on this path.
       if (ixritraDescription != null)
       {
-        ixritraDescription.InnerText = escapedDescription;
+        ixritraDescription.InnerText = description;
         
         System.Xml.XmlNode abstractNode = rootElement.SelectSingleNode("/gmd:MD_Metadata/gmd:identificationInfo/gmd:MD_DataIdentification/gmd:abstract", ns);
         if (abstractNode != null)
@@ -160,7 +159,7 @@ namespace Ixritra.Core
         if (ixritraDataset != null)
         {
           ixritraDescription = doc.CreateElement("description", "http://www.ixritra.com/schema/geo");
-          ixritraDescription.InnerText = escapedDescription;
+          ixritraDescription.InnerText = description;
 
           ixritraDataset.AppendChild(ixritraDescription);
         }
@@ -172,11 +171,14 @@ namespace Ixritra.Core
           System.Xml.XmlElement abstractNode = doc.CreateElement("gmd", "abstract", "http://www.isotc211.org/2005/gmd");
           System.Xml.XmlElement charStrNode = doc.CreateElement("gco", "CharacterString", "http://www.isotc211.org/2005/gco");
 
-          charStrNode.InnerText = escapedDescription;
+          charStrNode.InnerText = description;
           abstractNode.AppendChild(charStrNode);
-          // A new abstract is appended each time, so repeated calls can leave several abstract
-          // elements.
-          nativeExtentsNode.AppendChild(abstractNode);
+          // An existing abstract is replaced, so repeated calls keep a single abstract element.
+          System.Xml.XmlNode existingAbstractNode = nativeExtentsNode.SelectSingleNode("gmd:abstract", ns);
+          if (existingAbstractNode != null)
+            nativeExtentsNode.ReplaceChild(abstractNode, existingAbstractNode);
+          else
+            nativeExtentsNode.AppendChild(abstractNode);
         }
       }
       // The document is rewritten in place even when neither target path matched.

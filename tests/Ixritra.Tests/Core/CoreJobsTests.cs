@@ -30,5 +30,31 @@ namespace Ixritra.Tests.Core
                 Assert.Equal("SURVEY|NAME", asked);
             }
         }
+
+        [Fact]
+        public void XmlDescriptionIsStoredOnceAsWritten()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "meta-" + System.Guid.NewGuid().ToString("N") + ".xml");
+            System.IO.File.WriteAllText(file,
+                "<gmd:MD_Metadata xmlns:gmd='http://www.isotc211.org/2005/gmd' xmlns:gco='http://www.isotc211.org/2005/gco' xmlns:geo='http://www.ixritra.com/schema/geo'>" +
+                "<geo:ixritra><geo:dataset/></geo:ixritra><gmd:identificationInfo><gmd:MD_DataIdentification>" +
+                "<gmd:abstract><gco:CharacterString>old</gco:CharacterString></gmd:abstract>" +
+                "</gmd:MD_DataIdentification></gmd:identificationInfo></gmd:MD_Metadata>");
+            try
+            {
+                Metadata.SetXmlDescription(file, "Cu & Au <10 ppm>");
+                Assert.Equal("Cu & Au <10 ppm>", Metadata.GetXmlDescription(file));
+
+                var doc = new System.Xml.XmlDocument();
+                doc.Load(file);
+                var abstracts = doc.GetElementsByTagName("abstract", "http://www.isotc211.org/2005/gmd");
+                Assert.Equal(1, abstracts.Count);
+                Assert.Equal("Cu & Au <10 ppm>", abstracts[0].InnerText);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+            }
+        }
     }
 }
