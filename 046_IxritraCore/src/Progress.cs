@@ -116,8 +116,8 @@ namespace Ixritra.Core
         private ISys.SYS_PROG mode = ISys.SYS_PROG.sysProgReportOnly;
 
         /// <summary>
-        /// The process name is not stored here; the derived classes set it through ResetBar after
-        /// this constructor has run.
+        /// The basic progress shows its name here; the derived classes set it through ResetBar
+        /// after this constructor has run.
         /// </summary>
         public ProgressImplementation(string processName)
         {
@@ -131,6 +131,9 @@ namespace Ixritra.Core
             bReset = ISys.bProgressState(ap);
             if (!bReset)
                 ISys.Progress(ap, true);
+
+            if (GetType() == typeof(ProgressImplementation))
+                Name = processName;
         }
 
 
