@@ -127,16 +127,21 @@ namespace Ixritra
             }
 
             /// <summary>
-            /// Script mode suppresses interaction for this run. If RunDotNetGx throws, the previous
-            /// mode is not restored.
+            /// Script mode suppresses interaction for this run. The previous mode is restored, also
+            /// if RunDotNetGx throws.
             /// </summary>
             public int RunDotNetGxNonInteractively(string assemblyFile, string dotNetGxstring)
             {
                 bool wasRunScript = gp.bRunScript_GP();
                 gp.SetRunScript_GP(true);
-                int returnCode = RunDotNetGx(assemblyFile, dotNetGxstring);
-                gp.SetRunScript_GP(wasRunScript);
-                return returnCode;
+                try
+                {
+                    return RunDotNetGx(assemblyFile, dotNetGxstring);
+                }
+                finally
+                {
+                    gp.SetRunScript_GP(wasRunScript);
+                }
             }
 
             private int RunDotNetGx(string assemblyFile, string dotNetGxstring)
@@ -159,12 +164,17 @@ namespace Ixritra
 
             public int RunGxNonInteractively(string gxPath)
             {
-                // As with the .NET run, an exception leaves script mode switched on.
+                // As with the .NET run, the previous mode is restored, also after an exception.
                 bool wasRunScript = gp.bRunScript_GP();
                 gp.SetRunScript_GP(true);
-                int returnCode = RunGx(gxPath);
-                gp.SetRunScript_GP(wasRunScript);
-                return returnCode;
+                try
+                {
+                    return RunGx(gxPath);
+                }
+                finally
+                {
+                    gp.SetRunScript_GP(wasRunScript);
+                }
             }
 
             private int RunGx(string gxPath)
