@@ -283,19 +283,27 @@ namespace Ixritra.Core
             // from writing over each other's results.
             lock (this)
             {
+                // Cleared first, so a render whose callback never runs returns null.
+                renderedImage = null;
                 var callback = new IQualeRoSWIG.RenderServerImageCallback(QualeRoRenderServerImageCallback);
                 Ixritra.Engine.Core.SWIG.IQualeRoSWIG.RenderServerImage(type, url, layerId, SWIGConvert.Convert(area), 
                     coordinateSystem.IPJ, sizeX, sizeY, callback, IntPtr.Zero);
-            }
 
-            // This read is outside the lock, so a render running at the same time can replace the
-            // value before it is returned.
-            return renderedImage;
+                // Read inside the lock, so a render running at the same time cannot replace the
+                // value before it is returned.
+                return renderedImage;
+            }
         }
 
         short QualeRoRenderServerImageCallback(IntPtr info, IntPtr bitmapData, int sizeX, int sizeY, double minX, 
             double minY, double maxX, double maxY, bool valid)
         {
+            if (!valid)
+            {
+                renderedImage = null;
+                return 0;
+            }
+
             // This bitmap wraps native memory with no copy, and a stride of sizeX*4 bytes for
             // 32bpp ARGB. For example, sizeX=256 gives 1024 bytes per row.
             Bitmap newBitMap = new Bitmap(sizeX, sizeY, sizeX * 4, PixelFormat.Format32bppArgb, bitmapData);
