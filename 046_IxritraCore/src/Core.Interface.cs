@@ -393,17 +393,23 @@ namespace Ixritra.Core
         /// <param name="method">method</param>
         public void ReadWriteLockAndDo(Action method)
         {
-            // Like ReadLockAndDo, a held lock lets the method run directly. A temporary lock, when
-            // one is needed, is taken read/write.
-            if (this.lockedRead)
+            // A held write lock lets the method run directly. Otherwise a temporary read/write
+            // lock is taken; a held read lock is released for it and taken again afterwards.
+            if (this.lockedWrite)
             {
                 method();
             }
             else
             {
                 bool locked = false;
+                bool readReleased = false;
                 try
                 {
+                    if (this.lockedRead)
+                    {
+                        UnLockSymbol();
+                        readReleased = true;
+                    }
                     LockSymbolForReadWrite();
                     locked = true;
                     method();
@@ -413,6 +419,10 @@ namespace Ixritra.Core
                     if (locked)
                     {
                         UnLockSymbol();
+                    }
+                    if (readReleased)
+                    {
+                        LockSymbolForRead();
                     }
                 }
             }
