@@ -706,8 +706,8 @@ namespace Ixritra.Core
             IntPtr nativeArray = IntPtr.Zero;
             try
             {
-                // A zero length does nothing at all. That includes resize, so SetIntArray(new
-                // int[0]) leaves the current length unchanged.
+                // A zero length skips the write; the resize below still runs, so SetIntArray(new
+                // int[0]) leaves an empty vector.
                 if (length > 0)
                 {
                     // The element size is taken from array[0], which is safe here because length >
@@ -725,14 +725,14 @@ namespace Ixritra.Core
 
                     if (ivv.sSetr(start, length, nativeArray, type) != 0)
                         throw new UnmanagedException(_n("IVV.sSetr"));
+                }
 
-                    if (resize)
-                    {
-                        // The length is trimmed or extended to exactly start + length, after the
-                        // write. For example, writing 3 items at 0 into a vector of 10 leaves a
-                        // length of 3.
-                        SetLength(start + length);
-                    }
+                if (resize)
+                {
+                    // The length is trimmed or extended to exactly start + length, after the
+                    // write. For example, writing 3 items at 0 into a vector of 10 leaves a
+                    // length of 3.
+                    SetLength(start + length);
                 }
             }
             finally
