@@ -66,6 +66,14 @@ namespace Ixritra.Tests.Geogx
             CSYS.GtString("RMS", "DATE", ref date);
             Assert.Equal("d230115", Path.GetFileName(data));
             Assert.Equal("230115", date);
+
+            // a data file name with an extension: the magnetometer file is still its sibling
+            File.WriteAllText("D230116.dat", "");
+            File.WriteAllText("d230116", "1 2 3");
+            Assert.Empty(RunGx("(Ixritra.GX.DBUtilities.ImportDAARC500;Run)", false, null,
+                "RMS_DAARC500.FILE=D230116.dat", "RMS_DAARC500.DB=1", "RMS_DAARC500.IMPORT_MAG=1", "CREATE.NAME=daarc2"));
+            CSYS.GtString("RMS", "DATA", ref data);
+            Assert.Equal("d230116", Path.GetFileName(data));
         }
 
         [Fact]
