@@ -60,6 +60,12 @@ namespace Ixritra.Tests.GeogxData
             Assert.False(RunGx("Ixritra.GX.Database.FileToAndFromGDB;Run", "GDBFILEPUTANDGET.OPERATION=UO", "GDBFILEPUTANDGET.TEXTFILE=out.txt"), Errors());
             Assert.Equal("Flown in 2015", File.ReadAllText("out.txt"));
 
+            // markup characters come back out as they went in
+            File.WriteAllText("note.txt", "Mag < 50 nT & clean");
+            Assert.False(RunGx("Ixritra.GX.Database.FileToAndFromGDB;Run", "GDBFILEPUTANDGET.OPERATION=UI", "GDBFILEPUTANDGET.TEXTFILE=note.txt"), Errors());
+            Assert.False(RunGx("Ixritra.GX.Database.FileToAndFromGDB;Run", "GDBFILEPUTANDGET.OPERATION=UO", "GDBFILEPUTANDGET.TEXTFILE=out.txt"), Errors());
+            Assert.Equal("Mag < 50 nT & clean", File.ReadAllText("out.txt"));
+
             // the database's own metadata keeps the text in the database's file
             File.WriteAllText("note.txt", "Flown in 2015\nby the crew");
             Assert.False(RunGx("Ixritra.GX.Database.FileToAndFromGDB;Run", "GDBFILEPUTANDGET.OPERATION=MI", "GDBFILEPUTANDGET.TEXTFILE=note.txt"), Errors());
