@@ -48,6 +48,23 @@ namespace Ixritra.Tests.GeogxVoxels
             // a node a station (10 m) and a depth (5 m), the deepest row first
             Assert.Equal(new[] { "3 3 0 -10 10 5", "3 6 9", "2 5 8", "1 4 7" }, File.ReadAllLines("L1_res_DG.grd"));
             Assert.Equal("110 140 170", File.ReadAllLines("L2_cond_DG.grd")[3]);
+
+            // the displayed line, named by SECTION.LINE in a batch run: only its map is made
+            File.Delete("L1.map");
+            File.Delete("L2.map");
+            Ixritra.Desktop.GXNet.CEDB.Load(db);
+            try
+            {
+                Assert.False(RunCommand(Tool("geogxnet.dll") + "(Ixritra.GX.CrookedSections.MultiparameterSection;Run)",
+                    "SECTION.SELECTED_CHANNELS=res;", "SECTION.LINES=Displayed line", "SECTION.LINE=L2", "SECTION.DISPLAY_METHOD=direct gridding",
+                    "SECTION.SURROUNDS=None", "SECTION.SCALE=1000", "CDI.DEPTH_ARRAY_CHAN=depth"), Errors());
+            }
+            finally
+            {
+                Ixritra.Desktop.GXNet.CEDB.UnLoad(db);
+            }
+            Assert.False(File.Exists("L1.map"));
+            Assert.Equal(new[] { "VIEW res 0 0 20 15", "GRID res L2_res_DG.grd(GRD)" }, File.ReadAllLines("L2.map"));
         }
     }
 }
