@@ -348,6 +348,7 @@ namespace Ixritra.GX.Geochemistry
           // Length and fiducials are taken per line from the reference channel. The position data
           // then matches it row for row.
           int iNumberElements = m_hDB.iGetChannelLength(iReadChan, iRefDataChan);
+          hPositionW.SetLen(iNumberElements);
           hPositionW.SetIntN(0, iNumberElements, iPosition);
 
           double rFidStart = m_hDB.rGetFidStart(iReadChan, iRefDataChan);
