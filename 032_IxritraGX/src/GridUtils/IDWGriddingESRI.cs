@@ -545,12 +545,12 @@ namespace Ixritra.GX.GridUtils
         }
 
         /// <summary>
-        /// Since shift starts at 1 and tempShift never drops below 1, the loop leaves shift at 1.
-        /// For example, a 20-node minimum with cell 25 returns 4 * 1 * 25 = 100.
+        /// shift ends as the tempShift paired with the first node count that is at least the
+        /// smaller dimension. For example, a 20-node minimum with cell 25 returns 4 * 4 * 25 = 400.
         /// </summary>
         private double DefaultSearchRadius(int nX, int nY, double cellSize)
         {
-            int shift = 1;
+            int shift = int.MaxValue;
             int tempShift = 1;
             int nodes = 8;
             int minimumDimension;
