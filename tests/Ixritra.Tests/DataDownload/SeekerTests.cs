@@ -181,5 +181,17 @@ namespace Ixritra.Tests.DataDownload
             // the metadata beside each dataset is a stream answer, which Mono's WCF client can't read ("Raw")
             Assert.All(m_Messages.Where(m => !m.Contains(dead)), m => Assert.Contains("downloading XML metadata", m));
         }
+
+        [Fact]
+        public void A_structured_query_may_group_its_constraints_in_parentheses()
+        {
+            // the grammar the query box checks its text with, on the fields a server lists
+            var type = typeof(Ixritra.PELNELIA.GX.Seeker.SeekerMainForm).Assembly.GetType("Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses.StructuredQueryGrammer");
+            var grammar = (Irony.Parsing.Grammar)Activator.CreateInstance(type, new Dictionary<string, string> { { "title", "string" }, { "year", "number" } });
+            var parser = new Irony.Parsing.Parser(new Irony.Parsing.LanguageData(grammar));
+
+            Assert.False(parser.Parse("title Contains \"mag\" AND year > 2000").HasErrors());
+            Assert.False(parser.Parse("(title Contains \"mag\" OR title Contains \"grav\") AND year > 2000").HasErrors());
+        }
     }
 }

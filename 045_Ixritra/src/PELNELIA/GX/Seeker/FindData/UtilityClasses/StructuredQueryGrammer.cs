@@ -50,7 +50,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
             EXPRESSION.Rule = ( ( STRING_FIELD + STRING_COMPARISON_OPERATOR + STRING ) |
                               ( NUMBER_FIELD + NUMBER_COMPARISON_OPERATOR + NUMBER ) |
                               ( DATE_FIELD + DATE_COMPARISON_OPERATOR + DATE ) ) |
-                              ( EXPRESSION + BOOLEAN_OPERATOR + EXPRESSION ) | String.Format( "({0})", EXPRESSION );
+                              ( EXPRESSION + BOOLEAN_OPERATOR + EXPRESSION ) | ( ToTerm("(") + EXPRESSION + ")" );
 
             //String comparison operators are limited --only a few of them will make sense for users.
             STRING_COMPARISON_OPERATOR.Rule = ToTerm("=") | "!=" | _n("StartsWith") | _n("EndsWith") | _n("Contains");
