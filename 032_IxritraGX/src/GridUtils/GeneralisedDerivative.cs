@@ -221,7 +221,7 @@ namespace Ixritra.GX.GridUtils
                 // total gradient magnitude. For example, dip 0 and azimuth 90 give sinDip=0,
                 // cosDip=1, cosAngle=1 and sinAngle=0, so G0=DX/SQRT(DX*DX+DY*DY+DZ*DZ). The
                 // placeholders are filled in this order: cosAngle, sinAngle, cosDip, sinDip.
-                function = string.Format(_n("G0=((DX*{0} + DY*{1})*{2} + DZ*{3})/SQRT(DX*DX+DY*DY+DZ*DZ);"), cosAngle, sinAngle, cosDip, sinDip);
+                function = string.Format(System.Globalization.CultureInfo.InvariantCulture, _n("G0=((DX*{0} + DY*{1})*{2} + DZ*{3})/SQRT(DX*DX+DY*DY+DZ*DZ);"), cosAngle, sinAngle, cosDip, sinDip);
 
                 CSYS.ProgName(_("Compute Grid Math..."), 1);
 
