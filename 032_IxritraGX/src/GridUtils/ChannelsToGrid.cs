@@ -393,38 +393,44 @@ namespace Ixritra.GX.GridUtils
             string chanName = isIDW() ? "CHANNEL" : "CHAN";
             
 
-            foreach (string channel in OutputChannelsList.Items)
+            try
             {
-                string grid = GetGridNameFromTemplate(channel);
-                // The gridding GX runs with interactive off, so it takes its parameters from the
-                // group without showing its own dialog. Interactive goes back on before the grid
-                // is displayed.
-                CSYS.SetInteractive(0);
-                CSYS.ProgName(string.Format(_("Generating grid: {0}"), grid), 0);
-                // The cell size is written again before every channel, so each gridding run starts
-                // from the dialog's value rather than whatever the group holds after the previous
-                // run.
-                MigrateCellSizeToParamBlock();
-
-                CSYS.SetString(groupName, chanName, channel);
-                CSYS.SetString(groupName, "GRID", grid);
-                CSYS.SetInt(groupName, "ADD_TO_PROJECT_DISPLAY", 0);
-
-                // A nonzero return stops the batch without an error. Grids already made and added
-                // stay, later channels are skipped, and interactive mode is restored after the
-                // loop.
-                if (CSYS.iRunGX(gxName) != 0)
+                foreach (string channel in OutputChannelsList.Items)
                 {
-                    break;
-                }
+                    string grid = GetGridNameFromTemplate(channel);
+                    // The gridding GX runs with interactive off, so it takes its parameters from the
+                    // group without showing its own dialog. Interactive goes back on before the grid
+                    // is displayed.
+                    CSYS.SetInteractive(0);
+                    CSYS.ProgName(string.Format(_("Generating grid: {0}"), grid), 0);
+                    // The cell size is written again before every channel, so each gridding run starts
+                    // from the dialog's value rather than whatever the group holds after the previous
+                    // run.
+                    MigrateCellSizeToParamBlock();
 
-                CSYS.SetInteractive(1);
-                AddGridToProject(grid);
-                gridCounter++;
-                CSYS.ProgUpdateL(gridCounter, OutputChannelsList.Items.Count);
+                    CSYS.SetString(groupName, chanName, channel);
+                    CSYS.SetString(groupName, "GRID", grid);
+                    CSYS.SetInt(groupName, "ADD_TO_PROJECT_DISPLAY", 0);
+
+                    // A nonzero return stops the batch without an error. Grids already made and added
+                    // stay, later channels are skipped, and interactive mode is restored after the
+                    // loop.
+                    if (CSYS.iRunGX(gxName) != 0)
+                    {
+                        break;
+                    }
+
+                    CSYS.SetInteractive(1);
+                    AddGridToProject(grid);
+                    gridCounter++;
+                    CSYS.ProgUpdateL(gridCounter, OutputChannelsList.Items.Count);
+                }
             }
-            CSYS.Progress(0);
-            CSYS.SetInteractive(currentInteractive);
+            finally
+            {
+                CSYS.Progress(0);
+                CSYS.SetInteractive(currentInteractive);
+            }
         }
 
         private void AddGridToProject(string grid)
