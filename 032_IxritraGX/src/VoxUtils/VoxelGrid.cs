@@ -309,6 +309,7 @@ namespace Ixritra.GX.VoxUtils
             CSYS.SetString("NEWMAP", "SCALE", "");
             if (CSYS.iRunGX(this, "newmap") != 0)
             {
+                CSYS.SetInteractive(prevInteractive);
                 CSYS.Abort(_("The \"newmap gx\" failed."));
             }
 
@@ -323,6 +324,7 @@ namespace Ixritra.GX.VoxUtils
             CSYS.SetReal("VARIOGRM", "HEIGHT", 190);
             if (CSYS.iRunGX(this, "variogrm") != 0)
             {
+                CSYS.SetInteractive(prevInteractive);
                 CSYS.Abort(_("The \"variogrm gx\" failed."));
             }
 
