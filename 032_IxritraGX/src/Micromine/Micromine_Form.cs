@@ -897,6 +897,12 @@ namespace Ixritra.GX.Micromine
             {
                 if (hMAP != null)
                 {
+                    // Reached with hMAP set only when the import failed after the lock, so the
+                    // map is unlocked here as well.
+                    if (1 == eMap.iIsLocked())
+                    {
+                        eMap.UnLock();
+                    }
                     hMAP.Dispose();
                 }
                 if (hMVIEW != null)
