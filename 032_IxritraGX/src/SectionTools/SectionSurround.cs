@@ -2447,9 +2447,8 @@ namespace Ixritra.GX.SectionTools
             string aggNamesingleLine = String.Empty;
             using (CREG regparams = map.GetREG())
             {
-                // The single-line key goes through the translating _(), while
-                // PlotColourBarInPlanView reads the same key through _n().
-                regparams.Get(_("SECTION_SURROUND.SINGLELINE"), ref aggNamesingleLine);
+                // The single-line key is not translated, as in PlotColourBarInPlanView.
+                regparams.Get(_n("SECTION_SURROUND.SINGLELINE"), ref aggNamesingleLine);
             }
 
             // This holds per-view {xMin, xMax, yMax} in section units, used to rebuild each trace
