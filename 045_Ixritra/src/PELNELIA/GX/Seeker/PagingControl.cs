@@ -357,7 +357,8 @@ namespace Ixritra.PELNELIA.GX.Seeker
 
         /// <summary>
         /// Unlike Init, this keeps the current page, cutting it back to the new last page if the
-        /// count shrank. With zero results, currentPage becomes 0 and the controls are hidden.
+        /// count shrank. With zero results, currentPage becomes 0 and the controls are hidden; it is
+        /// raised to page 1 when results come back.
         /// </summary>
         public void Update( int numTotalResults )
         {
@@ -379,6 +380,10 @@ namespace Ixritra.PELNELIA.GX.Seeker
             if (currentPage > totalPages)
             {
                 currentPage = totalPages;
+            }
+            if (currentPage < 1 && totalPages > 0)
+            {
+                currentPage = 1;
             }
 
             Setup();
