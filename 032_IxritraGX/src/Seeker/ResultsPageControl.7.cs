@@ -721,7 +721,12 @@ namespace Ixritra.GX.Seeker
 
                 if (viewTabs.SelectedTab.Equals(treeTab))
                 {
-                    visitedDapTreeView = true;
+                    // The DAP tree counts as visited only when it was built, not in the
+                    // "entirely within" case.
+                    if (!BuddySearchPageControl.EntirelyWithin)
+                    {
+                        visitedDapTreeView = true;
+                    }
                     visitedTreeViewInCurrentServerSession = true;
                 }
                 else
