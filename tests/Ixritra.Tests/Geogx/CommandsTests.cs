@@ -38,6 +38,30 @@ namespace Ixritra.Tests.Geogx
         }
 
         [Fact]
+        public void Micromine_looks_up_the_XYZ_columns_of_each_data_file_read_anew()
+        {
+            // fixed-width Micromine data files: a 40-character title, the column count, one 17-character
+            // definition a column (name 10, type 1, width 3, precision 3), then the rows
+            File.WriteAllLines("holes.dat", new[] { "holes".PadRight(40), "   4", "STRING    C  4  0",
+                "EAST      N  8  1", "NORTH     N  8  1", "RL        N  8  1", "A      500.0  7000.0   300.0", "A      520.0  7010.0   290.0" });
+            File.WriteAllLines("assays.dat", new[] { "assays".PadRight(40), "   4", "AU        N  8  1",
+                "CU        N  8  1", "PB        N  8  1", "ZN        N  8  1", "     1.0     2.0     3.0     4.0" });
+            double first = 0, second = 0;
+            OnStaThread(() =>
+            {
+                using (new Ixritra.Desktop.GXNet.CGX_NET("GeogxTests", "1.0", 0, 0, 0))
+                using (var micromine = new Ixritra.GX.Micromine.Micromine())
+                {
+                    first = micromine.dMinX("holes.dat", -1);
+                    second = micromine.dMinX("assays.dat", -1);
+                }
+            });
+            Assert.Equal(500.0, first);
+            // the second file has no X, Y or Z column: no extents, not those of its second column
+            Assert.Equal(CSYS.rDUMMY, second);
+        }
+
+        [Fact]
         public void Gmsys_commands_close_models_and_save_only_interactively()
         {
             Assert.Empty(RunGx("(Ixritra.GX.GMS3D.GMS3DTools;CloseAll)", false));
