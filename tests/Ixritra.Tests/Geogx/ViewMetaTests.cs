@@ -25,5 +25,19 @@ namespace Ixritra.Tests.Geogx
             errors = RunGx("(Ixritra.GX.ViewMeta.GridMetaData;Run)", false, null, "METADATA.GRID=mag.grd");
             Assert.Contains("only able to run as an interactive gx", Assert.Single(errors));
         }
+
+        [Fact]
+        public void GMS3D_metadata_opens_the_viewer_on_the_model_chosen_in_the_dialog()
+        {
+            File.WriteAllText("crust.ixritra_gmsys3d", "");
+            string viewer = null;
+            var errors = RunGx("(Ixritra.GX.ViewMeta.GMS3DMetaData;Run)", true, f =>
+            {
+                if (f.GetType().Name == "GMS3DMetaData") Press(f, "OK");
+                else { viewer = f.Text; f.Close(); }
+            }, "GMS3D.METADATA=crust.ixritra_gmsys3d");
+            Assert.True(errors.Count == 0, string.Join("; ", errors));
+            Assert.Equal("Metadata - crust", viewer);
+        }
     }
 }
