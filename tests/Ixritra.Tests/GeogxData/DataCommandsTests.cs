@@ -197,5 +197,15 @@ namespace Ixritra.Tests.GeogxData
             Assert.False(RunGx("Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder;RunChannel", "MATHEXPRESSIONBUILDER.CHANNELINPUTBOX=out = mage-X + 2e-1;"), Errors());
             Assert.Equal(new[] { "5.2", "-6.8" }, Channel(db, "out"));
         }
+
+        [Fact]
+        public void The_SQL_builder_groups_conditions_on_one_field_with_OR_and_keeps_the_condition_after_the_group()
+        {
+            var reorder = typeof(Ixritra.GX.SQLBuilder.SQLBuilder).GetMethod("ReorderQuery",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var query = new object[] { "SELECT * FROM [Assays] WHERE ([Au]>1) AND ([Cu]<5) AND ([Au]<9)" };
+            reorder.Invoke(null, query);
+            Assert.Equal("SELECT * FROM [Assays] WHERE (([Au]>1) OR ([Au]<9)) AND ([Cu]<5)", query[0]);
+        }
     }
 }
