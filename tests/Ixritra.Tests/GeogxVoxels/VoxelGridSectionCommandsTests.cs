@@ -140,6 +140,30 @@ namespace Ixritra.Tests.GeogxVoxels
         }
 
         [Fact]
+        public void The_3D_PDF_export_numbers_the_new_file_past_the_existing_ones_of_an_upper_case_name()
+        {
+            CSYS.SetString("PDF3D", "3DVIEW", "View");
+            File.WriteAllText("MAP_View.PDF", "");
+            File.WriteAllText("MAP_View_1.PDF", "");
+            string chosen = null;
+            var choose = new System.Threading.Thread(() =>
+            {
+                using (var form = new Ixritra.GX.PDF3D.ExportToPDF3D())
+                {
+                    var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    Func<string, object> field = name => typeof(Ixritra.GX.PDF3D.ExportToPDF3D).GetField(name, flags).GetValue(form);
+                    ((System.Windows.Forms.RadioButton)field("m_bExistingFile")).Checked = true;
+                    ((Ixritra.GX.Controls.FileEditControl)field("m_sSourceFile")).DefaultValue = "MAP.PDF";
+                    typeof(Ixritra.GX.PDF3D.ExportToPDF3D).GetMethod("m_sSourceFile_Modify", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+                    chosen = ((Ixritra.GX.Controls.FileEditControl)field("m_sNewPDFFile")).strFilePath();
+                }
+            }) { IsBackground = true };
+            choose.Start();
+            Assert.True(choose.Join(20000), "the search for a free file name did not end");
+            Assert.Equal("MAP_View_2.PDF", Path.GetFileName(chosen));
+        }
+
+        [Fact]
         public void Extracting_a_crooked_section_trace_needs_a_crooked_section_view()
         {
             Assert.False(RunGx("Ixritra.GX.CrookedSections.CrookedSectionReferenceGrid;Run", "CROOKEDSECTION_REFGRID.XINC=50"), Errors());
