@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using System.IO;
 
@@ -631,7 +632,7 @@ namespace Ixritra.GX.VoxUtils
                         // lowest band in Z. Every other cell gets the kriged value minus the
                         // background average, so the background maps to zero. Example: kriged 2.5
                         // with background 1.2 gives 1.3.
-                        string expression = string.Format(_n("V0 = (V1 == DUMMY || X < {0} || X > {1} || Y < {2} || Y > {3} || Z < {4}) ? 0.0 : V1 - {5}"),
+                        string expression = string.Format(CultureInfo.InvariantCulture, _n("V0 = (V1 == DUMMY || X < {0} || X > {1} || Y < {2} || Y > {3} || Z < {4}) ? 0.0 : V1 - {5}"),
                             xMin, xMax, yMin, yMax, zMin, average);
 
                         DoVoxelMathToProduceOutputVoxel(refVoxel, refKrigVoxel, expression);
@@ -742,7 +743,7 @@ namespace Ixritra.GX.VoxUtils
                     // Same edge band as the reference model. Here dummy and edge cells get the
                     // weight threshold rather than 0, so no cell of the weight model falls below
                     // the minimum weight.
-                    string expression = string.Format(_n("V0 = (V1 == DUMMY || X < {0} || X > {1} || Y < {2} || Y > {3} || Z < {4}) ? {5} : V1"),
+                    string expression = string.Format(CultureInfo.InvariantCulture, _n("V0 = (V1 == DUMMY || X < {0} || X > {1} || Y < {2} || Y > {3} || Z < {4}) ? {5} : V1"),
                         xMin, xMax, yMin, yMax, zMin, weightThreshold.dGetValue());
 
                     DoVoxelMathToProduceOutputVoxel(wgtVoxel, predictionVoxel, expression);
