@@ -414,9 +414,9 @@ namespace Ixritra.GX.GridUtils
                     string strGroupName1 = string.Empty;
                     CSTR.IGenGroupName(TranslateForm._n("AGG"), strGroupName, molecule, ref strGroupName1);
                     string strGroupName2 = string.Empty;
-                    // Only a name of exactly this length is passed to IGenNewGroupName. Any other
-                    // length is used as it stands.
-                    if (strGroupName1.Length == 1039)
+                    // A name is made unique in the view by IGenNewGroupName; an empty one is used as
+                    // it stands.
+                    if (strGroupName1.Length > 0)
                         cMVIEW.IGenNewGroupName(strGroupName1, ref strGroupName2);
                     else
                         strGroupName2 = strGroupName1;
