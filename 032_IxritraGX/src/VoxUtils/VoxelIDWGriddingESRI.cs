@@ -549,7 +549,7 @@ namespace Ixritra.GX.VoxUtils
         /// <returns></returns>
         private double DefaultSearchRadius(int nX, int nY, double cellSize)
         {
-            int n = 1;
+            int n = int.MaxValue;
             int k = 8;
             int m = 1;
             int minXY = Math.Min(nX, nY);
