@@ -279,8 +279,8 @@ namespace Ixritra.GX.MapTemplate
 			m_bSuppressListboxUpdate = true;
 
 			// Preview sheets list
-			m_listBox.DisplayMember = _("DisplayName");
-			m_listBox.ValueMember = _("Item");
+			m_listBox.DisplayMember = TranslateForm._n("DisplayName");
+			m_listBox.ValueMember = TranslateForm._n("Item");
 			m_listBox.DataSource = m_PreviewList;
 			// The selection is cleared while suppressed, so binding raises no template load. The
 			// real index is then set once.
