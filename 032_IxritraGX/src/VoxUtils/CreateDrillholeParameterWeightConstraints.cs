@@ -725,6 +725,7 @@ namespace Ixritra.GX.VoxUtils
                     // A nonzero return from the gridding GX cancels the whole run.
                     if (CSYS.iRunGX(_n("selrivan.dll(Ixritra.GX.VoxUtils.VoxelDirectGridding;Run)")) != 0)
                     {
+                        CSYS.SetInteractive(interactive);
                         CSYS.Cancel();
                     }
 
