@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using GeoEngine.Core.GXNet;
+using Ixritra.Tests.Shared;
 using Xunit;
 
 namespace Ixritra.Tests.GeogxData
@@ -144,17 +145,9 @@ namespace Ixritra.Tests.GeogxData
             // the same line timed in seconds, run where the decimal separator is a comma
             db = Database("eots.gdb", new[] { "LINE L10", "X Y time lat" }.Concat(Enumerable.Range(0, 30).Select(i =>
                 string.Format(CultureInfo.InvariantCulture, "{0} 0 {1} 0", i * 500, i * 100))).ToArray());
-            var culture = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-            try
-            {
+            Cultures.Run("de-DE", () =>
                 Assert.False(RunGx("Ixritra.GX.Gravity.EotvosCorrection;Run", "EOTVOS_CORRECTION.TIME=time", "EOTVOS_CORRECTION.LATITUDE=lat",
-                    "EOTVOS_CORRECTION.HEADING=hd", "EOTVOS_CORRECTION.VELOCITY=vel", "EOTVOS_CORRECTION.OUTPUT=eot", "EOTVOS_CORRECTION.UNITS=1"), Errors());
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = culture;
-            }
+                    "EOTVOS_CORRECTION.HEADING=hd", "EOTVOS_CORRECTION.VELOCITY=vel", "EOTVOS_CORRECTION.OUTPUT=eot", "EOTVOS_CORRECTION.UNITS=1"), Errors()));
             Assert.Equal(0.07332, D(Channel(db, "eot")[15]), 4);
         }
 

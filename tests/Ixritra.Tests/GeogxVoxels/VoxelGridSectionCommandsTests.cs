@@ -202,17 +202,9 @@ namespace Ixritra.Tests.GeogxVoxels
         public void The_VOXI_grid_import_writes_its_constant_with_a_decimal_point_in_any_culture()
         {
             File.WriteAllLines("voxi.gdb", new[] { "LINE L1", "X Y Z", "0 0 7" });
-            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-            try
-            {
+            Cultures.Run("de-DE", () =>
                 Assert.False(RunGx("Ixritra.GX.Voxi.GridToVoxiInternalDatabase;Import", "VOXI_GRID_GDB_IMPORT.GRD=mag.grd",
-                    "VOXI_GRID_GDB_IMPORT.GDB=" + Path.Combine(m_Dir, "voxi.gdb"), "VOXI_GRID_GDB_IMPORT.CONSTANT=2.5"), Errors());
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-            }
+                    "VOXI_GRID_GDB_IMPORT.GDB=" + Path.Combine(m_Dir, "voxi.gdb"), "VOXI_GRID_GDB_IMPORT.CONSTANT=2.5"), Errors()));
             string expression = null;
             CSYS.GtString("MATHEXPRESSIONBUILDER", "CHANNELINPUTBOX", ref expression);
             Assert.Equal("C0 = 2.5", expression);

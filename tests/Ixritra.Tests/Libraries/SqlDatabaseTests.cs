@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using Ixritra.SQL.Database;
+using Ixritra.Tests.Shared;
 using Xunit;
 using Database = Ixritra.SQL.Database.Database;
 
@@ -42,10 +43,7 @@ namespace Ixritra.Tests.Libraries
                         Assert.Equal("DH-01", Database.ReadString(reader, schema, "name"));
                         Assert.Equal(2.5, Database.ReadDouble(reader, schema, "GRADE"));
                         // A number column reads the same under a culture with a decimal comma.
-                        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-                        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-                        try { Assert.Equal(2.5, Database.ReadDouble(reader, schema, "GRADE")); }
-                        finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+                        Cultures.Run("de-DE", () => Assert.Equal(2.5, Database.ReadDouble(reader, schema, "GRADE")));
                         Assert.Equal(string.Empty, Database.ReadString(reader, schema, "Note"));
                         Assert.Equal(-1e+32, Database.ReadDouble(reader, schema, "Note"));
                         Assert.Throws<KeyNotFoundException>(() => Database.ReadString(reader, schema, "Missing"));
