@@ -146,7 +146,7 @@ namespace Ixritra.GX.Voxi
         {
             // The comparison ignores case, so saving onto the source file itself does nothing;
             // this avoids deleting the source data folder during the copy.
-            if (string.Compare(sourceFilename, destFilename, true) == 0)
+            if (string.Compare(Path.GetFullPath(sourceFilename), Path.GetFullPath(destFilename), true) == 0)
                 return;
             
             CSYS.Progress(1);
