@@ -2996,9 +2996,8 @@ namespace GeoGeochem
 				// Only a missing template with no folder part is moved into the current MXD
 				// folder. A missing template with a folder keeps its path.
 				string folder = System.IO.Path.GetDirectoryName(importTemplate);
-				// This compares the folder to the literal "." and nothing else, so "." is the only
-				// folder value that sends the template to the MXD folder.
-				if (folder.Equals("."))
+				// An empty folder or the literal "." sends the template to the MXD folder.
+				if (string.IsNullOrEmpty(folder) || folder.Equals("."))
 				{
 					importTemplate = SanitizeImportTemplateName(GetCurrentArcMapApplication(), importTemplate, extension);
 				}
