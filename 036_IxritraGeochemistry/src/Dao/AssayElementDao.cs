@@ -532,6 +532,19 @@ namespace Ixritra.Geochemistry.Dao
                         irow.set_Value(index, DBNull.Value);
                     }
                 }
+                else if (sampleattribute.DataType == typeof(float))
+                {
+                    float num;
+                    bool success = float.TryParse(sampleattribute.Obj.ToString(), out num);
+                    if (success && num != -1e+32f)
+                    {
+                        irow.set_Value(index, num);
+                    }
+                    else
+                    {
+                        irow.set_Value(index, DBNull.Value);
+                    }
+                }
                 else if (sampleattribute.DataType == typeof(DateTime))
                 {
                     DateTime datetime = (DateTime)sampleattribute.Obj;
@@ -1365,6 +1378,7 @@ namespace Ixritra.Geochemistry.Dao
         private void ExtractOldStyleDuplicates(Survey survey, string tablename, string qaqctable, Dictionary<int, string> sampleOfDuplicateDict)
         {
             List<string> oldDuplicateSamples = new List<string>();
+            List<int> oldDuplicateIDs = new List<int>();
             List<string> referenceSamples = new List<string>();
             List<Element> assayelementlist = new List<Element>();
 
@@ -1404,6 +1418,7 @@ namespace Ixritra.Geochemistry.Dao
                                 break;
                             }
                             oldDuplicateSamples.Add(element.Sample);
+                            oldDuplicateIDs.Add(element.ID);
                             attr.Obj = string.Empty;
                             break;
                         }
@@ -1432,11 +1447,11 @@ namespace Ixritra.Geochemistry.Dao
                 List<Element> elementlist = new List<Element>();
                 this.tablename = tablename;
 
-                foreach (string sample in oldDuplicateSamples)
+                foreach (int id in oldDuplicateIDs)
                 {
-                    // Duplicate rows are deleted from the survey table by looking up their sample
-                    // names. A trailing "D" is stripped during the lookup.
-                    Element element0 = GetAssayElementBySample(survey, this.tablename, sample);
+                    // Duplicate rows are deleted from the survey table by looking up their
+                    // original object IDs.
+                    Element element0 = GetAssayElementByID(survey, this.tablename, id);
                     if (element0 != null)
                     {
                         element0.ElementSurvey = survey;
