@@ -413,13 +413,13 @@ namespace Ixritra.Geochemistry.Dao
             assay.ID = (int)irow.get_Value(fieldindex);
 
             fieldindex = table.FindField("name");
-            assay.Name = (string)irow.get_Value(fieldindex);
+            assay.Name = irow.get_Value(fieldindex) as string;
 
             fieldindex = table.FindField("label");
-            assay.Label = (string)irow.get_Value(fieldindex);
+            assay.Label = irow.get_Value(fieldindex) as string;
 
             fieldindex = table.FindField("unit");
-            assay.Unit = (string)irow.get_Value(fieldindex);
+            assay.Unit = irow.get_Value(fieldindex) as string;
 
             fieldindex = table.FindField("detectionlimit");
             assay.DetectionLimit = (double)irow.get_Value(fieldindex);
@@ -434,19 +434,19 @@ namespace Ixritra.Geochemistry.Dao
             assay.StandardMax = (double)irow.get_Value(fieldindex);
 
             fieldindex = table.FindField("logarithmicdist");
-            assay.LogArithmicDist = (string)irow.get_Value(fieldindex);
+            assay.LogArithmicDist = irow.get_Value(fieldindex) as string;
 
             fieldindex = table.FindField("symbolscaling");
             assay.SymbolScaling = (double)irow.get_Value(fieldindex);
 
             fieldindex = table.FindField("assaymethod");
-            assay.AssayMethod = (string)irow.get_Value(fieldindex);
+            assay.AssayMethod = irow.get_Value(fieldindex) as string;
 
             fieldindex = table.FindField("classname");
-            assay.ClassName = (string)irow.get_Value(fieldindex);
+            assay.ClassName = irow.get_Value(fieldindex) as string;
 
             fieldindex = table.FindField("description");
-            assay.Description = (string)irow.get_Value(fieldindex);
+            assay.Description = irow.get_Value(fieldindex) as string;
 
             fieldindex = table.FindField("FieldName");
             assay.FieldName = (string)irow.get_Value(fieldindex);
