@@ -894,7 +894,7 @@ namespace Ixritra.Geochemistry.Dao
                         }
                         else if (ifield.Name.Equals("duplicate", StringComparison.InvariantCultureIgnoreCase))
                         {
-                            standarddup = string.Format("{0}.duplicate", stablename);
+                            duplicatedup = string.Format("{0}.duplicate", stablename);
                             continue;
                         }
                         else
@@ -914,7 +914,7 @@ namespace Ixritra.Geochemistry.Dao
                     }
                     else if ((string.IsNullOrEmpty(duplicatedup)) && (ifield.Name.Equals("duplicate", StringComparison.InvariantCultureIgnoreCase)))
                     {
-                        standarddup = string.Format("{0}.duplicate", ctablename);
+                        duplicatedup = string.Format("{0}.duplicate", ctablename);
                         continue;
                     }
                     else
@@ -924,9 +924,10 @@ namespace Ixritra.Geochemistry.Dao
                     standarddup = string.Format("{0}.standard", stablename);
 
                 if (string.IsNullOrEmpty(duplicatedup))
-                    standarddup = string.Format("{0}.duplicate", stablename);
+                    duplicatedup = string.Format("{0}.duplicate", stablename);
 
                 strSubFields = string.Format("{0}, {1}, {2}, {3}.lithology{4}", strSubFields, standarddup, duplicatedup, stablename, atableAddFields);
+                queryDef.SubFields = strSubFields;
 
                 // The where clause carries the join condition between the tables named in Tables.
                 queryDef.WhereClause = string.Format("{0}.sample = {1}.sample AND {0}.sample = {2}.sample", stablename, atablename, ctablename);
