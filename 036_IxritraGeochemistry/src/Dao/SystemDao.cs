@@ -282,7 +282,7 @@ namespace Ixritra.Geochemistry.Dao
             systemobj.Name = (string)irow.get_Value(pos);
 
             pos = table.FindField("description");
-            systemobj.Description = (string)irow.get_Value(pos);
+            systemobj.Description = irow.get_Value(pos) as string;
 
             pos = table.FindField("syskey");
             systemobj.Key = (string)irow.get_Value(pos);
@@ -373,6 +373,7 @@ namespace Ixritra.Geochemistry.Dao
             if (icursor == null) return false;
 
             IRow irow = icursor.NextRow();
+            ReleaseCursor(icursor);
 
             return irow == null ? false : true;
         }
