@@ -1209,7 +1209,6 @@ namespace Ixritra.Geochemistry.GUI.Analysis
 
         private void cbField_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            UpdateView();
             string feildname = cbField.SelectedItem.ToString();
 
             // The log setting follows each assay's stored distribution type; changing it fires
@@ -1218,6 +1217,7 @@ namespace Ixritra.Geochemistry.GUI.Analysis
             {
                 checkBoxControlLog.Checked = assaylogdict[feildname];
             }
+            UpdateView();
         }
 
         private void cbCategorizationField_SelectedIndexChanged(object sender, System.EventArgs e)
