@@ -388,14 +388,14 @@ namespace Ixritra.Geochemistry.GUI.Analysis
             }
             else if (assay.AssaySymbol != null)
             {
-                this.assaySymbol = assay.AssaySymbol;
-                maxvallist = new List<double>(assaySymbol.ColorRenderSet.Keys);
+                AssaySymbol storedSymbol = assay.AssaySymbol;
+                maxvallist = new List<double>(storedSymbol.ColorRenderSet.Keys);
 
-                List<Color> colorlist = new List<Color>(assaySymbol.ColorRenderSet.Values);
+                List<Color> colorlist = new List<Color>(storedSymbol.ColorRenderSet.Values);
 
                 this.colors = new Color[colorlist.Count];
                 colorlist.CopyTo(colors);
-                this.lblNumberOfZones.Text = assaySymbol.ColorRenderSet.Count.ToString();
+                this.lblNumberOfZones.Text = storedSymbol.ColorRenderSet.Count.ToString();
             }
 
             else
