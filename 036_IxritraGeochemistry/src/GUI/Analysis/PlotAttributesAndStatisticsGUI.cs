@@ -284,6 +284,8 @@ namespace Ixritra.Geochemistry.GUI.Analysis
     {
       // Needs a selected field; this line and the data loading below run outside the try, so their
       // exceptions reach the caller.
+      if (cbField.SelectedItem == null)
+        return false;
       string displayname = cbField.SelectedItem.ToString();
       Assay assay = assaydict[displayname];
       List<double> datalist = new List<double>();
