@@ -192,14 +192,14 @@ namespace Ixritra.Geochemistry.GUI.Analysis
                 {
                     if (cbQuantity.Items[i].ToString().Equals(value))
                     {
-                        cbQuantity.SelectedIndex = i;
                         // A symbol given through CurrentAssaySymbol before this call overrides the
                         // stored one for the matching field, so set CurrentAssaySymbol first, then
                         // CurrentElement.
                         if (assaySymbol != null)
                         {
-                            assaysymboldict[cbQuantity.SelectedItem.ToString()] = assaySymbol;     
+                            assaysymboldict[cbQuantity.Items[i].ToString()] = assaySymbol;     
                         }
+                        cbQuantity.SelectedIndex = i;
                         break;
                     }
                 }
