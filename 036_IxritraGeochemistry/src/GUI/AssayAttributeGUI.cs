@@ -415,6 +415,8 @@ namespace Ixritra.Geochemistry.GUI
                     {
                         this.cbField.Enabled = false;
                         this.btnOK.Enabled = false;
+                        update = true;
+                        return;
                     }
                 }
             }
@@ -819,6 +821,7 @@ namespace Ixritra.Geochemistry.GUI
             this.cbAssayMethod.Size = new System.Drawing.Size(200, 21);
             this.cbAssayMethod.TabIndex = 12;
             this.cbAssayMethod.SelectedIndexChanged += new System.EventHandler(this.cbAssayMethod_SelectedIndexChanged);
+            this.cbAssayMethod.TextChanged += new System.EventHandler(this.cbAssayMethod_SelectedIndexChanged);
             // 
             // chkLog
             // 
