@@ -484,7 +484,7 @@ namespace Ixritra.Geochemistry.GUI
                         // The ramp preview is repainted, but it draws currentColorRamp, which this
                         // edit does not change.
                         btnColor.Invalidate();
-                        this.UpdateView();
+                        this.dataGridView1.Invalidate();
                     }
                 }
             }
