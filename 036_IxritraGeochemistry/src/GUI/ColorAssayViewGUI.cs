@@ -62,6 +62,7 @@ namespace Ixritra.Geochemistry.GUI
 
             btnOK.Click += new EventHandler(btnOK_Click);
             btnCancel.Click += new EventHandler(btnCancel_Click);
+            dataGridView1.CellContentClick += new DataGridViewCellEventHandler(dataGridView1_CellContentClick);
 
             // Every cell in the Colour column is painted by hand, so the button cells never show
             // their default look.
