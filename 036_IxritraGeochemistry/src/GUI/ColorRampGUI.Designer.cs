@@ -179,7 +179,7 @@ namespace Ixritra.Geochemistry.GUI
                 string currentFile = gallery.get_File(i);
                 if (!System.IO.File.Exists(currentFile))
                 {
-                    string newFile = System.IO.Path.Combine(gallery.DefaultStylePath, stylePath);
+                    string newFile = System.IO.Path.Combine(gallery.DefaultStylePath, currentFile);
                     if (!files.ContainsKey(newFile))
                     {
                         files.Add(newFile, null);
