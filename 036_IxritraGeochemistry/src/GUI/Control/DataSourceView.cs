@@ -670,9 +670,9 @@ namespace Ixritra.Geochemistry.GUI.Control
                         break;
 
                     case DataSourceTreeNodeType.Survey:
-                        // Edits go through currenttreenode, not e.Node. This relies on MouseDown
-                        // having set currenttreenode to the clicked node before the edit began.
-                        Survey survey = (Survey)currenttreenode.NodeObject;
+                        // Edits go through the node being edited, so keyboard selection and mouse
+                        // clicks both rename the right survey.
+                        Survey survey = (Survey)dStn.NodeObject;
 
                         // Survey names are checked for uniqueness across the whole workspace, not
                         // only within the project.
@@ -685,7 +685,7 @@ namespace Ixritra.Geochemistry.GUI.Control
 
                         // The project is taken from the parent node and written back, so the
                         // survey keeps its owning project on update.
-                        DataSourceTreeNode projectNode = (DataSourceTreeNode)currenttreenode.Parent;
+                        DataSourceTreeNode projectNode = (DataSourceTreeNode)dStn.Parent;
                         Project currProj = (Project)projectNode.NodeObject;
 
                         survey.Name = e.Label;
@@ -697,7 +697,7 @@ namespace Ixritra.Geochemistry.GUI.Control
                         break;
 
                     case DataSourceTreeNodeType.SurveyDetail:
-                        SystemObj so = (SystemObj)currenttreenode.NodeObject;
+                        SystemObj so = (SystemObj)dStn.NodeObject;
                         so.Name = e.Label;
                         Workspace.DataSourceFactory.GetDataSourceWorkspace().UpdateSystemObj(so);
                         e.CancelEdit = false;
@@ -708,12 +708,12 @@ namespace Ixritra.Geochemistry.GUI.Control
                     // the table name that charts and table lookups depend on. No uniqueness check
                     // is made here.
                     case DataSourceTreeNodeType.Assay:
-                        SystemObj assayso = (SystemObj)currenttreenode.NodeObject;
+                        SystemObj assayso = (SystemObj)dStn.NodeObject;
                         assayso.Description = e.Label;
                         Workspace.DataSourceFactory.GetDataSourceWorkspace().UpdateSystemObj(assayso);
                         break;
                     case DataSourceTreeNodeType.MergeData:
-                        SystemObj mergeofso = (SystemObj)currenttreenode.NodeObject;
+                        SystemObj mergeofso = (SystemObj)dStn.NodeObject;
                         // A merged data label must be unique among the merged objects of the same
                         // survey (RefID), ignoring case.
                         List<SystemObj> earraylist = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.MergeData.ToString(), mergeofso.RefID);
@@ -730,7 +730,7 @@ namespace Ixritra.Geochemistry.GUI.Control
                         break;
                     case DataSourceTreeNodeType.Standard:
 
-                        SystemObj standardnodeso1 = (SystemObj)currenttreenode.NodeObject;
+                        SystemObj standardnodeso1 = (SystemObj)dStn.NodeObject;
 
                         List<SystemObj> earraylist_old = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.SurveyStandard.ToString(), standardnodeso1.RefID);
                         foreach (SystemObj so3 in earraylist_old)
@@ -748,7 +748,7 @@ namespace Ixritra.Geochemistry.GUI.Control
                         break;
                     case DataSourceTreeNodeType.Duplicate:
 
-                        SystemObj duplicatenodeso1 = (SystemObj)currenttreenode.NodeObject;
+                        SystemObj duplicatenodeso1 = (SystemObj)dStn.NodeObject;
 
                         List<SystemObj> earraylist1 = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.SurveyDuplicate.ToString(), duplicatenodeso1.RefID);
                         foreach (SystemObj so4 in earraylist1)
@@ -766,7 +766,7 @@ namespace Ixritra.Geochemistry.GUI.Control
                         e.CancelEdit = false;
                         break;
                     case DataSourceTreeNodeType.Feature:
-                        SystemObj featureso = (SystemObj)currenttreenode.NodeObject;
+                        SystemObj featureso = (SystemObj)dStn.NodeObject;
 
                         List<SystemObj> earraylist2 = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.SurveyFeature.ToString(), featureso.RefID);
                         foreach (SystemObj so5 in earraylist2)
@@ -784,7 +784,7 @@ namespace Ixritra.Geochemistry.GUI.Control
                         e.CancelEdit = false;
                         break;
                     case DataSourceTreeNodeType.DrillHole:
-                        SystemObj drillholeso = (SystemObj)currenttreenode.NodeObject;
+                        SystemObj drillholeso = (SystemObj)dStn.NodeObject;
 
                         List<SystemObj> earraylist3 = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.DrillHole.ToString(), drillholeso.RefID);
                         foreach (SystemObj so6 in earraylist3)
@@ -815,7 +815,7 @@ namespace Ixritra.Geochemistry.GUI.Control
                     case DataSourceTreeNodeType.CorrelationGraph:
                         // The rename is accepted only if ChangeGraphNodeName stores it. Otherwise
                         // the tree keeps the old label.
-                        if (this.ChangeGraphNodeName(this.currenttreenode, e.Label))
+                        if (this.ChangeGraphNodeName(dStn, e.Label))
                         {
                             e.CancelEdit = false;
                         }
@@ -1150,8 +1150,8 @@ namespace Ixritra.Geochemistry.GUI.Control
         #region  Context Menu
 
         /// <summary>
-        /// Any mouse button on a node makes it the current node. This is what the label-edit and
-        /// graph-remove code read later. Only a right click also selects the node and shows a menu.
+        /// Any mouse button on a node makes it the current node. This is what the graph-remove
+        /// code reads later. Only a right click also selects the node and shows a menu.
         /// </summary>
         private void tvDataSource_MouseDown(object sender, MouseEventArgs e)
         {
@@ -1668,12 +1668,12 @@ namespace Ixritra.Geochemistry.GUI.Control
             SystemObj so = (SystemObj)itemdstn.NodeObject;
             Survey s = (Survey)surveydstn.NodeObject;
 
-            // Assay, merged and feature items store their table in Name, while standards and
-            // duplicates store it in Value. Any other node type, such as a level node, passes an
-            // empty table name.
+            // Assay, merged, level and feature items store their table in Name, while standards and
+            // duplicates store it in Value. Any other node type passes an empty table name.
             string tablename = String.Empty;
             if (itemdstn.NodeType == DataSourceTreeNodeType.Assay
                 || itemdstn.NodeType == DataSourceTreeNodeType.MergeData
+                || itemdstn.NodeType == DataSourceTreeNodeType.LevelAssay
                 || itemdstn.NodeType == DataSourceTreeNodeType.Feature)
             {
                 tablename = so.Name;
@@ -2099,6 +2099,7 @@ namespace Ixritra.Geochemistry.GUI.Control
             string assaytable = String.Empty;
             if (dstn.NodeType == DataSourceTreeNodeType.Assay
                 || dstn.NodeType == DataSourceTreeNodeType.MergeData
+                || dstn.NodeType == DataSourceTreeNodeType.LevelAssay
                 || dstn.NodeType == DataSourceTreeNodeType.Feature)
             {
                 assaytable = so.Name;
