@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
@@ -34,10 +35,10 @@ namespace Ixritra.Geochemistry.GUI
             {
                 //populate the project and survey combo
                 var prjs = ws.GetAllProject();
-                // Only the first project is used, and indexing throws if the workspace has no
-                // projects.
-                Project project = prjs[0];
-                List<Survey> surveys = ws.GetSurveyOfProject(project);
+                // Only the first project is used; a workspace with no projects leaves the survey
+                // combo empty.
+                Project project = prjs.Any() ? prjs[0] : null;
+                List<Survey> surveys = project != null ? ws.GetSurveyOfProject(project) : new List<Survey>();
 
                 foreach (Survey survey in surveys)
                 {
