@@ -56,9 +56,9 @@ namespace Ixritra.Geochemistry.GUI
                 lSystemObj = DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.AssayResult.ToString(), srv.ID);
                 foreach (SystemObj obj in lSystemObj)
                 {
-                    // If two objects produce the same key, the combo shows both entries, but the
-                    // dictionary keeps only the last one, so both entries resolve to it.
-                    string      key  = obj.Description + "-" + srv.Name;
+                    // If two objects produce the same key, later ones get a numbered suffix so
+                    // every combo entry resolves to its own object.
+                    string      key  = UniqueKey(obj.Description + "-" + srv.Name);
                     systemobjdict[key] = obj;
                     cbDataset.Items.Add(key);
                 }
@@ -66,7 +66,7 @@ namespace Ixritra.Geochemistry.GUI
                 lSystemObj = DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.MergeData.ToString(), srv.ID);
                 foreach (SystemObj obj in lSystemObj)
                 {
-                    string      key  = obj.Description + "-" + srv.Name;
+                    string      key  = UniqueKey(obj.Description + "-" + srv.Name);
                     systemobjdict[key] = obj;
                     cbDataset.Items.Add(key);
                 }
@@ -74,7 +74,7 @@ namespace Ixritra.Geochemistry.GUI
                 lSystemObj = DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.SurveyFeature.ToString(), srv.ID);
                 foreach (SystemObj obj in lSystemObj)
                 {
-                    string key = obj.Description + "-" + srv.Name;
+                    string key = UniqueKey(obj.Description + "-" + srv.Name);
                     systemobjdict[key] = obj;
                     cbDataset.Items.Add(key);
                 }
@@ -82,7 +82,7 @@ namespace Ixritra.Geochemistry.GUI
                 lSystemObj = DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.SurveyStandard.ToString(), srv.ID);
                 foreach (SystemObj obj in lSystemObj)
                 {
-                    string key = obj.Description + "-" + srv.Name;
+                    string key = UniqueKey(obj.Description + "-" + srv.Name);
                     systemobjdict[key] = obj;
                     cbDataset.Items.Add(key);
                 }
@@ -90,7 +90,7 @@ namespace Ixritra.Geochemistry.GUI
                 lSystemObj = DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.SurveyDuplicate.ToString(), srv.ID);
                 foreach (SystemObj obj in lSystemObj)
                 {
-                    string key = obj.Description + "-" + srv.Name;
+                    string key = UniqueKey(obj.Description + "-" + srv.Name);
                     systemobjdict[key] = obj;
                     cbDataset.Items.Add(key);
                 }
@@ -126,10 +126,9 @@ namespace Ixritra.Geochemistry.GUI
                     // stays selected.
                     if (tablename.ToLower().Equals(objTable.ToLower()))
                     {
-                        string key = obj.Description + "-" + survey.Name;
                         for (int i = 0; i < cbDataset.Items.Count; i++)
                         {
-                            if (cbDataset.Items[i].ToString().Equals(key))
+                            if (systemobjdict[cbDataset.Items[i].ToString()].ID == obj.ID)
                             {
                                 cbDataset.SelectedIndex = i;
                                 break;
@@ -146,6 +145,14 @@ namespace Ixritra.Geochemistry.GUI
                 cbDataset.SelectedIndex = 0;
             }
       
+        }
+
+        private string UniqueKey(string key)
+        {
+            string unique = key;
+            for (int n = 2; systemobjdict.ContainsKey(unique); n++)
+                unique = key + " (" + n + ")";
+            return unique;
         }
 
         #endregion Constructors
