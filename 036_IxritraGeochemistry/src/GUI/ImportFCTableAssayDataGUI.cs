@@ -101,11 +101,16 @@ namespace Ixritra.Geochemistry.GUI
 
             if (workspace != null)
             {
-                // Only the first project of the workspace is listed. Indexing throws when the
-                // workspace has no projects.
-                Project project = workspace.GetAllProject()[0];
+                // Only the first project of the workspace is listed. A workspace with no projects
+                // gives an empty survey list.
+                Project project = null;
+                foreach (Project p in workspace.GetAllProject())
+                {
+                    project = p;
+                    break;
+                }
 
-                System.Collections.Generic.List<Survey> surveys = workspace.GetSurveyOfProject(project);
+                System.Collections.Generic.List<Survey> surveys = project != null ? workspace.GetSurveyOfProject(project) : new System.Collections.Generic.List<Survey>();
 
                 foreach(Survey survey in surveys)
                 {
@@ -186,6 +191,16 @@ namespace Ixritra.Geochemistry.GUI
 
             if (!base.bValidateDialog(ref strINIError, bUseErrorProvider))
             {
+                bOK = false;
+            }
+
+            if (this.cbSurvey.SelectedItem == null)
+            {
+                if (bUseErrorProvider)
+                {
+                    this.ControlErrorProvider.SetError(this.cbSurvey, "Select a survey.");
+                }
+
                 bOK = false;
             }
 
