@@ -72,8 +72,8 @@ namespace Ixritra.Geochemistry.GUI
         }
 
         /// <summary>
-        /// If the survey's name is not in the list, no item is selected and CurrentSurvey will
-        /// fail.
+        /// If the survey's name is not in the list, no item is selected and validation refuses
+        /// Next until one is picked.
         /// </summary>
         public ImportFCTableSurveyDataGUI(Survey survey) : this()
         {
@@ -126,6 +126,14 @@ namespace Ixritra.Geochemistry.GUI
             bool flag = true;
             if (!base.bValidateDialog(ref strINIError, bUseErrorProvider))
             {
+                flag = false;
+            }
+            if (this.cbSurvey.SelectedItem == null)
+            {
+                if (bUseErrorProvider)
+                {
+                    base.ControlErrorProvider.SetError(this.cbSurvey, "Please select a survey.");
+                }
                 flag = false;
             }
             return flag;
