@@ -176,6 +176,15 @@ namespace Ixritra.Geochemistry.GUI
 
             }
 
+            /* A survey must be chosen before the user can go on. */
+            if (bValid && cbSurvey.SelectedItem == null)
+            {
+                bValid = false;
+                strINIError += "A survey must be selected." + Environment.NewLine;
+                if (bUseErrorProvider)
+                    ControlErrorProvider.SetError(cbSurvey, "A survey must be selected.");
+            }
+
             return bValid;
         }
 
