@@ -34,9 +34,10 @@ namespace Ixritra.Geochemistry.GUI
             IDataSourceWorkspace datasourceWorkspace = DataSourceFactory.GetDataSourceWorkspace();
                 if (datasourceWorkspace != null)
                 {
-                    // Only the first project is used; an empty project list throws here.
-                    Project project = datasourceWorkspace.GetAllProject()[0];
-                    List<Survey> surveyList = datasourceWorkspace.GetSurveyOfProject(project);
+                    // Only the first project is used; an empty project list leaves the survey list empty.
+                    Project project = null;
+                    foreach (Project p in datasourceWorkspace.GetAllProject()) { project = p; break; }
+                    List<Survey> surveyList = project != null ? datasourceWorkspace.GetSurveyOfProject(project) : new List<Survey>();
                     foreach (Survey survey in surveyList)
                     {
                         // Survey names are used as keys, so two surveys with the same name throw
@@ -115,6 +116,12 @@ namespace Ixritra.Geochemistry.GUI
             bool succeeded = true;
             if (!base.bValidateDialog(ref strINIError, bUseErrorProvider))
                 succeeded = false;
+            if (this.cbSurvey.SelectedItem == null)
+            {
+                if (bUseErrorProvider)
+                    this.ControlErrorProvider.SetError(this.cbSurvey, "Please select a survey.");
+                succeeded = false;
+            }
             return succeeded;
         }
     
