@@ -235,8 +235,7 @@ namespace Ixritra.Geochemistry.GUI
 			IDataSourceWorkspace dsw = DataSourceFactory.GetDataSourceWorkspace();
 
 			//获取assay表名
-			var objs = dsw.GetSystemObjByRef(SystemInfoType.AssayResult.ToString(), survey.ID);
-			string assaytablename = objs[0].Tablename;
+			string assaytablename = assayDatasetdic[cbAssayDataSet.SelectedItem.ToString()];
 
 			if (!dsw.HasTable(assaytablename))
 			{
@@ -408,6 +407,7 @@ namespace Ixritra.Geochemistry.GUI
 
 					this.DialogResult = DialogResult.Cancel;
 					this.Close();
+					return false;
 				}
 				else
 				{
