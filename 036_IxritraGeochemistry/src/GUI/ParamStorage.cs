@@ -78,9 +78,9 @@ namespace Ixritra.Geochemistry.GUI
 
             //save the temp ini
             string tempini = ConfigurationUtil.GetTempFile("ini");
-            // The system object is touched only when the save reports a positive result; the store
+            // The system object is touched only when the save reports success (zero); the store
             // is still destroyed either way, so unsaved changes are dropped.
-            if (pINI.sSave(tempini, 0, "") > 0)
+            if (pINI.sSave(tempini, 0, "") == 0)
             {
                 //save ini in geodatabase
                 System.Collections.Generic.List<SystemObj> listsobj = idsw.GetSystemObjByRef(SystemInfoType.ParamStorage.ToString(), projectID);
