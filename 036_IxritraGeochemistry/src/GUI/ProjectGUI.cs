@@ -358,10 +358,9 @@ namespace Ixritra.Geochemistry.GUI
             GeochemSettings settings = new GeochemSettings();
             settings.CurrentDataProvider = Utilities.DataProvider.FileGDB;
             settings.CurrentWorkspaceLocation = Path.Combine(directoryname, filname);
-            // LastIndexOf here is case-sensitive. "Survey.GDB" gives -1, and Substring then
-            // throws, because ParseFilePath only appends ".gdb" when no ".gdb" in any case is
-            // present.
-            int i = filname.LastIndexOf(".gdb");
+            // LastIndexOf here ignores case, so "Survey.GDB" gives "Survey". ParseFilePath only
+            // appends ".gdb" when no ".gdb" in any case is present.
+            int i = filname.LastIndexOf(".gdb", StringComparison.OrdinalIgnoreCase);
             settings.PersonalGeodatabaseName = filname.Substring(0, i);
             settings.PersonalGeodatabaseSource = string.Empty;
 
