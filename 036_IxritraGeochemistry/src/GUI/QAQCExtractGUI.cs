@@ -132,6 +132,12 @@ namespace Ixritra.Geochemistry.GUI
 		{
 			// The dialog closes only when extraction succeeds; a failure leaves it open so the
 			// user can choose another dataset.
+			if (cbDataset.SelectedItem == null)
+			{
+				MessageBox.Show("Please select a dataset.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
+
 			if (!DoExtract())
 			{
 				return;
