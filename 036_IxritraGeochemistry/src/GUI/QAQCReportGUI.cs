@@ -53,6 +53,7 @@ namespace Ixritra.Geochemistry.GUI
         private bool stateflag;
         private int headerBottom;
         private int maxToleranceValues = 3;
+        private FormWindowState lastWindowState = FormWindowState.Normal;
 
         private ESRI.ArcGIS.ArcMapUI.IMxDocument m_mxDoc;
         private Bitmap panelBGBitmap;
@@ -613,12 +614,12 @@ namespace Ixritra.Geochemistry.GUI
                 }
             }
             // Extents are stored per field name, while assaysetToleranceDict is keyed by display
-            // name. They only meet when the two names are the same.
+            // name. Each field name is mapped to its display name before the lookup.
             System.Collections.IDictionaryEnumerator enr1 = minvaluedict.GetEnumerator();
             {
                 while (enr1.MoveNext())
                 {
-                    string name = (string)enr1.Key;
+                    string name = GetAssayDisplayName((string)enr1.Key);
                     if (assaysetToleranceDict.ContainsKey(name))
                     {
                         Tolerance tol = assaysetToleranceDict[name];
@@ -629,7 +630,7 @@ namespace Ixritra.Geochemistry.GUI
                 {
                     while (enr2.MoveNext())
                     {
-                        string name = (string)enr2.Key;
+                        string name = GetAssayDisplayName((string)enr2.Key);
                         if (assaysetToleranceDict.ContainsKey(name))
                         {
                             Tolerance tol = assaysetToleranceDict[name];
@@ -640,7 +641,7 @@ namespace Ixritra.Geochemistry.GUI
                     {
                         while (enr3.MoveNext())
                         {
-                            string name = (string)enr3.Key;
+                            string name = GetAssayDisplayName((string)enr3.Key);
                             if (assaysetToleranceDict.ContainsKey(name))
                             {
                                 Tolerance tol = assaysetToleranceDict[name];
@@ -651,7 +652,7 @@ namespace Ixritra.Geochemistry.GUI
                         {
                             while (enr4.MoveNext())
                             {
-                                string name = (string)enr4.Key;
+                                string name = GetAssayDisplayName((string)enr4.Key);
                                 if (assaysetToleranceDict.ContainsKey(name))
                                 {
                                     Tolerance tol = assaysetToleranceDict[name];
@@ -662,6 +663,18 @@ namespace Ixritra.Geochemistry.GUI
                     }
                 }
             }
+        }
+
+        private string GetAssayDisplayName(string field)
+        {
+            foreach (KeyValuePair<string, string> pair in AssaySet)
+            {
+                if (field.Equals(pair.Value))
+                {
+                    return pair.Key;
+                }
+            }
+            return field;
         }
 
         private bool DoDuplicate()
@@ -930,9 +943,9 @@ namespace Ixritra.Geochemistry.GUI
 
             if (panelBGBitmap == null)
             {
-                // The bitmap is sized to the panel at this moment. SizeChanged only invalidates,
-                // so while dragging the old bitmap is stretched. ResizeEnd redraws it at the true
-                // size.
+                // The bitmap is sized to the panel at this moment. While dragging, SizeChanged
+                // only invalidates, so the old bitmap is stretched. ResizeEnd, or a change of
+                // window state, redraws it at the true size.
                 panelBGBitmap = new Bitmap(panelGraph.Width, panelGraph.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
                 using (Graphics g2 = Graphics.FromImage(panelBGBitmap))
@@ -1513,6 +1526,8 @@ namespace Ixritra.Geochemistry.GUI
                             double xmax = 0;
                             foreach (DataRow row in rows)
                             {
+                                if (row.IsNull("xdata") || row.IsNull("ydata"))
+                                    continue;
                                 double xdata = System.Convert.ToDouble(row["xdata"].ToString());
                                 double ydata = System.Convert.ToDouble(row["ydata"].ToString());
                                 // xmin/xmax start at 0, and 0 means nothing yet. So one axis range
@@ -1677,6 +1692,8 @@ namespace Ixritra.Geochemistry.GUI
                                 }
                                 foreach (DataRow row in rows)
                                 {
+                                    if (row.IsNull("xdata") || row.IsNull("ydata"))
+                                        continue;
                                     double xdata = System.Convert.ToDouble(row["xdata"].ToString());
                                     double ydata = System.Convert.ToDouble(row["ydata"].ToString());
                                     // Log placement needs both values to be positive. Points that
@@ -1871,6 +1888,11 @@ namespace Ixritra.Geochemistry.GUI
 
         private void QAQCReportGUI_SizeChanged(object sender, EventArgs e)
         {
+            if (this.WindowState != lastWindowState)
+            {
+                lastWindowState = this.WindowState;
+                QAQCReportGUI_ResizeEnd(sender, e);
+            }
             panelGraph.Invalidate();
         }
 
