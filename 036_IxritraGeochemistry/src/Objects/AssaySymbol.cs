@@ -22,8 +22,8 @@ namespace Ixritra.Geochemistry.Objects
         /// </summary>
         private DistributionMethod distributionMethod;
         /// <summary>
-        /// Stays null after the parameterless constructor, so ToString and ToXMLString throw until
-        /// a ramp is assigned.
+        /// Stays null after the parameterless constructor, so ToString and ToXMLString write no
+        /// ramp colors until a ramp is assigned.
         /// </summary>
         private Color[] colorramp;
         private string colorrampname = string.Empty;
@@ -97,7 +97,7 @@ namespace Ixritra.Geochemistry.Objects
                 // the current culture's number format.
                 str.Append(enumerator.Key.ToString() + ": " + enumerator.Value.ToString());
             }
-            foreach (Color color in this.colorramp)
+            foreach (Color color in this.colorramp ?? new Color[0])
             {
                 str.Append("Color: " + color.ToString());
             }
@@ -136,7 +136,7 @@ namespace Ixritra.Geochemistry.Objects
             // Closes ColorRange; the three end calls must stay matched with the three start calls.
             writer.WriteEndElement();
             writer.WriteStartElement("Colors");
-            foreach (Color color in this.colorramp)
+            foreach (Color color in this.colorramp ?? new Color[0])
             {
                 writer.WriteElementString("color", color.ToString());
             }
