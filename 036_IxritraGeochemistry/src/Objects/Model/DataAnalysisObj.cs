@@ -100,7 +100,7 @@ namespace Ixritra.Geochemistry.Objects.Model
             inputData = inputdata;
             // The order matters. GetMean, GetVariance, GetStdDev, GetStdDev2 and GetGeoMean read
             // the cached items and positiveValues fields directly, so the counts must be filled
-            // first. After this pass every cache is set, so the list can be emptied at the end.
+            // first. After this pass every cache is set.
             GetCount();
             GetItems();
             GetPositiveValues();
@@ -120,10 +120,8 @@ namespace Ixritra.Geochemistry.Objects.Model
             GetMedian();
             GetMode();
             GetGeoMean();
-            // Empties the caller's list. Only the cached results stay available. Methods that scan
-            // inputData, such as the histograms, percentiles and LevelData, see no data after this
-            // call.
-            inputData.Clear();
+            // The caller's list is kept as it is, so methods that scan inputData, such as the
+            // histograms, percentiles and LevelData, still see the data after this call.
         }
 
         public static DataAnalysisObj GetStatisticsValues(List<double> inputdata)
@@ -934,6 +932,11 @@ namespace Ixritra.Geochemistry.Objects.Model
             if (div <= 0)
             {
                 throw new Exception("Invalid increment");
+            }
+
+            if (min <= 0)
+            {
+                min = GetMinimumPositiveValue();
             }
 
             List<double> sortValues = SortPositiveInputData(ref max, ref min);
