@@ -161,8 +161,8 @@ namespace Ixritra.Geochemistry.Objects.Model
         {
             // Field names go straight into a DataTable.Select expression, so a row is kept only
             // when all three values are zero or more. For example, with x "Ca", y "Na" and z "K"
-            // the filter is "Ca >= 0 and Na >= 0 and K >= 0".
-            string strFilter = string.Format("{0} >= 0 and {1} >= 0 and {2} >= 0", x, y, z);
+            // the filter is "[Ca] >= 0 and [Na] >= 0 and [K] >= 0".
+            string strFilter = string.Format("{0} >= 0 and {1} >= 0 and {2} >= 0", QuoteField(x), QuoteField(y), QuoteField(z));
             DataRow[] datarows = dt.Select(strFilter);
             bool iscontinues = !string.IsNullOrEmpty(colorField);///if it is null, it is not be the continuous color ramp
             bool iscategory = !string.IsNullOrEmpty(categoryField);//not null, it is category
@@ -187,8 +187,11 @@ namespace Ixritra.Geochemistry.Objects.Model
                 // for every row.
                 if (iscontinues)
                 {
-                    double colorvalue = Convert.ToDouble(dr[colorField]);
-                    colorvaluewithid.Add(objid, colorvalue);
+                    if (!dr.IsNull(colorField))
+                    {
+                        double colorvalue = Convert.ToDouble(dr[colorField]);
+                        colorvaluewithid.Add(objid, colorvalue);
+                    }
                 }
                 else if (iscategory)
                 {
@@ -206,6 +209,11 @@ namespace Ixritra.Geochemistry.Objects.Model
                 }
             }
 
+        }
+
+        private static string QuoteField(string name)
+        {
+            return "[" + name.Replace("\\", "\\\\").Replace("]", "\\]") + "]";
         }
 
         #endregion methods
