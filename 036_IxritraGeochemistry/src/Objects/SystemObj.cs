@@ -79,14 +79,14 @@ namespace Ixritra.Geochemistry.Objects
         public string SystemObjectLocation
         {
             get { return this.systemobjectlocation; }
-            // Before the new path is stored, the file at the old path is deleted, even when the
-            // new path is the same. Any error from the delete is ignored, and the new value is
+            // Before a different new path is stored, the file at the old path is deleted.
+            // Any error from the delete is ignored, and the new value is
             // stored anyway.
             set
             {
                 try
                 {
-                    if (!string.IsNullOrEmpty(systemobjectlocation) && System.IO.File.Exists(systemobjectlocation))
+                    if (!string.IsNullOrEmpty(systemobjectlocation) && !string.Equals(systemobjectlocation, value) && System.IO.File.Exists(systemobjectlocation))
                         System.IO.File.Delete(systemobjectlocation);
                     
                 }
