@@ -74,19 +74,18 @@ namespace Ixritra.Geochemistry.Utilities
                 Properties.SetProperty("CurrentDataProvider", geochemsettings.CurrentDataProvider.ToString());
             }
 
-            // ToString on a string returns the same instance, so a null field throws here instead
-            // of being skipped.
-            if (geochemsettings.CurrentWorkspaceLocation.ToString().Length > 0)
+            // A null or empty field is skipped and leaves its key empty.
+            if (!string.IsNullOrEmpty(geochemsettings.CurrentWorkspaceLocation))
             {
                 Properties.SetProperty("CurrentWorkspaceLocation", geochemsettings.CurrentWorkspaceLocation);
             }
 
-            if (geochemsettings.PersonalGeodatabaseName.ToString().Length > 0)
+            if (!string.IsNullOrEmpty(geochemsettings.PersonalGeodatabaseName))
             {
                 Properties.SetProperty("PersonalGeodatabaseName", geochemsettings.PersonalGeodatabaseName);
             }
 
-            if (geochemsettings.PersonalGeodatabaseSource.ToString().Length > 0)
+            if (!string.IsNullOrEmpty(geochemsettings.PersonalGeodatabaseSource))
             {
                 Properties.SetProperty("PersonalGeodatabaseSource", geochemsettings.PersonalGeodatabaseSource);
             }
