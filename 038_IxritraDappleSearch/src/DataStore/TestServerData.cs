@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -33,12 +34,12 @@ namespace Ixritra.DappleSearch.DataStore
             {
                 throw new System.ArgumentException("Too few parts to create a test server");
             }
-            // float.Parse uses the current culture, so the decimal separator in the text must
-            // match it.
-            minx = float.Parse(parts[0]);
-            miny = float.Parse(parts[1]);
-            maxx = float.Parse(parts[2]);
-            maxy = float.Parse(parts[3]);
+            // float.Parse uses the invariant culture, so the decimal separator in the text must
+            // be a period.
+            minx = float.Parse(parts[0], CultureInfo.InvariantCulture);
+            miny = float.Parse(parts[1], CultureInfo.InvariantCulture);
+            maxx = float.Parse(parts[2], CultureInfo.InvariantCulture);
+            maxy = float.Parse(parts[3], CultureInfo.InvariantCulture);
             layerTitle = parts[4];
             layerDescription = parts[5];
             serverTitle = parts[6];
@@ -104,13 +105,13 @@ namespace Ixritra.DappleSearch.DataStore
         private StringBuilder CreateCVSString()
         {
             StringBuilder s = new StringBuilder();
-            s.Append(minx);
+            s.Append(minx.ToString(CultureInfo.InvariantCulture));
             s.Append(',');
-            s.Append(miny);
+            s.Append(miny.ToString(CultureInfo.InvariantCulture));
             s.Append(',');
-            s.Append(maxx);
+            s.Append(maxx.ToString(CultureInfo.InvariantCulture));
             s.Append(',');
-            s.Append(maxy);
+            s.Append(maxy.ToString(CultureInfo.InvariantCulture));
             s.Append(',');
             s.Append(layerTitle);
             s.Append(',');
