@@ -15,9 +15,9 @@ namespace Ixritra.DappleSearch.Search
         internal ArcIMSMapListing(ushort rank, XmlElement commonElement, XmlElement arcimsElement) 
             : base(rank, commonElement)
         {
-            // The service name is read in the element's own namespace, while the layer id is read
-            // without one.
-            m_strServiceName = arcimsElement.GetAttribute("servicename", arcimsElement.NamespaceURI);
+            // The service name and the layer id are both read
+            // without a namespace.
+            m_strServiceName = arcimsElement.GetAttribute("servicename");
             m_szArcIMSLayerID = arcimsElement.GetAttribute("layerid");
         }
 
