@@ -515,6 +515,8 @@ namespace Ixritra.DDDViewer
             // the render setting are each inverted from their own current value.
             using (render_settings rs = DDDView.GetRenderSettings())
             {
+                if (rs == null)
+                    return;
                 rs.ZoomToVisibleGroups = !rs.ZoomToVisibleGroups;
 
                 c_butAutoZoomToggle.Checked = !c_butAutoZoomToggle.Checked;
