@@ -130,9 +130,9 @@ namespace Ixritra.DDDViewer
                         dMoveBy = 0;
                     }
 
-                    if (dMoveBy > dMaximumView)
+                    if (dMoveBy > (double)movePlaneByUpDownControl.Maximum)
                     {
-                        dMoveBy = dMaximumView;
+                        dMoveBy = (double)movePlaneByUpDownControl.Maximum;
                     }
 
                     movePlaneByUpDownControl.Value = (decimal)dMoveBy;
