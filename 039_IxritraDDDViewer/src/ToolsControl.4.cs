@@ -245,7 +245,7 @@ namespace Ixritra.DDDViewer
             // rather than binary noise such as 0.30000000000000004. If the text will not parse
             // back, the unrounded scale is kept.
             string str = String.Format(CultureInfo.InvariantCulture, "{0:G8}", scaleFromOriginal);
-            if (Double.TryParse(str, out scale))
+            if (Double.TryParse(str, NumberStyles.Float, CultureInfo.InvariantCulture, out scale))
             {
                 scaleFromOriginal = scale;
             }
@@ -462,7 +462,7 @@ namespace Ixritra.DDDViewer
                 double scaleFromOriginal = m_pi.Scale;
                 double scale;
                 string str = String.Format(CultureInfo.InvariantCulture, "{0:G8}", scaleFromOriginal);
-                if (Double.TryParse(str, out scale))
+                if (Double.TryParse(str, NumberStyles.Float, CultureInfo.InvariantCulture, out scale))
                 {
                     scaleFromOriginal = scale;
                 }
