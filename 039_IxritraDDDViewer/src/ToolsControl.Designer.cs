@@ -1394,7 +1394,7 @@ namespace Ixritra.DDDViewer
 			// 
 			this.geofilesShare.Name = "geofilesShare";
 			resources.ApplyResources(this.geofilesShare, "geofilesShare");
-			this.geofilesShare.Tag = "[GX] expdxf3d.gx";
+			this.geofilesShare.Tag = "[DOTNET] geogxnet.dll(Ixritra.GX.Geofiles.GeofilesUploadAndShare;Run)";
 			// 
 			// pDFToolStripMenuItem
 			// 
