@@ -47,7 +47,8 @@ namespace Ixritra.PELNELIA.Client.Library
                 searcher.Filter = string.Format("(&(objectGUID={0}))", bindingGuid);
 
                 // for each group of which the user is a member...
-                foreach (var sr in searcher.FindAll().Cast<SearchResult>())
+                using (var searchResults = searcher.FindAll())
+                foreach (var sr in searchResults.Cast<SearchResult>())
                 {
                     try
                     {
