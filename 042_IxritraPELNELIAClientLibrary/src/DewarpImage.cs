@@ -220,7 +220,7 @@ namespace Ixritra.PELNELIA.Client.Library
             if (File.GetLastWriteTime(filename + ".gi") >= File.GetLastWriteTime(dewarpedFilename + ".gi"))
                 return true;
 
-            if (File.GetLastWriteTime(filename + ".xml") >= File.GetLastWriteTime(dewarpedFilename + ".xml"))
+            if (File.Exists(filename + ".xml") && File.GetLastWriteTime(filename + ".xml") > File.GetLastWriteTime(dewarpedFilename + ".xml"))
                 return true;
 
             return false;
