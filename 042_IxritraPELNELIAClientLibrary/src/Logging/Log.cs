@@ -79,6 +79,7 @@ namespace Ixritra.PELNELIA.Client.Library.Logging
                              string.Format("_{0}.xml", Process.GetCurrentProcess().Id));
 
                 m_oFile         = new FileStream(strOutFile, FileMode.Create, FileAccess.Write, FileShare.Read);
+                m_strFile       = strOutFile;
             }
 
             m_oLogFile      = new StreamWriter(m_oFile, Encoding.UTF8);
@@ -261,8 +262,8 @@ namespace Ixritra.PELNELIA.Client.Library.Logging
                     {
                         File.Delete(strNewLogFileName);
                     }
-                    // Copies only the path in m_strFile. If bInit fell back to the name with the
-                    // process id, this copies the other file, or fails and is silently skipped.
+                    // Copies the file at the path in m_strFile, which is the file currently open for
+                    // logging.
                     File.Copy(m_strFile, strNewLogFileName);
                 }
                 catch { }
