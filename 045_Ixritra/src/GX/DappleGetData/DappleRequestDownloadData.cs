@@ -183,7 +183,6 @@ namespace Ixritra.GX.DappleGetData
                         {
                             CSYS.ProgName(string.Format(_("Extracting dataset {0}..."), datasetExtractInformation.DatasetTitle), 0);
                             downloadOperation = DownloadWMS(datasetDownloadParameter);
-                            ++numberOfDatasetsDownloaded;
                         } 
                         else
                         {
@@ -281,14 +280,16 @@ namespace Ixritra.GX.DappleGetData
                                 // into a failure.
                                 if (datasetDownloadParameter.Type == Dataset.DatasetType.ProjectZip && System.IO.File.Exists(datasetDownloadParameter.Filename))
                                 {
-                                    ZipFile zip = ZipFile.Read (datasetDownloadParameter.Filename);
-                                    string configFilename = System.IO.Path.GetFileName(datasetDownloadParameter.Filename) + ".xml";
-                                    ZipEntry entry = zip[configFilename];
-
-                                    if (entry != null)
+                                    using (ZipFile zip = ZipFile.Read (datasetDownloadParameter.Filename))
                                     {
-                                        zip.RemoveEntry(entry);
-                                        zip.Save();
+                                        string configFilename = System.IO.Path.GetFileName(datasetDownloadParameter.Filename) + ".xml";
+                                        ZipEntry entry = zip[configFilename];
+
+                                        if (entry != null)
+                                        {
+                                            zip.RemoveEntry(entry);
+                                            zip.Save();
+                                        }
                                     }
                                 }
                             }
@@ -363,8 +364,12 @@ namespace Ixritra.GX.DappleGetData
                 if (datasetExtractInformation != null)
                     datasetExtractInformation.Dispose();
 
+                datasetExtractInformation = null;
+
                 if (datasetCoordinateSystem != null)
                     datasetCoordinateSystem.Destroy();
+
+                datasetCoordinateSystem = null;
             }
         }
 
