@@ -173,6 +173,10 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
                             // Replace changes every occurrence of the prefix in the name, not just
                             // the leading one.
                             string renameTargetFullFilename = Path.Combine(renameFileInfo.DirectoryName, renameFileInfo.Name.Replace(collarFilenameGuid, projectGuid));
+                            if (renameTargetFullFilename == renameFullFileName)
+                            {
+                                continue;
+                            }
 
                             // File.Move throws if the target name already exists. Download turns
                             // that into Fail.
