@@ -246,6 +246,7 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
             string type = string.Empty;
             UTF8RefString refType = new UTF8RefString(type, 1040);
             meta.sGetAttribString(umn, typeAttribUmn, ref refType, 1040);
+            type = refType.m_strRef;
             // The comparison ignores case, so "SHP" also matches.
             if (type.Equals(_n("shp"), StringComparison.OrdinalIgnoreCase))
                 return SPFType.Shape;
