@@ -117,10 +117,13 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
                     voxd.Dispose();
                 if (voxel != null)
                     voxel.Dispose();
+                if (fromThis != null)
+                {
+                    fromThis.Dispose();
+                    mapActive.UnLock();
+                }
                 if (mapActive != null)
                     mapActive.Dispose();
-                if (fromThis != null)
-                    fromThis.Dispose();
 
             }
         }
