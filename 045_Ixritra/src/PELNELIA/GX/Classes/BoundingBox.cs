@@ -161,7 +161,7 @@ namespace Ixritra.PELNELIA.GX.Classes
         public override int GetHashCode()
         {
             // Hashes the same seven fields that Equals compares, so equal boxes get equal hashes.
-            return (CoordinateSystem.GetHashCode() ^ MinX.GetHashCode() ^ MinY.GetHashCode() ^ MinZ.GetHashCode() ^ MaxX.GetHashCode() ^ MaxY.GetHashCode() ^ MaxZ.GetHashCode());
+            return ((CoordinateSystem == null ? 0 : CoordinateSystem.GetHashCode()) ^ MinX.GetHashCode() ^ MinY.GetHashCode() ^ MinZ.GetHashCode() ^ MaxX.GetHashCode() ^ MaxY.GetHashCode() ^ MaxZ.GetHashCode());
         }
 
         private void SetDefaultExtents()
