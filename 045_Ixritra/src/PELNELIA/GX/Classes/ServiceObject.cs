@@ -93,6 +93,7 @@ namespace Ixritra.PELNELIA.GX.Classes
             try
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Binder = new ConfigurationBinder();
                 var conf = (ServerConfiguration)bf.Deserialize(file);
 
                 return conf;
@@ -104,6 +105,48 @@ namespace Ixritra.PELNELIA.GX.Classes
             finally
             {
                 file.Close();
+            }
+        }
+
+        private sealed class ConfigurationBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type != null && IsAllowed(type))
+                {
+                    return type;
+                }
+                throw new System.Runtime.Serialization.SerializationException("Unexpected type in configuration file: " + typeName);
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray)
+                {
+                    return IsAllowed(type.GetElementType());
+                }
+                if (type.IsPrimitive || type == typeof(string))
+                {
+                    return true;
+                }
+                foreach (Type argument in type.GetGenericArguments())
+                {
+                    if (!IsAllowed(argument))
+                    {
+                        return false;
+                    }
+                }
+                if (type.Assembly == typeof(ServerConfiguration).Assembly)
+                {
+                    return true;
+                }
+                if (type.Assembly != typeof(System.Collections.Generic.Dictionary<,>).Assembly || type.Namespace != "System.Collections.Generic")
+                {
+                    return false;
+                }
+                string name = type.IsGenericType ? type.GetGenericTypeDefinition().Name : type.Name;
+                return name == "Dictionary`2" || name == "KeyValuePair`2" || name == "GenericEqualityComparer`1" || name == "NonRandomizedStringEqualityComparer";
             }
         }
     }
