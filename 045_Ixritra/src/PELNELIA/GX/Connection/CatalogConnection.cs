@@ -36,7 +36,7 @@ namespace Ixritra.PELNELIA.GX.Connection
 
         internal static ICatalogConnection CreateConnectionWithAuthenticationToken(string url, string token, string ixritraIdToken, CatalogType type)
         {
-            if (type == CatalogType.PELNELIA)
+            if (type == CatalogType.ISAPI)
             {
                 return new ISAPICatalogConnection(url, token);
             }
