@@ -244,7 +244,7 @@ namespace Ixritra.PELNELIA.GX.Connection
 			List<Dataset> datasets = new List<Dataset>();
 			
 			dapConnection.GetCatalog(path, depth, startIndex, maxResults,
-				keyword, structureQuery, bbox.ToXmlBoundingBox(), out results);
+				keyword, structureQuery, bbox == null ? null : bbox.ToXmlBoundingBox(), out results);
 
 			foreach (Ixritra.DAP.Xml.Client.DataSet xmlDataset in results)
 			{
@@ -252,7 +252,7 @@ namespace Ixritra.PELNELIA.GX.Connection
 				// The server has already filtered by keyword, query and box, and this second test
 				// applies the entirelyWithin choice. Because it runs after the server has paged by
 				// startIndex and maxResults, a page can hold fewer datasets than maxResults.
-				if (DatasetIsWithinBoundingBox(dataset, bbox, entirelyWithin))
+				if (bbox == null || DatasetIsWithinBoundingBox(dataset, bbox, entirelyWithin))
 				{
 					datasets.Add(dataset);
 				}
@@ -394,8 +394,13 @@ namespace Ixritra.PELNELIA.GX.Connection
 
 				MemoryStream memStream = new MemoryStream();
 				memStream.Write(bytes, 0, bytes.Length);
+				memStream.Position = 0;
 
-				Image image = Image.FromStream(memStream);
+				Image image;
+				using (Image loaded = Image.FromStream(memStream))
+				{
+					image = new Bitmap(loaded);
+				}
 				memStream.Dispose();
 
 				return image;
