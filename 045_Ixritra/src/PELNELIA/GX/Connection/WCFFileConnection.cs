@@ -150,9 +150,8 @@ namespace Ixritra.PELNELIA.GX.Connection
                                 n++;
                             }
 
-                            // Entry names are read as Unicode here but as UTF-8 in the unpack
-                            // branch below.
-                            using (ZipFile zf = new ZipFile(tempFilenameFullPath, System.Text.Encoding.Unicode))
+                            // Entry names are read as UTF-8 here, as in the unpack branch below.
+                            using (ZipFile zf = new ZipFile(tempFilenameFullPath, System.Text.Encoding.UTF8))
                             {
                                 ExtractAllInto(zf, extractDirectory, filename);
                             }
