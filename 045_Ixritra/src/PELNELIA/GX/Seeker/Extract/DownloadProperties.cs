@@ -446,19 +446,20 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
 
         private void SetupTypePanel()
         {
+            int typeIndex = currentOptions.TypeIndex;
             switch (currentDataset.Type)
             {
                 case Dataset.Dataset.DatasetType.Grid:
                 case Dataset.Dataset.DatasetType.GridSection:
                     panelType.Visible = true;
                     comboBoxDatasetTypes.DataSource = Options.Grid.TypeOptionStrings;
-                    comboBoxDatasetTypes.SelectedIndex = currentOptions.TypeIndex;
+                    comboBoxDatasetTypes.SelectedIndex = typeIndex;
                     break;
                 case Dataset.Dataset.DatasetType.Picture:
                 case Dataset.Dataset.DatasetType.PictureSection:
                     panelType.Visible = true;
                     comboBoxDatasetTypes.DataSource = Options.Picture.TypeOptionStrings;
-                    comboBoxDatasetTypes.SelectedIndex = currentOptions.TypeIndex;
+                    comboBoxDatasetTypes.SelectedIndex = typeIndex;
                     break;
                 case Dataset.Dataset.DatasetType.SPF:
                     panelType.Visible = true;
@@ -474,7 +475,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
                     {
                         comboBoxDatasetTypes.DataSource = Options.GIS.OMTypeOptionStrings;
                     }
-                    comboBoxDatasetTypes.SelectedIndex = currentOptions.TypeIndex;
+                    comboBoxDatasetTypes.SelectedIndex = typeIndex;
                     break;
                 default:
                     panelType.Visible = false;
@@ -497,10 +498,12 @@ namespace Ixritra.PELNELIA.GX.Seeker.Extract
                     }
                     else
                     {
+                        checkBoxOriginal.Checked = false;
                         originalPanel.Visible = false;
                     }
                     break;
                 default:
+                    checkBoxOriginal.Checked = false;
                     originalPanel.Visible = false;
                     break;
             }
