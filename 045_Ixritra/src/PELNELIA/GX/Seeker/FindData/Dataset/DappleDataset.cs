@@ -59,7 +59,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.Dataset {
         DatasetType type = DatasetType.Document;
         // The LayerType string must match a DatasetType name exactly, because this overload is
         // case-sensitive.
-        Enum.TryParse<DatasetType>(layer.LayerType, out type);
+        if (!Enum.TryParse<DatasetType>(layer.LayerType, out type)) type = DatasetType.Document;
         Type = type;
         Version = layer.ServerVersion;
         // Empty tokens mean DownloadWMS requests the bare LayerURL. The map format is always PNG
