@@ -183,7 +183,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
 					var hipj = Configuration.Create_OpenMapCoordinateSystem_CIPJ();
 					this.GetResolutionUnit(hipj, out dResolutionConversionFactor, out text, out flag, ref dCellConversionFactor);
 					hipj.Dispose();
-					double result = MinimalResolutionInDatasetCoordinateSystem/dResolutionConversionFactor;
+					double result = MinimalResolution/dResolutionConversionFactor;
 					return result;
 				}
 				return MinimalResolutionInDatasetCoordinateSystem;
