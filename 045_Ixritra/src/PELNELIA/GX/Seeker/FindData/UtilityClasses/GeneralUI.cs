@@ -209,11 +209,14 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
             ProgressBar thisProgressBar = (ProgressBar)stateInfo;
             // Blocks style is set so each change to Value is drawn. Marquee style does not show
             // Value.
-            thisProgressBar.Style = ProgressBarStyle.Blocks;
-            thisProgressBar.ForeColor = System.Drawing.Color.LimeGreen;
+            ControlExtensions.SafeInvoke(thisProgressBar, () =>
+            {
+                thisProgressBar.Style = ProgressBarStyle.Blocks;
+                thisProgressBar.ForeColor = System.Drawing.Color.LimeGreen;
 
-            thisProgressBar.Minimum = 0;
-            thisProgressBar.Maximum = 10;
+                thisProgressBar.Minimum = 0;
+                thisProgressBar.Maximum = 10;
+            }, true);
 
             // This loop never returns. It ends only when the thread is stopped or an exception
             // escapes.
@@ -221,12 +224,15 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
             {
                 // The bar steps 1..10, one step every 40 ms, and is reset to 0 once it reaches
                 // Maximum. One sweep takes about 10 × 40 = 400 ms plus drawing time.
-                thisProgressBar.Value = (thisProgressBar.Value + 1);
+                ControlExtensions.SafeInvoke(thisProgressBar, () => thisProgressBar.Value = (thisProgressBar.Value + 1), true);
                 Thread.Sleep(40);
-                if (thisProgressBar.Value.Equals(thisProgressBar.Maximum))
+                ControlExtensions.SafeInvoke(thisProgressBar, () =>
                 {
-                    thisProgressBar.Value = 0;
-                }
+                    if (thisProgressBar.Value.Equals(thisProgressBar.Maximum))
+                    {
+                        thisProgressBar.Value = 0;
+                    }
+                }, true);
             }
 
 
