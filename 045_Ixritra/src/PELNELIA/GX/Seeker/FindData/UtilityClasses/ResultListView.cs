@@ -64,6 +64,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         }
 
         private object currentlySelectedServerLock = new object();
+        private int searchGeneration;
         private List<Dataset.Dataset> cachedResults = new List<Dataset.Dataset>();
         /// <summary>
         /// A fetch asks for this many results from startCount. Pages are served from them 23 at a
@@ -126,6 +127,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
                 {
                     this.currentlySelectedServer = resultControl.CurrentSelectedServer;
                 }
+                this.searchGeneration++;
             }
             lock (this.cachedResults)
             {
@@ -313,7 +315,12 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         /// </summary>
         private void UpdateDatasetInfoPanel(object info)
         {
-            Dataset.Dataset ds = currentDatasetInfoItem.Tag as Dataset.Dataset;
+            ListViewItem hoveredItem = currentDatasetInfoItem;
+            if (hoveredItem == null)
+            {
+                return;
+            }
+            Dataset.Dataset ds = hoveredItem.Tag as Dataset.Dataset;
 
             if (currentlySelectedServer == null || ds == null)
             {
@@ -324,7 +331,8 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
 
             // The hovered item can change while the thumbnail renders on the pool thread. The
             // thumbnail is applied only if the item still holds the same dataset instance.
-            if (currentDatasetInfoItem.Tag == ds)
+            ListViewItem stillHovered = currentDatasetInfoItem;
+            if (stillHovered != null && stillHovered.Tag == ds)
             {
                 datasetDetailsView.SetThumbnail(thumbnail);
             }
@@ -340,6 +348,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
             // Snapshot the server so a slow count is applied only if the selection has not changed
             // since the request. Otherwise the result is dropped.
             Server pastSelectedServer = currentlySelectedServer;
+            int pastSearch = searchGeneration;
 
             // -1 is shown while the count query runs.
             resultControl.ShowTotalNumberOfDatasetsForListview(-1);
@@ -348,7 +357,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
 
             lock (this.currentlySelectedServerLock)
             {
-                if (this.currentlySelectedServer == pastSelectedServer)
+                if (this.currentlySelectedServer == pastSelectedServer && pastSearch == this.searchGeneration)
                 {
                     totalResults = newTotal;
 
@@ -390,6 +399,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
             }
 
             Server pastSelectedServer = currentlySelectedServer;
+            int pastSearch = searchGeneration;
 
             // Fetch from the server when the cache is not yet full and the 23-row page starting
             // here reaches its end, or when the page still holds null gap entries. For example,
@@ -420,7 +430,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
                 lock (this.currentlySelectedServerLock)
                 {
                     //Server has not changed while looking for results
-                    if (pastSelectedServer == currentlySelectedServer)
+                    if (pastSelectedServer == currentlySelectedServer && pastSearch == searchGeneration)
                     {
                         // The paging control gets the real total only on the first page. NewSearch
                         // reset it to zero.
@@ -462,7 +472,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
             //Server has not changed while looking for results
             lock (this.currentlySelectedServerLock)
             {
-                if (pastSelectedServer == currentlySelectedServer)
+                if (pastSelectedServer == currentlySelectedServer && pastSearch == searchGeneration)
                 {
                     //Server has found more results
                     if (totalResults - startCount > 0)
