@@ -629,13 +629,14 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         /// </summary>
         private void UpdateDatasetInfoPanel(object info)
         {
-            if (currentDatasetInfoItem == null)
+            TreeNode hoveredNode = currentDatasetInfoItem;
+            if (hoveredNode == null)
             {
                 return;
             }
 
-            Ixritra.PELNELIA.GX.Seeker.FindData.Dataset.Dataset dataset = currentDatasetInfoItem.Tag as Ixritra.PELNELIA.GX.Seeker.FindData.Dataset.Dataset;
-            Tuple<Server, bool> parentInfo = currentDatasetInfoItem.Parent.Tag as Tuple<Server, bool>;
+            Ixritra.PELNELIA.GX.Seeker.FindData.Dataset.Dataset dataset = hoveredNode.Tag as Ixritra.PELNELIA.GX.Seeker.FindData.Dataset.Dataset;
+            Tuple<Server, bool> parentInfo = hoveredNode.Parent.Tag as Tuple<Server, bool>;
             if (parentInfo == null || dataset == null)
             {
                 return;
@@ -645,7 +646,8 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
 
             // The hovered node may have changed while the thumbnail was rendering, so the
             // thumbnail is shown only if the same dataset is still hovered.
-            if (currentDatasetInfoItem != null && currentDatasetInfoItem.Tag == dataset)
+            TreeNode stillHoveredNode = currentDatasetInfoItem;
+            if (stillHoveredNode != null && stillHoveredNode.Tag == dataset)
             {
                 datasetDetailsView.SetThumbnail(datasetImage);
             }
@@ -889,6 +891,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
                 if (baseDir != null && baseDir.Count > 0 && baseDir[0].Children.Count > 0)
                 {
                     TreeNode tempNode = new TreeNode();
+                    tempNode.Tag = serverNode;
                     foreach (Ixritra.PELNELIA.GX.Classes.HierarchyDirectory folder in baseDir)
                     {
                         AddFolderNode(tempNode, folder, server);
@@ -915,6 +918,10 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
             treeView.SafeInvoke(() =>
             {
                 TreeNode currentNode = treeView.Nodes[string.Format("{0}|/", server.Url)];
+                if (currentNode == null || currentNode != tempNode.Tag)
+                {
+                    return;
+                }
                 foreach (TreeNode newNode in tempNode.Nodes)
                 {
                     currentNode.Nodes.Add(newNode);
