@@ -225,6 +225,8 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
                 SearchText = line.Substring(SEARCHTEXT.Length);
               else if (line.StartsWith(DAPMETADATAQUERYTEXT))
                 DapMetadataQueryText = line.Substring(DAPMETADATAQUERYTEXT.Length);
+              else if (line.StartsWith(DAPMETADATAQUERYXML))
+                DapMetadataQueryXml = line.Substring(DAPMETADATAQUERYXML.Length);
               else if (line.StartsWith(MINX))
               {
                 line = line.Substring(MINX.Length);
