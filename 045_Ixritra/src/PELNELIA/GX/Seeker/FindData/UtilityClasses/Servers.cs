@@ -284,13 +284,13 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
                 }
                 if (webServers != null)
                 {
-                    XmlNodeList serverNodeList = imageServers.SelectNodes("web_server");
+                    XmlNodeList serverNodeList = webServers.SelectNodes("web_server");
 
                     foreach (XmlNode serverNode in serverNodeList)
                     {
                         XmlNodeList westServerNodeList = serverNode.SelectNodes("server");
 
-                        foreach (XmlNode webServerNode in serverNodeList)
+                        foreach (XmlNode webServerNode in westServerNodeList)
                         {
                             XmlNode urlAttribute = webServerNode.Attributes.GetNamedItem("url");
                             XmlNode nameAttribute = webServerNode.Attributes.GetNamedItem("name");
@@ -569,11 +569,11 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
                     }
                     xmlWriter.WriteEndElement();
 
-                    // Both sections are filled from WMSServers. Only the imageServers copy carries
-                    // the enabled flag.
+                    // The webServers section is filled from WebServers and imageServers from
+                    // WMSServers. Only the imageServers copy carries the enabled flag.
                     xmlWriter.WriteStartElement("webServers");
                     xmlWriter.WriteStartElement("web_server");
-                    foreach (var server in ListOfServers.WMSServers)
+                    foreach (var server in ListOfServers.WebServers)
                     {
                         xmlWriter.WriteStartElement("server");
                         xmlWriter.WriteAttributeString("url", server.Url);
