@@ -9,7 +9,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
     {
         public static string EnsureBeginsWithHTTP(string url)
         {
-            if ( !url.ToLower().StartsWith("http://") )
+            if ( !url.ToLower().StartsWith("http://") && !url.ToLower().StartsWith("https://") )
             {
                 url = String.Format("http://{0}", url);
             }
@@ -22,7 +22,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         {
             if (isSSL)
             {
-                if (!url.ToLower().StartsWith("https://"))
+                if (!url.ToLower().StartsWith("https://") && !url.ToLower().StartsWith("http://"))
                 {
                     url = String.Format("https://{0}", url);
                 }
