@@ -160,7 +160,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindDataControl.Extract
       /// <returns></returns>
       private DuplicateFileCheckResult CheckForDuplicateFiles(DatasetOptions options, string extension)
       {
-          if (File.Exists(Path.Combine(options.Directory, string.Format("{0}{1}", options.Name, extension))))
+          if (File.Exists(string.Format("{0}{1}", Path.Combine(options.Directory, FileSystem.SanitizeFilename(options.Name)), extension)))
             {
                 OverwriteDialog overwriteDialog = new OverwriteDialog(string.Format(_("The file \"{0}\" already exists.  Overwrite?"), string.Format("{0}{1}", options.Name, extension)), mainForm);
 
