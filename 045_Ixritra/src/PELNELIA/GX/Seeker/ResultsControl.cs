@@ -525,7 +525,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
             var selectedServer = this.betterComboBoxDataSources.SelectedItem as ServerListItem;
             // The tree view reports a server change. The combo box follows only when it shows a
             // different URL, and that change runs the selection handler.
-            if (selectedServer.Url != e.Server.Url)
+            if (selectedServer == null || selectedServer.Url != e.Server.Url)
             {
                 ChangeSelectedIndex(e.Server.Url);
             }
