@@ -990,10 +990,19 @@ namespace Ixritra.PELNELIA.GX.Seeker
                 ClearPreviousMetadataFile();
 
                 if(metadataWebBrowser.Document != null)
+                {
                     metadataWebBrowser.Document.OpenNew(true);
 
-                //Write content to webpage
-                metadataWebBrowser.Document.Write(string.Format(MESSAGE_HTML_TEMPLATE, message, color.Name));
+                    //Write content to webpage
+                    metadataWebBrowser.Document.Write(string.Format(MESSAGE_HTML_TEMPLATE, message, color.Name));
+                }
+                else
+                {
+                    metadataWebBrowser.DocumentText = string.Format(MESSAGE_HTML_TEMPLATE, message, color.Name);
+                    // No Refresh here: with no document it would write the empty current text back
+                    // over this one.
+                    return;
+                }
 
                 //Only refresh 
                 // - To prevent "Please wait..." text to be shown to user on occasion when message is altered.
@@ -1045,10 +1054,17 @@ namespace Ixritra.PELNELIA.GX.Seeker
                 if (metadataWebBrowser.Document != null)
                 {
                     metadataWebBrowser.Document.OpenNew(true);
-                }
 
-                //Write content to webpage
-                metadataWebBrowser.Document.Write(string.Format(HTML_TEMPLATE_LOADING, loadingMessage));
+                    //Write content to webpage
+                    metadataWebBrowser.Document.Write(string.Format(HTML_TEMPLATE_LOADING, loadingMessage));
+                }
+                else
+                {
+                    metadataWebBrowser.DocumentText = string.Format(HTML_TEMPLATE_LOADING, loadingMessage);
+                    // No Refresh here: with no document it would write the empty current text back
+                    // over this one.
+                    return;
+                }
 
                 metadataWebBrowser.Refresh();
             });
