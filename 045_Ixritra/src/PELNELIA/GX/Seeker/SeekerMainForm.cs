@@ -239,6 +239,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
             // configuration state is reset.
             searchAndResultsRightSide.SaveSearchToSettings();
             searchAndResultsRightSide.ClearMetadataDisplay();
+            Application.RemoveMessageFilter(this);
             GeoEngine.Core.GXNet.CSYS.iClearErrAP();
             Servers.Instance.Save();
             Configuration.ClearBaseDirectory();
