@@ -30,6 +30,14 @@ namespace Ixritra.Core
 
         public void Dispose()
         {
+            foreach (IEnumerator stream in streams)
+            {
+                IDisposable disposable = stream as IDisposable;
+                if (disposable != null)
+                {
+                    disposable.Dispose();
+                }
+            }
         }
 
         object IEnumerator.Current
