@@ -527,9 +527,10 @@ namespace Ixritra.Core
         public void Dispose()
         {
             // Releases the native handle only when this instance owns it. Dispose can be called
-            // more than once, and ownership is not cleared after release.
+            // more than once, and ownership is cleared after release.
             if (disposeVox)
             {
+                disposeVox = false;
                 vox.Destroy();
                 vox.Dispose();
             }
