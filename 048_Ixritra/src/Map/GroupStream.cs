@@ -107,9 +107,10 @@ namespace Ixritra.Map
     internal class GroupStreamImplementation : NonGuiTranslateClass, IGroupStream
     {
         private Engine.Map.SWIG.IMView mview;
+        private bool ownsView;
 
         /// <summary>
-        /// This constructor wraps an existing view without taking ownership; Dispose does nothing,
+        /// This constructor wraps an existing view without taking ownership; Dispose leaves it alone,
         /// so the view is not freed here.
         /// </summary>
         public GroupStreamImplementation(Engine.Map.SWIG.IMView mview)
@@ -119,6 +120,12 @@ namespace Ixritra.Map
 
         public void Dispose()
         {
+            if (ownsView && mview != null)
+            {
+                ownsView = false;
+                mview.Destroy();
+                mview.Dispose();
+            }
         }
 
         /// <summary>
@@ -130,6 +137,7 @@ namespace Ixritra.Map
         internal GroupStreamImplementation(Engine.Map.SWIG.IMap map, string name, Engine.Map.SWIG.MVIEW_MODE mode)
         {
             mview = CreateIMView(map, name, mode);
+            ownsView = true;
         }
 
         internal Ixritra.Engine.Map.SWIG.IMView getIMView()
