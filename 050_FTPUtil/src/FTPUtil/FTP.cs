@@ -493,7 +493,7 @@ namespace FTPUtil
 
                 try
                 {
-                    fileInfo = ftpReader.ReadToEnd();
+                    fileInfo = ftpResponse.LastModified.ToString();
                 }
                 catch (Exception ex)
                 {                    
@@ -549,7 +549,7 @@ namespace FTPUtil
                 ftpResponse = (FtpWebResponse)ftpRequest.GetResponse();
                 ftpStream = ftpResponse.GetResponseStream();
                 StreamReader ftpReader = new StreamReader(ftpStream);
-                string fileInfo = null;
+                string fileInfo = ftpResponse.ContentLength.ToString();
 
                 try
                 {
@@ -666,6 +666,10 @@ namespace FTPUtil
                 {
                     directoryRaw = directoryRaw.Trim(new char[] { '|' });
                 }
+                else
+                {
+                    return new string[0];
+                }
 
                 try
                 {
@@ -712,6 +716,10 @@ namespace FTPUtil
                     ftpStream.Close();
                     ftpResponse.Close();
                     ftpRequest = null;
+                }
+                if (directoryRaw == null)
+                {
+                    return new string[0];
                 }
                 try
                 {
@@ -1171,14 +1179,14 @@ namespace FTPUtil
             GetFTPAndLastDirectory(strDestFTPFolder, ref strDstFTPHost, ref strFTPDstFolder);
 
             // Create a destination ftp object
-            FTP dst = new FTP(strDestFTPFolder, username, password);
+            FTP dst = new FTP(strDstFTPHost, username, password);
             dst.CreateFullDirectory();            
 
             // create a temp local path
             string strTempFolder = Path.Combine(Path.GetTempPath(), strFTPDstFolder);
             try
             {
-                Directory.Delete(strTempFolder);
+                Directory.Delete(strTempFolder, true);
             }
             catch
             {
@@ -1194,13 +1202,13 @@ namespace FTPUtil
 
             if (bDeleteSource)
             {
-                src.RemoveFolder(strSrcFTPFolder);
+                src.DeleteDirectoryTree(strSrcFTPFolder);
             }
 
             // remove local temp folder
             try
             {
-                Directory.Delete(strTempFolder);
+                Directory.Delete(strTempFolder, true);
             }
             catch
             {
