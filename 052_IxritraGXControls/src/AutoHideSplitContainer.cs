@@ -403,7 +403,10 @@ namespace Ixritra.GX.Controls
 				m_iLastSplitterDistance = SplitterDistance;
 				if (c_tabControl.Visible == true)
 				{
-					m_iLastSplitterDistance = m_iLastSplitterDistance - c_tabControl.Width;
+					if (c_tabControl.Alignment == System.Windows.Forms.TabAlignment.Right)
+						m_iLastSplitterDistance = m_iLastSplitterDistance + c_tabControl.Width;
+					else
+						m_iLastSplitterDistance = m_iLastSplitterDistance - c_tabControl.Width;
 				}
 			}
 		}
