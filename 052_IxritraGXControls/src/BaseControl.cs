@@ -178,7 +178,7 @@ namespace Ixritra.GX.Controls
 			// iterate through each control on the Page.
 			foreach ( Control cResultsControl in controlsContainer.Controls )
 			{
-				if ( cResultsControl.Enabled && cResultsControl is BaseControl ) // only an enabled BaseControl can Validate
+				if ( cResultsControl.Enabled && cResultsControl is BaseControl && ( cResultsControl as BaseControl ).DoValidation ) // only an enabled BaseControl with DoValidation set can Validate
 				{
 					// AND the value of bIsValid() to the Page validation value (_bIsValid)
 					_bIsValid &= ( cResultsControl as BaseControl ).ValidateControl( errorProvider );
