@@ -236,14 +236,6 @@ namespace Ixritra.GX.Controls
             // GxNet is released whether or not disposing is true, so the native session is also
             // freed on the finalizer path. The lock keeps two Dispose calls from releasing it
             // twice.
-            lock (this)
-            {
-                if (GxNet != null)
-                    GxNet.Dispose();
-
-                GxNet = null;
-            }
-
             if (disposing)
             {
                 if (components != null)
@@ -252,6 +244,14 @@ namespace Ixritra.GX.Controls
                 }
             }
             base.Dispose(disposing);
+
+            lock (this)
+            {
+                if (GxNet != null)
+                    GxNet.Dispose();
+
+                GxNet = null;
+            }
         }
 
         /// <summary>
@@ -288,11 +288,10 @@ namespace Ixritra.GX.Controls
                             iMFCWnd = 0;
                     }
                 }
-
-                base.OnHandleCreated(e);
             }
-            catch (Exception)
-            { 
+            finally
+            {
+                base.OnHandleCreated(e);
             }
         }
 
