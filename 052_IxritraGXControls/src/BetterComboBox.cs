@@ -121,7 +121,7 @@ namespace Ixritra.GX.Controls
                                 listHeight += ItemHeight;
                             }
                             // Adjust position if we are off the bottom of the screen
-                            if (listHeight > workingArea.Height - PointToScreen(new Point(0, 0)).Y)
+                            if (listHeight > (workingArea.Y + workingArea.Height) - PointToScreen(new Point(0, 0)).Y)
                             {
                                 // The list opens above the control with a 2-pixel gap.
                                 y = screenRect.Top - listHeight - 2;
