@@ -180,7 +180,7 @@ namespace Ixritra.GX.Controls
                 brightnessTrackBar = value;
                 // Uses the current brightness, e.g. 0.25 gives 25. Assigning a new control adds
                 // another Scroll handler, and a null value throws here.
-                brightnessTrackBar.Value = (int)(brightness * 100.0);
+                brightnessTrackBar.Value = (int)Math.Round(brightness * 100.0);
                 brightnessTrackBar.Scroll += new EventHandler(brightnessTrackBar_Scroll);
             }
             get { return brightnessTrackBar; }
@@ -200,7 +200,7 @@ namespace Ixritra.GX.Controls
                 brightnessIntEdit = value;
                 // Same scale as the track bar: brightness 0.25 shows as 25. A null value throws
                 // here.
-                brightnessIntEdit.Text = ((int)(brightness * 100.0)).ToString();
+                brightnessIntEdit.Text = ((int)Math.Round(brightness * 100.0)).ToString();
                 brightnessIntEdit.TextChanged += new EventHandler(brightnessIntEdit_TextChanged);
             }
             get { return this.brightnessIntEdit; }
@@ -251,9 +251,9 @@ namespace Ixritra.GX.Controls
                     RefreshColors();
                 }
                 if (brightnessTrackBar != null)
-                    brightnessTrackBar.Value = (int)(brightness * 100);
+                    brightnessTrackBar.Value = (int)Math.Round(brightness * 100);
                 if (brightnessIntEdit != null)
-                    brightnessIntEdit.SetValue((int)(brightness * 100));
+                    brightnessIntEdit.SetValue((int)Math.Round(brightness * 100));
 
             }
         }
