@@ -334,10 +334,11 @@ namespace Ixritra.GX.Controls
                 {
                     if (NameOrAlias == ListItemEnum.Name)
                         m_cmbList.Text = m_strDefault;
+                    else if (i < 0)
+                        m_cmbList.Text = m_strDefault;
                     else
                     {
-                        // If the default is missing and the box is editable, i is negative here
-                        // and is still passed to GtItem.
+                        // The default is in the list here, so its name is looked up and shown.
                         m_hLST.GtItem(0, i, ref item);
                         m_cmbList.Text = item;
                     }
