@@ -142,6 +142,11 @@ namespace Ixritra.GX.Controls.Design
                     }
                 }
                 this.adorner = null;
+                if (this.iss != null)
+                {
+                    this.iss.SelectionChanged -= new EventHandler(this.OnSelectionChanged);
+                    this.iss = null;
+                }
             }
             base.Dispose(disposing);
         }
