@@ -332,7 +332,7 @@ namespace Ixritra.GX.Controls
 
 		/// <summary>
 		/// Tag is null only until GeodatabaseLocation is first set, since the setter always stores
-		/// a string. A null Tag fails even when the control is not required.
+		/// a string. A null Tag fails only when the control is required.
 		/// </summary>
 		private bool bValidate(ref String strPath, ref String strError)
 		{
@@ -371,8 +371,7 @@ namespace Ixritra.GX.Controls
 				}
 				else
 				{
-					strError = _("A Geodatabase is required.");
-					return false;
+					return true;
 				}
 			}
 
