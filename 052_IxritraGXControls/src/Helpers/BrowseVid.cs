@@ -128,7 +128,7 @@ namespace Ixritra.GX.Controls.Helpers
             }
             else
             {
-                string strSetPath = Path.GetFullPath(strPath);
+                string strSetPath = string.IsNullOrEmpty(strPath) ? strPath : Path.GetFullPath(strPath);
                 if (!string.IsNullOrEmpty(strSetPath))
                 {
                     if (Directory.Exists(strSetPath))
