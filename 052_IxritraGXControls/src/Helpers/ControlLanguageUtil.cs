@@ -420,11 +420,12 @@ namespace Ixritra.GX.Controls.Helpers
         private static void TranslateComboBoxCollectionProperty(ComboBox box, Control rootControl)
         {
             // do not include inner combo boxes of combo box control or fileedit box control
-            if (!(box.Parent is ComboBoxControl || box.Parent is FileEditControl) && box.Items.Count > 0)
+            if (!(box.Parent is ComboBoxControl || box.Parent is FileEditControl) && box.Items.Count > 0
+                && box.DataSource == null && box.Items.Cast<object>().All(o => o is string))
             {
                 string[] items = new string[box.Items.Count];
-                // CopyTo into a string array assumes every item is a string; any other item type
-                // makes the copy fail.
+                // CopyTo into a string array needs every item to be a string, so only unbound
+                // boxes holding strings reach this point.
                 box.Items.CopyTo(items, 0);
                 box.Items.Clear();
                 foreach (string item in items)
@@ -441,7 +442,7 @@ namespace Ixritra.GX.Controls.Helpers
         /// </summary>
         private static void TranslateListBoxCollectionProperty(ListBox box, Control rootControl)
         {
-            if (box.Items.Count > 0)
+            if (box.Items.Count > 0 && box.DataSource == null && box.Items.Cast<object>().All(o => o is string))
             {
                 string[] items = new string[box.Items.Count];
                 box.Items.CopyTo(items, 0);
