@@ -137,7 +137,7 @@ namespace Ixritra.GX.Controls.Helpers
 
             if (bSubDimQualifier)
             {
-                pos = strFile.LastIndexOf('(');
+                pos = FindQualifierStart(strFile);
                 int pos2 = strFile.LastIndexOf(')');
 
                 // With a trailing ")" but no "(", nothing is stripped and strFile is left
@@ -147,8 +147,8 @@ namespace Ixritra.GX.Controls.Helpers
                     return (string.Empty);
                 }
 
-                // The qualifier is taken from the last "(", so for "a.gst(x(1))" the result is
-                // "1)" and strFile becomes "a.gst(x".
+                // The qualifier is taken from the "(" matching the trailing ")", so for
+                // "a.gst(x(1))" the result is "x(1)" and strFile becomes "a.gst".
                 string str = strFile.Substring(pos + 1);
                 if (str[str.Length-1] == ')')
                     str = str.Substring(0, str.Length-1);
@@ -158,6 +158,21 @@ namespace Ixritra.GX.Controls.Helpers
             }
 
             return string.Empty;
+        }
+
+        private static int FindQualifierStart(string strFile)
+        {
+            if (strFile.Length == 0 || strFile[strFile.Length - 1] != ')')
+                return strFile.LastIndexOf('(');
+            int depth = 0;
+            for (int i = strFile.Length - 1; i >= 0; i--)
+            {
+                if (strFile[i] == ')')
+                    depth++;
+                else if (strFile[i] == '(' && --depth == 0)
+                    return i;
+            }
+            return strFile.LastIndexOf('(');
         }
 
         /// <summary>
@@ -421,6 +436,9 @@ namespace Ixritra.GX.Controls.Helpers
             {
                 strPath = Directory.GetCurrentDirectory();
             }
+
+            if (strPath[strPath.Length - 1] != Path.DirectorySeparatorChar)
+                strPath += Path.DirectorySeparatorChar;
 
             fpd = GetFileParts(strFull);
             fps = GetFileParts(strPath);
