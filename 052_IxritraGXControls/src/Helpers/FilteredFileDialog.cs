@@ -338,9 +338,11 @@ namespace Ixritra.GX.Controls.Helpers
                 btnOK.Enabled = true;
             } else {
                 btnOK.Enabled = false;
-                // Clearing the file name falls back to the current directory in the FileName
-                // setter.
-                FileName = null;
+                // Without creation, the location box is cleared so it no longer names the earlier
+                // item. The explorer stays where the user is browsing.
+                if (!m_bAllowCreation) {
+                    m_editLocation.SetValue(String.Empty);
+                }
             }
         }
 
