@@ -496,11 +496,11 @@ namespace Ixritra.GX.Controls.Helpers
             // Skip these derived types combo boxes - they translate themselves
             if (!(box.Parent is ComboBoxControl) && !(box.Parent is FileEditControl))
             {
-                if (box.Items.Count > 0)
+                if (box.Items.Count > 0 && box.DataSource == null && AreAllItemsStrings(box.Items))
                 {
                     string[] items = new string[box.Items.Count];
-                    // CopyTo into a string array throws if any item is not a string; Translate
-                    // does not wrap this call, so that exception goes to the caller.
+                    // CopyTo into a string array throws if any item is not a string, and a bound
+                    // list cannot be cleared, so only unbound lists of strings are rebuilt.
                     box.Items.CopyTo(items, 0);
 
                     box.Items.Clear();
@@ -512,9 +512,20 @@ namespace Ixritra.GX.Controls.Helpers
             }
         }
 
+        private static bool AreAllItemsStrings(System.Collections.IList items)
+        {
+            foreach (object item in items)
+            {
+                if (!(item is string))
+                    return false;
+            }
+
+            return true;
+        }
+
         private static void TranslateListBoxCollectionProperty(ListBox box, Control rootControl)
         {
-            if (box.Items.Count > 0)
+            if (box.Items.Count > 0 && box.DataSource == null && AreAllItemsStrings(box.Items))
             {
                 string[] items = new string[box.Items.Count];
                 box.Items.CopyTo(items, 0);
