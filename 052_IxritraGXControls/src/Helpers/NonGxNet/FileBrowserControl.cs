@@ -34,7 +34,7 @@ namespace Ixritra.GX.Controls.Helpers.NonGxNet
         /// <summary>
         /// Gets or sets a value indicating whether there must be a value.
         /// </summary>
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [Description("If true, then the control may not be left blank.")]
         [Browsable(true)]
         [Category("GX_Parameters")]
