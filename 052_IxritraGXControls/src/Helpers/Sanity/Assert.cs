@@ -96,8 +96,10 @@ namespace Ixritra.GX.Controls.Helpers.Sanity
         /// <param name="trim">Trim thevalue before checking for empty string.</param>
         public static void NotEmpty(string paramName, string value, bool trim)
         {
-            // A null string passes without error; only a non-null empty string throws.
-            if (value != null)
+            // A null string throws, as does an empty string.
+            if (value == null)
+                throw new ArgumentException(paramName);
+            else
             {
                 // Example: "  " with trim becomes "", and the recursive call without trim throws.
                 if (trim)
