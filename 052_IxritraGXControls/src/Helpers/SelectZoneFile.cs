@@ -750,9 +750,9 @@ namespace Ixritra.GX.Controls.Helpers
             }
             String zoneFile = String.Empty;
 
-            if (e.RowIndex >= 0 && e.RowIndex <= this.zoneFilesVV.iLength())
+            if (e.RowIndex >= 0 && e.RowIndex < this.dataGrid.Rows.Count)
             {
-                this.zoneFilesVV.IGetString(e.RowIndex, ref zoneFile);
+                zoneFile = Convert.ToString(this.dataGrid.Rows[e.RowIndex].Cells[1].Value);
                 this.dataGrid.Rows[e.RowIndex].Selected = true;
             }
             this.ZoneFile = Path.Combine(this.directory, zoneFile);
