@@ -360,18 +360,30 @@ namespace Ixritra.GX.Controls
             {
                 IIntControl intControl = intParameters[index].BuddyControl as IIntControl;
                 SetIntToDisk(groupName, intParameters[index].Name, intControl.CurrentValue());
+                if (IntExistsOnDisk(groupName, intParameters[index].Name))
+                {
+                    intParameters[index].DefaultValue = GetIntFromDisk(groupName, intParameters[index].Name);
+                }
                 return true;
             }
             else if (isSupportedRealControl(ctl, out index))
             {
                 IRealControl realControl = realParameters[index].BuddyControl as IRealControl;
                 SetRealToDisk(groupName, realParameters[index].Name, realControl.CurrentValue());
+                if (DoubleExistsOnDisk(groupName, realParameters[index].Name))
+                {
+                    realParameters[index].DefaultValue = GetRealFromDisk(groupName, realParameters[index].Name);
+                }
                 return true;
             }
             else if (isSupportedStringControl(ctl, out index))
             {
                 IStringControl stringControl = stringParameters[index].BuddyControl as IStringControl;
                 SetStringToDisk(groupName, stringParameters[index].Name, stringControl.CurrentValue());
+                if (StringExistsOnDisk(groupName, stringParameters[index].Name))
+                {
+                    stringParameters[index].DefaultValue = GetStringFromDisk(groupName, stringParameters[index].Name);
+                }
                 return true;
             }
             else if (isSupportedColorControl(ctl, out index))
@@ -379,6 +391,10 @@ namespace Ixritra.GX.Controls
                 IColorControl colorControl = colorParameters[index].BuddyControl as IColorControl;
                 // Colours are stored as strings through GeoColourConverter.
                 SetStringToDisk(groupName, colorParameters[index].Name, GeoColourConverter.Colour2Geo(colorControl.CurrentValue()));
+                if (StringExistsOnDisk(groupName, colorParameters[index].Name))
+                {
+                    colorParameters[index].DefaultValue = GetColorFromDisk(groupName, colorParameters[index].Name);
+                }
                 return true;
             }
             else
