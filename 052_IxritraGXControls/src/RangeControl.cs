@@ -247,12 +247,12 @@ namespace Ixritra.GX.Controls
 
 		void AdjustForSensitivity()
 		{
-			// This branch returns early, so m_Limits is not refreshed from m_RealLimits for this
-			// sensitivity.
+			// This branch returns early, after refreshing m_Limits from m_RealLimits.
 			if (m_setSens.Sensitivity <= 0.0 || m_setSens.Sensitivity == -1.0e32)
 			{
 				c_numMin.DecimalPlaces = -1;
 				c_numMax.DecimalPlaces = -1;
+				m_Limits = Helpers.Sanity.Range.Create(m_RealLimits.LowerBound, m_RealLimits.UpperBound);
 				return;
 			}
 			else if (m_setSens.Sensitivity >= 1.0)
@@ -332,7 +332,7 @@ namespace Ixritra.GX.Controls
             double dMax = Math.Min(m_Limits.UpperBound, m_Range.UpperBound);
 			// Likewise, a range wholly below the limits puts the high end at the upper limit.
 			if (dMax < m_Limits.LowerBound) dMax = m_Limits.UpperBound;
-            m_Range = Helpers.Sanity.Range.Create(dMin, dMax);
+            Value = Helpers.Sanity.Range.Create(dMin, dMax);
 		}
 
 		void UpdateRangeBar()
@@ -503,8 +503,11 @@ namespace Ixritra.GX.Controls
 				{
 					dModulo = dHigh - m_setSens.Sensitivity * Math.Round(dHigh / m_setSens.Sensitivity);
 				}
-				dLow -= dModulo;
-				dHigh -= dModulo;
+				if (m_setSens.Sensitivity > 0.0)
+				{
+					dLow -= dModulo;
+					dHigh -= dModulo;
+				}
 
 				// Snapping can push the high end past the upper limit, so the whole range slides
 				// back by the overshoot and keeps its width. The lower end is not checked here;
@@ -560,7 +563,8 @@ namespace Ixritra.GX.Controls
 
 				// adjust it to conform to our sensitivity
         		dModulo = dLow - m_setSens.Sensitivity * Math.Round(dLow / m_setSens.Sensitivity);
-				dLow -= dModulo;
+				if (m_setSens.Sensitivity > 0.0)
+					dLow -= dModulo;
 
 				// set it
 				Value = Helpers.Sanity.Range.Create(Math.Min(Math.Max(dLow,
@@ -598,7 +602,8 @@ namespace Ixritra.GX.Controls
 
 				// adjust it to conform to our sensitivity
 				dModulo = dHigh - m_setSens.Sensitivity * Math.Round(dHigh / m_setSens.Sensitivity);
-				dHigh -= dModulo;
+				if (m_setSens.Sensitivity > 0.0)
+					dHigh -= dModulo;
 
 				// set it
 				Value = Helpers.Sanity.Range.Create(Value.LowerBound,
