@@ -9,9 +9,9 @@ namespace Ixritra.GX.Controls
   {
     public static Boolean IsChannelNameValid( String channelName)
     {
-      // Unanchored: IsMatch succeeds if any letter appears anywhere in the upper-cased name. A
+      // Anchored: IsMatch succeeds only if the whole upper-cased name matches the pattern. A
       // null name throws at ToUpper.
-      Regex r = new Regex("[A-Z]([A-Z]|[0-9]|_)*", RegexOptions.Compiled);
+      Regex r = new Regex("^[A-Z]([A-Z]|[0-9]|_)*\\z", RegexOptions.Compiled);
       return r.IsMatch(channelName.ToUpper());
     }
   }
