@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net.Http;
 using clr = System.Web;
 
@@ -72,7 +73,7 @@ namespace Ixritra.Id.Client.API
             SetAuthenticationHeader(sessionToken);
             // MM/dd/yyyy puts the month first, so 5 March 2021 09:00:00 is sent as 03/05/2021
             // 09:00:00.
-            var url = string.Format("{0}?upToDate={1}", SetNotificationsAsReadUrl, clr::HttpUtility.UrlEncode(upToDate.ToString("MM/dd/yyyy HH:mm:ss")));
+            var url = string.Format("{0}?upToDate={1}", SetNotificationsAsReadUrl, clr::HttpUtility.UrlEncode(upToDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)));
             var response = WrapCall(sessionToken,
                 () => request.GetAsync(url).Result);
 
@@ -90,7 +91,7 @@ namespace Ixritra.Id.Client.API
         public bool SetNotificationsAsDeleteOK(SessionToken sessionToken, DateTime upToDate, string notificationId = "")
         {
             SetAuthenticationHeader(sessionToken);
-            var url = string.Format("{0}?upToDate={1}&notificationId={2}", SetNotificationsAsDeleteOKUrl, clr::HttpUtility.UrlEncode(upToDate.ToString("MM/dd/yyyy HH:mm:ss")), notificationId);
+            var url = string.Format("{0}?upToDate={1}&notificationId={2}", SetNotificationsAsDeleteOKUrl, clr::HttpUtility.UrlEncode(upToDate.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)), notificationId);
             var response = WrapCall(sessionToken,
                 () => request.GetAsync(url).Result);
 
