@@ -482,7 +482,7 @@ namespace Ixritra.Managed
             double v1, v2;
             if (double.TryParse(e.CellValue1.ToString(), out v1) && double.TryParse(e.CellValue2.ToString(), out v2))
             {
-                e.SortResult = v2.CompareTo(v1);
+                e.SortResult = v1.CompareTo(v2);
             }
             else
             {
