@@ -415,10 +415,10 @@ namespace Ixritra.MetaDataEditor
                     bool bFound = false;
                     foreach (DataGridViewRow oRow in oDataGridView.Rows)
                     {
-                        // The ValueType is checked before the cast, so a cell that is not a bool
-                        // is never cast. A null Value in a bool cell would throw here.
+                        // The ValueType is checked first, so only bool cells are considered. A null
+                        // Value in a bool cell counts as unchecked.
                         if (oRow.Cells[iColumn].ValueType.Equals(typeof(bool))
-                            && (bool)(oRow.Cells[iColumn].Value))
+                            && true.Equals(oRow.Cells[iColumn].Value))
                         {
                             bFound = true;
                             break;
