@@ -223,6 +223,20 @@ namespace Ixritra.MetaDataEditor
                     }
                 }
 
+                DialogResult ret = DialogResult.None;
+                // The login dialog is shown only when an FTP destination has no valid stored
+                // login. Cancelling throws, and the outer catch turns that into a logged copy
+                // error and a false result.
+                if (FTPUtil.FTP.PathIsFTP(strDestFolder) && !FTPLogin.ValidLogin())
+                {
+                    FTPLogin f = new FTPLogin(strDestFolder);
+                    ret = f.ShowDialog();
+                    if(ret != DialogResult.OK)
+                    {
+                        throw new Exception("Failed to retrieve username/password for FTP.");
+                    }
+                }
+
                 if (FTPUtil.FTP.PathIsFTP(strDestFolder))
                 {
                     FTPUtil.FTP ftp = new FTPUtil.FTP(strDestFolder, FTPLogin.Username, FTPLogin.Password);
@@ -292,19 +306,6 @@ namespace Ixritra.MetaDataEditor
                     strClientFilename,
                     dirInfo,
                     extensionInfo);
-                DialogResult ret = DialogResult.None;
-                // The login dialog is shown only when an FTP destination has no valid stored
-                // login. Cancelling throws, and the outer catch turns that into a logged copy
-                // error and a false result.
-                if (FTPUtil.FTP.PathIsFTP(strDestFolder) && !FTPLogin.ValidLogin())
-                {
-                    FTPLogin f = new FTPLogin(strDestFolder);
-                    ret = f.ShowDialog();
-                    if(ret != DialogResult.OK)
-                    {
-                        throw new Exception("Failed to retrieve username/password for FTP.");
-                    }
-                }
 
                 //explicit FTP path check to make sure DAP folders are actually updated
                 if (FTPUtil.FTP.PathIsFTP(strDestFolder))
@@ -547,7 +548,7 @@ namespace Ixritra.MetaDataEditor
         
         /// <summary>
         /// FTP version of CopyAssociatedFiles. Each file is uploaded to its relative path under
-        /// strDestFolder, and restore records use that relative name as the destination.
+        /// strDestFolder, and restore records use its full remote path as the destination.
         /// </summary>
         private static void UploadFilesToFTP(
             DataPackage oPackage,
@@ -605,7 +606,7 @@ namespace Ixritra.MetaDataEditor
                         oFileList.Add(new RestoreFile(
                             RestoreTask.DELETE,
                             String.Empty,
-                            strDestinationFile));
+                            Path.Combine(strDestFolder, strDestinationFile)));
                     }
                 }
                 else
@@ -615,14 +616,14 @@ namespace Ixritra.MetaDataEditor
                         oFileList.Add(new RestoreFile(
                             RestoreTask.MOVE,
                             strFilename,
-                            strDestinationFile));
+                            Path.Combine(strDestFolder, strDestinationFile)));
                     }
                     else
                     {
                         oFileList.Add(new RestoreFile(
                             RestoreTask.COPY,
                             strFilename,
-                            strDestinationFile));
+                            Path.Combine(strDestFolder, strDestinationFile)));
                     }
 
                     try
@@ -766,9 +767,10 @@ namespace Ixritra.MetaDataEditor
 
         private void AddDrillholeAssociatesFullName(List<string> associateList, string fileName, DirectoryInfo di)
         {
-            // The pattern matches any "_<part>.gdb" name with no dot in the part. The collar
+            // The pattern matches "<prefix>_<part>.gdb" names sharing the collar database's
+            // prefix, with no dot in the part. The collar
             // pattern stops the main database from being added twice by this loop.
-            string pattern1 = @"_[^\.]*\.gdb$";
+            string pattern1 = "^" + Regex.Escape(Regex.Replace(Path.GetFileName(fileName), @"_collar\.gdb$", String.Empty, RegexOptions.IgnoreCase)) + @"_[^\.]*\.gdb$";
             string pattern2 = @"_collar\.gdb$";
 
             foreach(FileInfo fi in di.GetFiles("*.gdb"))
