@@ -384,6 +384,10 @@ namespace Ixritra.MetaDataEditor.Database
             try
             {
                 sqlComm = new SqlCommand(strSql, m_oConnection);
+                if (m_oTransaction != null)
+                {
+                    sqlComm.Transaction = m_oTransaction;
+                }
                 sqlAdapter = new SqlDataAdapter(sqlComm);
                 datatable = new DataTable();
                 // Fill leaves an already-open connection open, so the shared connection stays
