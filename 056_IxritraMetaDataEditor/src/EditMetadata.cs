@@ -209,11 +209,11 @@ namespace Ixritra.MetaDataEditor
             {
                 //Assume the metadata file will live next to the data
                 strFileName = Path.GetFileNameWithoutExtension(m_strXmlMetadata);
-                // FTP paths are joined with '/' on the full metadata path. Local paths use the
+                // FTP paths are joined with '/' on the metadata file's directory. Local paths use the
                 // metadata file's directory. For example, C:\d\roads.xml gives C:\d\roads.
                 if (FTPUtil.FTP.PathIsFTP(m_strXmlMetadata))
                 {
-                    strFileName = m_strXmlMetadata + '/' + strFileName;
+                    strFileName = m_strXmlMetadata.Substring(0, m_strXmlMetadata.LastIndexOfAny(new char[] { '/', '\\' })) + '/' + strFileName;
                 }
                 else
                 {
@@ -380,9 +380,8 @@ namespace Ixritra.MetaDataEditor
         {
             DataPackage.PackageStatus eOldStatus = e.Package.Status;
             bool bRetCode = true;
-            // Stays null when the current step has no source folder; the removal below
-            // dereferences it, so it only runs safely when the old status was Submitted and the
-            // step had a source folder.
+            // Stays null when the current step has no source folder; the removal below is then
+            // skipped.
             DataPackageList oSrcList = null;
             if (!string.IsNullOrWhiteSpace(e.Package.WorkflowPath.Current.SrcFolder))
             {
@@ -415,7 +414,7 @@ namespace Ixritra.MetaDataEditor
                 {
                     case DataPackage.PackageStatus.Submitted:
                         //Remove the package from the outbox list.
-                        if (!oSrcList.bRemove(e.Package))
+                        if (oSrcList != null && !oSrcList.bRemove(e.Package))
                         {
                             Ixritra.PELNELIA.Client.Library.Error.Error.Write(errorMessages.SUBMIT_QUEUE_REMOVAL_ERROR, e.Package.Name);
                         }
