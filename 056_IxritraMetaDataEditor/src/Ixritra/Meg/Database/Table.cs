@@ -198,15 +198,18 @@ namespace Ixritra.Meg.Database
                 }
                 oWriter.WriteLine("      }");
                 oWriter.WriteLine();
+                string strIdValue = String.Format("m_{0}", m_strDataPackageIdColumn);
+                if (oDataPackageIdColumn.IsStringType)
+                    strIdValue = String.Format("\"'\" + m_{0}.Replace(\"'\", \"''\") + \"'\"", m_strDataPackageIdColumn);
                 oWriter.WriteLine("      public override string SelectDataPackageId()");
                 oWriter.WriteLine("      {");
-                oWriter.WriteLine("         string strSql = string.Format(\"SELECT COUNT(*) FROM [{{0}}] WHERE [{{1}}] = {{2}}\", m_strName, m_strDataPackageIdColumn, m_{0});", m_strDataPackageIdColumn);
+                oWriter.WriteLine("         string strSql = string.Format(\"SELECT COUNT(*) FROM [{{0}}] WHERE [{{1}}] = {{2}}\", m_strName, m_strDataPackageIdColumn, {0});", strIdValue);
                 oWriter.WriteLine("         return strSql;");
                 oWriter.WriteLine("      }");
                 oWriter.WriteLine();
                 oWriter.WriteLine("      public override string Select()");
                 oWriter.WriteLine("      {");
-                oWriter.WriteLine("         string strSql = string.Format(\"SELECT * FROM [{{0}}] WHERE [{{1}}] = {{2}}\", m_strName, m_strDataPackageIdColumn, m_{0});", m_strDataPackageIdColumn);
+                oWriter.WriteLine("         string strSql = string.Format(\"SELECT * FROM [{{0}}] WHERE [{{1}}] = {{2}}\", m_strName, m_strDataPackageIdColumn, {0});", strIdValue);
                 oWriter.WriteLine("         return strSql;");
                 oWriter.WriteLine("      }");
                 oWriter.WriteLine();
@@ -439,7 +442,7 @@ namespace Ixritra.Meg.Database
                 }
                 else if (oDataPackageIdColumn.IsDateTimeType)
                 {
-                    oWriter.WriteLine("\"'\" + m_{0}.ToString(\"s\") + \"',\";", oDataPackageIdColumn.Name);
+                    oWriter.WriteLine("'\" + m_{0}.ToString(\"s\") + \"'\";", oDataPackageIdColumn.Name);
                 }
                 else
                 {
@@ -457,7 +460,7 @@ namespace Ixritra.Meg.Database
                 }
                 else if (oDataPackageIdColumn.IsDateTimeType)
                 {
-                    oWriter.WriteLine("\"'\" + m_{0}.ToString(\"s\") + \"',\";", oDataPackageIdColumn.Name);
+                    oWriter.WriteLine("'\" + m_{0}.ToString(\"s\") + \"'\";", oDataPackageIdColumn.Name);
                 }
                 else
                 {
@@ -503,14 +506,14 @@ namespace Ixritra.Meg.Database
             new TypeMapping(DatabaseTypes.Char, Type.GetType("System.Char")),
             new TypeMapping(DatabaseTypes.DateTime, Type.GetType("System.DateTime")),
             new TypeMapping(DatabaseTypes.Decimal, Type.GetType("System.Decimal")),
-            new TypeMapping(DatabaseTypes.Float, Type.GetType("System.Single")),
+            new TypeMapping(DatabaseTypes.Float, Type.GetType("System.Double")),
             new TypeMapping(DatabaseTypes.Int, Type.GetType("System.Int32")),
             new TypeMapping(DatabaseTypes.Money, Type.GetType("System.Decimal")),
             new TypeMapping(DatabaseTypes.NChar, Type.GetType("System.String")),
             new TypeMapping(DatabaseTypes.NText, Type.GetType("System.String")),
             new TypeMapping(DatabaseTypes.Numeric, Type.GetType("System.Decimal")),
             new TypeMapping(DatabaseTypes.NVarChar, Type.GetType("System.String")),
-            new TypeMapping(DatabaseTypes.Real, Type.GetType("System.Double")),
+            new TypeMapping(DatabaseTypes.Real, Type.GetType("System.Single")),
             new TypeMapping(DatabaseTypes.SmallDateTime, Type.GetType("System.DateTime")),
             new TypeMapping(DatabaseTypes.SmallInt, Type.GetType("System.Int16")),
             new TypeMapping(DatabaseTypes.SmallMoney, Type.GetType("System.Decimal")),
