@@ -90,6 +90,11 @@ namespace Ixritra.MetaDataEditor.Mapping
             {
                 BaseMapping mapping = null;
 
+                if (oNode.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
+
                 // These attributes are read for every node type, so each one must be present on
                 // all mappings or the read throws.
                 string strId         = GetAttributeAsString(oNode, XML_ATTR_ID);
