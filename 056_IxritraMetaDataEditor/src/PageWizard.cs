@@ -219,7 +219,11 @@ namespace Ixritra.MetaDataEditor
             for (int j = 0; j < lSize; j++)
             {
                 if (this.splitContainer1.Panel1.Controls[i] is Button)
+                {
+                    Control oOld = this.splitContainer1.Panel1.Controls[i];
                     this.splitContainer1.Panel1.Controls.RemoveAt(i);
+                    oOld.Dispose();
+                }
                 else
                     i++;
             }
