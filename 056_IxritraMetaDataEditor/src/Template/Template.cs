@@ -217,7 +217,7 @@ namespace Ixritra.MetaDataEditor.Template
 
                 // Get Date Loaded
                 DateTime dateLoaded = oReader.GetDateTime(2);
-                oTable.bSet("DateLoaded", dateLoaded.ToString());
+                oTable.bSet("DateLoaded", dateLoaded.ToString("s"));
 
                 // Get Date Modified
                 DateTime dateModified = oReader.GetDateTime(3);
