@@ -114,15 +114,14 @@ namespace Ixritra.MetaDataEditor
 
 					if (xmlPrevNode == null)
 						throw new XmlException("Invalid reviewer node location");
-					// The source is the previous node's untrimmed text, while DestFolder is
-					// trimmed.
-					this.SrcFolder = xmlPrevNode.InnerText;
+					// The source is the previous node's text, trimmed like DestFolder.
+					this.SrcFolder = xmlPrevNode.InnerText.Trim();
 					break;
 
 				case Workflows.Role.DataAdmin:
 					if (xmlPrevNode == null)
 						throw new XmlException("Invalid data admin node location");
-					this.SrcFolder = xmlPrevNode.InnerText;
+					this.SrcFolder = xmlPrevNode.InnerText.Trim();
 					break;
 			}
 		}
