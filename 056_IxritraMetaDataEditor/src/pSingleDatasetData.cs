@@ -285,7 +285,7 @@ namespace Ixritra.MetaDataEditor
 
             if (bMultipleDatasets && !ddlDataSource.Enabled)  // A Multi-Dataset Data Package can override this control.
             {
-                bIsValid = true;
+                // Not checked here; the result of the earlier fields stands.
             }
             else if (!ControlValidation.bValidate(epValidation, ddlDataSource, false, ControlValidation.DBType.NVarChar))
             {
@@ -295,7 +295,7 @@ namespace Ixritra.MetaDataEditor
 
             if (bMultipleDatasets && !tbProjectType.Enabled)  // A Multi-Dataset Data Package can override this control.
             {
-                bIsValid = true;
+                // Not checked here; the result of the earlier fields stands.
             }
             else if (!ControlValidation.bValidate(epValidation, tbProjectType, false, ControlValidation.DBType.NVarChar))
             {
@@ -304,7 +304,7 @@ namespace Ixritra.MetaDataEditor
 
             if (bMultipleDatasets && !tbScaleResolution.Enabled)  // A Multi-Dataset Data Package can override this control.
             {
-                bIsValid = true;
+                // Not checked here; the result of the earlier fields stands.
             }
             else if (!ControlValidation.bValidate(epValidation, tbScaleResolution, false, ControlValidation.DBType.NVarChar))
             {
@@ -313,7 +313,7 @@ namespace Ixritra.MetaDataEditor
 
             if (bMultipleDatasets && !tbUnitOfMeasurement.Enabled)  // A Multi-Dataset Data Package can override this control.
             {
-                bIsValid = true;
+                // Not checked here; the result of the earlier fields stands.
             }
             else if (!ControlValidation.bValidate(epValidation, tbUnitOfMeasurement, false, ControlValidation.DBType.NVarChar))
             {
@@ -322,7 +322,7 @@ namespace Ixritra.MetaDataEditor
 
             if (bMultipleDatasets && !tbDataCreator.Enabled)  // A Multi-Dataset Data Package can override this control.
             {
-                bIsValid = true;
+                // Not checked here; the result of the earlier fields stands.
             }
             else if (!ControlValidation.bValidate(epValidation, tbDataCreator, false, ControlValidation.DBType.NVarChar))
             {
@@ -331,7 +331,7 @@ namespace Ixritra.MetaDataEditor
 
             if (bMultipleDatasets && !cDataCreationDate.Enabled)  // A Multi-Dataset Data Package can override this control.
             {
-                bIsValid = true;
+                // Not checked here; the result of the earlier fields stands.
             }
             else if (!ControlValidation.bValidate(epValidation, cDataCreationDate, false, ControlValidation.DBType.DateTime))
             {
@@ -340,7 +340,7 @@ namespace Ixritra.MetaDataEditor
 
             if (bMultipleDatasets && !tbMetadataCreator.Enabled)  // A Multi-Dataset Data Package can override this control.
             {
-                bIsValid = true;
+                // Not checked here; the result of the earlier fields stands.
             }
             else if (!ControlValidation.bValidate(epValidation, tbMetadataCreator, false, ControlValidation.DBType.NVarChar))
             {
@@ -350,7 +350,7 @@ namespace Ixritra.MetaDataEditor
 
             if (bMultipleDatasets && !cMetadataCreationDate.Enabled)  // A Multi-Dataset Data Package can override this control.
             {
-                bIsValid = true;
+                // Not checked here; the result of the earlier fields stands.
             }
             else if (!ControlValidation.bValidate(epValidation, cMetadataCreationDate, false, ControlValidation.DBType.DateTime))
             {
@@ -360,7 +360,7 @@ namespace Ixritra.MetaDataEditor
 
             if (bMultipleDatasets && !ddlConfidentiality.Enabled)  // A Multi-Dataset Data Package can override this control.
             {
-                bIsValid = true;
+                // Not checked here; the result of the earlier fields stands.
             }
             else if (!ControlValidation.bValidate(epValidation, ddlConfidentiality, false, ControlValidation.DBType.NVarChar))
             {
@@ -421,8 +421,8 @@ namespace Ixritra.MetaDataEditor
                 // Three forms of the same date are handed to bSet. For 4 March 2020 these are
                 // "2020-03-04", "20200304" and "2020-03-04". An unchecked picker passes three
                 // empty strings rather than its leftover Value.
-                sDate = cDataCreationDate.Value.ToString("yyyy'-'MM'-'dd");
-                sDateShort = cDataCreationDate.Value.ToString("yyyyMMdd");
+                sDate = cDataCreationDate.Value.ToString("yyyy'-'MM'-'dd", CultureInfo.InvariantCulture);
+                sDateShort = cDataCreationDate.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
             }
 
             if (!MetaXml.bSet(oDoc, MetadataMapping.Instance.Mappings, "pSingleDatasetData.cDataCreationDate", sDate, sDateShort, sDate))
@@ -437,8 +437,8 @@ namespace Ixritra.MetaDataEditor
 
             if (cMetadataCreationDate.Checked)
             {
-                sDate2 = cMetadataCreationDate.Value.ToString("yyyy'-'MM'-'dd");
-                sDateShort2 = cMetadataCreationDate.Value.ToString("yyyyMMdd");
+                sDate2 = cMetadataCreationDate.Value.ToString("yyyy'-'MM'-'dd", CultureInfo.InvariantCulture);
+                sDateShort2 = cMetadataCreationDate.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
             }
 
             if (!MetaXml.bSet(oDoc, MetadataMapping.Instance.Mappings, "pSingleDatasetData.cMetadataCreationDate", sDate2, sDateShort2, sDate2))
