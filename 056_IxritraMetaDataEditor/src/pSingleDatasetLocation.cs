@@ -356,19 +356,19 @@ namespace Ixritra.MetaDataEditor
                 if (!ControlValidation.bValidate(epValidation, ddlContinent, false, ControlValidation.DBType.NVarChar))
                     bOk = false;
             }
-            if (bMultipleDatasets == true && !(ddlCountry.Enabled)) bOk = true;
+            if (bMultipleDatasets == true && !(ddlCountry.Enabled)) { }
             else
             {
                 if (!ControlValidation.bValidate(epValidation, ddlCountry, false, ControlValidation.DBType.NVarChar))
                     bOk = false;
             }
-            if (bMultipleDatasets == true && !(ddlProvinceState.Enabled)) bOk = true;
+            if (bMultipleDatasets == true && !(ddlProvinceState.Enabled)) { }
             else
             {
                 if (!ControlValidation.bValidate(epValidation, ddlProvinceState, false, ControlValidation.DBType.NVarChar))
                     bOk = false;
             }
-            if (bMultipleDatasets == true && !(tbRegionArea.Enabled)) bOk = true;
+            if (bMultipleDatasets == true && !(tbRegionArea.Enabled)) { }
             else
             {
                 if (!ControlValidation.bValidate(epValidation, tbRegionArea, false, ControlValidation.DBType.NVarChar))
