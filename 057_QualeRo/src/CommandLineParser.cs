@@ -29,7 +29,7 @@ internal sealed class CommandLineParser
     public CommandLineParser (string[] arguments)
     {
         // The capture group makes Split return the name as its own element, so "/name:value" gives
-        // three parts, "/name:" two and anything else one.
+        // three parts, "/name:" three with an empty last part and anything else one.
         Regex commandLineParserSplitter = new Regex(@"^[/](?<1>\w*)[:]", RegexOptions.IgnoreCase | RegexOptions.Compiled);
         // Strips one leading "<" and one trailing ">" from a value, so "/out:<a b>" stores "a b".
         Regex commandLineParserFixer = new Regex("^<|>$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
@@ -73,7 +73,7 @@ internal sealed class CommandLineParser
                         keyword = split[1];
                         break;
 
-                    // Name and value in one argument, so nothing stays pending afterwards.
+                    // Name and value in one argument; a bare "/name:" leaves the name pending for the next argument.
                     case 3:
                         if (keyword != null)
                         {
@@ -81,6 +81,8 @@ internal sealed class CommandLineParser
                                 this.arguments.Add(keyword, "true");
                         }
                         keyword = split[1];
+                        if (split[2].Length == 0)
+                            break;
                         if (!this.arguments.ContainsKey(keyword))
                         {
                             split[2] = commandLineParserFixer.Replace(split[2], String.Empty);
