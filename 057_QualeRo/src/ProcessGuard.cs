@@ -29,7 +29,7 @@ internal static class ProcessGuard
             {
                 // Winning the mutex is checked first, so the process lookup only runs once the
                 // mutex is held.
-                if (isNew && Process.GetProcessesByName(processName).Length == 0)   // DONT CHANGE THE FOLLOWING ORDER!    isNew must be asked before Process.GetProcessesByName!
+                if (isNew && Process.GetProcessesByName(processName).All(p => p.Id == Process.GetCurrentProcess().Id))   // DONT CHANGE THE FOLLOWING ORDER!    isNew must be asked before Process.GetProcessesByName!
                 {
                     return true;
                 }
