@@ -27,7 +27,7 @@ namespace TelleDor
         {
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE"))
             {
-                using (RegistryKey softwareKey = key.OpenSubKey("Ixritra", true))
+                using (RegistryKey softwareKey = key.OpenSubKey("Ixritra"))
                 {
                     //If the Ixritra value does not exist, then TEST_MODE is not enabled
                     if (softwareKey == null)
@@ -36,7 +36,7 @@ namespace TelleDor
                     }
                     else
                     {
-                        RegistryKey testingKey = softwareKey.OpenSubKey("Testing", true);
+                        RegistryKey testingKey = softwareKey.OpenSubKey("Testing");
                         try
                         {
                             //If the Testing value does not exist, then TEST_MODE is not enabled
