@@ -1514,7 +1514,7 @@ namespace GeostringsUI
                     {
                         if (GeoStringObject != null)
                         {
-                            using (var ixritra = GeoString.OpenRead(featureImportSettings.StringFile))
+                            using (IGeoString ixritra = !m_bEsri ? GeoString.OpenRead(featureImportSettings.StringFile) : GeoString.ArcOpen(featureImportSettings.StringFile))
                             {
                                 // import valid features into project
                                 foreach (var feature in featureImportSettings.SelectedFeatures)
