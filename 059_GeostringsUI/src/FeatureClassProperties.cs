@@ -49,7 +49,7 @@ namespace GeostringsUI
             // If the caller forbids changing the type, the combo is disabled but still shows the
             // initial type.
             this.comboBoxFeatureType.Enabled = allowEditingDigitizationType;
-            this.comboBoxFeatureType.SetValue (initialIsPolygon ? _("Polygon") : _("Line"));
+            this.comboBoxFeatureType.SetValue (initialIsPolygon ? Ixritra.GX.Controls.Helpers.TranslateForm._n ("Polygon") : Ixritra.GX.Controls.Helpers.TranslateForm._n ("Line"));
 
 
             EndGrowFormDuringTranslation ();
