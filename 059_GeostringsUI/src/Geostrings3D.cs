@@ -260,7 +260,13 @@ namespace GeostringsUI
             }
             catch (Exception exx)
             {
-                // Errors are shown and swallowed, so Run treats the call as finished.
+                // Scripted runs pass the error on to Run, which aborts. Interactive runs show the
+                // error here, so Run treats the call as finished.
+                if (CSYS.iInteractive() == 0)
+                {
+                    throw;
+                }
+
                 ExceptionMethods.DisplayMessageException(
                     Handle, this._("Unable to load Geostring file"), this._("Loading Geostring file"), exx);
             }
