@@ -616,10 +616,11 @@ namespace GeostringsUI
         {
             GeoStringSectionProperties properties = m_model.GetSectionProperties(sectionGUID);
 
-            // Properties come straight from the model, so this check uses the stored, unresolved
-            // container name. When that file does not exist, m_model.RemoveSection is not called
-            // at all.
-            if (File.Exists(properties.ContainerName))
+            // Properties come straight from the model, so the container name is resolved the same
+            // way as for the table rows. When that file does not exist, the section is removed
+            // without locking any map.
+            string containerName = TryGetResolvedFile(properties.ContainerName);
+            if (File.Exists(containerName))
             {
                 CEMAP locked_map = null;
                 CMAP map = null;
@@ -627,9 +628,9 @@ namespace GeostringsUI
                 try
                 {
                     // If the MAP is already loaded, lock it while the section is removed
-                    if (CEMAP.iLoaded(properties.ContainerName) != 0)
+                    if (CEMAP.iLoaded(containerName) != 0)
                     {
-                        locked_map = CEMAP.LoadNoActivate(properties.ContainerName);
+                        locked_map = CEMAP.LoadNoActivate(containerName);
                         map = locked_map.Lock();
                     }
 
@@ -643,6 +644,8 @@ namespace GeostringsUI
                         map.Dispose();
                 }
             }
+            else
+                m_model.RemoveSection(sectionGUID);
         }
         #endregion
 
