@@ -26,7 +26,7 @@ namespace Bootstrapper
         {
             get
             {
-                return GetValue(TextBlockTextProperty).ToString();
+                return (string)GetValue(TextBlockTextProperty);
             }
             // Bindings set the value without calling this wrapper, so it must do nothing beyond
             // SetValue.
