@@ -379,10 +379,19 @@ namespace MainUtils
 
             MontajBootstrapper.Model.Engine.Log(LogLevel.Verbose, String.Format("Is port: {0} currently in use?", portNumber, MAX_PORT_NUMBER.ToString()));
 
-            // Only the local ports of active TCP connections are compared.
+            // The local ports of active TCP connections and of TCP listeners are compared.
             foreach (TcpConnectionInformation tcpInfo in tcpConnInfoArray)
             {
                 if (tcpInfo.LocalEndPoint.Port == portNumber)
+                {
+                    MontajBootstrapper.Model.Engine.Log(LogLevel.Verbose, "Checking if port is in use. FAILED!");
+                    return true;
+                }
+            }
+
+            foreach (System.Net.IPEndPoint listener in ipGlobalProperties.GetActiveTcpListeners())
+            {
+                if (listener.Port == portNumber)
                 {
                     MontajBootstrapper.Model.Engine.Log(LogLevel.Verbose, "Checking if port is in use. FAILED!");
                     return true;
