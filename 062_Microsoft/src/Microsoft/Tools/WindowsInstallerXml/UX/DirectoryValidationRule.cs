@@ -37,6 +37,8 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
 			// message.
 			if (PreventInstallOnExisting)
 			{
+				try
+				{
 				if (IsFolderTheSame(path, MontajBootstrapper.Model.PreviousOMInstallFolder))
 				{
 					return new ValidationResult(false, _("Oasis montaj is already installed in this folder."));
@@ -70,6 +72,11 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
 				if (IsFolderTheSame(path, MontajBootstrapper.Model.PreviousMapInfoInstallFolder))
 				{
 					return new ValidationResult(false, _("Plug-in for MapInfo is already installed in this folder."));
+				}
+				}
+				catch
+				{
+					return new ValidationResult(false, _("Invalid path"));
 				}
 			}
 
