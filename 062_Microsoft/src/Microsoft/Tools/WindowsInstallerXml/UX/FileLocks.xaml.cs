@@ -69,7 +69,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
 				MessageBox.Show(_("An error occured while checking for open applications. Install action has failed."), _("Installer Failed"), MessageBoxButton.OK, MessageBoxImage.Hand);
 			}
 
-			var applications = e.Result as string;
+			var applications = e.Error == null ? e.Result as string : null;
 
 			// Only a non-empty list makes the window visible and keeps it open for Retry or
 			// Cancel.
