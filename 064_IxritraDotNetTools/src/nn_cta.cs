@@ -231,6 +231,7 @@ namespace Ixritra.DotNetTools
 					m_hGxNet.Dispose();
 				m_hGxNet = null;
 			}
+			base.Dispose(disposing);
 		}
 		/// <summary>
 		/// Entry point invoked by the GX host. It fills the dialog from folder listings and stored
@@ -270,12 +271,14 @@ namespace Ixritra.DotNetTools
 
 			folderBrowserDialog.SelectedPath = sLocalPath;
 
-			// sGridPath is assigned only on OK. On cancel it keeps whatever value it already held.
+			// sGridPath is assigned only on OK. On cancel the run ends here.
 			if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 			{
 			  dir_inputs_selected_lbl.Text = folderBrowserDialog.SelectedPath;
                sGridPath = folderBrowserDialog.SelectedPath;
 			}
+			else
+				return;
 			// Every combo box receives the same .GRD list, so any grid in the folder can be picked
 			// for any role. The extension test is case-insensitive.
 			string[] files = System.IO.Directory.GetFiles(sGridPath);
@@ -1665,9 +1668,11 @@ namespace Ixritra.DotNetTools
            }
 			finally
 			{
-				// The GX handle is released whether the run succeeds or fails.
+				// The GX handle and the log file are released whether the run succeeds or fails.
 				if (m_hGxNet != null)
 					m_hGxNet.Dispose();
+				if (LogFile != null)
+					LogFile.Close();
 			}
 		}
 
