@@ -16,6 +16,8 @@ class FCNN
     double[] h = new double[1];
     double[] mu = new double[1];
     double[,] x = new double[1, 1];
+    double[] colMin = new double[1];
+    double[] colRange = new double[1];
 
     public FCNN(double[,] train_sample, double[] target, int[] tune) {
         num_inputs = train_sample.GetLength(1);
@@ -30,6 +32,7 @@ class FCNN
         // NormaliseMatrix rescales in place, so the caller's train_sample array is rescaled too
         // and W shares it.
         W = train_sample;
+        StoreColumnScale(W);
         W = NormaliseMatrix(W);
 
         //Calculate the scaled target values
@@ -41,8 +44,8 @@ class FCNN
 
         //Tunable parameters
         simFunc = tune[0];
-        // k is num_inputs - 2, raised to 5 when there are more than 4 nodes and never below 2. For
-        // 3 inputs and 10 nodes, k = 5.
+        // k is num_inputs - 2, raised to 5 when there are more than 4 nodes, never below 2, then
+        // capped at the node count. For 3 inputs and 10 nodes, k = 5.
         k = num_inputs - 2;
 
         if (k < 5 && num_nodes > 4) {
@@ -51,6 +54,10 @@ class FCNN
 
         if (k < 2) {
             k = 2;    
+        }
+
+        if (k > num_nodes) {
+            k = num_nodes;
         }
     }
 
@@ -97,6 +104,30 @@ class FCNN
         return distance;
     }
 
+    private void StoreColumnScale(double[,] A) { //Keep the min and range of each training column
+        colMin = new double[A.GetLength(1)];
+        colRange = new double[A.GetLength(1)];
+
+        for (int i = 0; i < A.GetLength(1); i++) {
+            int[] minMaxInd = FindMinMax(Matrix2Vector(A, i));
+            colMin[i] = A[minMaxInd[0], i];
+            colRange[i] = Math.Abs(A[minMaxInd[1], i] - colMin[i]);
+        }
+    }
+
+    private double[,] ScaleLikeTraining(double[,] A) { //Scale each column with the training min and range
+        for (int i = 0; i < A.GetLength(1); i++) {
+            for (int j = 0; j < A.GetLength(0); j++) {
+                if ((float)colRange[i] == 0) {
+                    A[j, i] = 1;
+                } else {
+                    A[j, i] = (A[j, i] - colMin[i]) / colRange[i];
+                }
+            }
+        }
+        return A;
+    }
+
     public double[] Simulate(double[,] test) {
         CSYS.ProgName("FC Neural Network Simulation", 1);
 
@@ -116,9 +147,9 @@ class FCNN
         if (test.GetLength(1) != num_inputs) {
             CSYS.Abort("ERROR:\tThe number of simulation samples does not match the number of training samples.");
         } else {
-            // Test columns are scaled by their own min and max, and the caller's test array is
+            // Test columns are scaled by the training min and max, and the caller's test array is
             // rescaled in place.
-            x = NormaliseMatrix(x);
+            x = ScaleLikeTraining(x);
 
             for (int a = 0; a < num_somples; a++) {
                 zero = 0;
@@ -198,7 +229,7 @@ class FCNN
     }
 
     private void kNN() { //k-Nearest Neighbours
-        double divisor;
+        double divisor = 0;
         double[,] knn= new double[k,2]; //0 column is index, 1 column is activation function value
         
         // The neighbour set starts with the first k nodes. This reads h[0..k-1], so num_nodes must
@@ -229,9 +260,12 @@ class FCNN
                 divisor = 1 / d[(int)knn[j, 0]] + divisor;
             }
 
-            // Inverse-distance membership. With d = {1, 2, 4} and neighbours {0, 1}, divisor is
-            // 1.5 and mu = {0.67, 0.33, 0.17}, which normalises to {1, 0.33, 0}.
-            mu[i] = 1 / d[i] / divisor;
+            // Inverse-distance membership for the selected neighbours only. With d = {1, 2, 4} and
+            // neighbours {0, 1}, divisor is 1.5 and mu = {0.67, 0.33, 0}, which normalises to {1, 0.5, 0}.
+            mu[i] = 0;
+        }
+        for (int j = 0; j < k; j++) {
+            mu[(int)knn[j, 0]] = 1 / d[(int)knn[j, 0]] / divisor;
         }
         mu = NormaliseVector(mu);
     }
@@ -340,6 +374,8 @@ class LMNN
     double[] B1 = new double[1];
     double[,] train = new double[1, 1];
     double[] TP = new double[8];
+    double[] colMin = new double[1];
+    double[] colRange = new double[1];
 
     public LMNN(double[,] train_sample, double[] target, double[] tune) {
         // The generator is seeded from the clock, so the initial W1 and the trained results differ
@@ -353,6 +389,7 @@ class LMNN
         W2 = new double[num_nodes];
         B1 = new double[num_nodes];
         // train shares the caller's array, which is rescaled in place.
+        StoreColumnScale(train_sample);
         train = NormaliseMatrix(train_sample);
 
         ////Tune model parameters
@@ -464,10 +501,10 @@ class LMNN
 
             for (int i = 0; i < num_inputs; i++) {
                 err_ii[i] = 1/denom[i] * Jnew[i] * err_i[i];
-                // Damped one-dimensional step per input: w1 = W1 - x*e/(x*x + mu), where x is the
+                // Damped one-dimensional step per input: w1 = W1 + x*e/(x*x + mu), where x is the
                 // training value and e the current error. For x = 0.5, e = 0.2 and mu = 1, W1
-                // drops by 0.08.
-                w1[i] = W1[node, i] - err_ii[i];
+                // rises by 0.08.
+                w1[i] = W1[node, i] + err_ii[i];
                 err_iii[i] = W2[node] - (w1[i] * train[node, i]);
             }
 
@@ -497,6 +534,30 @@ class LMNN
         return su2;
     }
 
+    private void StoreColumnScale(double[,] A) { //Keep the min and range of each training column
+        colMin = new double[A.GetLength(1)];
+        colRange = new double[A.GetLength(1)];
+
+        for (int i = 0; i < A.GetLength(1); i++) {
+            int[] minMaxInd = FindMinMax(Matrix2Vector(A, i));
+            colMin[i] = A[minMaxInd[0], i];
+            colRange[i] = Math.Abs(A[minMaxInd[1], i] - colMin[i]);
+        }
+    }
+
+    private double[,] ScaleLikeTraining(double[,] A) { //Scale each column with the training min and range
+        for (int i = 0; i < A.GetLength(1); i++) {
+            for (int j = 0; j < A.GetLength(0); j++) {
+                if ((float)colRange[i] == 0) {
+                    A[j, i] = 1;
+                } else {
+                    A[j, i] = (A[j, i] - colMin[i]) / colRange[i];
+                }
+            }
+        }
+        return A;
+    }
+
     public double[] Simulate(double[,] test) {
         CSYS.ProgName("LM Neural Network Simulation", 1);
 
@@ -513,9 +574,9 @@ class LMNN
         if (test.GetLength(1) != num_inputs) {
             CSYS.Abort("ERROR:\tThe number of simulation samples does not match the number of training samples.");
         } else {
-            // Test columns are scaled by their own min and max, and the caller's test array is
+            // Test columns are scaled by the training min and max, and the caller's test array is
             // rescaled in place.
-            test = NormaliseMatrix(test);
+            test = ScaleLikeTraining(test);
 
             for (int i = 0; i < num_samples; i++) {
                 f1 = 0;
