@@ -107,6 +107,7 @@ namespace Ixritra.DotNetTools
             // The folder browser starts in the working directory. Every grid name chosen later is
             // joined to the selected folder.
             folderBrowserDialog.SelectedPath = sLocalPath;
+            sGridPath = sLocalPath;
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
                 dir_inputs_selected_lbl.Text = folderBrowserDialog.SelectedPath;
@@ -1076,10 +1077,10 @@ namespace Ixritra.DotNetTools
                     }
                 }
 
-                // The read direction is taken from the target grid's grid_ipj, not from sim_ipj.
+                // The read direction is taken from the simulation grid's sim_ipj.
                 // nGrids is the number of reads (columns or rows), nPixR is the number of values
                 // per read, and nGrids × nPixR equals nRange.
-                if (grid_ipj == -1)
+                if (sim_ipj == -1)
                 {
                     nGrids = sim_nx;
                     nPixR = sim_ny;
