@@ -947,7 +947,7 @@ namespace MainUtils
                           writer.WriteLine("Delete subkey dependencies: {0}\\{1}", key.ToString(), subKeyName);
                           try
                           {
-                            key.DeleteSubKey(subKeyName, false);
+                            key.DeleteSubKeyTree(subKeyName);
                           } 
                           catch
                           {
