@@ -87,14 +87,14 @@ namespace Ixritra.ResMan.Catalog
 		}
 
 		/// <summary>
-		/// OpenWrite does not truncate, so a shorter catalog over a longer file leaves stale
+		/// The file is created anew, so a shorter catalog over a longer file leaves no stale
 		/// trailing bytes.
 		/// </summary>
 		public void Save(string catalogFileName)
 		{
 			DataContractSerializer serializer = new DataContractSerializer(typeof(Catalog));
 			var catalogFile = new FileInfo(catalogFileName);
-			using (var fileStream = catalogFile.OpenWrite())
+			using (var fileStream = catalogFile.Create())
 			using (var zipStream = new Ionic.Zlib.GZipStream(fileStream, CompressionMode.Compress))
 			{
 				XmlWriterSettings writerSettings = new XmlWriterSettings();
