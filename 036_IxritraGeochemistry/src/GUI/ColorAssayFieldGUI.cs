@@ -352,7 +352,7 @@ namespace Ixritra.Geochemistry.GUI
 					{
 						this.currentColors[index] = dlg.Color;
 						btnColor.Invalidate();
-						this.UpdateView();
+						this.dataGridView1.Invalidate();
 						attributesChanged = true;
 					}
 				}
