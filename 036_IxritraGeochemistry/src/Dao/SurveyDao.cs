@@ -222,7 +222,7 @@ namespace Ixritra.Geochemistry.Dao
             survey.Name = (string)irow.get_Value(columnIndex);
 
             columnIndex = table.FindField("description");
-            survey.Description = (string)irow.get_Value(columnIndex);
+            survey.Description = irow.get_Value(columnIndex) as string;
 
             columnIndex = table.FindField("createdby");
             survey.CreatedBy = (string)irow.get_Value(columnIndex);
