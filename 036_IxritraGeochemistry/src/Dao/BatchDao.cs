@@ -214,7 +214,7 @@ namespace Ixritra.Geochemistry.Dao
             batchObj.Name = (string)irow.get_Value(iindex);
 
             iindex = table.FindField("description");
-            batchObj.Description = (string)irow.get_Value(iindex);
+            batchObj.Description = irow.get_Value(iindex) as string;
 
             iindex = table.FindField("lab");
             batchObj.Lab = (string)irow.get_Value(iindex);
