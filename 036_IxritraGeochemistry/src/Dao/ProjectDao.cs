@@ -212,13 +212,13 @@ namespace Ixritra.Geochemistry.Dao
             project.Company= (string) irow.get_Value(fieldIndex);            
 
             fieldIndex = table.FindField("description");
-            project.Description= (string) irow.get_Value(fieldIndex);            
+            project.Description= irow.get_Value(fieldIndex) as string;            
 
             fieldIndex = table.FindField("createdby");
             project.CreatedBy= (string) irow.get_Value(fieldIndex);
 
             fieldIndex = table.FindField("createddate");
-            // These casts expect stored values; a null in the company, description, createdby or
+            // These casts expect stored values; a null in the company, createdby or
             // createddate field would make the cast throw.
             project.CreateDate= (DateTime)irow.get_Value(fieldIndex);
         }
