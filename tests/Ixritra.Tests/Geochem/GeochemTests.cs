@@ -164,5 +164,103 @@ namespace Ixritra.Tests.Geochem
                 }
             }
         }
+
+        /// <summary>Writes the geodatabase's null into the given columns of every row of a table.</summary>
+        static void SetNull(GeochemProject p, string table, params string[] columns)
+        {
+            ITable t = p.Workspace.FeatureWorkspace.OpenTable(table);
+            ICursor cursor = t.Search(null, false);
+            for (IRow row = cursor.NextRow(); row != null; row = cursor.NextRow())
+            {
+                foreach (string c in columns)
+                    row.set_Value(t.FindField(c), DBNull.Value);
+                row.Store();
+            }
+        }
+
+        // Text columns the schema leaves nullable (an assay's label, unit and description, the
+        // descriptions of system objects, surveys, projects and batches) read back when null.
+        [Fact]
+        public void RecordsWithNullTextColumnsAreReadBack()
+        {
+            using (var p = new GeochemProject())
+            {
+                p.Workspace.CreateAssay(new Assay { Name = "Cu", FieldName = "Cu", TableName = "Assays", Label = "Cu", Unit = "ppm", Description = "copper", AssaySurvey = p.Survey });
+                p.Workspace.CreateSystemObj(new SystemObj(0, "Assays", "assays", null, false, null, Ixritra.Geochemistry.Utilities.SystemInfoType.AssayResult.ToString(), p.Survey.ID, "", "", DateTime.Now));
+                p.Workspace.CreateBatch(new BatchObj(0, "B1", "first", "lab", 0, "", "", p.Survey));
+                SetNull(p, "GS_GFA_AssayMeta", "Label", "Unit", "Description");
+                SetNull(p, "GS_GFA_System", "Description");
+                SetNull(p, "GS_GFA_Survey", "Description");
+                SetNull(p, "GS_GFA_Project", "Description");
+                SetNull(p, "GS_GFA_Batch", "Description");
+
+                Assay assay = p.Workspace.GetAssayByName("Cu", p.Survey, "Assays");
+                Assert.Equal(new string[] { null, null, null }, new[] { assay.Label, assay.Unit, assay.Description });
+                Assert.Null(p.Workspace.GetSystemObjByRef(Ixritra.Geochemistry.Utilities.SystemInfoType.AssayResult.ToString(), p.Survey.ID).Single().Description);
+                Assert.Null(p.Workspace.GetSurveyByName("Soils").Description);
+                Assert.Null(p.Workspace.GetAllProject()[0].Description);
+                Assert.Null(p.Workspace.GetBatchOfSurvey(p.Survey).Single().Description);
+            }
+        }
+
+        // Extracting old-style duplicates (numbered pairs, the duplicate named after its reference
+        // with a trailing D) into a QAQC table: the duplicate row leaves the survey table, the
+        // reference stays, and a single-precision column is copied with its values.
+        [Fact]
+        public void ExtractingOldStyleDuplicatesRemovesTheDuplicateAndKeepsItsValues()
+        {
+            using (var p = new GeochemProject())
+            {
+                var batch = new BatchObj(0, "B1", "", "", 0, "", "", p.Survey);
+                p.Workspace.CreateBatch(batch);
+                IFieldsEdit fields = new FieldsClass();
+                fields.AddField(new FieldClass { Name = "Sample", Type = esriFieldType.esriFieldTypeString, Length = 50 });
+                fields.AddField(new FieldClass { Name = "SurveyID", Type = esriFieldType.esriFieldTypeInteger });
+                fields.AddField(new FieldClass { Name = "BatchID", Type = esriFieldType.esriFieldTypeInteger });
+                fields.AddField(new FieldClass { Name = "duplicate", Type = esriFieldType.esriFieldTypeInteger });
+                fields.AddField(new FieldClass { Name = "Weight", Type = esriFieldType.esriFieldTypeSingle });
+                ITable table = p.Workspace.FeatureWorkspace.CreateTable("Assays", fields, null, null, "");
+                foreach (object[] values in new[] { new object[] { "100", 1, 2.5f }, new object[] { "100D", 2, 3.5f } })
+                {
+                    IRow row = table.CreateRow();
+                    row.set_Value(table.FindField("Sample"), values[0]);
+                    row.set_Value(table.FindField("SurveyID"), p.Survey.ID);
+                    row.set_Value(table.FindField("BatchID"), batch.ID);
+                    row.set_Value(table.FindField("duplicate"), values[1]);
+                    row.set_Value(table.FindField("Weight"), values[2]);
+                    row.Store();
+                }
+
+                Assert.True(p.Workspace.ExtractDuplicate(p.Survey, "Assays", "QAQC"));
+
+                Assert.Equal(new[] { "100" }, p.Workspace.GetAssayElementOfSurvey(p.Survey, "Assays").Select(e => e.Sample));
+                ITable qaqc = p.Workspace.FeatureWorkspace.OpenTable("QAQC");
+                var weights = new List<object>();
+                ICursor cursor = qaqc.Search(null, false);
+                for (IRow row = cursor.NextRow(); row != null; row = cursor.NextRow())
+                    weights.Add(row.get_Value(qaqc.FindField("Weight")));
+                Assert.Equal(new object[] { 2.5f, 3.5f }, weights);
+            }
+        }
+
+        // A survey chosen with the arrow keys and renamed with F2: the survey is renamed, whatever
+        // node was clicked last.
+        [Fact]
+        public void RenamingTheSelectedSurveyNodeRenamesThatSurvey()
+        {
+            using (var p = new GeochemProject())
+            using (var view = new Ixritra.Geochemistry.GUI.Control.DataSourceView())
+            {
+                view.LoadData();
+                var project = (Ixritra.Geochemistry.GUI.Control.DataSourceTreeNode)view.Nodes[0];
+                TreeNode survey = project.Nodes.Cast<TreeNode>().Single(n => n.Text == "Soils");
+                view.CurrentTreeNode = project;
+                view.SelectedNode = survey;
+                typeof(TreeView).GetMethod("OnAfterLabelEdit", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(view, new object[] { new NodeLabelEditEventArgs(survey, "Streams") });
+                Assert.Equal("Streams", p.Workspace.GetSurveyByID(p.Survey.ID).Name);
+                Assert.Equal("project", p.Workspace.GetAllProject()[0].Name);
+            }
+        }
     }
 }
