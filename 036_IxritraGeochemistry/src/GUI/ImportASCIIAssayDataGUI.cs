@@ -180,9 +180,9 @@ namespace Ixritra.Geochemistry.GUI
             if (worksapce != null)
             {
                 // Only the first project the workspace returns is used; an empty project list
-                // throws here.
-                Project projects = worksapce.GetAllProject()[0];
-                List<Survey> surveys = worksapce.GetSurveyOfProject(projects);
+                // leaves the survey list empty.
+                Project projects = worksapce.GetAllProject().FirstOrDefault();
+                List<Survey> surveys = projects != null ? worksapce.GetSurveyOfProject(projects) : new List<Survey>();
                 foreach (Survey survey in surveys)
                 {
                     surveydict.Add(survey.Name, survey);
