@@ -76,7 +76,7 @@ namespace Ixritra.Geochemistry.GUI
         public ImportASCIISurveyDataGUI(Survey survey): this()
         {
             // Matching is by exact, case-sensitive name. If no survey matches, the combo is left
-            // with no selection and CurrentSurvey will throw.
+            // with no selection and validation refuses Next until one is picked.
             for (int i=0;i< cbSurvey.Items.Count; i++)
             {
                 string surveyname = cbSurvey.Items[i].ToString();
@@ -168,6 +168,13 @@ namespace Ixritra.Geochemistry.GUI
             {
                 if (bUseErrorProvider)
                     ControlErrorProvider.SetError(fecSource, "The Source file does not exist.");
+                ret = false;
+            }
+
+            if (cbSurvey.SelectedItem == null)
+            {
+                if (bUseErrorProvider)
+                    ControlErrorProvider.SetError(cbSurvey, "Please select a survey.");
                 ret = false;
             }
 
