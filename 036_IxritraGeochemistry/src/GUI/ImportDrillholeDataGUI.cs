@@ -53,9 +53,11 @@ namespace Ixritra.Geochemistry.GUI
             IDataSourceWorkspace workspace = DataSourceFactory.GetDataSourceWorkspace();
             if (workspace != null)
             {
-                // Only the first project is used; an empty project list throws here.
-                Project project = workspace.GetAllProject()[0];
-                List<Survey> listSurveys = workspace.GetSurveyOfProject(project);
+                // Only the first project is used; an empty project list leaves the survey list
+                // empty.
+                List<Project> projects = workspace.GetAllProject();
+                Project project = projects.Count > 0 ? projects[0] : null;
+                List<Survey> listSurveys = project != null ? workspace.GetSurveyOfProject(project) : new List<Survey>();
                 foreach (Survey svr in listSurveys)
                 {
                     // Dictionary.Add throws on a duplicate survey name, which would abort
@@ -128,6 +130,18 @@ namespace Ixritra.Geochemistry.GUI
                 this.DialogResult = DialogResult.None;
             }
 
+        }
+
+        public override bool bValidateDialog(ref string strINIError, bool bUseErrorProvider)
+        {
+            bool bValid = base.bValidateDialog(ref strINIError, bUseErrorProvider);
+            if (cbSurvey.SelectedItem == null)
+            {
+                if (bUseErrorProvider)
+                    ControlErrorProvider.SetError(cbSurvey, "Please select a survey.");
+                bValid = false;
+            }
+            return bValid;
         }
 
         private void txtName_TextChanged(object sender, EventArgs e)
