@@ -31,10 +31,12 @@ namespace Ixritra.Geochemistry.GUI
 
             if (idataSourceWorkspace != null)
             {
-                // Only the first project is used; an empty project list throws here.
-                Project project = idataSourceWorkspace.GetAllProject()[0];
+                // Only the first project is used; an empty project list leaves the survey list
+                // empty.
+                var projects = idataSourceWorkspace.GetAllProject();
+                Project project = projects.Count > 0 ? projects[0] : null;
                 //Populate the survey
-                var surveys = idataSourceWorkspace.GetSurveyOfProject(project);
+                var surveys = project != null ? idataSourceWorkspace.GetSurveyOfProject(project) : new System.Collections.Generic.List<Survey>();
                 foreach (Survey survey in surveys)
                 {
                     // Survey names are the dictionary keys, so two surveys with the same name in a
@@ -119,6 +121,15 @@ namespace Ixritra.Geochemistry.GUI
 
             if (!base.bValidateDialog(ref strINIError, bUseErrorProvider))
             {
+                bOK = false;
+            }
+
+            if (this.cbSurvey.SelectedItem == null)
+            {
+                if (bUseErrorProvider)
+                {
+                    ControlErrorProvider.SetError(this.cbSurvey, "Please select a survey.");
+                }
                 bOK = false;
             }
          
