@@ -29,10 +29,11 @@ namespace Ixritra.Geochemistry.GUI
             
             if (workspace != null)
             {
-                // Only the first project of the workspace is used; an empty project list throws
-                // here.
-                Project p = workspace.GetAllProject()[0];
-                List<Survey> surveys = workspace.GetSurveyOfProject(p);
+                // Only the first project of the workspace is used; an empty project list leaves
+                // the survey list empty.
+                List<Project> projects = workspace.GetAllProject();
+                Project p = projects.Count > 0 ? projects[0] : null;
+                List<Survey> surveys = p != null ? workspace.GetSurveyOfProject(p) : new List<Survey>();
                 foreach (Survey s in surveys)
                 {
                     surveydict.Add(s.Name, s);
@@ -54,7 +55,7 @@ namespace Ixritra.Geochemistry.GUI
 
         /// <summary>
         /// Preselects the survey whose name matches; if none matches, nothing is selected and
-        /// CurrentSurvey will fail.
+        /// validation refuses Next until one is picked.
         /// </summary>
         public ImportODBCAssayDataGUI(Survey survey):this()
         {
@@ -105,6 +106,13 @@ namespace Ixritra.Geochemistry.GUI
             bool bValid = true;
             if (!base.bValidateDialog(ref strINIError, bUseErrorProvider))
             {
+                bValid = false;
+            }
+
+            if (cbSurvey.SelectedItem == null)
+            {
+                if (bUseErrorProvider)
+                    this.ControlErrorProvider.SetError(cbSurvey, "Please select a survey.");
                 bValid = false;
             }
 
