@@ -52,9 +52,11 @@ namespace Ixritra.Geochemistry.GUI
             IDataSourceWorkspace dataSourceWorkspace = DataSourceFactory.GetDataSourceWorkspace();
             if (dataSourceWorkspace != null)
             {
-                // Only the first project returned is used; an empty list throws here.
-                Project project = dataSourceWorkspace.GetAllProject()[0];
-                List<Survey> soff = dataSourceWorkspace.GetSurveyOfProject(project);
+                // Only the first project returned is used; an empty list leaves the survey list
+                // empty.
+                List<Project> projects = dataSourceWorkspace.GetAllProject();
+                Project project = projects.Count > 0 ? projects[0] : null;
+                List<Survey> soff = project != null ? dataSourceWorkspace.GetSurveyOfProject(project) : new List<Survey>();
                 foreach (Survey s in soff)
                 {
                     // Dictionary.Add throws on a duplicate survey name, so names within the
