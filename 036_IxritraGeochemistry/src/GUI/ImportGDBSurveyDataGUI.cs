@@ -52,10 +52,11 @@ namespace Ixritra.Geochemistry.GUI
             IDataSourceWorkspace dbWorkspace = DataSourceFactory.GetDataSourceWorkspace();
             if (dbWorkspace != null)
             {
-                // Only the first project returned is used, and an empty project list throws here.
-                // Surveys of any other project are never offered.
-                Project project = dbWorkspace.GetAllProject()[0];
-                List<Survey> surveys = dbWorkspace.GetSurveyOfProject(project);
+                // Only the first project returned is used, and an empty project list leaves the
+                // survey list empty. Surveys of any other project are never offered.
+                List<Project> projects = dbWorkspace.GetAllProject();
+                Project project = projects.Count > 0 ? projects[0] : null;
+                List<Survey> surveys = project != null ? dbWorkspace.GetSurveyOfProject(project) : new List<Survey>();
                 foreach (Survey s in surveys)
                 {
                     // Dictionary.Add throws ArgumentException on a duplicate survey name, which
