@@ -50,9 +50,11 @@ namespace Ixritra.Geochemistry.GUI
 			btnOK.Click += btnOK_Click;
 			btnCancel.Click += btnCancel_Click;
 			IDataSourceWorkspace dsw = DataSourceFactory.GetDataSourceWorkspace();
-			// Only the first project is used; the indexer throws if the workspace has no project.
-			Project p = dsw.GetAllProject()[0];
-			List<Survey> surveys = dsw.GetSurveyOfProject(p);
+			// Only the first project is used; a workspace with no project leaves the survey list
+			// empty.
+			List<Project> projects = dsw.GetAllProject();
+			Project p = projects.Count > 0 ? projects[0] : null;
+			List<Survey> surveys = p != null ? dsw.GetSurveyOfProject(p) : new List<Survey>();
 			foreach (Survey item in surveys)
 			{
 				// Survey names are dictionary keys, so two surveys with the same name make Add
