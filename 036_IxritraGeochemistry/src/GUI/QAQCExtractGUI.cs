@@ -38,15 +38,15 @@ namespace Ixritra.Geochemistry.GUI
 				foreach (Survey survey in surveyList)
 				{
 					// Both merged datasets and survey features are offered, each listed as
-					// "Description [SurveyName]"; that text is the key into both dictionaries, so
-					// two entries with the same text keep only the last survey and SystemObj while
-					// the combo box lists both.
+					// "Description [SurveyName]"; that text is the key into both dictionaries, and
+					// later entries with the same text get a numbered suffix so each resolves to
+					// its own SystemObj.
 					systemobjList = workspace.GetSystemObjByRef(SystemInfoType.MergeData.ToString(), survey.ID);
 					systemobjList.AddRange(workspace.GetSystemObjByRef(SystemInfoType.SurveyFeature.ToString(), survey.ID));
 
 					foreach (SystemObj systemobj in systemobjList)
 					{
-						string jobStr = string.Format("{0} [{1}]", systemobj.Description, survey.Name);
+						string jobStr = UniqueKey(string.Format("{0} [{1}]", systemobj.Description, survey.Name));
 						surveydict[jobStr] = survey;
 						systemobjdict[jobStr] = systemobj;
 						this.cbDataset.Items.Add(jobStr);
@@ -104,6 +104,14 @@ namespace Ixritra.Geochemistry.GUI
 				this.Text = @"Extract Standards";
 			else
 				this.Text = @"Extract Duplicates";
+		}
+
+		private string UniqueKey(string key)
+		{
+			string unique = key;
+			for (int n = 2; systemobjdict.ContainsKey(unique); n++)
+				unique = key + " (" + n + ")";
+			return unique;
 		}
 
 		public Survey CurrentSurvey
