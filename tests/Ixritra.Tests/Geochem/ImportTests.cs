@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using GeoEngine.Core.GXNet;
 using Ixritra.Bridging;
+using Ixritra.Geochemistry.Dao.Workspace;
+using Ixritra.Geochemistry.GUI;
 using Ixritra.Geochemistry.Objects;
 using Ixritra.Geochemistry.Utilities;
 using Xunit;
@@ -149,6 +151,86 @@ namespace Ixritra.Tests.Geochem
                 }
                 Assert.Empty(p.Workspace.GetSurveyDetailOfSurvey(p.Survey));
                 Assert.Equal(new[] { "ImportASCIISurveyDataGUI", "closed MessageBoxForm: Import ASCII Survey" }, m_Seen);
+            }
+        }
+
+        static void PressNext(Form dialog)
+        {
+            dialog.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+        }
+
+        // The survey the command passes is not in the dialog's list (it lists the first project's
+        // surveys only): Next stays on the dialog instead of handing the caller no survey.
+        [Fact]
+        public void TheImportDialogsGoOnOnlyWithASurvey()
+        {
+            using (var p = new GeochemProject())
+            {
+                var other = new Survey { Name = "Other" };
+                foreach (Form dialog in new Form[] { new ImportODBCSurveyDataGUI(other), new ImportFCTableSurveyDataGUI(other), new ImportFCTableAssayDataGUI(other), new ImportODBCAssayDataGUI(other), new ImportDrillholeDataGUI(other) })
+                    using (dialog)
+                    {
+                        PressNext(dialog);
+                        Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+                    }
+                using (var dialog = new ImportFCTableSurveyDataGUI(p.Survey))
+                {
+                    PressNext(dialog);
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                    Assert.Equal("Soils", dialog.CurrentSurvey.Name);
+                }
+            }
+        }
+
+        // A merged data set named like an assay data set of the same survey: the dialog given the
+        // assay table replaces that table's attributes, not the merged one's.
+        [Fact]
+        public void AssayAttributesGoToTheDatasetChosenWhenTwoShareADescription()
+        {
+            using (var p = new GeochemProject())
+            {
+                p.Workspace.CreateSystemObj(new SystemObj(0, "assay_soils_batch", "Batch", null, false, string.Empty, SystemInfoType.AssayResult.ToString(), p.Survey.ID, string.Empty, string.Empty, DateTime.Now));
+                p.Workspace.CreateSystemObj(new SystemObj(0, "merge_soils_batch", "Batch", null, false, string.Empty, SystemInfoType.MergeData.ToString(), p.Survey.ID, string.Empty, string.Empty, DateTime.Now));
+                FieldInfo table = typeof(ImportAssayAttributeGUI).GetField("tablename", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (string name in new[] { "assay_soils_batch", "merge_soils_batch" })
+                    using (var dialog = new ImportAssayAttributeGUI(p.Survey, name))
+                        Assert.Equal(name, table.GetValue(dialog));
+            }
+        }
+
+        // New Project with the suffix typed in capitals: the project is made and opens.
+        [Fact]
+        public void ANewProjectNamedWithACapitalGdbSuffixOpens()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "geochem-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var messages = new List<string>();
+            var closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    messages.Add(box.Text);
+                    box.DialogResult = DialogResult.Cancel;
+                }
+            };
+            try
+            {
+                using (var dialog = new ProjectGUI(new ArcMapHost.MapApplication(), null))
+                {
+                    dialog.CurrentFileGeodatabase = Path.Combine(dir, "Soils.GDB");
+                    closer.Start();
+                    Assert.True(dialog.NewProject(), string.Join("; ", messages));
+                }
+                Assert.Equal("Soils", DataSourceFactory.GetDataSourceWorkspace().GetAllProject()[0].Name);
+                Assert.Equal("Soils", DataSourceFactory.GetDataSourceWorkspace().GeochemSystemSettings.PersonalGeodatabaseName);
+            }
+            finally
+            {
+                closer.Dispose();
+                FileGDBDataSourceWorkspace.DisconnectFileGeodatabase();
+                DataSourceFactory.ReSet();
+                Directory.Delete(dir, true);
             }
         }
     }
