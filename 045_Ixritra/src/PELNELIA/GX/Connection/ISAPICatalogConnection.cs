@@ -296,7 +296,7 @@ namespace Ixritra.PELNELIA.GX.Connection
 
 				// Any failure yields -1, so callers must tell -1 apart from a count of zero.
 				dapConnection.GetDataSetCount(null, 0, startIndex, maxResults, keyword,
-									structureQuery, bbox.ToXmlBoundingBox(), out totalSize);
+									structureQuery, bbox == null ? null : bbox.ToXmlBoundingBox(), out totalSize);
 
 				return totalSize;
 			}
@@ -347,7 +347,7 @@ namespace Ixritra.PELNELIA.GX.Connection
 
 				// Same -1 on failure as the root overload.
 				dapConnection.GetDataSetCount(path, depth, startIndex, maxResults, keyword,
-										structureQuery, bbox.ToXmlBoundingBox(), out totalSize);
+										structureQuery, bbox == null ? null : bbox.ToXmlBoundingBox(), out totalSize);
 
 				return totalSize;
 			}
@@ -433,8 +433,13 @@ namespace Ixritra.PELNELIA.GX.Connection
 
 				MemoryStream memStream = new MemoryStream();
 				memStream.Write(bytes, 0, bytes.Length);
+				memStream.Position = 0;
 
-				Image image = Image.FromStream(memStream);
+				Image image;
+				using (Image loaded = Image.FromStream(memStream))
+				{
+					image = new Bitmap(loaded);
+				}
 				memStream.Dispose();
 
 				return image;
