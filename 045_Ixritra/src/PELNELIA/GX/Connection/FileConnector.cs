@@ -7,12 +7,12 @@ namespace Ixritra.PELNELIA.GX.Connection
     internal static class FileConnector
     {
         /// <summary>
-        /// Returns null for catalog types other than PELNELIA and WCF, so callers must check the
+        /// Returns null for catalog types other than ISAPI and WCF, so callers must check the
         /// result.
         /// </summary>
         internal static IFileConnection CreateFileConnection(string url, string authenticatedToken, CatalogType type)
         {
-            if (type == CatalogType.PELNELIA)
+            if (type == CatalogType.ISAPI)
             {
                 return new ISAPIFileConnection(url, authenticatedToken);
             }
