@@ -112,10 +112,15 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
 					voxelDisplayHandle.Dispose();
 				if (voxel != null)
 					voxel.Dispose();
+				if (mapHandle != null)
+				{
+					mapHandle.Dispose();
+					// LoadMapInArcMAP has already unlocked and unloaded the map for ArcMap.
+					if (clientType != Options.Client.ClientType.ArcMAP)
+						loadedMapHandle.UnLock();
+				}
 				if (loadedMapHandle != null)
 					loadedMapHandle.Dispose();
-				if (mapHandle != null)
-					mapHandle.Dispose();
 			}
 		}
 	}
