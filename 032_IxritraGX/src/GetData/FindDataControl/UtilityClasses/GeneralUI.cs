@@ -244,12 +244,22 @@ namespace Ixritra.GX.GetData.FindDataControl.UtilityClasses
             // Throws InvalidCastException if the state is not a ProgressBar; it is set up with
             // Blocks style and a 0 to 10 range before looping.
             ProgressBar progressBar = (ProgressBar)stateInfo;
-             // These property writes happen on the calling thread, which is expected to be a pool
-             // thread given the object state parameter.
-             progressBar.Style = ProgressBarStyle.Blocks;
-            progressBar.ForeColor = Color.LimeGreen;
-            progressBar.Minimum = 0;
-            progressBar.Maximum = 10;
+            // The calling thread is expected to be a pool thread given the object state
+            // parameter, so the property writes run on the progress bar's thread once it has one.
+            Action<MethodInvoker> onProgressBar = update =>
+            {
+                if (progressBar.InvokeRequired)
+                    progressBar.Invoke(update);
+                else
+                    update();
+            };
+            onProgressBar(delegate
+            {
+                progressBar.Style = ProgressBarStyle.Blocks;
+                progressBar.ForeColor = Color.LimeGreen;
+                progressBar.Minimum = 0;
+                progressBar.Maximum = 10;
+            });
 
             // The loop never ends, so the thread that runs it is tied up for the rest of the
             // process.
@@ -257,15 +267,18 @@ namespace Ixritra.GX.GetData.FindDataControl.UtilityClasses
             {
                 // The value steps 1 to 10 about every 40 ms, then resets to 0, a full sweep taking
                 // roughly 400 ms.
-                progressBar.Value += 1;
+                onProgressBar(delegate { progressBar.Value += 1; });
                 Thread.Sleep(40);
 
                 // Reset at Maximum, so the increment above never pushes Value past 10, which would
                 // throw.
-                if (progressBar.Value.Equals(progressBar.Maximum))
+                onProgressBar(delegate
                 {
-                    progressBar.Value = 0;
-                }
+                    if (progressBar.Value.Equals(progressBar.Maximum))
+                    {
+                        progressBar.Value = 0;
+                    }
+                });
             }
         }
 
