@@ -9,12 +9,12 @@ namespace Ixritra.GX.GetData.FindDataControl.UtilityClasses
   internal class Url : TranslateClass
   {
     /// <summary>
-    /// Ensures the supplied URL begins with "http://"
+    /// Ensures the supplied URL begins with "http://", unless it already begins with "https://"
     /// </summary>
     /// <param name="url">The URL to modify</param>
     public static string EnsureBeginsWithHTTP(string url)
     {
-      if (!url.ToLower().StartsWith("http://"))
+      if (!url.ToLower().StartsWith("http://") && !url.ToLower().StartsWith("https://"))
       {
         return string.Format("http://{0}", url);
       }
@@ -23,7 +23,7 @@ namespace Ixritra.GX.GetData.FindDataControl.UtilityClasses
     }
 
     /// <summary>
-    /// Ensures the supplied URL begins with "https://" when isSSL is set, otherwise with "http://"
+    /// Ensures the supplied URL begins with a scheme: "https://" is added when isSSL is set, otherwise "http://"
     /// </summary>
     /// <param name="url">The URL to modify</param>
     /// <param name="isSSL">Whether the URL should use https</param>
@@ -31,7 +31,7 @@ namespace Ixritra.GX.GetData.FindDataControl.UtilityClasses
     {
       if (isSSL)
       {
-        if (!url.ToLower().StartsWith("https://"))
+        if (!url.ToLower().StartsWith("https://") && !url.ToLower().StartsWith("http://"))
         {
           return string.Format("https://{0}", url);
         }
