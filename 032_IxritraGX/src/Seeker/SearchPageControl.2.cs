@@ -588,7 +588,11 @@ namespace Ixritra.GX.Seeker
                     MemoryStream memoryStream = new MemoryStream();
                     byte[] imageData = Convert.FromBase64String(actualDataNode.Value);
                     memoryStream.Write(imageData, 0, imageData.Length);
-                    browserMapImage = Image.FromStream(memoryStream);
+                    memoryStream.Position = 0;
+                    using (Image loaded = Image.FromStream(memoryStream))
+                    {
+                        browserMapImage = new Bitmap(loaded);
+                    }
                     memoryStream.Dispose();
                     buddyFindDataControl.DefaultDapBrowserMapImage = actualDataNode.Value;
                 }
