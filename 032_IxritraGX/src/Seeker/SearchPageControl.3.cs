@@ -200,7 +200,11 @@ namespace Ixritra.GX.Seeker
             // Image.FromStream throws on data it cannot decode, and that happens outside the try
             // block below. After this point browserMapImage is not null, so the ServerDown and
             // default-image branches below do not run on this path.
-            browserMapImage = System.Drawing.Image.FromStream(ms);
+            ms.Position = 0;
+            using (System.Drawing.Image loaded = System.Drawing.Image.FromStream(ms))
+            {
+                browserMapImage = new System.Drawing.Bitmap(loaded);
+            }
             ms.Dispose();
             //image conversion done
 
