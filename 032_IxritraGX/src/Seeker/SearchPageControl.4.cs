@@ -214,7 +214,11 @@ namespace Ixritra.GX.Seeker
                         
                         MemoryStream memoryStreamForBrowserMap = new MemoryStream();
                         memoryStreamForBrowserMap.Write(browserMapImageByteString, 0, browserMapImageByteString.Length);
-                        chosenImage = Image.FromStream(memoryStreamForBrowserMap); 
+                        memoryStreamForBrowserMap.Position = 0;
+                        using (Image loaded = Image.FromStream(memoryStreamForBrowserMap))
+                        {
+                            chosenImage = new Bitmap(loaded);
+                        }
                         
                         memoryStreamForBrowserMap.Dispose();
                     }
@@ -579,7 +583,11 @@ namespace Ixritra.GX.Seeker
 
                                     MemoryStream memoryStreamForBrowserMap = new MemoryStream();
                                     memoryStreamForBrowserMap.Write(browserMapImageByteString, 0, browserMapImageByteString.Length);
-                                    previewImage = Image.FromStream(memoryStreamForBrowserMap);
+                                    memoryStreamForBrowserMap.Position = 0;
+                                    using (Image loaded = Image.FromStream(memoryStreamForBrowserMap))
+                                    {
+                                        previewImage = new Bitmap(loaded);
+                                    }
                                     memoryStreamForBrowserMap.Dispose();
 
                                     if (ImageIsEmpty(previewImage) == true)
