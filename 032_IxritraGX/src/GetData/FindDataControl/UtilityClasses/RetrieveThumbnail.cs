@@ -86,7 +86,12 @@ namespace Ixritra.GX.GetData.FindDataControl.UtilityClasses
 
         Byte[] bitmapData = System.Convert.FromBase64String(xmlBase64Node.Value);
         ms.Write(bitmapData, 0, bitmapData.Length);
-        Image newImage = Image.FromStream(ms);
+        ms.Position = 0;
+        Image newImage;
+        using (Image loaded = Image.FromStream(ms))
+        {
+          newImage = new Bitmap(loaded);
+        }
 
         ms.Dispose();
 
