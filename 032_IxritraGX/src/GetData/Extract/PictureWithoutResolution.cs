@@ -190,8 +190,8 @@ namespace Ixritra.GX.GetData.Extract
                 // name for the File attribute in the dataset tag
                 XmlAttribute fileAttribute = oDatasetElement.OwnerDocument.CreateAttribute("file");
                 // The name is sanitized and its extension forced to .tif, so the path written to
-                // the request can differ from the text the user typed. CheckForDuplicateFiles does
-                // not sanitize, so both steps can look at different paths.
+                // the request can differ from the text the user typed. CheckForDuplicateFiles
+                // checks the same path.
                 fileAttribute.Value = Path.Combine(strDestFolder, Path.ChangeExtension(FileSystem.SanitizeFilename(tbFilename.Text), TIF_EXT));
                 oDatasetElement.Attributes.Append(fileAttribute);
 
@@ -297,9 +297,8 @@ namespace Ixritra.GX.GetData.Extract
 
         internal override DownloadOptions.DuplicateFileCheckResult CheckForDuplicateFiles(string szExtractDirectory, UserControl hExtractForm)
         {
-            // Unlike Save, this does not sanitize the name, so the path checked can differ from
-            // the one Save writes.
-            string szFullFilename = Path.Combine(szExtractDirectory, Path.ChangeExtension(tbFilename.Text, TIF_EXT));
+            // The name is sanitized as in Save, so the path checked is the one Save writes.
+            string szFullFilename = Path.Combine(szExtractDirectory, Path.ChangeExtension(FileSystem.SanitizeFilename(tbFilename.Text), TIF_EXT));
             if (File.Exists(szFullFilename))
                 return DownloadOptions.QueryOverwriteFile(string.Format(_("The file \"{0}\" already exists.  Overwrite?"), szFullFilename), hExtractForm);
             return DuplicateFileCheckResult.Yes;
