@@ -158,7 +158,7 @@ namespace Ixritra.GX.GetData.Extract
 
         internal override DuplicateFileCheckResult CheckForDuplicateFiles(string szExtractDirectory, UserControl hExtractForm)
         {
-            string szFullPath = Path.Combine(szExtractDirectory, Path.ChangeExtension(tbFilename.Text, GRD_EXT));
+            string szFullPath = Path.Combine(szExtractDirectory, Path.ChangeExtension(FileSystem.SanitizeFilename(tbFilename.Text), GRD_EXT));
             if (File.Exists(szFullPath))
             {
                 return QueryOverwriteFile(string.Format(base._("The file \"{0}\" already exists.  Overwrite?"), szFullPath), hExtractForm);
