@@ -193,5 +193,24 @@ namespace Ixritra.Tests.DataDownload
             Assert.False(parser.Parse("title Contains \"mag\" AND year > 2000").HasErrors());
             Assert.False(parser.Parse("(title Contains \"mag\" OR title Contains \"grav\") AND year > 2000").HasErrors());
         }
+
+        [Fact]
+        public void A_saved_search_loads_back_with_its_metadata_query()
+        {
+            var file = new Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses.SearchFileInfo(Path.Combine(m_Dir, "gold.smqy"));
+            var saved = new Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses.SearchFile
+            {
+                SearchText = "gold",
+                DapMetadataQueryXml = "<structured_query><condition field=\"year\" operator=\"&gt;\" value=\"2000\"/></structured_query>",
+                DapMetadataQueryText = "year > 2000"
+            };
+            saved.Save(file, false, false);
+
+            var loaded = new Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses.SearchFile();
+            loaded.Load(file.FileInfo.FullName);
+            Assert.Equal("gold", loaded.SearchText);
+            Assert.Equal(saved.DapMetadataQueryXml, loaded.DapMetadataQueryXml);
+            Assert.Equal("year > 2000", loaded.DapMetadataQueryText);
+        }
     }
 }
