@@ -212,5 +212,41 @@ namespace Ixritra.Tests.DataDownload
             Assert.Equal(saved.DapMetadataQueryXml, loaded.DapMetadataQueryXml);
             Assert.Equal("year > 2000", loaded.DapMetadataQueryText);
         }
+
+        [Fact]
+        public void A_download_asks_before_it_overwrites_the_file_its_name_is_saved_to()
+        {
+            // a dataset name with a character that is no part of a file name: saved as "TMI_RTP.grd"
+            File.WriteAllText(Path.Combine(m_Dir, "TMI_RTP.grd"), "kept");
+            var seeker = typeof(Ixritra.PELNELIA.GX.Seeker.SeekerMainForm).Assembly;
+            var type = seeker.GetType("Ixritra.PELNELIA.GX.Seeker.FindDataControl.Extract.Download");
+            var selected = typeof(SortedList<,>).MakeGenericType(typeof(string), typeof(Tuple<,,>).MakeGenericType(
+                seeker.GetType("Ixritra.PELNELIA.GX.Seeker.FindData.Dataset.Dataset"), seeker.GetType("Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses.Server"), typeof(Ixritra.PELNELIA.GX.Seeker.Extract.DatasetOptions)));
+            object download = Activator.CreateInstance(type, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null,
+                new object[] { null, new Ixritra.PELNELIA.GX.Classes.BoundingBox(), Activator.CreateInstance(selected) }, null);
+            var asked = new List<string>();
+            var timer = new Timer { Interval = 250 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    asked.Add(Find<Label>(dialog, "labelMessage").Text);
+                    Find<Button>(dialog, "buttonNo").PerformClick();
+                }
+            };
+            timer.Start();
+            try
+            {
+                object answer = type.GetMethod("CheckForDuplicateFiles", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(download, new object[] { new Ixritra.PELNELIA.GX.Seeker.Extract.DatasetOptions("TMI/RTP", m_Dir), ".grd" });
+                Assert.Equal("No", answer.ToString());
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.Single(asked);
+            Assert.Equal("kept", File.ReadAllText(Path.Combine(m_Dir, "TMI_RTP.grd")));
+        }
     }
 }
