@@ -248,5 +248,17 @@ namespace Ixritra.Tests.DataDownload
             Assert.Single(asked);
             Assert.Equal("kept", File.ReadAllText(Path.Combine(m_Dir, "TMI_RTP.grd")));
         }
+
+        [Fact]
+        public void A_server_address_keeps_the_scheme_it_is_given()
+        {
+            var url = typeof(Ixritra.PELNELIA.GX.Seeker.SeekerMainForm).Assembly.GetType("Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses.Url");
+            Func<object[], string> ensure = args => (string)url.GetMethod("EnsureBeginsWithHTTP", args.Select(a => a.GetType()).ToArray()).Invoke(null, args);
+
+            Assert.Equal("http://dap.example.org", ensure(new object[] { "dap.example.org" }));
+            Assert.Equal("https://dap.example.org", ensure(new object[] { "dap.example.org", true }));
+            Assert.Equal("https://dap.example.org", ensure(new object[] { "https://dap.example.org" }));
+            Assert.Equal("http://dap.example.org", ensure(new object[] { "http://dap.example.org", true }));
+        }
     }
 }
