@@ -195,10 +195,12 @@ namespace Ixritra.GX.Controls
 				{
 					if (NameOrAlias == ListItemEnum.Name)
 						checkedComboBox.Text = m_strDefault;
+					else if (iIndex < 0)
+						checkedComboBox.Text = m_strDefault;
 					else
 					{
 						// With Alias, the matching item's name is shown rather than the alias
-						// itself; a miss in DropDown style leaves iIndex at -1 here.
+						// itself.
 						m_hLST.GtItem(0, iIndex, ref strItem);
 						checkedComboBox.Text = strItem;
 					}
