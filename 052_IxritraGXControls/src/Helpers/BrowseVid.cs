@@ -202,8 +202,10 @@ namespace Ixritra.GX.Controls.Helpers
             else
             {
                 btnOK.Enabled = false;
-                // Null makes VidLocation fall back to the current directory.
-                VidLocation = null;
+                // Without creation, the location box is cleared so it no longer names the earlier
+                // item. The explorer stays where the user is browsing.
+                if (!m_bAllowProjectCreation)
+                    m_editLocation.SetValue(string.Empty);
             }
         }
 
