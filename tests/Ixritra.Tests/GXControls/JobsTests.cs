@@ -180,8 +180,9 @@ namespace Ixritra.Tests.GXControls
 
         unsafe delegate void SelectColourRampDisplay(void* pGeo, sbyte* inputzoneFile, sbyte* selectedFilename, int selectedFilenameSize);
 
-        /// <summary>066's entry as the host calls it, OK clicked; a message box shown fails the call.</summary>
-        static unsafe string SelectColourRamp(string zoneFile)
+        /// <summary>066's entry as the host calls it, OK clicked (after choose, if given); a message box
+        /// shown fails the call.</summary>
+        static unsafe string SelectColourRamp(string zoneFile, Action<Form> choose = null)
         {
             IntPtr input = Marshal.StringToHGlobalAnsi(zoneFile);
             IntPtr selected = Marshal.AllocHGlobal(1024);
@@ -193,7 +194,7 @@ namespace Ixritra.Tests.GXControls
                 Ui.OnStaThread(() =>
                 {
                     using (var session = Ui.Session())
-                    using (Ui.Answer("SelectZoneFile", f => ((IButtonControl)f.AcceptButton).PerformClick()))
+                    using (Ui.Answer("SelectZoneFile", f => { choose?.Invoke(f); ((IButtonControl)f.AcceptButton).PerformClick(); }))
                     using (Ui.Answer("MessageBox", f => { message = message ?? f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as string ?? f.Text; f.Close(); }))
                         entry(session.GeoGXHandle.ToPointer(), (sbyte*)input, (sbyte*)selected, 1024);
                 });
@@ -246,6 +247,30 @@ namespace Ixritra.Tests.GXControls
                 File.Delete(custom);
                 Directory.Delete(dir, true);
                 Directory.Delete(elsewhere, true);
+            }
+        }
+
+        [Fact]
+        public void SharedDialogs_SelectColourRamp_returns_the_zone_file_of_the_row_clicked_in_the_sorted_grid()
+        {
+            string dir = Ui.TempDir(), cwd = Environment.CurrentDirectory;
+            foreach (string name in new[] { "a.tbl", "b.tbl", "c.tbl" })
+                File.WriteAllText(Path.Combine(dir, name), "0 0 255\n255 0 0\n");
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                // the user sorts the grid by file name, last first, and clicks the top row
+                Assert.Equal(Path.Combine(dir, "c.tbl"), SelectColourRamp(Path.Combine(dir, "a.tbl"), f =>
+                {
+                    var grid = Field<DataGridView>(f, "dataGrid");
+                    grid.Sort(grid.Columns[1], System.ComponentModel.ListSortDirection.Descending);
+                    grid.CurrentCell = grid.Rows[0].Cells[1];
+                }));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                Directory.Delete(dir, true);
             }
         }
     }
