@@ -1,9 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using GeoEngine.Core.GXNet;
 using Ixritra.GX.Controls;
 using Ixritra.GX.Controls.Helpers;
+using Range = Ixritra.GX.Controls.Helpers.Sanity.Range;
 using LanguageSettings;
 using Microsoft.Win32;
 using Xunit;
@@ -44,6 +46,31 @@ namespace Ixritra.Tests.GXControls
         }
 
         [Fact]
+        public void INI_keeps_the_value_written_for_one_control_for_its_getters_and_refresh()
+        {
+            using (Ui.Session())
+            using (var container = new Container())
+            {
+                var name = new EditStringControl();
+                var count = new EditIntControl();
+                var ini = new INI(container) { GroupName = "GXCTEST1" };
+                ini.StringParameters = new[] { new StringParameter { Name = "NAME", DefaultValue = "", BuddyControl = name } };
+                ini.IntParameters = new[] { new IntParameter { Name = "COUNT", DefaultValue = 0, BuddyControl = count } };
+
+                name.SetCurrentValue("alpha");
+                count.SetCurrentValue(7);
+                Assert.True(ini.SyncDiskToMatchControl(name));
+                Assert.True(ini.SyncDiskToMatchControl(count));
+                Assert.Equal("alpha", ini.GetString("NAME"));
+                Assert.Equal(7, ini.GetInt("COUNT"));
+
+                count.SetCurrentValue(9);
+                Assert.True(ini.RefreshControl(count));
+                Assert.Equal(7, count.CurrentValue());
+            }
+        }
+
+        [Fact]
         public void Required_fields_block_validation_until_filled_while_the_optional_folder_may_stay_empty()
         {
             using (var form = new global::CustomResourcePackBuilder.CustomResourcePackBuilder())
@@ -63,6 +90,52 @@ namespace Ixritra.Tests.GXControls
                 error = "";
                 Assert.True(form.bValidateDialog(ref error, false), error);
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void An_optional_geodatabase_left_blank_passes_validation()
+        {
+            using (var control = new GeoDatabaseEditControl { Required = false })
+                Assert.True(control.bIsValid());
+            using (var control = new GeoDatabaseEditControl())
+                Assert.False(control.bIsValid());
+        }
+
+        [Fact]
+        public void RangeControl_shows_and_reports_its_range_clamped_to_narrower_limits()
+        {
+            using (var range = new RangeControl())
+            {
+                range.Limits = Range.Create(0.0, 1000.0);
+                range.Value = Range.Create(200.0, 800.0);
+                int changes = 0;
+                range.RangeChanged += delegate { changes++; };
+
+                range.Limits = Range.Create(0.0, 500.0);
+                Assert.Equal(new[] { 200.0, 500.0 }, new[] { range.Value.LowerBound, range.Value.UpperBound });
+                Assert.Equal(500.0, JobsTests.Field<EditRealControl>(range, "c_numMax").dGetValue());
+                Assert.Equal(1, changes);
+            }
+        }
+
+        [Fact]
+        public void Translating_a_form_keeps_list_and_combo_boxes_that_hold_objects_or_are_bound()
+        {
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var list = new System.Windows.Forms.ListBox();
+                list.Items.AddRange(new object[] { 1, "two" });
+                var combo = new System.Windows.Forms.ComboBox();
+                combo.Items.AddRange(new object[] { 3.5, "four" });
+                var bound = new System.Windows.Forms.ListBox { BindingContext = new System.Windows.Forms.BindingContext(), DataSource = new[] { "five", "six" } };
+                form.Controls.AddRange(new System.Windows.Forms.Control[] { list, combo, bound });
+
+                ControlLanguageUtil.TranslateControl(form, form);
+                LanguageUtil.TranslateControl(form, form);
+                Assert.Equal(new object[] { 1, "two" }, list.Items.Cast<object>().ToArray());
+                Assert.Equal(new object[] { 3.5, "four" }, combo.Items.Cast<object>().ToArray());
+                Assert.Equal(new[] { "five", "six" }, bound.Items.Cast<string>().ToArray());
             }
         }
 
