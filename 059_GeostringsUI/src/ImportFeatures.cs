@@ -85,7 +85,7 @@ namespace GeostringsUI
                         // path is not rejected.
                         if (datasource != sourceFile)
                         {
-                            using (IGeoString geoString = GeoString.OpenRead(datasource))
+                            using (IGeoString geoString = !m_bEsri ? GeoString.OpenRead(datasource) : GeoString.ArcOpen(datasource))
                             {
                                 // A null result is reported as a failure to open, and the user
                                 // browses again.
