@@ -96,5 +96,69 @@ namespace Ixritra.Tests.MetadataEditor
                 SynchronizationContext.SetSynchronizationContext(oContext);
             }
         }
+
+        // A workflow file laid out on several lines: each step's source is the folder of the step
+        // before it, without the layout's spaces and line breaks.
+        [Fact]
+        public void AStepsSourceIsThePreviousStepsFolderInAPrettyPrintedWorkflowFile()
+        {
+            var oDoc = new XmlDocument();
+            oDoc.LoadXml("<root><workflows><workflow name='Survey' rejectQueue='rejected'>\n" +
+                "  <database server='s' name='d'><roles table='roles' userNameColumn='username' workflowColumn='workflow' roleColumn='role' stepColumn='step'/></database>\n" +
+                "  <user>\n    outbox\n  </user>\n  <reviewer>\n    review\n  </reviewer>\n  <dataadmin>\n    published\n  </dataadmin>\n" +
+                "</workflow></workflows></root>");
+            var oWorkflows = new Workflows();
+            oWorkflows.Load(oDoc);
+
+            IList<WorkflowStep> oSteps = oWorkflows.ListOfWorkflows["Survey"].WorkflowSteps;
+            Assert.Equal("outbox", oSteps[1].SrcFolder);
+            Assert.Equal("review", oSteps[2].SrcFolder);
+        }
+
+        [Fact]
+        public void AMappingFileWithACommentAmongTheMappingsLoads()
+        {
+            string strFile = Path.Combine(TempFolder(), "MetadataMapping.xml");
+            File.WriteAllText(strFile, File.ReadAllText(Path.Combine(MetadataEditorApplication.EtcDir, "MetadataMapping.xml"))
+                .Replace("<mappings>", "<mappings>\n    <!-- the data page -->"));
+
+            var oMapping = new Ixritra.MetaDataEditor.Mapping.MetadataMapping();
+            Assert.True(oMapping.bLoad(strFile));
+            Assert.Contains("pSingleDatasetData.tbProjectName", oMapping.Mappings.Keys);
+        }
+
+        // A Thai desktop shows Buddhist-era years; the stored date stays the Gregorian one the
+        // editor reads back.
+        [Fact]
+        public void ADateIsSavedAsTheGregorianDateWhereTheDesktopUsesAnotherCalendar()
+        {
+            string strFile = Path.Combine(TempFolder(), "meta.xml");
+            File.WriteAllText(strFile, "<metadata><pSingleDatasetGeneral><tbTitle>Magnetic survey</tbTitle></pSingleDatasetGeneral>" +
+                "<pSingleDatasetData><cDataCreationDate>2020-03-04</cDataCreationDate><cMetadataCreationDate>2021-05-06</cMetadataCreationDate></pSingleDatasetData></metadata>");
+
+            System.Globalization.CultureInfo oCulture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+            // each editor window loads the mappings into the one shared list
+            Ixritra.MetaDataEditor.Mapping.MetadataMapping.Instance.Mappings.Clear();
+            try
+            {
+                var oForm = new EditMetadata(strFile, false, string.Empty);
+                oForm.Show();
+                Application.DoEvents();
+                ((TextBox)oForm.Controls.Find("tbTitle", true).Single()).Text = "Gravity survey";
+                ((Button)oForm.Controls.Find("bSave", true).Single()).PerformClick();
+                oForm.Hide();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = oCulture;
+                Ixritra.MetaDataEditor.Mapping.MetadataMapping.Instance.Mappings.Clear();
+            }
+
+            var oDoc = new XmlDocument();
+            oDoc.Load(strFile);
+            Assert.Equal("2020-03-04", oDoc.SelectSingleNode("/metadata/pSingleDatasetData/cDataCreationDate").InnerText);
+            Assert.Equal("2021-05-06", oDoc.SelectSingleNode("/metadata/pSingleDatasetData/cMetadataCreationDate").InnerText);
+        }
     }
 }
