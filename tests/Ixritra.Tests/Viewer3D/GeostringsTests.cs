@@ -35,8 +35,8 @@ namespace Ixritra.Tests.Viewer3D
             try { Directory.Delete(m_Dir, true); } catch (IOException) { }
         }
 
-        /// <summary>Runs the GX; <paramref name="user"/> acts on the newest visible form every 200 ms.</summary>
-        unsafe void Run(string entry, bool interactive, Action<Form> user)
+        /// <summary>Runs the GX; <paramref name="user"/> acts on the newest visible form every 200 ms. True if the GX failed.</summary>
+        unsafe bool Run(string entry, bool interactive, Action<Form> user)
         {
             CSYS.SetInteractive(interactive ? 1 : 0);
             using (var timer = new Timer { Interval = 200 })
@@ -50,6 +50,7 @@ namespace Ixritra.Tests.Viewer3D
                 bool bError = false;
                 new GXNetBridge().RunGx(m_Session.GeoGXHandle.ToPointer(),
                     Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "geostringsui.dll") + "(GeostringsUI." + entry + ")", &bError);
+                return bError;
             }
         }
 
@@ -176,6 +177,13 @@ namespace Ixritra.Tests.Viewer3D
             try { Run("Geostrings3D;Run", true, form => Press(form, "Cancel")); }
             finally { Console.SetOut(stdout); }
             Assert.Contains("This GX only works from within the 3D viewer", output.ToString());
+        }
+
+        [Fact]
+        public void A_scripted_Geostrings_to_3D_fails_when_the_geostring_cannot_be_opened()
+        {
+            CSYS.SetString("GEOSTRINGS_ADDTO3D", "FILENAME", Path.Combine(m_Dir, "missing.geostring"));
+            Assert.True(Run("Geostrings3D;Run", false, form => Press(form, "OK")));
         }
     }
 }
