@@ -6,11 +6,12 @@ namespace Ixritra.Core
     using System.Drawing;
 
     /// <summary>
-    /// Draws through an IMView; Dispose does nothing, so the view's lifetime is handled elsewhere.
+    /// Draws through an IMView; Dispose releases only a view this stream created itself.
     /// </summary>
     internal class GroupStreamImplementation : NonGuiTranslateClass, IGroupStream
     {
         private IMView mview;
+        private bool ownsView;
 
         /// <summary>
         /// Replaceable factory, so tests can supply a view without native code.
@@ -25,11 +26,18 @@ namespace Ixritra.Core
 
         public void Dispose()
         {
+            if (ownsView && mview != null)
+            {
+                ownsView = false;
+                mview.Destroy();
+                mview.Dispose();
+            }
         }
 
         internal GroupStreamImplementation(IMap map, string name, MVIEW_MODE mode)
         {
             mview = CreateIMView(map, name, mode);
+            ownsView = true;
         }
 
         internal SWIG.Geolib.IMView getIMView()
