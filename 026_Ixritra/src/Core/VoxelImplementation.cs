@@ -311,6 +311,7 @@ namespace Ixritra.Core
         {
             if (disposeVox)
             {
+                disposeVox = false;
                 vox.Destroy();
                 vox.Dispose();
             }
