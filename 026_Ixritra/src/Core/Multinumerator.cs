@@ -28,10 +28,17 @@ namespace Ixritra.Core
             // twice.
             get { return converter(streams.Select(stream => stream.Current).ToArray()); }
         }
-        /// <summary>
-        /// The inner enumerators are not disposed here.
-        /// </summary>
-        public void Dispose() { }
+        public void Dispose()
+        {
+            foreach (IEnumerator stream in streams)
+            {
+                IDisposable disposable = stream as IDisposable;
+                if (disposable != null)
+                {
+                    disposable.Dispose();
+                }
+            }
+        }
 
         object IEnumerator.Current
         {
