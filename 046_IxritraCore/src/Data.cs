@@ -297,8 +297,8 @@ namespace Ixritra.Core
         /// <returns>The string representation of the DateTime.</returns>
         public static string ToIxritraDate(this DateTime date)
         {
-            // The "/" in the custom format takes the current culture's date separator.
-            return date.ToString("yyyy/MM/dd");
+            // The invariant culture keeps the "/" separator whatever the current culture.
+            return date.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
