@@ -37,8 +37,8 @@ namespace Ixritra.Core
         }
         /// <summary>
         /// Wraps an existing native handle by cloning it, so the caller keeps ownership of hVV. The
-        /// type field is not set on this path, so anything that reads Type, ItemSize or
-        /// GetDataArray sees the default enum value.
+        /// type field is read from the cloned native vector, so Type, ItemSize and GetDataArray
+        /// match its element type.
         /// </summary>
         public VectorImplementation(IntPtr hVV, bool fromGXX)
         {
@@ -55,6 +55,7 @@ namespace Ixritra.Core
                 if (ivv == null)
                     throw new UnmanagedException(_n("IVV.ipCreateClone"));
             }
+            type = (Data.DataType)ivv.sGetType();
         }
 
         public VectorImplementation(double[] values)
@@ -621,8 +622,8 @@ namespace Ixritra.Core
         /// <returns>An integer, double, or float array containing the items in this vector.</returns>
         public object GetDataArray(int start, int length)
         {
-            // The returned array type follows the vector's own type. When the type is unset, the
-            // default branch throws.
+            // The returned array type follows the vector's own type. Any other type makes the
+            // default branch throw.
             switch (type)
             {
                 case Data.DataType.INT:
