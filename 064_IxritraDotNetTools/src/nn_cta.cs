@@ -1057,8 +1057,8 @@ namespace Ixritra.DotNetTools
               LogFile.WriteLine("Yo:                  " + YoS.ToString("F2"));
               LogFile.WriteLine("");
               LogFile.WriteLine("Xelem2*Yelem2:       " + (XS*YS).ToString());
-              // Row and column counts for ReadV are swapped according to the target's KX.
-              if (kx == -1)
+              // Row and column counts for ReadV are swapped according to the simulation grid's KX.
+              if (KXS == -1)
               {
                    rows = XS;
                    cols = YS;
@@ -1102,10 +1102,10 @@ namespace Ixritra.DotNetTools
                         if (val != -1E+32)
                         {
 							Sim_XYZ[Zcount,0] = val;
-                             if (kx == 1)
+                             if (KXS == 1)
                              {
                                   // Coordinates are computed as origin plus spacing times the cell
-                                  // index, with the index roles chosen by kx.
+                                  // index, with the index roles chosen by KXS.
                                   hVVX.SetReal(Zcount, XoS + XsepS * col);
                                   hVVY.SetReal(Zcount, YoS + YsepS * row);
                              }
