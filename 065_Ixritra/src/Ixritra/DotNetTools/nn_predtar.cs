@@ -54,7 +54,7 @@ namespace Ixritra.DotNetTools
             m_hGxNet = new CGXNETCore(pGeo);
         }
         /// <summary>
-        /// Only the GX handle is released here; the base class's disposal is not called.
+        /// Releases the GX handle, then the form through the base class's disposal.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -65,6 +65,7 @@ namespace Ixritra.DotNetTools
                     m_hGxNet.Dispose();
                 m_hGxNet = null;
             }
+            base.Dispose(disposing);
         }
 
         /// <summary>
