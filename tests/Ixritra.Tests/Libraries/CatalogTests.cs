@@ -136,5 +136,27 @@ namespace Ixritra.Tests.Libraries
                 CatalogUtil.CreateUpdateAndReturnNumberOfFilesAddedOrChanged(oldOut, v2, Path.Combine(root, "again"), new Version(1, 0, 0), "Upd", "d", null, null, null, null, null, null, CatalogType.Resource));
             Assert.Contains("newer or equal", ex.Message);
         }
+
+        /// <summary>
+        /// A catalog saved over a longer one leaves nothing of the old file behind.
+        /// </summary>
+        [Fact]
+        public void CatalogSavedOverALongerOneIsWrittenAnew()
+        {
+            SHA1Digest digest = SHA1Digest.ComputeFileDigest(new FileInfo(Path.Combine(MakeFolder("f", "a.txt"), "a.txt")));
+            string file = Path.Combine(root, "resource_catalog.xmlz");
+            var big = new Catalog { Name = "Big" };
+            for (int i = 0; i < 200; i++)
+                big.Files.Add("file" + i + ".txt", digest);
+            big.Save(file);
+
+            var small = new Catalog { Name = "Small" };
+            small.Save(file);
+            string fresh = Path.Combine(root, "fresh.xmlz");
+            small.Save(fresh);
+
+            Assert.Equal(File.ReadAllBytes(fresh), File.ReadAllBytes(file));
+            Assert.Equal("Small", Catalog.Load(file).Name);
+        }
     }
 }
