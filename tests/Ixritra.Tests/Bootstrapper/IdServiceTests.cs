@@ -96,6 +96,26 @@ namespace Ixritra.Tests.Bootstrapper
             Assert.False(QualeRoUtilities.RequestSignInADFS("user@example.com", ref adfsSuccess));
         }
 
+        // Job: notifications are marked read, or as ready to delete, up to a date that the service
+        // reads in its fixed format, whatever the regional settings.
+        [Fact]
+        public void NotificationDatesAreSentInTheFixedFormatUnderAnyCulture()
+        {
+            var session = new SessionToken("session-5");
+            var upTo = new DateTime(2021, 3, 5, 9, 0, 0);
+            using (var notifications = new NotificationsClient(server.BaseUrl + "api/"))
+            {
+                Ixritra.Tests.Shared.Cultures.Run("de-DE", () =>
+                {
+                    Assert.True(notifications.SetNotificationsAsRead(session, upTo));
+                    Assert.True(notifications.SetNotificationsAsDeleteOK(session, upTo, "n1"));
+                });
+            }
+            Assert.Equal(new[] { "GET /api/notification/setasread?upToDate=03/05/2021 09:00:00",
+                                 "GET /api/notification/setasdeleteok?upToDate=03/05/2021 09:00:00&notificationId=n1" },
+                         server.Requests.Select(r => HttpUtility.UrlDecode(r.Split('|')[0]).Trim()));
+        }
+
         [Fact]
         public void OfflineServiceMeansNotOnline()
         {
