@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using MainUtils;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Ixritra.Tests.Installers
@@ -101,6 +102,39 @@ namespace Ixritra.Tests.Installers
                 Assert.Equal(Path.Combine(program, "tools", "migeosetup.mbx"), reg.MapInfoTool());
                 Utilities.UpdatePluginForMapInfoComponent(reg.Folder, reg.RegName, false);
                 Assert.Empty(InstallRegistry.MapInfoFiles(program));
+            }
+        }
+
+        // Job: an upgrade removes the earlier bundle of an installed component and the dependency
+        // provider whose dependents name it.
+        [Fact]
+        public void RemovingUpgradeBundlesDeletesTheOldBundleAndItsDependencyProvider()
+        {
+            string bundle = Guid.NewGuid().ToString("B");
+            string uninstall = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + bundle;
+            string provider = @"Software\classes\Installer\Dependencies\" + Guid.NewGuid().ToString("B");
+            using (var reg = new InstallRegistry())
+            {
+                try
+                {
+                    reg.CreateInstallKey();
+                    using (var install = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Ixritra\" + reg.RegName + @"\Install", true))
+                        install.SetValue("core_installed", "1");
+                    using (var key = Registry.LocalMachine.CreateSubKey(uninstall))
+                        key.SetValue("BundleUpgradeCode", new[] { "{E6BB2138-1BEE-4D89-A982-C6D64FD7B309}" }, RegistryValueKind.MultiString);
+                    Registry.LocalMachine.CreateSubKey(provider + @"\Dependents\" + bundle).Close();
+
+                    using (var log = new StreamWriter(new MemoryStream()))
+                        Utilities.RemovePreviousBundles(log, reg.RegName);
+
+                    Assert.Null(Registry.LocalMachine.OpenSubKey(uninstall));
+                    Assert.Null(Registry.LocalMachine.OpenSubKey(provider));
+                }
+                finally
+                {
+                    Registry.LocalMachine.DeleteSubKeyTree(uninstall, false);
+                    Registry.LocalMachine.DeleteSubKeyTree(provider, false);
+                }
             }
         }
     }
