@@ -133,6 +133,43 @@ namespace Ixritra.Tests.GX
             Assert.NotEqual("", algorithm);
         }
 
+        /// <summary>The two tools' networks (FZN.cs, built into nn_cta), trained on a copy of the rows.</summary>
+        static object Network(string name, double[,] train, double[] target, object tune)
+        {
+            Type type = typeof(Ixritra.DotNetTools.nn_cta).Assembly.GetType("Ixritra.DotNetTools." + name);
+            object network = Activator.CreateInstance(type, train.Clone(), target, tune);
+            type.GetMethod("Train").Invoke(network, null);
+            return network;
+        }
+
+        static double[] Simulate(object network, double[,] test)
+        {
+            return (double[])network.GetType().GetMethod("Simulate").Invoke(network, new[] { test.Clone() });
+        }
+
+        /// <summary>
+        /// A trained network scores a sample alike alone or among others: samples are scaled as the
+        /// training rows were. A network with fewer training rows than neighbours still scores.
+        /// </summary>
+        [Fact]
+        public void Neural_networks_score_a_sample_alike_alone_or_in_a_batch()
+        {
+            var train = new double[,] { { 1, 10 }, { 2, 30 }, { 4, 20 }, { 5, 50 }, { 7, 40 }, { 8, 60 } };
+            var target = new double[] { 0, 1, 0, 1, 0, 1 };
+            foreach (object network in new[] { Network("FCNN", train, target, new[] { 1 }), Network("LMNN", train, target, new double[] { 1, 1, 20, 0.001 }) })
+            {
+                double[] both = Simulate(network, new double[,] { { 3, 25 }, { 6, 45 } });
+                Assert.Equal(both[0], Simulate(network, new double[,] { { 3, 25 } })[0], 12);
+                Assert.Equal(both[1], Simulate(network, new double[,] { { 6, 45 } })[0], 12);
+            }
+
+            var wide = new double[3, 8];
+            for (int r = 0; r < 3; r++)
+                for (int c = 0; c < 8; c++)
+                    wide[r, c] = (r + 1) * (c + 2) % 7;
+            Assert.Single(Simulate(Network("FCNN", wide, new double[] { 0, 1, 0 }, new[] { 1 }), new double[1, 8] { { 9, 9, 9, 9, 9, 9, 9, 9 } }));
+        }
+
         [Fact]
         public unsafe void FindEntryPoints_lists_the_marked_methods_of_a_tool()
         {
