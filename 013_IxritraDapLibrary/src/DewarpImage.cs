@@ -270,7 +270,7 @@ namespace Ixritra.Dap.Library
         return true; // We need to regenerate as the GI file has changed
       // FIFTH TEST
       // Check to see if the orginal XML file is newer than the cached dewarped one.
-      if ((File.Exists(filename + ".xml") == true) && (File.GetLastWriteTime(filename + ".xml") >= File.GetLastWriteTime(dewarpedFilename + ".xml")))
+      if ((File.Exists(filename + ".xml") == true) && (File.GetLastWriteTime(filename + ".xml") > File.GetLastWriteTime(dewarpedFilename + ".xml")))
         return true; // We need to regenerate as the XML file has changed
 
       return false;
