@@ -404,11 +404,11 @@ namespace Ixritra.Dap.Library
         return true; // We need to regenerate as the AUX file has changed
       // FOURTH TEST
       // Check to see if the orginal XML file is newer than the cached dewarped one.
-      if ((File.Exists(filename + ".xml") == true) && (File.GetLastWriteTime(filename + ".xml") >= File.GetLastWriteTime(newFilename + ".xml")))
+      if ((File.Exists(filename + ".xml") == true) && (File.GetLastWriteTime(filename + ".xml") > File.GetLastWriteTime(newFilename + ".xml")))
         return true; // We need to regenerate as the XML file has changed
 
-      // The time tests use >=, so equal timestamps count as stale and an unchanged copy can be
-      // rebuilt when file times are coarse.
+      // The file time test uses >=, so equal timestamps count as stale and an unchanged copy can
+      // be rebuilt when file times are coarse.
       return false;
     }
 
