@@ -77,6 +77,7 @@ namespace Ixritra.Dap.Library.Logging
                 // log.xml becomes log_4242.xml. A second failure is not caught.
                 strOutFile = Path.Combine(Path.GetDirectoryName(strOutFile), Path.GetFileNameWithoutExtension(strOutFile) + string.Format("_{0}.xml", System.Diagnostics.Process.GetCurrentProcess().Id));
                 m_oFile = new FileStream(strOutFile, FileMode.Create, FileAccess.Write, FileShare.Read);
+                m_strFile = strOutFile;
             }
             m_oLogFile = new System.IO.StreamWriter(m_oFile, System.Text.Encoding.UTF8);
 
