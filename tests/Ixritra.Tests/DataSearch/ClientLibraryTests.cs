@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using Ixritra.DappleSearch.DataStore;
 using Ixritra.PELNELIA.Client.Library;
 using Ixritra.PELNELIA.Client.Library.FileMapping;
 using Xunit;
@@ -67,6 +69,22 @@ namespace Ixritra.Tests.DataSearch
             Assert.Equal(4, Err.Count);
             Err.Clear(2);
             Assert.Equal(new[] { "e1", "e2" }, Err.GetErrors().Select(e => e.strMessage).ToArray());
+        }
+
+        // 038's test server: a copy made where the decimal separator is a comma keeps its bounds
+        // and titles (the bounds go through its comma-separated text).
+        [Fact]
+        public void ATestServerCopiedUnderACommaDecimalCultureKeepsItsFields()
+        {
+            var server = new TestServerData("0,0,10.5,5.25,Roads,Main roads,Demo,Demo server,road");
+            ServerData copy = null;
+            Ixritra.Tests.Shared.Cultures.Run("de-DE", () => copy = (ServerData)server.Clone());
+            List<LayerData> layers;
+            List<KeywordData> keywords;
+            copy.catalog(out layers, out keywords);
+            Assert.Equal("Demo", copy.Title);
+            Assert.Equal("Roads", layers[0].Title);
+            Assert.Equal(new[] { 10.5f, 5.25f }, new[] { layers[0].BBox.MaxX, layers[0].BBox.MaxY });
         }
     }
 }
