@@ -114,6 +114,29 @@ namespace Ixritra.Tests.Viewer3D
             }
         }
 
+        [Fact]
+        public void A_relief_plane_shows_its_fractional_scale_under_a_comma_decimal_culture()
+        {
+            DDDDocView view;
+            ViewerHost.HostGP gp;
+            using (Form form = ViewerHost.Program.CreateWindow(DDDDocView.ViewerType.MapViewer, out view, out gp))
+            {
+                form.Show();
+                Pump();
+                var tree = Controls(view).OfType<Ixritra.GX.Controls.MultiSelectTreeControl>().First();
+                var tools = Controls(view).OfType<ToolsControl>().First();
+                var info = new PlaneInfo(new Ixritra.Engine.Map.SWIG.plane_info("Plane")) { Scale = 1.5 };
+                // the engine stand-in's plane keeps no scales (0, so "oriented"): made a plain relief plane here
+                typeof(PlaneInfo).GetField("type", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(info, PlaneType.Normal);
+                var plane = tools.AddNode(tree.Nodes[0], "plane", "Plane", -1, info, true, true);
+
+                Ixritra.Tests.Shared.Cultures.Run("de-DE", () => tree.SelectSingleNode(plane));
+
+                var scale = Controls(tools).OfType<Ixritra.GX.Controls.EditRealControl>().First(c => c.Name == "c_editReliefScale");
+                Assert.Equal(1.5, scale.dGetValue());
+            }
+        }
+
         /// <summary>Clicks from the message loop, so that a dialog the click opens does not run inside the timer.</summary>
         static void Click(Button button)
         {
