@@ -199,6 +199,17 @@ namespace Ixritra.Tests.GeogxVoxels
         }
 
         [Fact]
+        public void Saving_a_VOXI_document_as_itself_named_another_way_keeps_its_data_folder()
+        {
+            File.WriteAllText("model.voxi", "<voxi/>");
+            Directory.CreateDirectory("model.voxi.data");
+            File.WriteAllText(Path.Combine("model.voxi.data", "m.vox"), "1 2 3");
+            RunGx("Ixritra.GX.Voxi.VoxiFile;SaveAsNonInteractive", "VOXI_SAVE_AS.SOURCE_FILENAME=model.voxi",
+                "VOXI_SAVE_AS.DEST_FILENAME=./model.voxi", "VOXI_SAVE_AS.DEEP_COPY=1");
+            Assert.Equal("1 2 3", File.ReadAllText(Path.Combine("model.voxi.data", "m.vox")));
+        }
+
+        [Fact]
         public void The_VOXI_grid_import_writes_its_constant_with_a_decimal_point_in_any_culture()
         {
             File.WriteAllLines("voxi.gdb", new[] { "LINE L1", "X Y Z", "0 0 7" });
