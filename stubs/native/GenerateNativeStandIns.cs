@@ -110,6 +110,7 @@ public class GenerateNativeStandIns : Task
         {
             var sb = new StringBuilder();
             sb.AppendLine("/* Generated stand-in for the native module " + mod.Key + ": every entry point that the code imports, answering plainly. */");
+            sb.AppendLine("#include <stdio.h>");
             sb.AppendLine("#include <stdlib.h>");
             sb.AppendLine("#include <string.h>");
             sb.AppendLine();
@@ -149,6 +150,12 @@ public class GenerateNativeStandIns : Task
                 if (e.Key == "CSharp_IGS_GetDoubleDummy" || e.Key == "CSharp_IGS_GetFloatDummy")
                 {
                     sb.AppendLine(e.Value + " " + e.Key + "() { return -1.0E32" + (e.Value == "float" ? "f" : "") + "; }");
+                    continue;
+                }
+                // an INI store saves to the file it is given: the stand-in's store holds no entries, so an empty file
+                if (e.Key == "CSharp_IINI_sSave")
+                {
+                    sb.AppendLine("int " + e.Key + "(void *ini, const char *file, int kind, const char *section) { FILE *f = file ? fopen(file, \"w\") : 0; if (!f) return 1; fclose(f); return 0; }");
                     continue;
                 }
                 // the ArcGIS licence: the global ArcObjects core is handed out only with a licence, so none
