@@ -6,8 +6,6 @@ namespace Ixritra.PELNELIA.GX.Connection
     public enum CatalogType
     {
         ISAPI,
-        // the ISAPI catalog under its product name
-        PELNELIA = ISAPI,
         // the ISAPI catalog is read over HTTP
         HTTP = ISAPI,
         WCF,
