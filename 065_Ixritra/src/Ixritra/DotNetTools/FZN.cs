@@ -251,17 +251,15 @@ class FCNN
         }
 
         //Calculate fuzzy class membership based on its position in the state space
+        for (int j = 0; j < k; j++) {
+            // divisor is the sum of 1/d over the k selected nodes. This branch runs only when
+            // every h is nonzero, so each d exceeds its node's radius.
+            divisor = 1 / d[(int)knn[j, 0]] + divisor;
+        }
+
+        // Inverse-distance membership for the selected neighbours only. With d = {1, 2, 4} and
+        // neighbours {0, 1}, divisor is 1.5 and mu = {0.67, 0.33, 0}, which normalises to {1, 0.5, 0}.
         for (int i = 0; i < num_nodes; i++) {
-            divisor = 0;
-
-            for (int j = 0; j < k; j++) {
-                // divisor is the same for every i: the sum of 1/d over the k selected nodes. This
-                // branch runs only when every h is nonzero, so each d exceeds its node's radius.
-                divisor = 1 / d[(int)knn[j, 0]] + divisor;
-            }
-
-            // Inverse-distance membership for the selected neighbours only. With d = {1, 2, 4} and
-            // neighbours {0, 1}, divisor is 1.5 and mu = {0.67, 0.33, 0}, which normalises to {1, 0.5, 0}.
             mu[i] = 0;
         }
         for (int j = 0; j < k; j++) {
