@@ -233,9 +233,6 @@ namespace Ixritra.GX.Controls
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
-            // GxNet is released whether or not disposing is true, so the native session is also
-            // freed on the finalizer path. The lock keeps two Dispose calls from releasing it
-            // twice.
             if (disposing)
             {
                 if (components != null)
@@ -245,6 +242,9 @@ namespace Ixritra.GX.Controls
             }
             base.Dispose(disposing);
 
+            // GxNet is released whether or not disposing is true, so the native session is also
+            // freed on the finalizer path. The lock keeps two Dispose calls from releasing it
+            // twice.
             lock (this)
             {
                 if (GxNet != null)
