@@ -193,9 +193,7 @@ namespace Ixritra.GX.Controls
 				// the default is applied only when it was found.
 				if (iIndex >= 0 || checkedComboBox.DropDownStyle == ComboBoxStyle.DropDown)
 				{
-					if (NameOrAlias == ListItemEnum.Name)
-						checkedComboBox.Text = m_strDefault;
-					else if (iIndex < 0)
+					if (NameOrAlias == ListItemEnum.Name || iIndex < 0)
 						checkedComboBox.Text = m_strDefault;
 					else
 					{

@@ -332,9 +332,7 @@ namespace Ixritra.GX.Controls
                 // text.
                 if (i >= 0 || m_cmbList.DropDownStyle == ComboBoxStyle.DropDown)
                 {
-                    if (NameOrAlias == ListItemEnum.Name)
-                        m_cmbList.Text = m_strDefault;
-                    else if (i < 0)
+                    if (NameOrAlias == ListItemEnum.Name || i < 0)
                         m_cmbList.Text = m_strDefault;
                     else
                     {
