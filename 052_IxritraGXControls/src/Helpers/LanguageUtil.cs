@@ -1,6 +1,7 @@
 using Ixritra.SWIG;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -496,7 +497,7 @@ namespace Ixritra.GX.Controls.Helpers
             // Skip these derived types combo boxes - they translate themselves
             if (!(box.Parent is ComboBoxControl) && !(box.Parent is FileEditControl))
             {
-                if (box.Items.Count > 0 && box.DataSource == null && AreAllItemsStrings(box.Items))
+                if (box.Items.Count > 0 && box.DataSource == null && box.Items.Cast<object>().All(o => o is string))
                 {
                     string[] items = new string[box.Items.Count];
                     // CopyTo into a string array throws if any item is not a string, and a bound
@@ -512,20 +513,9 @@ namespace Ixritra.GX.Controls.Helpers
             }
         }
 
-        private static bool AreAllItemsStrings(System.Collections.IList items)
-        {
-            foreach (object item in items)
-            {
-                if (!(item is string))
-                    return false;
-            }
-
-            return true;
-        }
-
         private static void TranslateListBoxCollectionProperty(ListBox box, Control rootControl)
         {
-            if (box.Items.Count > 0 && box.DataSource == null && AreAllItemsStrings(box.Items))
+            if (box.Items.Count > 0 && box.DataSource == null && box.Items.Cast<object>().All(o => o is string))
             {
                 string[] items = new string[box.Items.Count];
                 box.Items.CopyTo(items, 0);
