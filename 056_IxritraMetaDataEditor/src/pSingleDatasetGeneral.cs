@@ -474,7 +474,7 @@ namespace Ixritra.MetaDataEditor
 
         if ((bMultipleDatasets) && !tbPurpose.Enabled)
         {
-            bIsValid &= true;
+            // Not checked here; the result of the earlier fields stands.
         }
         else
         {
@@ -486,7 +486,7 @@ namespace Ixritra.MetaDataEditor
 
         if ((bMultipleDatasets) && !ddlSubject.Enabled)
         {
-            bIsValid &= true;
+            // Not checked here; the result of the earlier fields stands.
         }
         else
         {
@@ -498,7 +498,7 @@ namespace Ixritra.MetaDataEditor
 
         if ((bMultipleDatasets) && !ddlCategory.Enabled)
         {
-            bIsValid &= true;
+            // Not checked here; the result of the earlier fields stands.
         }
         else
         {
@@ -510,7 +510,7 @@ namespace Ixritra.MetaDataEditor
 
         if ((bMultipleDatasets) && !ddlType.Enabled)
         {
-            bIsValid &= true;
+            // Not checked here; the result of the earlier fields stands.
         }
         else
         {
@@ -522,7 +522,7 @@ namespace Ixritra.MetaDataEditor
 
         if ((bMultipleDatasets) && !ddlFormat.Enabled)
         {
-            bIsValid &= true;
+            // Not checked here; the result of the earlier fields stands.
         }
         else
         {
@@ -534,7 +534,7 @@ namespace Ixritra.MetaDataEditor
 
         if ((bMultipleDatasets) && !tbWebLink.Enabled)
         {
-            bIsValid &= true;
+            // Not checked here; the result of the earlier fields stands.
         }
         else
         {
@@ -546,7 +546,7 @@ namespace Ixritra.MetaDataEditor
 
         if ((bMultipleDatasets) && !tbAdditionalInfo.Enabled)
         {
-            bIsValid &= true;
+            // Not checked here; the result of the earlier fields stands.
         }
         else
         {
