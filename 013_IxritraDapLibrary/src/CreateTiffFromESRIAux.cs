@@ -407,8 +407,8 @@ namespace Ixritra.Dap.Library
       if ((File.Exists(filename + ".xml") == true) && (File.GetLastWriteTime(filename + ".xml") > File.GetLastWriteTime(newFilename + ".xml")))
         return true; // We need to regenerate as the XML file has changed
 
-      // The file time test uses >=, so equal timestamps count as stale and an unchanged copy can
-      // be rebuilt when file times are coarse.
+      // The data file's time test (the third) uses >=, so equal timestamps count as stale and an
+      // unchanged copy can be rebuilt when file times are coarse.
       return false;
     }
 
