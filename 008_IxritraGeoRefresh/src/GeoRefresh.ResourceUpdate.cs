@@ -7,8 +7,8 @@ namespace Ixritra.GeoRefresh
     public partial class GeoRefresh
     {
         /// <summary>
-        /// Downloads the resource files of the folders found to need an update (written from its
-        /// call in m_UpdateBtn_Click) beside their new catalogs in the temporary folder, then
+        /// Downloads the resource files of the folders found to need an update (m_UpdateBtn_Click
+        /// calls it) beside their new catalogs in the temporary folder, then
         /// installs them into the product folder, with their catalogs as the new record in its
         /// user\resources folder.
         /// </summary>

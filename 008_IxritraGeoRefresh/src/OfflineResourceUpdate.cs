@@ -9,8 +9,8 @@ using Ixritra.ResMan.Catalog;
 namespace Ixritra.GeoRefresh
 {
     /// <summary>
-    /// The offline resource update (written from its call in GeoRefresh.Main for
-    /// -offline_resource_update): installs a resource pack file (a zip of catalogs and their
+    /// The offline resource update (GeoRefresh.Main shows it for -offline_resource_update):
+    /// installs a resource pack file (a zip of catalogs and their
     /// resource files, as the resource pack builder makes them) into an install folder, the
     /// product's folder by default. The files go under the folder and the catalogs are kept as
     /// the install's record in its user\resources folder, where the online update reads them.
