@@ -6,8 +6,7 @@ using ixritra.GX.DotNETCommon;
 namespace PostInstalls
 {
     /// <summary>
-    /// The post-install run over the configuration file that DoPostInstalls leaves (written from
-    /// its call): each component left in it goes through PostInstallDlg, shown once to remove a
+    /// The post-install run over the configuration file that DoPostInstalls leaves: each component left in it goes through PostInstallDlg, shown once to remove a
     /// previous version where there is one, once to download it (or find it downloaded before)
     /// and once to install it; then the release notes open when asked for, and a restart is
     /// offered when the install asked for one.

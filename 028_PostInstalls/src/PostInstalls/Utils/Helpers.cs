@@ -5,8 +5,8 @@ using MainUtils;
 namespace PostInstalls.Utils
 {
     /// <summary>
-    /// Desktop shortcuts for all users (written from their callers, PostInstalls'
-    /// install_shortcut and remove_shortcut).
+    /// Desktop shortcuts for all users (for PostInstalls' install_shortcut and
+    /// remove_shortcut).
     /// </summary>
     public static class Helpers
     {

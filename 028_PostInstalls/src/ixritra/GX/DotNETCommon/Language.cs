@@ -1,7 +1,7 @@
 namespace ixritra.GX.DotNETCommon
 {
     /// <summary>
-    /// The installer's interface languages (written from its callers: PostInstalls reads it from
+    /// The installer's interface languages (PostInstalls reads it from
     /// the product's LANGUAGE setting, "ru", "zh", "pl", anything else English).
     /// </summary>
     public enum Language

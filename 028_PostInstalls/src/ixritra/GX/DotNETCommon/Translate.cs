@@ -3,8 +3,8 @@ using System.Text.RegularExpressions;
 namespace ixritra.GX.DotNETCommon
 {
     /// <summary>
-    /// Translates the installer's English texts (written from its callers). No Chinese or Russian
-    /// string table is in the first commit, so those texts stay in English; Pig Latin, the test
+    /// Translates the installer's English texts. No Chinese or Russian string table ships, so
+    /// those texts stay in English; Pig Latin, the test
     /// language, is made by its rule.
     /// </summary>
     public static class Translate

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 namespace ixritra.GX.DotNETCommon
 {
     /// <summary>
-    /// Translates the texts of a form and of every control on it (written from its callers, the
-    /// installer's dialogs, after InitializeComponent).
+    /// Translates the texts of a form and of every control on it (the installer's dialogs call it
+    /// after InitializeComponent).
     /// </summary>
     public static class TranslateControl
     {
