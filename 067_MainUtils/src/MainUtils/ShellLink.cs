@@ -5,8 +5,8 @@ using System.Text;
 namespace MainUtils
 {
   /// <summary>
-  /// A Windows shortcut (.lnk). No file of the first commit defines it; its callers (067's and
-  /// 062's Utilities) set Target, WorkingDirectory, Description, DisplayMode and Arguments and
+  /// A Windows shortcut (.lnk). Its callers (the installers' and the bootstrapper's
+  /// MainUtils.Utilities) set Target, WorkingDirectory, Description, DisplayMode and Arguments and
   /// call Save(path). The COM shell link is not there under Mono, so Save writes the shortcut
   /// file itself in the Shell Link binary format: the header, a LinkInfo holding the target as
   /// local base path, and the description, working directory and arguments as strings.
