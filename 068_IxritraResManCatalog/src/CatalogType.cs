@@ -13,7 +13,8 @@ namespace Ixritra.ResMan.Catalog
 		[FilesName("user_files.ixritra_resources")]
 		[ResourceFileFolder("user")]
 		User,
-		// Names the callers use (060: Standard/Custom, 063: Resource/Catalog) for the same two kinds.
+		// Names the callers use (InstallResources: Standard/Custom, CustomResourcePackBuilder:
+		// Resource/Catalog) for the same two kinds.
 		[FilesName("files.ixritra_resources")]
 		[CatalogName("resource_catalog.xmlz")]
 		[ResourceFileFolder("resourcefiles")]

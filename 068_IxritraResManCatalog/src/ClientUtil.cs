@@ -5,7 +5,7 @@ namespace Ixritra.ResMan.Catalog
 {
 	/// <summary>
 	/// The client half of the catalogs: installs and removes the resource packs that CatalogUtil
-	/// builds. Written from its callers (060's InstallResources, 008's resource updates).
+	/// builds, for InstallResources and GeoRefresh's resource updates.
 	/// A pack is a folder holding a catalog and its resource file; the resource file's stored
 	/// files are written under resourceFilePath, and the catalog is kept as the record of the
 	/// install under userResourcePath at the pack's relative folder.
