@@ -2,7 +2,7 @@ namespace Acquire.Direct.AcqDirectDefinitions
 {
     /// <summary>
     /// Common base of the native Acquire records that the marshaling copies into the data and
-    /// definition objects (IBase, IDefinitionBase); the records themselves are not in this part.
+    /// definition objects (IBase, IDefinitionBase); the records themselves are not defined here.
     /// </summary>
     internal interface IAcqBase
     {
@@ -11,6 +11,7 @@ namespace Acquire.Direct.AcqDirectDefinitions
 
 namespace Acquire.Direct.Marshaling
 {
-    // MarshalAcquireData, the only class of this namespace, stays out of the build (it needs the
-    // missing implementation types); this keeps the files that name the namespace compiling.
+    // MarshalAcquireData, the only class of this namespace, is not compiled (it needs
+    // implementation types that Acquire.Direct does not have); this keeps the files that name the
+    // namespace compiling.
 }

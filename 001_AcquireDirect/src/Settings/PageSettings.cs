@@ -112,7 +112,7 @@ namespace Acquire.Direct.Settings
         bool UseCachedData { get; set; }
     }
 
-#if ACQUIRE_DIRECT_IMPLEMENTATION // needs SybeViaConnection, the native Acq* records and the page classes, which are not in this part
+#if ACQUIRE_DIRECT_IMPLEMENTATION // needs SybeViaConnection, the native Acq* records and the page classes, which Acquire.Direct does not have
     /// <summary>
     /// Aggregates every settings page; the parameterised constructor loads them from native
     /// structures, and GetParamsData writes them back.
