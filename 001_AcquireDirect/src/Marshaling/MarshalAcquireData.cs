@@ -392,7 +392,7 @@ namespace Acquire.Direct.Marshaling
         /// <returns>A pointer to the unmanaged memory block</returns>
         internal static IntPtr CopyToPointer(string[] array, out int size)
         {
-            size = (int)array.Length;
+            size = array.Length;
             return CopyToPointer(array);
         }
 
