@@ -46,7 +46,7 @@ namespace Acquire.Direct.Settings
 				Operation = TypesMapping.GetGeometryOperationType(d.Operation);
 				Parameter = d.Param;
 				// Any nonzero native value counts as active; GetData writes back only 0 or 1.
-				Active = !(d.Active == 0);
+				Active = d.Active != 0;
 			}
 		}
 
