@@ -474,7 +474,7 @@ namespace PostInstalls
                     if (strArcEngineMajorVersion != "0")
                     {
                         double currentVersion = ArcGISInstallUtils.GetMajorMinorVersionAsDouble(strArcEngineMajorVersion);
-                        double thresholdVersion = ArcGISInstallUtils.GetMajorMinorVersionAsDouble("10.0.3600");
+                        double thresholdVersion = ArcGISInstallUtils.GetMajorMinorVersionAsDouble(ArcGISInstallUtils.CurrentArcEngineSPVersion);
                         if (currentVersion >= thresholdVersion)
                             return true;
                     }
