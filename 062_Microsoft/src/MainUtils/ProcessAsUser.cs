@@ -19,7 +19,7 @@ namespace MainUtils
                 GetWindowThreadProcessId(GetShellWindow(), out shellProcessId);
                 shellProcess = OpenProcess(PROCESS_QUERY_INFORMATION, false, shellProcessId);
                 if (shellProcess == IntPtr.Zero || !OpenProcessToken(shellProcess, TOKEN_DUPLICATE, out shellToken)
-                    || !DuplicateTokenEx(shellToken, TOKEN_ALL_ACCESS, IntPtr.Zero, SecurityImpersonation, TokenPrimary, out userToken))
+                    || !DuplicateTokenEx(shellToken, TOKEN_ALL_ACCESS, IntPtr.Zero, SECURITY_IMPERSONATION_LEVEL.SecurityImpersonation, TOKEN_TYPE.TokenPrimary, out userToken))
                     throw new Win32Exception(Marshal.GetLastWin32Error());
 
                 var startupInfo = new STARTUPINFO();
@@ -42,8 +42,6 @@ namespace MainUtils
         private const uint PROCESS_QUERY_INFORMATION = 0x0400;
         private const uint TOKEN_DUPLICATE = 0x0002;
         private const uint TOKEN_ALL_ACCESS = 0xF01FF;
-        private const int SecurityImpersonation = 2;
-        private const int TokenPrimary = 1;
 
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         private struct STARTUPINFO
@@ -53,13 +51,6 @@ namespace MainUtils
             public int dwX, dwY, dwXSize, dwYSize, dwXCountChars, dwYCountChars, dwFillAttribute, dwFlags;
             public short wShowWindow, cbReserved2;
             public IntPtr lpReserved2, hStdInput, hStdOutput, hStdError;
-        }
-
-        [StructLayout(LayoutKind.Sequential)]
-        private struct PROCESS_INFORMATION
-        {
-            public IntPtr hProcess, hThread;
-            public int dwProcessId, dwThreadId;
         }
 
         [DllImport("user32.dll")]
@@ -75,7 +66,7 @@ namespace MainUtils
         private static extern bool OpenProcessToken(IntPtr process, uint access, out IntPtr token);
 
         [DllImport("advapi32.dll", SetLastError = true)]
-        private static extern bool DuplicateTokenEx(IntPtr token, uint access, IntPtr attributes, int impersonationLevel, int tokenType, out IntPtr newToken);
+        private static extern bool DuplicateTokenEx(IntPtr token, uint access, IntPtr attributes, SECURITY_IMPERSONATION_LEVEL impersonationLevel, TOKEN_TYPE tokenType, out IntPtr newToken);
 
         [DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
         private static extern bool CreateProcessWithTokenW(IntPtr token, int logonFlags, string applicationName, string commandLine, int creationFlags, IntPtr environment, string currentDirectory, ref STARTUPINFO startupInfo, out PROCESS_INFORMATION processInformation);
