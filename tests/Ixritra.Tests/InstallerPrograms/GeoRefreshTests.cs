@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Ixritra.Tests.InstallerPrograms
 {
-    /// <summary>008 GeoRefresh -offline_resource_update: its dialog, as Main opens it, on a UI thread of its own.</summary>
+    /// <summary>GeoRefresh -offline_resource_update: its dialog, as Main opens it, on a UI thread of its own.</summary>
     public class GeoRefreshTests
     {
         static T Field<T>(object form, string name)

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Ixritra.Tests.InstallerPrograms
 {
-    /// <summary>060 InstallResources.exe: INSTALLRESOURCES COMMAND BinPath ResourcePath UserResourcePath ResourceFilePath.</summary>
+    /// <summary>InstallResources.exe: INSTALLRESOURCES COMMAND BinPath ResourcePath UserResourcePath ResourceFilePath.</summary>
     public class InstallResourcesTests
     {
         [Fact]

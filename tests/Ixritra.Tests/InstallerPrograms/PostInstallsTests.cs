@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Ixritra.Tests.InstallerPrograms
 {
-    /// <summary>028 PostInstalls.exe, run in a folder of its own (Mono has no all-users desktop: the current folder stands for it).</summary>
+    /// <summary>PostInstalls.exe, run in a folder of its own (Mono has no all-users desktop: the current folder stands for it).</summary>
     public class PostInstallsTests
     {
         [Fact]

@@ -23,7 +23,7 @@ namespace Ixritra.Tests.InstallerPrograms
             return path;
         }
 
-        /// <summary>A resource pack folder as 063's builder makes it (table.csv, maps/style.xml); a custom pack with CatalogType.Custom.</summary>
+        /// <summary>A resource pack folder as the custom resource pack builder makes it (table.csv, maps/style.xml); a custom pack with CatalogType.Custom.</summary>
         public string MakePack(string name, string licenses = null, CatalogType type = CatalogType.Resource)
         {
             string source = Path_("source-" + name);

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Ixritra.Tests.Installers
 {
-    // 062 holds another MainUtils.Utilities: the post-installer's is reached through its alias.
+    // The bootstrapper UI holds another MainUtils.Utilities: the post-installer's is reached through its alias.
     using Utilities = PlugIn::MainUtils.Utilities;
 
     public class PlugInPostInstallerTests
