@@ -1,5 +1,5 @@
-// Written from their callers: members that the digitizer's designer piece (Digitizer.7) and the
-// deviation-planning pieces (Digitizer.2 to .6) name and no piece holds.
+// Written from their callers: members that the digitizer's designer code (Digitizer.Designer.cs) and
+// its deviation-planning code name.
 using System;
 using System.Collections.Generic;
 using System.Linq;

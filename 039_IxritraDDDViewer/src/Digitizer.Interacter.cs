@@ -1,4 +1,4 @@
-// Written from I3DViewInteracter (052): the two members the digitizer's pieces lack.
+// Written from I3DViewInteracter (052): the digitizer's file name and picking event.
 using System;
 
 namespace Ixritra.DDDViewer
@@ -8,7 +8,7 @@ namespace Ixritra.DDDViewer
         /// <summary>The digitizer edits the view's reference plane, not a file: no file name.</summary>
         public string FileName { get { return null; } }
 
-        /// <summary>Raised when picking on the 3D view starts or stops; the digitizer's pieces never raise it.</summary>
+        /// <summary>Raised when picking on the 3D view starts or stops; the digitizer never raises it.</summary>
         public event EventHandler SelectOn3DViewChanged;
     }
 }
