@@ -1,4 +1,5 @@
-// members 042's callers use (Context, brought in from 013): written in SWIG's form.
+// IAPGUI's loading of the GUI library and its creation for a window handle, as the DAP client
+// library's Context calls them: written in SWIG's form.
 using System;
 using System.Runtime.InteropServices;
 
