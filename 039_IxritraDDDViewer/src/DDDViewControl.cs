@@ -320,7 +320,7 @@ namespace Ixritra.DDDViewer
         }
         public void StopDefiningDigitizingPlane() { }
         public bool bDoesDigitizerReferencePlaneIntersectView() { return DDDView.bDoesReferencePlaneIntersectView(); }
-        public void UpdateDigitzerPositioningControls() { }
+        public void UpdateDigitizerPositioningControls() { }
 
         public void StartEditingInterpretations() { m_bEditingInterpretations = true; }
         public void EndEditingInterpretations()

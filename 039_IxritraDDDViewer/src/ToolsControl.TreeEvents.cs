@@ -361,7 +361,7 @@ namespace Ixritra.DDDViewer
             // extra redraw to update the digitizer.
             View.RedrawNow();
             View.RedrawNow();
-            View.UpdateDigitzerPositioningControls();
+            View.UpdateDigitizerPositioningControls();
           }
           else
             Reconnect();

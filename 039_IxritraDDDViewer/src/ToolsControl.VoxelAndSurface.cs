@@ -860,7 +860,7 @@ namespace Ixritra.DDDViewer
       // Grid controls display common values
       c_clipSpatial.SetCommonClipRangeControls(EnumerateClipInfosForInterpretationGroup(m_selectedInterpretationGroup));
 
-      SyncTransparencyControlForIntepretationItems(EnumerateTransparencyInfosForInterpretationGroup(m_selectedInterpretationGroup));
+      SyncTransparencyControlForInterpretationItems(EnumerateTransparencyInfosForInterpretationGroup(m_selectedInterpretationGroup));
 
       DisplayInterpretationPropertyPage(m_selectedInterpretationGroup);
       UpdateWireframingButton();
@@ -869,7 +869,7 @@ namespace Ixritra.DDDViewer
       m_bInternal = false;
     }
 
-    private void SyncTransparencyControlForIntepretationItems(IEnumerable<IItemTransparencyInfo> items)
+    private void SyncTransparencyControlForInterpretationItems(IEnumerable<IItemTransparencyInfo> items)
     {
       int commonTransparency;
       if (TryGetItemsAverageTransparency(items, out commonTransparency))
@@ -891,7 +891,7 @@ namespace Ixritra.DDDViewer
       // Grid controls display common values
       c_clipSpatial.SetCommonClipRangeControls(EnumerateClipInfosForInterpretationItem(m_selectedInterpretationItem));
 
-      SyncTransparencyControlForIntepretationItems(EnumerateTransparencyInfosForInterpretationItem(m_selectedInterpretationItem));
+      SyncTransparencyControlForInterpretationItems(EnumerateTransparencyInfosForInterpretationItem(m_selectedInterpretationItem));
 
       UpdateWireframingButton();
 
