@@ -718,10 +718,10 @@ namespace GeostringsUI
         private String GetSectionContainerName(GeoStringSectionProperties sectionProperties)
         {
             string result = sectionProperties.ContainerName;
-            string sectionContanerName = result;
+            string sectionContainerName = result;
             Guid guid = Guid.Empty;
-            if (sectionContanerName.Length > GUID_LENGTH && Guid.TryParse(sectionContanerName.Substring(0, GUID_LENGTH), out guid))
-                result = sectionContanerName.Substring(GUID_LENGTH);
+            if (sectionContainerName.Length > GUID_LENGTH && Guid.TryParse(sectionContainerName.Substring(0, GUID_LENGTH), out guid))
+                result = sectionContainerName.Substring(GUID_LENGTH);
 
             return result;
         }
