@@ -1,4 +1,4 @@
-// Written from I3DViewInteracter (052): the digitizer's file name and picking event.
+// Written from I3DViewInteracter (Ixritra.GX.Controls): the digitizer's file name and picking event.
 using System;
 
 namespace Ixritra.DDDViewer

@@ -1,4 +1,4 @@
-// Written from its callers (DDDDocView with 055's SnapshotsDialog): the 3D view's named snapshots
+// Written from its callers (DDDDocView with Ixritra.Managed's SnapshotsDialog): the 3D view's named snapshots
 // of the camera (rotation, offset, scale, distance), kept for the open view. The dialog takes each
 // as "name|data": the data is the snapshot's place in this list when the dialog opened.
 using System.Collections.Generic;
