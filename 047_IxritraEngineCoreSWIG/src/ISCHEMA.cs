@@ -1,4 +1,4 @@
-// Written in SWIG's form from its callers (042's ArcGIS connectors): the schema helper that gives
+// Written in SWIG's form from its callers (the DAP client library's ArcGIS connectors): the schema helper that gives
 // a metadata object the engine's standard data schema.
 using System;
 using System.Runtime.InteropServices;
