@@ -1,4 +1,4 @@
-// Example host: does the desktop host's 3D view's part for 039's document view and no more. It makes
+// Example host: does the desktop host's 3D view's part for the 3D viewer's document view (Ixritra.DDDViewer) and no more. It makes
 // a window, creates DDDDocView in it, hands it the host's GP, GUI and 3D-view objects (the desktop
 // host hands its native objects; here the handle that the native stand-in hands out stands for each),
 // calls StartInit and, once the window has its handle, FinalizeInit, and shows it. The host's GP
