@@ -81,7 +81,7 @@ namespace Ixritra.GX.CrookedSections
 
 							// A sections-per-map value of -2147483647 means every section goes on
 							// one map, so the item count becomes the total number of sections.
-							int itemsPerMap = sectionsPerMap.iGetValue() == -2147483647 ? numberOfSections : sectionsPerMap.iGetValue();
+							int itemsPerMap = sectionsPerMap.iGetValue() == DummyInt ? numberOfSections : sectionsPerMap.iGetValue();
 							//If we have more than one section, align them along their intrinsic coordinates where possible
 							if (gridCount > 1 && itemsPerMap > 1)
 							{
@@ -176,7 +176,7 @@ namespace Ixritra.GX.CrookedSections
 			ref double yBottom)
 		{
 			// The same -2147483647 rule as above: all sections share one map.
-			int itemsPerMap = sectionsPerMap.iGetValue() == -2147483647 ? numberOfSections : sectionsPerMap.iGetValue();
+			int itemsPerMap = sectionsPerMap.iGetValue() == DummyInt ? numberOfSections : sectionsPerMap.iGetValue();
 
 			string fileName = string.Empty;
 			string viewName = string.Empty;
@@ -551,7 +551,7 @@ namespace Ixritra.GX.CrookedSections
 			// name from the map name; every other case includes it.
 			if (numberOfSections == 1)
 				mapName = string.Format(TranslateForm._n("{0}_{1}"), dataArray.strGetName(), line);
-			else if (sectionsPerMap == -2147483647 && numberOfSections > 1)
+			else if (sectionsPerMap == DummyInt && numberOfSections > 1)
 				mapName = dataArray.strGetName();
 			else
 				mapName = string.Format(TranslateForm._n("{0}_{1}"), dataArray.strGetName(), line);
