@@ -132,17 +132,17 @@ namespace Ixritra.GX.FFT2D
             string ds = s.Trim();
             // -1e32 is the "not a date" result, returned for blank input or when no format parses.
             // s must not be null, or Trim throws.
-            double date = -1e32;
+            double date = rDUMMY;
             if (!String.IsNullOrEmpty(ds))
             {
 
                 // Formats 1, 2 and 3 are tried in order, and the first that parses wins.
                 date = GeoEngine.Core.GXNet.CSTR.rScanDate(ds, 1);
-                if (date == -1e32)
+                if (date == rDUMMY)
                 {
                     date = GeoEngine.Core.GXNet.CSTR.rScanDate(ds, 2);
                 }
-                if (date == -1e32)
+                if (date == rDUMMY)
                 {
                     date = GeoEngine.Core.GXNet.CSTR.rScanDate(ds, 3);
                 }
@@ -155,14 +155,14 @@ namespace Ixritra.GX.FFT2D
         public bool isValidDate(string s)
         {
             string ds = s.Trim();
-            double date = -1e32;
+            double date = rDUMMY;
             // Only text starting with a yyyy/m/d pattern reaches the parser; anything else is
             // invalid.
             if (System.Text.RegularExpressions.Regex.IsMatch(ds, TranslateUserControl._n("^\\d{4}[/]\\d{1,2}[/]\\d{1,2}")))
             {
                 date = GetDate(ds);
             }
-            return date != -1e32;
+            return date != rDUMMY;
         }
 
         public virtual void ResizeControls()

@@ -68,7 +68,7 @@ namespace Ixritra.GX.FFT2D.Filters
         // An empty or zero cutoff is turned into -1e32 before conversion, so the script gets the
         // converter's "no value" form instead of a zero wavelength.
         if (cutoffWavelength == 0.0)
-          cutoffWavelength = -1e32;
+          cutoffWavelength = rDUMMY;
 
         // A single parameter: the cutoff, held as a wavelength in the control and passed on as a
         // frequency string.

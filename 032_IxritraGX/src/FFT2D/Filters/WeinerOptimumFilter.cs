@@ -54,9 +54,9 @@ namespace Ixritra.GX.FFT2D.Filters
 
       // -1e32 is treated as "no value": the controls are only filled when the parent already holds
       // a real angle, so an unset field stays blank rather than showing the sentinel.
-      if (Inclination != -1e32)
+      if (Inclination != rDUMMY)
         inclinationControl.SetCurrentValue(Inclination);
-      if (Declination != -1e32)
+      if (Declination != rDUMMY)
         declinationControl.SetCurrentValue(Declination);
     }
 
@@ -138,7 +138,7 @@ namespace Ixritra.GX.FFT2D.Filters
           minimumSourceDepthControl.Text,
           FFT2DUtilities.ConvertWavelengthToFrequencyString(rolloffStartControl.dGetValue()),
           FFT2DUtilities.ConvertWavelengthToFrequencyString(rolloffEndControl.dGetValue()),
-          noiseLevel == -1e32 ? "" : noiseLevel.ToString(CultureInfo.InvariantCulture)
+          noiseLevel == rDUMMY ? "" : noiseLevel.ToString(CultureInfo.InvariantCulture)
         };
 
         return parms;
@@ -168,7 +168,7 @@ namespace Ixritra.GX.FFT2D.Filters
     private void inclinationControl_TextBoxLeave(object sender, EventArgs e)
     {
       double inclination = inclinationControl.CurrentValue();
-      if (inclination != -1e32)
+      if (inclination != rDUMMY)
         Inclination = inclination;
     }
 
@@ -176,7 +176,7 @@ namespace Ixritra.GX.FFT2D.Filters
     private void declinationControl_TextBoxLeave(object sender, EventArgs e)
     {
       double declination = declinationControl.CurrentValue();
-      if (declination != -1e32)
+      if (declination != rDUMMY)
         Declination = declination;
     }
 
