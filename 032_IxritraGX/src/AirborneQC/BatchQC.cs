@@ -190,7 +190,7 @@ namespace Ixritra.GX.AirborneQC
             // The line selection combo is shared by the line separation and sample separation
             // tests, so this load overwrites the value loaded just before it from the line
             // separation group.
-            this.LoadSammpleSeparationControlValuesFromSYS();
+            this.LoadSampleSeparationControlValuesFromSYS();
             this.LoadFlightDeviationControlValuesFromSYS();
             this.LoadFlightTieDifferenceControlValuesFromSYS();
             this.LoadSensorNoiseControlValuesFromSYS();
@@ -780,7 +780,7 @@ namespace Ixritra.GX.AirborneQC
                 // Same steps as the blocks above; the map flag is 1 here only if no earlier test
                 // ran.
                 string groupName = this.SampleSeparationGroup;
-                this.SaveSammpleSeparationControlValuesToSYS(groupName);
+                this.SaveSampleSeparationControlValuesToSYS(groupName);
                 CSYS.SetInt(groupName, TranslateForm._n("MAP"), createNewMap);
              
                 CSYS.SetReal(batchSection, TranslateForm._n("LEGEND_X_IN"), legX);
@@ -995,7 +995,7 @@ namespace Ixritra.GX.AirborneQC
         /// Saves the sample separation control values to the SYS portion of the ini file.
         /// </summary>
         /// <param name="group">The ini file group title.</param>
-        private void SaveSammpleSeparationControlValuesToSYS(string group)
+        private void SaveSampleSeparationControlValuesToSYS(string group)
         {
             CSYS.SetString(group, TranslateForm._n("LINESEL"), this.lines.strGetValue());
             CSYS.SetReal(group, TranslateForm._n("SEP"), this.maximumSampleSeparation.dGetValue());
@@ -1101,7 +1101,7 @@ namespace Ixritra.GX.AirborneQC
         /// <summary>
         /// Loads the sample separation control values from the SYS.
         /// </summary>
-        private void LoadSammpleSeparationControlValuesFromSYS()
+        private void LoadSampleSeparationControlValuesFromSYS()
         {
             string value = string.Empty;
             string groupName = this.SampleSeparationGroup;
