@@ -1,4 +1,4 @@
-// Members 039's callers use (the 3D viewer's layer tree), written from their calls.
+// Members the 3D viewer's layer tree uses: adding and inserting nodes, and the mouse over a check box.
 using System.Drawing;
 using System.Windows.Forms;
 

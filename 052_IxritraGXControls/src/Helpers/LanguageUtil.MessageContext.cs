@@ -1,5 +1,5 @@
-// Members of LanguageUtil that geogxnet's (032's) callers use and 052 lacks: a message looked up
-// in a translation domain under a context, and the context name of untranslated ("C") text.
+// Members of LanguageUtil that geogxnet's callers use: a message looked up in a translation
+// domain under a context, and the context name of untranslated ("C") text.
 namespace Ixritra.GX.Controls.Helpers
 {
     public static partial class LanguageUtil

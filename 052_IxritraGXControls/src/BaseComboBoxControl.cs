@@ -1,5 +1,5 @@
-// The combo box controls' shared "none" entry that geogxnet's (032's) callers name
-// (BaseComboBoxControl.sNONE_PRETTY); 052 has no such base class of its own.
+// The combo box controls' shared "none" entry that geogxnet's callers name
+// (BaseComboBoxControl.sNONE_PRETTY); the combo boxes here have no such base class.
 namespace Ixritra.GX.Controls
 {
     public static class BaseComboBoxControl

@@ -1,4 +1,4 @@
-// Members 039's callers use (the 3D viewer's rotation boxes), written from their calls.
+// Stepping that wraps around from one end of the range to the other (the 3D viewer's rotation boxes).
 namespace Ixritra.GX.Controls
 {
     public partial class NumericUpDownControl
