@@ -1,5 +1,5 @@
-// BaseWizard: members that geogxnet's MakeMapSheets (032) uses and BaseWizard.cs lacks; written from
-// that caller: enabling Next from the page's code, and an instruction label's text broken into lines.
+// BaseWizard: members that geogxnet's MakeMapSheets uses, written from that caller: enabling Next
+// from the page's code, and an instruction label's text broken into lines.
 using System;
 using System.Text;
 using System.Windows.Forms;

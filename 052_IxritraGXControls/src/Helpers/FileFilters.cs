@@ -585,7 +585,7 @@ namespace Ixritra.GX.Controls.Helpers
 
 		// Other names the callers use. Each takes the value of the declared member it means, so
 		// no new code is made; several names for one file type compare equal on purpose.
-		// No filter: 052 sends NONE and AllFilters on as code 1 (all files), so both mean AllFilters.
+		// No filter: the controls send NONE and AllFilters on as code 1 (all files), so both mean AllFilters.
 		NONE = AllFilters, ALL = AllFilters, All = AllFilters, all = AllFilters, AllFiles = AllFilters,
 		AllFilesFilter = AllFilters, AllTypes = AllFilters, Any = AllFilters, AnyFiles = AllFilters,
 		OpenAll = AllFilters,

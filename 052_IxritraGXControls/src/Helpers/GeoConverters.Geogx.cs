@@ -1,5 +1,5 @@
-// Property grid converters that geogxnet's map template editor (032) names and 052 lacks; written
-// from their callers: choice lists and value ranges from the property bag's callback container
+// Property grid converters that geogxnet's map template editor names, written from their callers:
+// choice lists and value ranges from the property bag's callback container
 // (IEnumCallbackContainer, IDoubleRangeCallbackContainer, IInt32RangeCallbackContainer), and
 // lengths given with a unit (mm, cm, in, m, pt) shown in the template's base unit.
 using System;
