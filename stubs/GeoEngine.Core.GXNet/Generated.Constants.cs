@@ -1,4 +1,4 @@
-// Stand-in for the desktop host's core GX API: members that geogxnet's (032's) callers use and
+// Stand-in for the desktop host's core GX API: members that geogxnet's callers use and
 // the other stand-in files lack. Plain, like Generated.cs.
 using System;
 
@@ -13,7 +13,7 @@ namespace GeoEngine.Core.GXNet
 
 namespace GeoEngine.Core.GXNet
 {
-    // Constant holders that geogxnet's files name (values from 007's IntConstants: GS_TRUE,
+    // Constant holders that geogxnet's files name (values from Ixritra.GXNet's IntConstants: GS_TRUE,
     // GS_FALSE, iDUMMY; the real dummy as in CONSTANTS).
     public static class CConstants
     {
@@ -44,7 +44,7 @@ namespace GeoEngine.Core.GXNet
 
 namespace GeoEngine.Core.GXNet
 {
-    /// <summary>The source type of a projection (CIPJ.iSourceType); "not known" is 007's IPJ_TYPE_NONE.</summary>
+    /// <summary>The source type of a projection (CIPJ.iSourceType); "not known" is Ixritra.GXNet's IPJ_TYPE_NONE.</summary>
     public enum IPJType
     {
         IPJTYPE_NOT_KNOWN = 4,

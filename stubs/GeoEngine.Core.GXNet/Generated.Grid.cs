@@ -1,4 +1,4 @@
-// Stand-in for the desktop host's GX API: members the grid and porphyry analysis GXs (004, 005)
+// Stand-in for the desktop host's GX API: members the grid and porphyry analysis GXs
 // need to answer from the grid itself (the plain text grid of Plain.cs): the origin and cell size
 // of a grid, and its statistics.
 using System;

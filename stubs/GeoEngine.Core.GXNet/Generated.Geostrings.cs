@@ -1,4 +1,4 @@
-// Stand-in for the desktop host's GX API: members 059's callers use (geostrings UI). Plain, as
+// Stand-in for the desktop host's GX API: members the geostrings UI uses. Plain, as
 // Generated.cs.
 namespace GeoEngine.Core.GXNet
 {

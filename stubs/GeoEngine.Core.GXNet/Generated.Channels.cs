@@ -1,5 +1,5 @@
-// Stand-in for the desktop host's GX API members that the geochemistry extension (035) and its
-// library (036) call: the locked-VV views (CGXNETCore.GetDoubleVV/GetIntVV/GetByteVV and the
+// Stand-in for the desktop host's GX API members that the geochemistry extension and its
+// library call: the locked-VV views (CGXNETCore.GetDoubleVV/GetIntVV/GetByteVV and the
 // vectors they hand back). The host hands out views of native memory; here they are copies of the
 // VV's values (a string VV gives its strings as zero-padded records of the VV's width).
 // And the database's channel information the import reads back (class, type, unit, label,

@@ -1,4 +1,4 @@
-// Stand-in for the desktop host's import members that the geochemistry library (036) calls: the
+// Stand-in for the desktop host's import members that the geochemistry library calls: the
 // chemistry import wizard (here it proposes the template from the data file's header, as the
 // wizard's first page does, and writes it; nothing is shown) and the table import into a GX
 // database through a template (CDB.LoadTable in the core stand-in).

@@ -1,5 +1,5 @@
 // Stand-in for the desktop host's GX API (namespace Ixritra.Desktop.GXNet): members that
-// geogxnet's (032's) callers use and the other stand-in files lack. Plain, like Generated.cs.
+// geogxnet's callers use and the other stand-in files lack. Plain, like Generated.cs.
 using System;
 using GeoEngine.Core.GXNet;
 
