@@ -1,6 +1,6 @@
 // Stand-in for the GXNetX half of the desktop host's GX API (namespace GeoEngine.Core.GXNetX):
 // sessions and handles that take the session explicitly, the members of CSYS/CGUI/CIPJ that the
-// bridge and 041 call, and the tool control that the host docks a tool into.
+// bridge and Ixritra.Desktop.GXNetX call, and the tool control that the host docks a tool into.
 using System;
 using System.Windows.Forms;
 

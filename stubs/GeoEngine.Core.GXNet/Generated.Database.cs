@@ -1,6 +1,6 @@
 // Stand-in for the desktop host's core GX API: the constant holders and members that geogxnet's
-// database, IP, drill-hole and processing packages (032) name and the other stand-in
-// files lack. Values from 007's IntConstants where the names match (GS_DOUBLE 5, GS_FLOAT 4,
+// database, IP, drill-hole and processing packages name and the other stand-in
+// files lack. Values from Ixritra.GXNet's IntConstants where the names match (GS_DOUBLE 5, GS_FLOAT 4,
 // DB_SYMB_CHAN 2, DB_SYMB_LINE 1, DB_LOCK_READONLY 0, DB_LOCK_READWRITE 1, DB_WAIT_INFINITY -1,
 // DB_LINE_TYPE_NORMAL 0, DB_LINE_TYPE_TIE 2, ST_STDDEV 11, IPJ_ORIENT_*, DH_PLOT_*, VVU_INTERP_*);
 // the others are numbered in order.
@@ -397,7 +397,7 @@ namespace Ixritra.GSF
 
 namespace GeoEngine.Core.GXNet
 {
-    /// <summary>How the coordinate system wizard starts (numbered in order; 2 is a database, as 032's IP georeferencing passes it).</summary>
+    /// <summary>How the coordinate system wizard starts (numbered in order; 2 is a database, as geogxnet's IP georeferencing passes it).</summary>
     public static class CSYS_WIZARD_INIT_MODE
     {
         public const int INIT_SPECIAL_FILE_GRID = 3;

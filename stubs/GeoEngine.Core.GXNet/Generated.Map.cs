@@ -1,6 +1,6 @@
 // Stand-in for the desktop host's core GX API: members and constant holders that geogxnet's map,
-// map template, coordinate system, datum reprojection and ArcGIS folders (032) use and the other
-// stand-in files lack. Values from 007's IntConstants where it has them (IPJ_NAME_*, IPJ_TYPE_*,
+// map template, coordinate system, datum reprojection and ArcGIS folders use and the other
+// stand-in files lack. Values from Ixritra.GXNet's IntConstants where it has them (IPJ_NAME_*, IPJ_TYPE_*,
 // IPJ_WARP_*, DB_CHAN_*, DB_LOCK_*, MVIEW_WRITENEW); the rest follow their callers' comments or are
 // numbered in order. Plain, like Generated.cs.
 using System;
@@ -111,7 +111,7 @@ namespace GeoEngine.Core.GXNet
         public const int BelowBarBodyLeftJustified = 3;
     }
 
-    /// <summary>Folders CSYS.IGetDirectory hands out (007's SYS_DIR_* values).</summary>
+    /// <summary>Folders CSYS.IGetDirectory hands out (Ixritra.GXNet's SYS_DIR_* values).</summary>
     public static class Directories
     {
         public const int IXRITRA = 1;

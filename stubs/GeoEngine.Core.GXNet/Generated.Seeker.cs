@@ -1,4 +1,4 @@
-// Stands in for the desktop host's GX API (members 045's seeker and download flow use).
+// Stands in for the desktop host's GX API (members the PELNELIA GX's seeker and download flow use).
 namespace GeoEngine.Core.GXNet
 {
     public partial class CHTTP
@@ -7,7 +7,7 @@ namespace GeoEngine.Core.GXNet
         public static int DEFAULT_STREAM_TIMEOUT_SECONDS = 60;
     }
 
-    /// <summary>The database API's constant groups (007's IntConstants values).</summary>
+    /// <summary>The database API's constant groups (Ixritra.GXNet's IntConstants values).</summary>
     public static class DB
     {
         public static class BF
@@ -22,7 +22,7 @@ namespace GeoEngine.Core.GXNet
 {
     /// <summary>
     /// The standard project paths that geogxnet's Extensions (LoadUnload) asks CSYS.IGetPath for:
-    /// the core and user customisation folders (menus, tool bars, settings), after 007's
+    /// the core and user customisation folders (menus, tool bars, settings), after Ixritra.GXNet's
     /// GEO_DIRECTORY codes; each is a folder of its own on the stand-in.
     /// </summary>
     public enum EStdProj

@@ -1,6 +1,6 @@
 // Stand-in for the desktop host's core GX API: the constant holders and members that geogxnet's
-// voxel, grid and section GXs (032: VoxUtils, GridUtils, CrookedSections, SectionTools, ...) name and
-// the other stand-in files lack. Values from 007's IntConstants where it holds them, the rest numbered
+// voxel, grid and section GXs (VoxUtils, GridUtils, CrookedSections, SectionTools, ...) name and
+// the other stand-in files lack. Values from Ixritra.GXNet's IntConstants where it holds them, the rest numbered
 // in order.
 using System;
 

@@ -1,5 +1,5 @@
 // Stand-in for the API half of the desktop host's CEMXD (loaded ArcMap documents) and CGOLEDB,
-// whose handle half is part 015's own code.
+// whose handle half is Ixritra.Desktop.GXNet's own code.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,5 @@
 // Stand-in for the desktop host's GX API (Ixritra.Desktop.GXNet): members that geogxnet's
-// database, IP, drill-hole and processing packages (032) call and the other stand-in
+// database, IP, drill-hole and processing packages call and the other stand-in
 // files lack.
 using System;
 using System.Collections.Generic;

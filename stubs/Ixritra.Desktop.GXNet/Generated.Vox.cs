@@ -1,5 +1,5 @@
 // Stand-in for the desktop host's GX API (Ixritra.Desktop.GXNet): the members that geogxnet's voxel,
-// grid and section GXs (032) need to do real work on the stand-in's plain grids.
+// grid and section GXs need to do real work on the stand-in's plain grids.
 using System;
 using GeoEngine.Core.GXNet;
 
