@@ -1,4 +1,4 @@
-// Gaps of this part: the native release of each handle shell (the decompiled code calls a
+// The native release of each handle shell (the decompiled code calls a
 // <name>_destroy_external of the engine that no file declares). The shells here hold no native
 // object, so there is nothing to release.
 namespace Ixritra.GXNet
