@@ -1,5 +1,5 @@
-// Gaps of this part's decompiled code: the native exception-pointer block that Module1's filter
-// takes, and the native release that CEMXD (fy) and CGOLEDB (gk) call on disposal.
+// The native exception-pointer block that Module1's filter takes, and the native release that
+// CEMXD (fy) and CGOLEDB (gk) call on disposal.
 internal struct _EXCEPTION_POINTERS
 {
     public System.IntPtr ExceptionRecord;
