@@ -1,4 +1,4 @@
-// Gaps of GlobalFunctions: the native tool structure whose first 8 bytes hold the bridge's GCHandle,
+// For GlobalFunctions: the native tool structure whose first 8 bytes hold the bridge's GCHandle,
 // and the release of its storage (the mixed-mode original's operator delete).
 using System.Runtime.InteropServices;
 
