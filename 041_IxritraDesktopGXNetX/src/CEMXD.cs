@@ -26,7 +26,7 @@ namespace Ixritra.Desktop.GXNetX
 
 		private void DisposeManaged()
 		{
-			fy();
+			DestroyNative();
 		}
 
 
@@ -34,13 +34,13 @@ namespace Ixritra.Desktop.GXNetX
 		/// Standard Dispose.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
 		{
-			// Both branches call fy(); the flag only decides whether base.Dispose gets true or
-			// false.
-			if (A_0)
+			// Both branches call DestroyNative(); the flag only decides whether base.Dispose gets
+			// true or false.
+			if (bDisposing)
 			{
-				// The finally ensures base.Dispose still runs when fy() throws.
+				// The finally ensures base.Dispose still runs when DestroyNative() throws.
 				try
 				{
 					DisposeManaged();
@@ -54,7 +54,7 @@ namespace Ixritra.Desktop.GXNetX
 			{
 				try
 				{
-					fy();
+					DestroyNative();
 				}
 				finally
 				{

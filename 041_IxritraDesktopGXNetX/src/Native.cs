@@ -1,5 +1,5 @@
 // The native exception-pointer block that Module1's filter takes, and the native release that
-// CEMXD (fy) and CGOLEDB (gk) call on disposal.
+// CEMXD and CGOLEDB call on disposal (DestroyNative, as in Ixritra.Desktop.GXNet).
 internal struct _EXCEPTION_POINTERS
 {
     public System.IntPtr ExceptionRecord;
@@ -10,7 +10,7 @@ namespace Ixritra.Desktop.GXNetX
 {
     public partial class CEMXD
     {
-        private void fy()
+        private void DestroyNative()
         {
             Cleanup();
         }
@@ -18,7 +18,7 @@ namespace Ixritra.Desktop.GXNetX
 
     public partial class CGOLEDB
     {
-        private void gk()
+        private void DestroyNative()
         {
             Cleanup();
         }
