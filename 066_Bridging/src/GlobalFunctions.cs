@@ -184,17 +184,17 @@ internal unsafe partial class GlobalFunctions
     internal static extern void terminate();
 #endif
 
-    internal static void DestroyTool(void* A_0)
+    internal static void DestroyTool(void* pTool)
     {
         // The native object must still hold a live handle here; after DeleteToolBridge, GetBridge
         // can no longer find the bridge.
-        var bridge = GetBridge((BridgeRoot*)A_0);
+        var bridge = GetBridge((BridgeRoot*)pTool);
         bridge.DestroyTool();
     }
 
-    internal static void FireFlushEvent(void* A_0)
+    internal static void FireFlushEvent(void* pTool)
     {
-        var bridge = GetBridge((BridgeRoot*)A_0);
+        var bridge = GetBridge((BridgeRoot*)pTool);
         try
         {
             // Events arriving before a control is attached, or after it is removed, are dropped
@@ -211,9 +211,9 @@ internal unsafe partial class GlobalFunctions
         }
     }
 
-    internal static void FireShowHelpEvent(void* A_0)
+    internal static void FireShowHelpEvent(void* pTool)
     {
-        var bridge = GetBridge((BridgeRoot*)A_0);
+        var bridge = GetBridge((BridgeRoot*)pTool);
         try
         {
             if (bridge.m_pCtl != null)
@@ -228,17 +228,17 @@ internal unsafe partial class GlobalFunctions
         }
     }
 
-    internal static void FireChangeProjectionEvent(void* A_0, int A_1)
+    internal static void FireChangeProjectionEvent(void* pTool, int iIPJ)
     {
         CIPJ t;
 
-        var bridge = GetBridge((BridgeRoot*)A_0);
+        var bridge = GetBridge((BridgeRoot*)pTool);
         try
         {
             // The native core pointer is wrapped anew on every event, so the projection object
             // passed to the tool is built from the current native state.
             IntPtr intPtr = new(bridge.m_pGXX);
-            t = new CIPJ((CGXNETCore)new Ixritra.Desktop.GXNetX.CGX_NET(intPtr), A_1, false);
+            t = new CIPJ((CGXNETCore)new Ixritra.Desktop.GXNetX.CGX_NET(intPtr), iIPJ, false);
             if (bridge.m_pCtl != null)
             {
                 bridge.m_pCtl.Fire_ChangeProjectionEvent(t);
@@ -251,31 +251,31 @@ internal unsafe partial class GlobalFunctions
         }
     }
 
-    internal static void FireChangeLocationEvent(void* A_0, double A_1, double A_2, double A_3)
+    internal static void FireChangeLocationEvent(void* pTool, double dX, double dY, double dZ)
     {
-        var bridge = GetBridge((BridgeRoot*)A_0);
+        var bridge = GetBridge((BridgeRoot*)pTool);
         try
         {
             if (bridge.m_pCtl != null)
             {
-                bridge.m_pCtl.Fire_ChangeLocationEvent(A_1, A_2, A_3);
+                bridge.m_pCtl.Fire_ChangeLocationEvent(dX, dY, dZ);
             }
         }
-        catch (Exception e2)
+        catch (Exception e)
         {
             bridge.RegisterError("Change location event for tool " + bridge.m_szToolName,
-                                bridge.GetExceptionMessage(e2));
+                                bridge.GetExceptionMessage(e));
         }
     }
 
-    internal static void FireChangeAreaEvent(void* A_0, double A_1, double A_2, double A_3, double A_4)
+    internal static void FireChangeAreaEvent(void* pTool, double dX0, double dY0, double dX1, double dY1)
     {
-        var bridge = GetBridge((BridgeRoot*)A_0);
+        var bridge = GetBridge((BridgeRoot*)pTool);
         try
         {
             if (bridge.m_pCtl != null)
             {
-                bridge.m_pCtl.Fire_ChangeAreaEvent(A_1, A_2, A_3, A_4);
+                bridge.m_pCtl.Fire_ChangeAreaEvent(dX0, dY0, dX1, dY1);
             }
         }
         catch (Exception e)
@@ -285,18 +285,18 @@ internal unsafe partial class GlobalFunctions
         }
     }
 
-    internal static void FireToolCommandEvent(void* A_0, int A_1, char* A_2)
+    internal static void FireToolCommandEvent(void* pTool, int iCommand, char* pcText)
     {
-        string A_;
-        var bridge = GetBridge((BridgeRoot*)A_0);
+        string szText;
+        var bridge = GetBridge((BridgeRoot*)pTool);
         // The native strings are copied into managed strings before the try block, so a null or
         // bad pointer fails here rather than being reported through RegisterError.
-        A_ = new string(A_2);
+        szText = new string(pcText);
         try
         {
             if (bridge.m_pCtl != null)
             {
-                bridge.m_pCtl.Fire_ToolCommandEvent(A_1, A_);
+                bridge.m_pCtl.Fire_ToolCommandEvent(iCommand, szText);
             }
         }
         catch (Exception e)
@@ -306,19 +306,19 @@ internal unsafe partial class GlobalFunctions
         }
     }
 
-    internal static void FireGeneralInfoEvent(void* A_0, char* A_1, char* A_2)
+    internal static void FireGeneralInfoEvent(void* pTool, char* pcName, char* pcValue)
     {
-        string A_;
-        string A_2s;
+        string szName;
+        string szValue;
 
-        var bridge = GetBridge((BridgeRoot*)A_0);
-        A_ = new string(A_1);
-        A_2s = new string(A_2);
+        var bridge = GetBridge((BridgeRoot*)pTool);
+        szName = new string(pcName);
+        szValue = new string(pcValue);
         try
         {
             if (bridge.m_pCtl != null)
             {
-                bridge.m_pCtl.Fire_GeneralInfoEvent(A_, A_2s);
+                bridge.m_pCtl.Fire_GeneralInfoEvent(szName, szValue);
             }
         }
         catch (Exception e)
@@ -328,14 +328,14 @@ internal unsafe partial class GlobalFunctions
         }
     }
 
-    internal static void* DeleteToolBridge(_GXNetToolBridge* e, uint A_0)
+    internal static void* DeleteToolBridge(_GXNetToolBridge* e, uint uFlags)
     {
         // The managed handle is released before the native memory, because the handle value lives
         // inside that memory.
         FreeBridgeHandle((BridgeRoot*)e);
         // Bit 0 of the flags selects whether the native storage itself is freed; without it only
         // the handle is released and the caller keeps ownership of the memory.
-        if ((A_0 & 1u) != 0)
+        if ((uFlags & 1u) != 0)
         {
             delete(e);
         }
@@ -370,7 +370,7 @@ internal unsafe partial class GlobalFunctions
     }
 #endif
 
-    internal static void delete(void* A_0, void* A_1) 
+    internal static void delete(void* pObject, void* pPlace) 
     {
         // No-op
     }
