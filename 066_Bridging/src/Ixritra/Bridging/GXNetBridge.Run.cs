@@ -1,5 +1,5 @@
-// Members of GXNetBridge that the first commit calls but does not hold: running a marked method,
-// loading the tool assembly, the UTF-8 helpers, the tool control/GX fields and the shutdown.
+// Members of GXNetBridge: running a marked method, loading the tool assembly, the UTF-8 helpers,
+// the tool control/GX fields and the shutdown.
 using System;
 using System.IO;
 using System.Reflection;
