@@ -147,7 +147,7 @@ namespace Ixritra.Bridging
                     szClass = sCommandTokens[1];
                     szMethod = sCommandTokens[2];
                     szDefaultResourceLibrary = sCommandTokens[3];
-                    oResult = RunOnTheFlyGxWithParams(GxHandle, szDefaultResourceLibrary, sSourceFile, (int)(sSourceFile.Length), szClass, szMethod, false, bError, @params);
+                    oResult = RunOnTheFlyGxWithParams(GxHandle, szDefaultResourceLibrary, sSourceFile, sSourceFile.Length, szClass, szMethod, false, bError, @params);
                 }
                 else
                 {
@@ -343,7 +343,7 @@ namespace Ixritra.Bridging
                     // We should unhook the tool control as well
                     UserControl pCtlWin = Control;
                     // The native window is destroyed first, then the managed control is disposed.
-                    DestroyWindow((IntPtr)pCtlWin.Handle);
+                    DestroyWindow(pCtlWin.Handle);
                     pCtlWin = null;
 
                     GeoEngine.Core.GXNetX.Windows.ToolControl hCtrlToCleanup = Control;
