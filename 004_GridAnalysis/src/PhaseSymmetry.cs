@@ -83,17 +83,17 @@ namespace GridAnalysis
             this.inputFileControl.SetFilePath(strpr);
             CSYS.GtString("PHASESYMGX", "OUTPUTFILE", ref strpr);
             this.outputFileControl.SetFilePath(strpr);
-            int num = CSYS.iGetInt("PHASESYMGX", "MINSIZE");
-            int num2 = CSYS.iGetInt("PHASESYMGX", "SCALES");
-            int num3 = CSYS.iGetInt("PHASESYMGX", "ORIENT");
-            int num4 = CSYS.iGetInt("PHASESYMGX", "POLARITY");
-            double num5 = CSYS.rGetReal("PHASESYMGX", "ROBUSTNESS");
-            int num6 = CSYS.iGetInt("PHASESYMGX", "CELLMODE");
+            int minSizeVal = CSYS.iGetInt("PHASESYMGX", "MINSIZE");
+            int scalesVal = CSYS.iGetInt("PHASESYMGX", "SCALES");
+            int orientVal = CSYS.iGetInt("PHASESYMGX", "ORIENT");
+            int polarityVal = CSYS.iGetInt("PHASESYMGX", "POLARITY");
+            double robustnessVal = CSYS.rGetReal("PHASESYMGX", "ROBUSTNESS");
+            int cellModeVal = CSYS.iGetInt("PHASESYMGX", "CELLMODE");
             // This value marks a setting that was never stored. The radio buttons then keep their
             // designer state, with cells checked.
-            if (num6 != -2147483647)
+            if (cellModeVal != -2147483647)
             {
-                if (num6 == 1)
+                if (cellModeVal == 1)
                 {
                     this.cells.Checked = true;
                 }
@@ -102,30 +102,30 @@ namespace GridAnalysis
                     this.meters.Checked = true;
                 }
             }
-            if (num3 != -2147483647)
+            if (orientVal != -2147483647)
             {
-                this.orient.SelectedIndex = num3;
+                this.orient.SelectedIndex = orientVal;
             }
             else
             {
                 this.orient.SelectedIndex = 0;
             }
-            if (num != -2147483647)
+            if (minSizeVal != -2147483647)
             {
-                this.filterSize.SetValue(num);
+                this.filterSize.SetValue(minSizeVal);
             }
-            if (num2 != -2147483647)
+            if (scalesVal != -2147483647)
             {
-                this.scales.SetValue(num2);
+                this.scales.SetValue(scalesVal);
             }
             // This value likewise marks a real setting that was never stored.
-            if (num5 != -1E+32)
+            if (robustnessVal != -1E+32)
             {
-                this.robustness.SetValue(num5);
+                this.robustness.SetValue(robustnessVal);
             }
             // Polarity is stored as 1, -1 or 0 and maps to list indices 0, 1 and 2. Any other
             // value keeps index 0, set in the constructor.
-            switch (num4)
+            switch (polarityVal)
             {
                 case 1:
                     this.polarityList.SelectedIndex = 0;
@@ -207,10 +207,10 @@ namespace GridAnalysis
             {
                 CSYS.Abort(strINIError);
             }
-            string str3 = this.inputFileControl.strFilePath();
+            string inputPath = this.inputFileControl.strFilePath();
             string outputPath = this.outputFileControl.strFilePath();
             string outputThresh = outputPath;
-            string str5 = "";
+            string threshName = "";
             string inputThresh = "";
             int minWaveLength = this.filterSize.iGetValue();
             int orientation = this.orient.SelectedIndex;
@@ -233,7 +233,7 @@ namespace GridAnalysis
             }
             // Settings are saved before the run, so they persist even if it fails. MINSIZE is
             // stored before the metre conversion below.
-            CSYS.SetString("PHASESYMGX", "INPUTFILE", str3);
+            CSYS.SetString("PHASESYMGX", "INPUTFILE", inputPath);
             CSYS.SetString("PHASESYMGX", "OUTPUTFILE", outputPath);
             CSYS.SetInt("PHASESYMGX", "MINSIZE", minWaveLength);
             CSYS.SetInt("PHASESYMGX", "SCALES", nscale);
@@ -251,8 +251,8 @@ namespace GridAnalysis
             // The part returned with flag 0 gets "_THRESH" appended, and that replacement builds
             // the threshold output path from the grid output path.
             CSTR.IFileNamePart(outputThresh, ref inputThresh, 0);
-            str5 = inputThresh + "_THRESH";
-            CSTR.IReplaceMatchString(ref outputThresh, inputThresh, str5);
+            threshName = inputThresh + "_THRESH";
+            CSTR.IReplaceMatchString(ref outputThresh, inputThresh, threshName);
             // Stores the paths under NMSTHRESH so a later threshold step opens with this run's
             // output as its input.
             CSYS.SetString("NMSTHRESH", "INPUTFILE", outputPath);
@@ -260,8 +260,8 @@ namespace GridAnalysis
             // Removes any project document at the output path before the native routine writes the
             // file.
             CPROJ.iRemoveDocument(outputPath);
-            int num7 = phaseSymmetryGX(this.ipGeo, str3, outputPath, nscale, minWaveLength, orientation, polarity, robustness);
-            if (num7 == 0)
+            int result = phaseSymmetryGX(this.ipGeo, inputPath, outputPath, nscale, minWaveLength, orientation, polarity, robustness);
+            if (result == 0)
             {
                 bool flag = CPROJ.iAddDocument(outputPath, "Grid", 1) == 0;
                 if (!flag)
@@ -279,7 +279,7 @@ namespace GridAnalysis
                 }
                 // The only return code with its own message is -10. Other non-zero codes show
                 // nothing here.
-                if (num7 == -10)
+                if (result == -10)
                 {
                     CSYS.DisplayMessage("Error: Out of Memory", "The input grid exceeds the memory allocated to GARDERA Plugins. \nA potential solution is to sub-divide the dataset into smaller regions\nor reduce the resolution.");
                 }
@@ -355,16 +355,16 @@ namespace GridAnalysis
         {
             if (this.meters.Checked)
             {
-                int num = this.filterSize.iGetValue();
-                int num2 = num / this.cellScale;
+                int metres = this.filterSize.iGetValue();
+                int cellCount = metres / this.cellScale;
                 // Snaps a metre value to the nearest whole number of cells. With 30 m cells, 100
                 // becomes 90 (remainder 10 is not above 15), and 110 becomes 120 (remainder 20 is
                 // above 15).
-                if (((num % this.cellScale) > (this.cellScale / 2)))
+                if (((metres % this.cellScale) > (this.cellScale / 2)))
                 {
-                    num2 += 1;
+                    cellCount += 1;
                 }
-                this.filterSize.SetValue((int)(num2 * this.cellScale));
+                this.filterSize.SetValue((int)(cellCount * this.cellScale));
             }
             this.updateFilterRange();
         }
@@ -419,22 +419,22 @@ namespace GridAnalysis
             {
                 return;
             }
-            double num = cimg.rQuery(13);
-            double num2 = cimg.rQuery(14);
+            double cellWidth = cimg.rQuery(13);
+            double cellHeight = cimg.rQuery(14);
             // The largest filter is limited to the smaller of the grid's column and row counts.
             minWinSize = Math.Min(cimg.iNX(), cimg.iNY());
-            if (num != num2)
+            if (cellWidth != cellHeight)
             {
                 CSYS.DisplayMessage("Warning", "Cell width does not match cell height. \nUsing cell width by default.");
             }
             // The cell width is truncated to whole metres, at least 1, and used for every unit
             // conversion.
-            this.cellScale = Math.Max(1, (int) num);
-            int num3 = this.cells.Checked ? 1 : this.cellScale;
+            this.cellScale = Math.Max(1, (int) cellWidth);
+            int multiplyScale = this.cells.Checked ? 1 : this.cellScale;
             // The minimum here is 3 cells, or 3 cells' worth of metres, depending on the unit
             // selected.
-            this.filterSize.MinimumValue = num3 * 3;
-            this.filterSize.MaximumValue = num3 * this.minWinSize;
+            this.filterSize.MinimumValue = multiplyScale * 3;
+            this.filterSize.MaximumValue = multiplyScale * this.minWinSize;
             this.cellScaleString.Text = "Grid Cell Scale (1 cell : " + cellScale.ToString() + " meters)";
             cimg.Dispose();
             //Need to dispose CIMG object to prevent file locking/memory leakage.
