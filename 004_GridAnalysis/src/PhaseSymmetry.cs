@@ -263,8 +263,7 @@ namespace GridAnalysis
             int result = phaseSymmetryGX(this.ipGeo, inputPath, outputPath, nscale, minWaveLength, orientation, polarity, robustness);
             if (result == 0)
             {
-                bool flag = CPROJ.iAddDocument(outputPath, "Grid", 1) == 0;
-                if (!flag)
+                if (CPROJ.iAddDocument(outputPath, "Grid", 1) != 0)
                 {
                     CSYS.DisplayMessage("Unable to add output grid to project", outputPath);
                 }
@@ -275,7 +274,7 @@ namespace GridAnalysis
                 // instead of 1.
                 if (CSYS.iFileExist(outputPath) == 1)
                 {
-                    int num2 = CPROJ.iAddDocument(outputPath, "Grid", 0);
+                    CPROJ.iAddDocument(outputPath, "Grid", 0);
                 }
                 // The only return code with its own message is -10. Other non-zero codes show
                 // nothing here.
@@ -331,7 +330,7 @@ namespace GridAnalysis
             if (this.cells.Checked)
             {
                 // Switching units rescales the current value. Dividing by the cell size truncates.
-                this.filterSize.SetValue((int)(this.filterSize.iGetValue() / this.cellScale));
+                this.filterSize.SetValue(this.filterSize.iGetValue() / this.cellScale);
                 this.filterSize.MinimumValue = 2;
                 this.filterSize.MaximumValue = this.minWinSize;
             }
@@ -342,7 +341,7 @@ namespace GridAnalysis
         {
             if (this.meters.Checked)
             {
-                this.filterSize.SetValue((int)(this.filterSize.iGetValue() * this.cellScale));
+                this.filterSize.SetValue(this.filterSize.iGetValue() * this.cellScale);
                 // In metres, the limits scale with the cell size: at least 2 cells and at most the
                 // smaller grid dimension.
                 this.filterSize.MinimumValue = this.cellScale * 2;
@@ -364,7 +363,7 @@ namespace GridAnalysis
                 {
                     cellCount += 1;
                 }
-                this.filterSize.SetValue((int)(cellCount * this.cellScale));
+                this.filterSize.SetValue(cellCount * this.cellScale);
             }
             this.updateFilterRange();
         }
@@ -378,13 +377,13 @@ namespace GridAnalysis
                 {
                     // Each scale doubles the smallest wavelength, so 4 with 3 scales lists "4 8
                     // 16".
-                    str = str + (this.filterSize.iGetValue() * Math.Pow(2.0, (double) i));
+                    str = str + (this.filterSize.iGetValue() * Math.Pow(2.0, i));
                     str = str + " ";
                 }
                 // Long lists are shortened to the first two and last two values. The trailing
                 // space leaves an empty final item after Split, which is why the last two values
                 // are read at Length-3 and Length-2.
-                if (str.Length >= 0x19)
+                if (str.Length >= 25)
                 {
                     string[] strArray = str.Split(new char[0]);
                     str = "";
