@@ -491,19 +491,19 @@ namespace GridAnalysis
 
             // The settings store returns this value when no entry exists; in that case the control
             // keeps its designer default.
-            if (modeVal != -2147483647)
+            if (modeVal != CSYS.iDUMMY)
             {
                 if (modeVal == 1)
                     cells.Checked = true;
                 else
                     meters.Checked = true;
             }
-            if (radiusVal != -2147483647)
+            if (radiusVal != CSYS.iDUMMY)
             {
                 radius.SetValue(radiusVal);
             }
             // Missing real entries come back as this value, so it is skipped for the same reason.
-            if (threshVal != -1e+32)
+            if (threshVal != CSYS.rDUMMY)
             {
                 thresh.SetValue(threshVal);
             }

@@ -104,17 +104,17 @@ namespace GridAnalysis
             int sub_ = CSYS.iGetInt("DRCGX", "WAVESUB");
             int mode = CSYS.iGetInt("DRCGX", "CELLMODE");
 
-            // The value -2147483647 is what iGetInt returns for a key that is missing. In that
+            // iDUMMY (-2147483647) is what iGetInt returns for a key that is missing. In that
             // case the designer default stays in place: cells mode, 10, 10 and 1.
-            if (mode != -2147483647)
+            if (mode != CSYS.iDUMMY)
             {
                 if (mode == 1) { cells.Checked = true; }
                 else meters.Checked = true;
             }
            
-			if(start_ != -2147483647) {wavelengthStart.SetValue(start_);}
-            if(end_ != -2147483647) {wavelengthEnd.SetValue(end_);}
-            if(sub_ != -2147483647) {wavelengthSub.SetValue(sub_);}
+			if(start_ != CSYS.iDUMMY) {wavelengthStart.SetValue(start_);}
+            if(end_ != CSYS.iDUMMY) {wavelengthEnd.SetValue(end_);}
+            if(sub_ != CSYS.iDUMMY) {wavelengthSub.SetValue(sub_);}
 
             // This builds the preview list and sets whether End is enabled from the loaded values.
             // Without it, Execute could run with an empty wavelengths list.

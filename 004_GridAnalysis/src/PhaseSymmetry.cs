@@ -91,7 +91,7 @@ namespace GridAnalysis
             int cellModeVal = CSYS.iGetInt("PHASESYMGX", "CELLMODE");
             // This value marks a setting that was never stored. The radio buttons then keep their
             // designer state, with cells checked.
-            if (cellModeVal != -2147483647)
+            if (cellModeVal != CSYS.iDUMMY)
             {
                 if (cellModeVal == 1)
                 {
@@ -102,7 +102,7 @@ namespace GridAnalysis
                     this.meters.Checked = true;
                 }
             }
-            if (orientVal != -2147483647)
+            if (orientVal != CSYS.iDUMMY)
             {
                 this.orient.SelectedIndex = orientVal;
             }
@@ -110,16 +110,16 @@ namespace GridAnalysis
             {
                 this.orient.SelectedIndex = 0;
             }
-            if (minSizeVal != -2147483647)
+            if (minSizeVal != CSYS.iDUMMY)
             {
                 this.filterSize.SetValue(minSizeVal);
             }
-            if (scalesVal != -2147483647)
+            if (scalesVal != CSYS.iDUMMY)
             {
                 this.scales.SetValue(scalesVal);
             }
             // This value likewise marks a real setting that was never stored.
-            if (robustnessVal != -1E+32)
+            if (robustnessVal != CSYS.rDUMMY)
             {
                 this.robustness.SetValue(robustnessVal);
             }

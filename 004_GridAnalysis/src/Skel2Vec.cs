@@ -70,23 +70,23 @@ namespace GridAnalysis
             this.outputDBControl.SetFilePath(sVal);
 
             double d = CSYS.rGetReal("LINEFITGX", "DEVIATION");
-            // -1e32 is what rGetReal returns when no value is stored. In that case the designer
+            // rDUMMY (-1e32) is what rGetReal returns when no value is stored. In that case the designer
             // default of 3 is kept.
-            if (d != -1e32)
+            if (d != CSYS.rDUMMY)
             {
                 this.dev.SetValue(d);
             }
 
             int t = CSYS.iGetInt("LINEFITGX", "DISPLAYGDB");
-            // -2147483647 is what iGetInt returns when no value is stored. In that case the
+            // iDUMMY (-2147483647) is what iGetInt returns when no value is stored. In that case the
             // checkbox keeps its designer state (checked).
-            if (t != -2147483647)
+            if (t != CSYS.iDUMMY)
             {
                 this.gdbOutput.Checked = (t == 1 ? true : false);
             }
 
             t = CSYS.iGetInt("LINEFITGX", "DISPLAYMAP");
-            if (t != -2147483647)
+            if (t != CSYS.iDUMMY)
             {
                 this.mapOutput.Checked = (t == 1 ? true : false);
             }

@@ -110,7 +110,7 @@ namespace GridAnalysis
             int settingInt = CSYS.iGetInt("THINNINGGX", "CELLMODE");
             // This sentinel is the value iGetInt returns when no setting has been stored, so the
             // designer defaults are kept on a first run.
-            if (settingInt != -2147483647)
+            if (settingInt != CSYS.iDUMMY)
             {
                 if (settingInt == 1)
                     cells.Checked = true;
@@ -119,15 +119,15 @@ namespace GridAnalysis
             }
 
             settingInt = CSYS.iGetInt("THINNINGGX", "MINLENGTH");
-            if (settingInt != -2147483647)
+            if (settingInt != CSYS.iDUMMY)
                 minLen.SetValue(settingInt);
 
             settingInt = CSYS.iGetInt("THINNINGGX", "DISPLAYGDB");
-            if (settingInt != -2147483647)
+            if (settingInt != CSYS.iDUMMY)
                 gdbOutput.Checked = (settingInt == 1);
 
             settingInt = CSYS.iGetInt("THINNINGGX", "DISPLAYMAP");
-            if (settingInt != -2147483647)
+            if (settingInt != CSYS.iDUMMY)
                 mapOutput.Checked = (settingInt == 1);
         }
 
