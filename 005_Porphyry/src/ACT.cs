@@ -108,9 +108,9 @@ namespace Porphyry
             this.inputFileControl.SetFilePath(sTemp);
             CSYS.GtString("MCTGX", "OUTPUTFILE", ref sTemp);
             this.outputFileControl.SetFilePath(sTemp);
-            // A stored int of -2147483647 counts as absent, and the designer default then stays in
+            // A stored int of iDUMMY (-2147483647) counts as absent, and the designer default then stays in
             // place. Each key below follows the same rule.
-            if (CSYS.iGetInt("MCTGX", "USEMAX") != -2147483647)
+            if (CSYS.iGetInt("MCTGX", "USEMAX") != CSYS.iDUMMY)
             {
                 if (CSYS.iGetInt("MCTGX", "USEMAX") == 1)
                 {
@@ -121,7 +121,7 @@ namespace Porphyry
                     this.meanRadioControl.Checked = true;
                 }
             }
-            if (CSYS.iGetInt("MCTGX", "CELLMODE") != -2147483647)
+            if (CSYS.iGetInt("MCTGX", "CELLMODE") != CSYS.iDUMMY)
             {
                 if (CSYS.iGetInt("MCTGX", "CELLMODE") == 1)
                 {
@@ -132,15 +132,15 @@ namespace Porphyry
                     this.meters.Checked = true;
                 }
             }
-            if (CSYS.iGetInt("MCTGX", "STARTRAD") != -2147483647)
+            if (CSYS.iGetInt("MCTGX", "STARTRAD") != CSYS.iDUMMY)
             {
                 this.startRad.SetValue(CSYS.iGetInt("MCTGX", "STARTRAD"));
             }
-            if (CSYS.iGetInt("MCTGX", "ENDRAD") != -2147483647)
+            if (CSYS.iGetInt("MCTGX", "ENDRAD") != CSYS.iDUMMY)
             {
                 this.endRad.SetValue(CSYS.iGetInt("MCTGX", "ENDRAD"));
             }
-            if (CSYS.iGetInt("MCTGX", "RADINC") != -2147483647)
+            if (CSYS.iGetInt("MCTGX", "RADINC") != CSYS.iDUMMY)
             {
                 this.radInc.SetValue(CSYS.iGetInt("MCTGX", "RADINC"));
             }

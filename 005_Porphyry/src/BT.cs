@@ -99,7 +99,7 @@ namespace Porphyry
 
             int iInt = CSYS.iGetInt("SNAKEGX", "OUTPUTMAP");
             // This value means nothing is stored, so the designer default (checked) is kept.
-            if (iInt != -2147483647)
+            if (iInt != CSYS.iDUMMY)
                 this.mapOption.Checked = (iInt == 1) ? true : false;
 
             double dReal = CSYS.rGetReal("SNAKEGX", "ALPHA");

@@ -133,8 +133,8 @@ namespace Porphyry
             CSYS.GtString("RSTGX", "OUTPUTFILE", ref strin);
             outputFileControl.SetFilePath(strin);
 
-            // A stored value of -2147483647 is skipped, so the designer default stays.
-            if (CSYS.iGetInt("RSTGX", "USEMAX") != -2147483647)
+            // A stored value of iDUMMY (-2147483647) is skipped, so the designer default stays.
+            if (CSYS.iGetInt("RSTGX", "USEMAX") != CSYS.iDUMMY)
             {
                 if (CSYS.iGetInt("RSTGX", "USEMAX") == 1)
                 {
@@ -146,7 +146,7 @@ namespace Porphyry
                 }
             }
 
-            if (CSYS.iGetInt("RSTGX", "CELLMODE") != -2147483647)
+            if (CSYS.iGetInt("RSTGX", "CELLMODE") != CSYS.iDUMMY)
             {
                 if (CSYS.iGetInt("RSTGX", "CELLMODE") == 1)
                 {
@@ -158,20 +158,20 @@ namespace Porphyry
                 }
             }
 
-            if (CSYS.iGetInt("RSTGX", "STARTRAD") != -2147483647)
+            if (CSYS.iGetInt("RSTGX", "STARTRAD") != CSYS.iDUMMY)
             {
                 startRad.SetValue(CSYS.iGetInt("RSTGX", "STARTRAD"));
             }
-            if (CSYS.iGetInt("RSTGX", "ENDRAD") != -2147483647)
+            if (CSYS.iGetInt("RSTGX", "ENDRAD") != CSYS.iDUMMY)
             {
                 endRad.SetValue(CSYS.iGetInt("RSTGX", "ENDRAD"));
             }
-            if (CSYS.iGetInt("RSTGX", "RADINC") != -2147483647)
+            if (CSYS.iGetInt("RSTGX", "RADINC") != CSYS.iDUMMY)
             {
                 radInc.SetValue(CSYS.iGetInt("RSTGX", "RADINC"));
             }
-            // A stored -1e32 is skipped, leaving alpha and the slider at their defaults.
-            if (CSYS.rGetReal("RSTGX", "ALPHA") != -1e32)
+            // A stored rDUMMY (-1e32) is skipped, leaving alpha and the slider at their defaults.
+            if (CSYS.rGetReal("RSTGX", "ALPHA") != CSYS.rDUMMY)
             {
 
                 alpha.SetValue(CSYS.rGetReal("RSTGX", "ALPHA"));
@@ -357,7 +357,7 @@ namespace Porphyry
             // Radii are handed to MCTGX in the unit its own CELLMODE last recorded. When that mode
             // is set and not 1, cells are scaled back to metres, e.g. 3 cells at cellScale 25
             // gives 75; otherwise cells are passed.
-            if (CSYS.iGetInt("MCTGX", "CELLMODE") != -2147483647 && CSYS.iGetInt("MCTGX", "CELLMODE") != 1)
+            if (CSYS.iGetInt("MCTGX", "CELLMODE") != CSYS.iDUMMY && CSYS.iGetInt("MCTGX", "CELLMODE") != 1)
             {
                 CSYS.SetInt("MCTGX", "STARTRAD", startRadint * cellScale);
                 CSYS.SetInt("MCTGX", "ENDRAD", endRadint * cellScale);

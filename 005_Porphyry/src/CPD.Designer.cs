@@ -84,7 +84,7 @@ namespace Porphyry
                 this.singleThresh.Checked = true;
             }
 
-            if (CSYS.iGetInt("THRESHGX", "DEPRESSIONS") != -2147483647)
+            if (CSYS.iGetInt("THRESHGX", "DEPRESSIONS") != CSYS.iDUMMY)
             {
                 if (CSYS.iGetInt("THRESHGX", "DEPRESSIONS") == 1)
                 {
@@ -96,7 +96,7 @@ namespace Porphyry
                 }
             }
 
-            if (CSYS.iGetInt("THRESHGX", "OUTPUTPLY") != -2147483647)
+            if (CSYS.iGetInt("THRESHGX", "OUTPUTPLY") != CSYS.iDUMMY)
             {
                 if (CSYS.iGetInt("THRESHGX", "OUTPUTPLY") == 1)
                 {
@@ -108,7 +108,7 @@ namespace Porphyry
                 }
             }
 
-            if (CSYS.iGetInt("THRESHGX", "OUTPUTSHOWGDB") != -2147483647)
+            if (CSYS.iGetInt("THRESHGX", "OUTPUTSHOWGDB") != CSYS.iDUMMY)
             {
                 if (CSYS.iGetInt("THRESHGX", "OUTPUTSHOWGDB") == 1)
                 {
@@ -120,7 +120,7 @@ namespace Porphyry
                 }
             }
 
-            if (CSYS.iGetInt("THRESHGX", "CELLMODE") != -2147483647)
+            if (CSYS.iGetInt("THRESHGX", "CELLMODE") != CSYS.iDUMMY)
             {
                 if (CSYS.iGetInt("THRESHGX", "CELLMODE") == 1)
                 {
@@ -136,22 +136,22 @@ namespace Porphyry
             meters_CheckedChanged(null, null);
 
 
-            if (CSYS.iGetInt("THRESHGX", "STARTTHRESH") != -2147483647)
+            if (CSYS.iGetInt("THRESHGX", "STARTTHRESH") != CSYS.iDUMMY)
             {
                 this.startThresh.SetValue(CSYS.iGetInt("THRESHGX", "STARTTHRESH"));
             }
 
-            if (CSYS.iGetInt("THRESHGX", "ENDTHRESH") != -2147483647)
+            if (CSYS.iGetInt("THRESHGX", "ENDTHRESH") != CSYS.iDUMMY)
             {
                 this.endThresh.SetValue(CSYS.iGetInt("THRESHGX", "ENDTHRESH"));
             }
 
-            if (CSYS.iGetInt("THRESHGX", "THRESHINC") != -2147483647)
+            if (CSYS.iGetInt("THRESHGX", "THRESHINC") != CSYS.iDUMMY)
             {
                 this.threshInc.SetValue(CSYS.iGetInt("THRESHGX", "THRESHINC"));
             }
 
-            if (CSYS.iGetInt("THRESHGX", "EXCLUDERAD") != -2147483647)
+            if (CSYS.iGetInt("THRESHGX", "EXCLUDERAD") != CSYS.iDUMMY)
             {
                 this.excludeRad.SetValue(CSYS.iGetInt("THRESHGX", "EXCLUDERAD"));
             }
