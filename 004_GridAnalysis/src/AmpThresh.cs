@@ -741,9 +741,9 @@ namespace GridAnalysis
             else
                 return;
 
-            double dcellX = (double)ImgClass.rQuery(13);
+            double dcellX = (double)ImgClass.rQuery(Constant.IMG_QUERY_rDX);
 
-            double dcellY = (double)ImgClass.rQuery(14);
+            double dcellY = (double)ImgClass.rQuery(Constant.IMG_QUERY_rDY);
 
             minWinSize = Math.Min(ImgClass.iNX(), ImgClass.iNY());
             if (dcellX != dcellY)

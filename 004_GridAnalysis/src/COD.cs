@@ -348,8 +348,8 @@ namespace GridAnalysis
             else
             {return;}
 
-            double cellX = gridH.rQuery(13);
-            double cellY = gridH.rQuery(14);
+            double cellX = gridH.rQuery(Constant.IMG_QUERY_rDX);
+            double cellY = gridH.rQuery(Constant.IMG_QUERY_rDY);
             // The smaller grid dimension caps the distance and radius, e.g. a 400 x 250 grid
             // limits both to 250 cells.
             minWinSize = Math.Min(gridH.iNX(), gridH.iNY());

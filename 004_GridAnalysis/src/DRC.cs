@@ -484,8 +484,8 @@ namespace GridAnalysis
                 return;
             }
 
-            double cellWidth = img.rQuery(13);
-            double cellHeight = img.rQuery(14);
+            double cellWidth = img.rQuery(Constant.IMG_QUERY_rDX);
+            double cellHeight = img.rQuery(Constant.IMG_QUERY_rDY);
 
             // The smaller of the column and row counts becomes the largest window the unit
             // handlers allow.

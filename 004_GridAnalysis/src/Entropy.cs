@@ -375,8 +375,8 @@ namespace GridAnalysis
         // Input file doesn't exist, exit.
         return;
       
-      double cellWidth = imgGrid.rQuery(13);
-      double cellHeight = imgGrid.rQuery(14);
+      double cellWidth = imgGrid.rQuery(Constant.IMG_QUERY_rDX);
+      double cellHeight = imgGrid.rQuery(Constant.IMG_QUERY_rDY);
       // The window may not exceed the smaller of the grid's column and row counts.
       minWinSize = Math.Min(imgGrid.iNX(), imgGrid.iNY());
       

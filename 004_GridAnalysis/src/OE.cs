@@ -331,8 +331,8 @@ namespace GridAnalysis
                 return;
 
             // Update the images cell sizes based on the new image
-            double cellX = img.rQuery(13);
-            double cellY = img.rQuery(14);
+            double cellX = img.rQuery(Constant.IMG_QUERY_rDX);
+            double cellY = img.rQuery(Constant.IMG_QUERY_rDY);
             // The smaller grid dimension is the largest window allowed in cells. In metre mode it
             // is multiplied by cellScale.
             minWinSize = Math.Min(img.iNX(), img.iNY());

@@ -412,8 +412,8 @@ namespace GridAnalysis
                 return;
             }
 
-            double cellWidth = Grid.rQuery(13);
-            double cellHeight = Grid.rQuery(14);
+            double cellWidth = Grid.rQuery(Constant.IMG_QUERY_rDX);
+            double cellHeight = Grid.rQuery(Constant.IMG_QUERY_rDY);
 
 			// The largest smallest-wavelength allowed is the shorter grid side, in cells.
 			minWinSize = Math.Min(Grid.iNX(), Grid.iNY());

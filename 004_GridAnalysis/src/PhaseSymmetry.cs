@@ -418,8 +418,8 @@ namespace GridAnalysis
             {
                 return;
             }
-            double cellWidth = cimg.rQuery(13);
-            double cellHeight = cimg.rQuery(14);
+            double cellWidth = cimg.rQuery(Constant.IMG_QUERY_rDX);
+            double cellHeight = cimg.rQuery(Constant.IMG_QUERY_rDY);
             // The largest filter is limited to the smaller of the grid's column and row counts.
             minWinSize = Math.Min(cimg.iNX(), cimg.iNY());
             if (cellWidth != cellHeight)

@@ -423,8 +423,8 @@ namespace GridAnalysis
                 return;
 
             // gather info
-            double dx = img.rQuery(13); // cell width
-            double dy = img.rQuery(14); // cell height
+            double dx = img.rQuery(Constant.IMG_QUERY_rDX); // cell width
+            double dy = img.rQuery(Constant.IMG_QUERY_rDY); // cell height
             // The smaller grid dimension bounds the minimum length, since no line can be longer
             // than the window.
             minWinSize = Math.Min(img.iNX(), img.iNY());
