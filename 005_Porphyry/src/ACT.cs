@@ -596,8 +596,8 @@ namespace Porphyry
             }
 
             //read grid .GI to get cell size 
-            double cellWidth = image.rQuery(13);
-            double cellHeight = image.rQuery(14);
+            double cellWidth = image.rQuery(Constant.IMG_QUERY_rDX);
+            double cellHeight = image.rQuery(Constant.IMG_QUERY_rDY);
 
             minWinSize = Math.Min(image.iNX(), image.iNY());
 

@@ -714,8 +714,8 @@ namespace Porphyry
                 //File was not found, so ignore the request
                 return;
             }
-            double cellwidth = mappy1.rQuery(13);
-            double cellheight = mappy1.rQuery(14);
+            double cellwidth = mappy1.rQuery(Constant.IMG_QUERY_rDX);
+            double cellheight = mappy1.rQuery(Constant.IMG_QUERY_rDY);
 
             // No radius may exceed the smaller grid dimension in cells.
             minWinSize = Math.Min(mappy1.iNX(), mappy1.iNY());

@@ -521,8 +521,8 @@ namespace Porphyry
                 return;
             }
 
-            double cellW = gridOpen.rQuery(13);
-            double cellH = gridOpen.rQuery(14);
+            double cellW = gridOpen.rQuery(Constant.IMG_QUERY_rDX);
+            double cellH = gridOpen.rQuery(Constant.IMG_QUERY_rDY);
             minWinSize = Math.Min(gridOpen.iNX(), gridOpen.iNY());
 
             if (cellW != cellH)
