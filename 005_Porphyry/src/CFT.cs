@@ -702,23 +702,23 @@ namespace Porphyry
         {
             //recalculate the cell scale
             string strip = inputFileControl.strFilePath();
-            GeoEngine.Core.GXNet.CIMG mappy1 = null;
+            GeoEngine.Core.GXNet.CIMG image = null;
 
             // With no such file, cellScale, minWinSize and the limits keep their previous values.
             if (CSYS.iFileExist(strip) == 1)
             {
-                mappy1 = GeoEngine.Core.GXNet.CIMG.CreateFile(5, strip, 0); //Original grid
+                image = GeoEngine.Core.GXNet.CIMG.CreateFile(5, strip, 0); //Original grid
             }
             else
             {
                 //File was not found, so ignore the request
                 return;
             }
-            double cellwidth = mappy1.rQuery(Constant.IMG_QUERY_rDX);
-            double cellheight = mappy1.rQuery(Constant.IMG_QUERY_rDY);
+            double cellwidth = image.rQuery(Constant.IMG_QUERY_rDX);
+            double cellheight = image.rQuery(Constant.IMG_QUERY_rDY);
 
             // No radius may exceed the smaller grid dimension in cells.
-            minWinSize = Math.Min(mappy1.iNX(), mappy1.iNY());
+            minWinSize = Math.Min(image.iNX(), image.iNY());
 
             if (cellwidth != cellheight)
             {
@@ -744,7 +744,7 @@ namespace Porphyry
 
 
             // Only reached after a grid was opened; the early return has nothing to dispose.
-            mappy1.Dispose();
+            image.Dispose();
         }
 
 
