@@ -741,9 +741,9 @@ namespace GridAnalysis
             else
                 return;
 
-            double dcellX = (double)ImgClass.rQuery(Constant.IMG_QUERY_rDX);
+            double dcellX = ImgClass.rQuery(Constant.IMG_QUERY_rDX);
 
-            double dcellY = (double)ImgClass.rQuery(Constant.IMG_QUERY_rDY);
+            double dcellY = ImgClass.rQuery(Constant.IMG_QUERY_rDY);
 
             minWinSize = Math.Min(ImgClass.iNX(), ImgClass.iNY());
             if (dcellX != dcellY)
@@ -762,7 +762,7 @@ namespace GridAnalysis
             int conversion = this.cells.Checked ? 1 : this.cellScale;
             // Keeps the radius limit in the units currently selected, so it matches what the user
             // types.
-            this.radius.MaximumValue = (int)conversion * minWinSize;
+            this.radius.MaximumValue = conversion * minWinSize;
 
             ImgClass.Dispose();
         }

@@ -347,7 +347,7 @@ namespace GridAnalysis
             cellScale = Math.Max(1, (int)cellX);
             // In metre mode the window bounds are scaled to metres. For example, at 25 m per cell
             // the minimum is 3 cells, or 75 m.
-            int mul = cells.Checked ? 1 : (int)cellScale;
+            int mul = cells.Checked ? 1 : cellScale;
             winSize.MinimumValue = mul * 3;
             winSize.MaximumValue = mul * minWinSize;
             cellScaleString.Text = "Grid Cell Scale (1 cell : " + cellScale.ToString() + " meters)";
