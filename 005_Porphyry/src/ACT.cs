@@ -243,9 +243,9 @@ namespace Porphyry
             {
                 // Integer division truncates. For example, 250 m at 100 m per cell becomes 2
                 // cells.
-                startRad = (int)(startRad / cellScale);
-                endRad = (int)(endRad / cellScale);
-                radInc = (int)(radInc / cellScale);
+                startRad = startRad / cellScale;
+                endRad = endRad / cellScale;
+                radInc = radInc / cellScale;
             }
 
             //set encergyInput to the amplitude contrast transform
@@ -355,16 +355,16 @@ namespace Porphyry
             if (cells.Checked == true)
             {
                 //turn everything into cells
-                this.startRad.SetValue((int)(this.startRad.iGetValue() / cellScale));
+                this.startRad.SetValue(this.startRad.iGetValue() / cellScale);
                 // In cells mode each radius is limited to 1 through minWinSize.
                 this.startRad.MinimumValue = 1;
                 this.startRad.MaximumValue = minWinSize;
 
-                this.endRad.SetValue((int)(this.endRad.iGetValue() / cellScale));
+                this.endRad.SetValue(this.endRad.iGetValue() / cellScale);
                 this.endRad.MinimumValue = 1;
                 this.endRad.MaximumValue = minWinSize;
 
-                this.radInc.SetValue((int)(this.radInc.iGetValue() / cellScale));
+                this.radInc.SetValue(this.radInc.iGetValue() / cellScale);
                 this.radInc.MinimumValue = 1;
                 this.radInc.MaximumValue = minWinSize;
             }
@@ -376,17 +376,17 @@ namespace Porphyry
             if (meters.Checked == true)
             {
                 //turn everything into meters
-                this.startRad.SetValue((int)(this.startRad.iGetValue() * cellScale));
+                this.startRad.SetValue(this.startRad.iGetValue() * cellScale);
                 // In meters mode each radius is limited to cellScale through cellScale *
                 // minWinSize. Conversion multiplies, so 3 cells at 30 m per cell becomes 90.
                 this.startRad.MinimumValue = cellScale;
                 this.startRad.MaximumValue = cellScale * minWinSize;
 
-                this.endRad.SetValue((int)(this.endRad.iGetValue() * cellScale));
+                this.endRad.SetValue(this.endRad.iGetValue() * cellScale);
                 this.endRad.MinimumValue = cellScale;
                 this.endRad.MaximumValue = cellScale * minWinSize;
 
-                this.radInc.SetValue((int)(this.radInc.iGetValue() * cellScale));
+                this.radInc.SetValue(this.radInc.iGetValue() * cellScale);
                 this.radInc.MinimumValue = cellScale;
                 this.radInc.MaximumValue = cellScale * minWinSize;
             }
@@ -406,10 +406,10 @@ namespace Porphyry
                 if ((startRad.iGetValue() > 0) && (startRad.iGetValue() < startRad.MaximumValue))
                 {
 
-                    int tempRad = (int)startRad.iGetValue();
+                    int tempRad = startRad.iGetValue();
 
-                    int quot = (int)(tempRad / cellScale);
-                    int mod = (int)(tempRad % cellScale);
+                    int quot = tempRad / cellScale;
+                    int mod = tempRad % cellScale;
 
                     // An exact half rounds down. At 30 m per cell, 45 becomes 30 and 46 becomes
                     // 60.
@@ -432,10 +432,10 @@ namespace Porphyry
                 //only round values inside the valid range
                 if ((endRad.iGetValue() > 0) && (endRad.iGetValue() < endRad.MaximumValue))
                 {
-                    int tempRad = (int)this.endRad.iGetValue();
+                    int tempRad = this.endRad.iGetValue();
 
-                    int quot = (int)(tempRad / cellScale);
-                    int mod = (int)(tempRad % cellScale);
+                    int quot = tempRad / cellScale;
+                    int mod = tempRad % cellScale;
 
                     if (mod > (cellScale / 2))
                     {
@@ -456,10 +456,10 @@ namespace Porphyry
                 //only round values inside the valid range
                 if ((radInc.iGetValue() > 0) && (radInc.iGetValue() < radInc.MaximumValue))
                 {
-                    int tempRad = (int)this.radInc.iGetValue();
+                    int tempRad = this.radInc.iGetValue();
 
-                    int quot = (int)(tempRad / cellScale);
-                    int mod = (int)(tempRad % cellScale);
+                    int quot = tempRad / cellScale;
+                    int mod = tempRad % cellScale;
 
                     if (mod > (cellScale / 2))
                     {
@@ -491,7 +491,7 @@ namespace Porphyry
                 // branch below.
                 if (startRad.iGetValue() < endRad.iGetValue() && radInc.iGetValue() > 0)
                 {
-                    int tempRad = (int)startRad.iGetValue();
+                    int tempRad = startRad.iGetValue();
 
                     // The last radius never exceeds endRad. With start 5, end 10 and increment 2,
                     // the list stops at 9.
@@ -499,7 +499,7 @@ namespace Porphyry
                     {
                         temp_rad_range = temp_rad_range + tempRad;
                         temp_rad_range += " ";
-                        tempRad = tempRad + (int)radInc.iGetValue();
+                        tempRad = tempRad + radInc.iGetValue();
                     }
 
                     //Clip the temp_rad_range if too long
