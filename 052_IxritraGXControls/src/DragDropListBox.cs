@@ -59,7 +59,7 @@ namespace Ixritra.GX.Controls
             return items;
         }
 
-        public void RemoveSelectedItems(ref int rowIndexToAjust)
+        public void RemoveSelectedItems(ref int rowIndexToAdjust)
         {
             List<int> indices = new List<int>();
             foreach (int i in SelectedIndices)
@@ -68,8 +68,8 @@ namespace Ixritra.GX.Controls
             for (int k = indices.Count - 1; k >= 0; k--)
             {
                 Items.RemoveAt(indices[k]);
-                if (indices[k] < rowIndexToAjust)
-                    rowIndexToAjust--;
+                if (indices[k] < rowIndexToAdjust)
+                    rowIndexToAdjust--;
             }
         }
 

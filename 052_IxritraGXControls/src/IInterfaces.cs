@@ -173,11 +173,11 @@ namespace Ixritra.GX.Controls
 
 		object[] GetSelectedItems();
 		/// <summary>
-		/// The source removes its selected rows and adjusts rowIndexToAjust through the ref
+		/// The source removes its selected rows and adjusts rowIndexToAdjust through the ref
 		/// parameter. This keeps a drop index computed before the removal still pointing at the
 		/// intended row.
 		/// </summary>
-		void RemoveSelectedItems(ref int rowIndexToAjust);
+		void RemoveSelectedItems(ref int rowIndexToAdjust);
 		void OnDropped(DroppedEventArgs e);
 	}
 	#endregion IDragDropSource

@@ -298,7 +298,7 @@ namespace Ixritra.GX.Controls
 
             if (bNodesAreDescendant)
             {
-                ShiftSelectEnqueueWherUpperIsBottomsParent(myQueue, uppernode, bottomnode);
+                ShiftSelectEnqueueWhereUpperIsBottomsParent(myQueue, uppernode, bottomnode);
             }
             return bNodesAreDescendant;
         }
@@ -310,7 +310,7 @@ namespace Ixritra.GX.Controls
             node2 = tempNode;
         }
 
-        private void ShiftSelectEnqueueWherUpperIsBottomsParent(Queue<TreeNode> myQueue, TreeNode uppernode, TreeNode bottomnode)
+        private void ShiftSelectEnqueueWhereUpperIsBottomsParent(Queue<TreeNode> myQueue, TreeNode uppernode, TreeNode bottomnode)
         {
             TreeNode tempNode = bottomnode;
             // Walks from the lower node up to and including the ancestor, for example picking 3
