@@ -486,10 +486,10 @@ internal unsafe partial class GlobalFunctions
                 new IntPtr(pGeo),
                 GXNetBridge.UTF8ToString(inputzoneFile)
             };
-            string filenname = (string)method.Invoke(null, parameters);
+            string filename = (string)method.Invoke(null, parameters);
             // The selected file name is written back as UTF-8 into a caller-supplied buffer of
             // selectedFilenameSize bytes.
-            GXNetBridge.StringToUTF8(filenname, selectedFilename, selectedFilenameSize);
+            GXNetBridge.StringToUTF8(filename, selectedFilename, selectedFilenameSize);
         }
         catch (Exception e)
         {
