@@ -1,2 +1,0 @@
-// Constants: filled below
-namespace GeoEngine.Core.GXNet { }
