@@ -12,10 +12,10 @@ namespace GeoEngine.Core.GXNet
         {
             switch (query)
             {
-                case 11: return m_rX0;
-                case 12: return m_rY0;
-                case 13: return m_rDX;
-                case 14: return m_rDY;
+                case Constant.IMG_QUERY_rXO: return m_rX0;
+                case Constant.IMG_QUERY_rYO: return m_rY0;
+                case Constant.IMG_QUERY_rDX: return m_rDX;
+                case Constant.IMG_QUERY_rDY: return m_rDY;
                 default: return 0.0;
             }
         }
