@@ -15,8 +15,9 @@ using Xunit;
 
 namespace Ixritra.Tests.GXControls
 {
-    /// <summary>One test a job: 033's dialog, 063's Generate, 052's two GX commands through the bridge,
-    /// and 066's shared-dialog entry reaching SelectZoneFile.</summary>
+    /// <summary>One test a job: the language settings dialog, the resource pack builder's Generate, the
+    /// GX controls' two GX commands through the bridge, and the bridge's shared-dialog entry reaching
+    /// SelectZoneFile.</summary>
     [Collection("GXControls")]
     public class JobsTests
     {
@@ -180,7 +181,7 @@ namespace Ixritra.Tests.GXControls
 
         unsafe delegate void SelectColourRampDisplay(void* pGeo, sbyte* inputzoneFile, sbyte* selectedFilename, int selectedFilenameSize);
 
-        /// <summary>066's entry as the host calls it, OK clicked (after choose, if given); a message box
+        /// <summary>The bridge's entry as the host calls it, OK clicked (after choose, if given); a message box
         /// shown fails the call.</summary>
         static unsafe string SelectColourRamp(string zoneFile, Action<Form> choose = null)
         {

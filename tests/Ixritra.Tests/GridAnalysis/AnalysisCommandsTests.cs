@@ -9,7 +9,7 @@ using Xunit;
 namespace Ixritra.Tests.GridAnalysis
 {
     /// <summary>
-    /// The grid analysis (004) and porphyry (005) GX commands as the desktop host runs them: a GX
+    /// The grid analysis and porphyry GX commands as the desktop host runs them: a GX
     /// session, the parameters set, GXNetBridge.RunGx. The analyses are the native stand-in's (it
     /// answers success); a command that reached its native call adds the outputs it named to the
     /// project. The GX session and open forms are one per process: run this area in a test process
