@@ -178,9 +178,9 @@ namespace GridAnalysis
                     dr = DialogResult.Cancel;
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                CSYS.Abort("Failure in the \"" + base.Name + "\" GX.NET Form (" + exception2.Message + ")");
+                CSYS.Abort("Failure in the \"" + base.Name + "\" GX.NET Form (" + exception.Message + ")");
             }
             if (dr == DialogResult.OK)
             {
@@ -188,12 +188,12 @@ namespace GridAnalysis
                 {
                     this.Execute();
                 }
-                catch (Exception exception3)
+                catch (Exception exception)
                 {
                     // Exceptions with empty messages are swallowed without an abort.
-                    if (exception3.Message.Length > 0)
+                    if (exception.Message.Length > 0)
                     {
-                        CSYS.Abort(exception3.Message);
+                        CSYS.Abort(exception.Message);
                     }
                 }
             }
@@ -370,39 +370,39 @@ namespace GridAnalysis
 
         private void updateFilterRange()
         {
-            string str = "";
+            string filterValues = "";
             if (this.scales.iGetValue() <= 100)
             {
                 for (int i = 0; i < this.scales.iGetValue(); i++)
                 {
                     // Each scale doubles the smallest wavelength, so 4 with 3 scales lists "4 8
                     // 16".
-                    str = str + (this.filterSize.iGetValue() * Math.Pow(2.0, i));
-                    str = str + " ";
+                    filterValues = filterValues + (this.filterSize.iGetValue() * Math.Pow(2.0, i));
+                    filterValues = filterValues + " ";
                 }
                 // Long lists are shortened to the first two and last two values. The trailing
                 // space leaves an empty final item after Split, which is why the last two values
                 // are read at Length-3 and Length-2.
-                if (str.Length >= 25)
+                if (filterValues.Length >= 25)
                 {
-                    string[] strArray = str.Split(new char[0]);
-                    str = "";
-                    str = str + strArray[0] + " ";
-                    str = str + strArray[1] + " ";
-                    str = str + ".... ";
-                    str = str + strArray[strArray.Length - 3] + " ";
-                    str = str + strArray[strArray.Length - 2] + " ";
+                    string[] split = filterValues.Split(new char[0]);
+                    filterValues = "";
+                    filterValues = filterValues + split[0] + " ";
+                    filterValues = filterValues + split[1] + " ";
+                    filterValues = filterValues + ".... ";
+                    filterValues = filterValues + split[split.Length - 3] + " ";
+                    filterValues = filterValues + split[split.Length - 2] + " ";
                 }
             }
             if (this.meters.Checked)
             {
-                str = str + "meters";
+                filterValues = filterValues + "meters";
             }
             else
             {
-                str = str + "cells";
+                filterValues = filterValues + "cells";
             }
-            this.filters.SetValue(str);
+            this.filters.SetValue(filterValues);
         }
 
         private void updateCellSize()
