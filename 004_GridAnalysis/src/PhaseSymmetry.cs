@@ -572,8 +572,8 @@ namespace GridAnalysis
             this.filterSize.ErrorProviderBuddy = null;
             this.filterSize.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte) (0)));
             this.filterSize.Location = new System.Drawing.Point(156, 19);
-            this.filterSize.MaximumLength = 0x7fff;
-            this.filterSize.MaximumValue = 0x3b9ac9ff;
+            this.filterSize.MaximumLength = 32767;
+            this.filterSize.MaximumValue = 999999999;
             this.filterSize.MaximumValueInclusive = true;
             this.filterSize.MinimumValue = 3;
             this.filterSize.MinimumValueInclusive = true;
@@ -588,7 +588,7 @@ namespace GridAnalysis
             this.label1.Location = new System.Drawing.Point(49, 23);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(37, 14);
-            this.label1.TabIndex = 0x29;
+            this.label1.TabIndex = 41;
             this.label1.Text = "Value";
             // 
             // filterSizeGroup
@@ -653,7 +653,7 @@ namespace GridAnalysis
             this.filters.Location = new System.Drawing.Point(157, 73);
             this.filters.Name = "filters";
             this.filters.Size = new System.Drawing.Size(180, 21);
-            this.filters.TabIndex = 0x3b;
+            this.filters.TabIndex = 59;
             // 
             // labelControl5
             // 
@@ -663,7 +663,7 @@ namespace GridAnalysis
             this.labelControl5.Margin = new System.Windows.Forms.Padding(0, 0, 3, 0);
             this.labelControl5.Name = "labelControl5";
             this.labelControl5.Size = new System.Drawing.Size(144, 13);
-            this.labelControl5.TabIndex = 0x33;
+            this.labelControl5.TabIndex = 51;
             this.labelControl5.Text = "Resulting Filter Wavelengths";
             // 
             // scales
@@ -672,13 +672,13 @@ namespace GridAnalysis
             this.scales.ErrorProviderBuddy = null;
             this.scales.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte) (0)));
             this.scales.Location = new System.Drawing.Point(157, 44);
-            this.scales.MaximumLength = 0x7fff;
+            this.scales.MaximumLength = 32767;
             this.scales.MaximumValue = 8;
             this.scales.MaximumValueInclusive = true;
             this.scales.MinimumValue = 3;
             this.scales.MinimumValueInclusive = true;
             this.scales.Name = "scales";
-            this.scales.Size = new System.Drawing.Size(0x43, 21);
+            this.scales.Size = new System.Drawing.Size(67, 21);
             this.scales.TabIndex = 3;
             // 
             // labelControl3
@@ -688,8 +688,8 @@ namespace GridAnalysis
             this.labelControl3.Location = new System.Drawing.Point(34, 48);
             this.labelControl3.Margin = new System.Windows.Forms.Padding(0, 0, 3, 0);
             this.labelControl3.Name = "labelControl3";
-            this.labelControl3.Size = new System.Drawing.Size(0x75, 13);
-            this.labelControl3.TabIndex = 0x2c;
+            this.labelControl3.Size = new System.Drawing.Size(117, 13);
+            this.labelControl3.TabIndex = 44;
             this.labelControl3.Text = "Number of Filter Scales";
             // 
             // labelControl2
@@ -699,8 +699,8 @@ namespace GridAnalysis
             this.labelControl2.Location = new System.Drawing.Point(17, 22);
             this.labelControl2.Margin = new System.Windows.Forms.Padding(0, 0, 3, 0);
             this.labelControl2.Name = "labelControl2";
-            this.labelControl2.Size = new System.Drawing.Size(0x86, 13);
-            this.labelControl2.TabIndex = 0x2a;
+            this.labelControl2.Size = new System.Drawing.Size(134, 13);
+            this.labelControl2.TabIndex = 42;
             this.labelControl2.Text = "Smallest Filter Wavelength";
             // 
             // robustnessGroup
@@ -723,7 +723,7 @@ namespace GridAnalysis
             this.robustness.ErrorProviderBuddy = null;
             this.robustness.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte) (0)));
             this.robustness.Location = new System.Drawing.Point(91, 21);
-            this.robustness.MaximumLength = 0x7fff;
+            this.robustness.MaximumLength = 32767;
             this.robustness.MaximumValue = 100;
             this.robustness.MinimumValue = 0;
             this.robustness.Name = "robustness";
@@ -745,13 +745,13 @@ namespace GridAnalysis
             // polarityList
             // 
             this.polarityList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.polarityList.DropDownWidth = 0x97;
+            this.polarityList.DropDownWidth = 151;
             this.polarityList.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
             this.polarityList.FormattingEnabled = true;
             this.polarityList.Items.AddRange(new object[] { "Positive", "Negative", "Positive and Negative" });
             this.polarityList.Location = new System.Drawing.Point(93, 19);
             this.polarityList.Name = "polarityList";
-            this.polarityList.Size = new System.Drawing.Size(0xb3, 22);
+            this.polarityList.Size = new System.Drawing.Size(179, 22);
             this.polarityList.TabIndex = 0;
             // 
             // cellScaleString
@@ -762,7 +762,7 @@ namespace GridAnalysis
             this.cellScaleString.Margin = new System.Windows.Forms.Padding(0, 0, 3, 0);
             this.cellScaleString.Name = "cellScaleString";
             this.cellScaleString.Size = new System.Drawing.Size(82, 14);
-            this.cellScaleString.TabIndex = 0x47;
+            this.cellScaleString.TabIndex = 71;
             this.cellScaleString.Text = "Grid Cell Scale";
             // 
             // orientGroup
