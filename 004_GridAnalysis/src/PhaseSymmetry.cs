@@ -385,7 +385,7 @@ namespace GridAnalysis
                 // are read at Length-3 and Length-2.
                 if (filterValues.Length >= 25)
                 {
-                    string[] split = filterValues.Split(new char[0]);
+                    string[] split = filterValues.Split();
                     filterValues = "";
                     filterValues = filterValues + split[0] + " ";
                     filterValues = filterValues + split[1] + " ";
