@@ -1,5 +1,5 @@
 // ========== Direct Event Hookup ==========
-namespace ElvaTra.ArcGIS.Controls
+namespace ESRI.ArcGIS.Controls
 {
     using ESRI.ArcGIS.Controls;
     using System;

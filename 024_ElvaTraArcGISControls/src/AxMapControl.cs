@@ -1,4 +1,4 @@
-namespace ElvaTra.ArcGIS.Controls
+namespace ESRI.ArcGIS.Controls
 {
     [System.ComponentModel.DesignTimeVisible(true)]
     [System.Windows.Forms.AxHost.ClsidAttribute("{c552ea94-6fbb-11d5-a9c1-00104bb6fc1c}")]

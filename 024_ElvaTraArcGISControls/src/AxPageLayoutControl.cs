@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-namespace ElvaTra.ArcGIS.Controls
+namespace ESRI.ArcGIS.Controls
 {
 	/// <summary>
 	/// Wraps the page layout ActiveX control. Every member except BackColor and Enabled requires

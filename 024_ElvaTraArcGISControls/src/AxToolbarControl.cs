@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using ESRI.ArcGIS.Controls;
 
-namespace ElvaTra.ArcGIS.Controls
+namespace ESRI.ArcGIS.Controls
 {    
     /// <summary>
     /// Visual Representation of the ToolbarControl. Properties and methods provided by the control interface can be accessed from this class.

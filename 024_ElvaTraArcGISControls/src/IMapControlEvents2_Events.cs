@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace ElvaTra.ArcGIS.Controls
+namespace ESRI.ArcGIS.Controls
 {
     // define event handlers
 

@@ -1,4 +1,4 @@
-namespace ElvaTra.ArcGIS.Controls {
+namespace ESRI.ArcGIS.Controls {
 	/// <summary>
 	/// IMapControlEvents2_OnFullExtentUpdatedEvent
 	/// </summary>

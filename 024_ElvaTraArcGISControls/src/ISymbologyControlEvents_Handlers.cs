@@ -1,4 +1,4 @@
-namespace ElvaTra.ArcGIS.Controls
+namespace ESRI.ArcGIS.Controls
 {
 	/// <summary>
 	/// Each handler receives the raising control as sender and an event object whose type matches

@@ -1,4 +1,4 @@
-namespace ElvaTra.ArcGIS.Controls
+namespace ESRI.ArcGIS.Controls
 {
 	/// <summary>
 	/// Label edit handlers come in a begin and end pair, and the end event is raised after the

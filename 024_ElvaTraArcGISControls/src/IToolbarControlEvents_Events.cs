@@ -1,4 +1,4 @@
-namespace ElvaTra.ArcGIS.Controls {
+namespace ESRI.ArcGIS.Controls {
 	using System;
 	using System.Runtime.InteropServices;
 

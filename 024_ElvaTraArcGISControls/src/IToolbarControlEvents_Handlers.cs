@@ -1,4 +1,4 @@
-namespace ElvaTra.ArcGIS.Controls
+namespace ESRI.ArcGIS.Controls
 {
 	/// <summary>
 	/// Toolbar handlers take toolbar-specific event objects even where names match the other

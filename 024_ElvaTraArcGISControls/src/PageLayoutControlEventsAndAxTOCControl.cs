@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Controls;
 
-namespace ElvaTra.ArcGIS.Controls
+namespace ESRI.ArcGIS.Controls
 {
     public class IPageLayoutControlEvents_OnMouseDownEvent
     { 

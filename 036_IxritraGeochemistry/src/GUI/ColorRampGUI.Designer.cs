@@ -221,7 +221,7 @@ namespace Ixritra.Geochemistry.GUI
       this.btnOK  = new ButtonControl();
       this. panel1 = new System.Windows.Forms.Panel();
       this.cbFile = new Ixritra.GX.Controls.BetterComboBox();
-      this.axSymbologyControl1 = new ElvaTra.ArcGIS.Controls.AxSymbologyControl();
+      this.axSymbologyControl1 = new ESRI.ArcGIS.Controls.AxSymbologyControl();
       this.panelControl1.SuspendLayout();
       this.panel1.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.axSymbologyControl1)).BeginInit();
@@ -332,7 +332,7 @@ namespace Ixritra.Geochemistry.GUI
     public ButtonControl btnOK;
     private System.Windows.Forms.Panel panel1;
     private BetterComboBox cbFile;
-    private ElvaTra.ArcGIS.Controls.AxSymbologyControl axSymbologyControl1;
+    private ESRI.ArcGIS.Controls.AxSymbologyControl axSymbologyControl1;
     private ESRI.ArcGIS.ArcMapUI.IMxDocument m_mxDoc;
   }
 }

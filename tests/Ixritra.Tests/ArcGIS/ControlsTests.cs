@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ElvaTra.ArcGIS.Controls;
+using ESRI.ArcGIS.Controls;
 using Xunit;
 
 namespace Ixritra.Tests.ArcGIS
