@@ -1068,28 +1068,28 @@ namespace GeoGeochem
                     {
                         string value = sysobj.Value;
                         List<SystemObj> list = ((ISystem)DataSourceFactory.GetDataSourceWorkspace()).GetSystemObjByRefID(sysobj.RefID);
-                        foreach (var obj1 in list)
+                        foreach (var relatedObj in list)
                         {
                             DataSourceTreeNode dataSourceTreeNode = null;
-                            if (obj1.RefType.Equals(SystemInfoType.Sample_Attribute_Metadata.ToString()) && obj1.Name.Equals(value))
+                            if (relatedObj.RefType.Equals(SystemInfoType.Sample_Attribute_Metadata.ToString()) && relatedObj.Name.Equals(value))
                             {
-                                dataSourceTreeNode = new DataSourceTreeNode(obj1, DataSourceTreeNodeType.SampleAttribute);
+                                dataSourceTreeNode = new DataSourceTreeNode(relatedObj, DataSourceTreeNodeType.SampleAttribute);
                             }
-                            if (obj1.RefType.Equals(SystemInfoType.Ratio_Metadata.ToString()) && obj1.Name.Equals(value))
+                            if (relatedObj.RefType.Equals(SystemInfoType.Ratio_Metadata.ToString()) && relatedObj.Name.Equals(value))
                             {
-                                dataSourceTreeNode = new DataSourceTreeNode(obj1, DataSourceTreeNodeType.Ratio);
+                                dataSourceTreeNode = new DataSourceTreeNode(relatedObj, DataSourceTreeNodeType.Ratio);
                             }
-                            if (obj1.RefType.Equals(SystemInfoType.Element_Metadata.ToString()) && obj1.Name.Equals(value))
+                            if (relatedObj.RefType.Equals(SystemInfoType.Element_Metadata.ToString()) && relatedObj.Name.Equals(value))
                             {
-                                dataSourceTreeNode = new DataSourceTreeNode(obj1, DataSourceTreeNodeType.Element);
+                                dataSourceTreeNode = new DataSourceTreeNode(relatedObj, DataSourceTreeNodeType.Element);
                             }
-                            if (obj1.RefType.Equals(SystemInfoType.Sample_Attribute_List.ToString()) && obj1.Value.Equals(value))
+                            if (relatedObj.RefType.Equals(SystemInfoType.Sample_Attribute_List.ToString()) && relatedObj.Value.Equals(value))
                             {
-                                dataSourceTreeNode = new DataSourceTreeNode(obj1, DataSourceTreeNodeType.SampleAttributeValue);
+                                dataSourceTreeNode = new DataSourceTreeNode(relatedObj, DataSourceTreeNodeType.SampleAttributeValue);
                             }
-                            if (obj1.RefType.Equals(SystemInfoType.SampleMediaType_Metadata.ToString()) && obj1.Value.Equals(value))
+                            if (relatedObj.RefType.Equals(SystemInfoType.SampleMediaType_Metadata.ToString()) && relatedObj.Value.Equals(value))
                             {
-                                dataSourceTreeNode = new DataSourceTreeNode(obj1, DataSourceTreeNodeType.SampleMediaTypeValue);
+                                dataSourceTreeNode = new DataSourceTreeNode(relatedObj, DataSourceTreeNodeType.SampleMediaTypeValue);
                             }
                             if (dataSourceTreeNode != null)
                             {

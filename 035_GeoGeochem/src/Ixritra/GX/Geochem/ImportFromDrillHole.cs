@@ -318,28 +318,28 @@ namespace Ixritra.GX.Geochem
                   survey.ID, "reftable", strTableName, DateTime.Now);
               // Earlier data-source entries with the same table name and ref type are removed, so
               // a re-import replaces the entry instead of adding to it.
-              List<SystemObj> list1 = DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByNameAndRefType(dsobj.Name, dsobj.RefType);
-              foreach (SystemObj _dsobj in list1)
+              List<SystemObj> existingDataSources = DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByNameAndRefType(dsobj.Name, dsobj.RefType);
+              foreach (SystemObj _dsobj in existingDataSources)
               {
 
                   DataSourceFactory.GetDataSourceWorkspace().DeleteSystemObj(_dsobj);
               }
-              bool flag2 = true;
+              bool descriptionUnused = true;
               // Finds a description not yet used: the dataset name is tried first, then name_2,
               // name_3 and so on. With "Soil" and "Soil_2" taken, the result is "Soil_3".
               int dindex = 2;
               do
               {
-                  flag2 = true;
-                  List<SystemObj> list2 = DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByDescriptionAndRefType(dsobj.Description, dsobj.RefType);
-                  if (list2.Count > 0)
+                  descriptionUnused = true;
+                  List<SystemObj> sameDescription = DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByDescriptionAndRefType(dsobj.Description, dsobj.RefType);
+                  if (sameDescription.Count > 0)
                   {
-                      flag2 = false;
+                      descriptionUnused = false;
                       dsobj.Description = datasetname + @"_" + dindex;
                   }
                   // dindex is advanced on every pass, so each retry tries the next suffix.
                   dindex++;
-              } while (!flag2);
+              } while (!descriptionUnused);
               DataSourceFactory.GetDataSourceWorkspace().CreateSystemObj(dsobj);
 
               #region Add Sample Point Layer
