@@ -593,8 +593,8 @@ namespace Ixritra.Geochemistry.GUI
                                 // The colour is chosen from the row position n, not from the count
                                 // of kept classes. This way a skipped class does not shift the
                                 // colours of the classes above it.
-                                int index2 = GetColorIndexFromRow(n, this.currentColors);
-                                map.Add(classpercent[n], currentColors[index2]);
+                                int colorIndex = GetColorIndexFromRow(n, this.currentColors);
+                                map.Add(classpercent[n], currentColors[colorIndex]);
                             }
                             lastval = classpercent[n];
                             ++i;
