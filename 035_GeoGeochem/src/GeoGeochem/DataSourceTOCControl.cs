@@ -1,5 +1,5 @@
-// Written from its callers (GeochemExtension, GeochemistryArcMapUtil): the extension's page of
-// ArcMap's table of contents, a contents view holding the project tree (036's DataSourceView).
+// The extension's page of ArcMap's table of contents (used by GeochemExtension and
+// GeochemistryArcMapUtil), a contents view holding the project tree (DataSourceView).
 // Activated, it hands itself to the extension (SetObject "toc") and gives the tree the application.
 using System;
 using System.Windows.Forms;

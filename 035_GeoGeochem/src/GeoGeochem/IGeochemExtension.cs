@@ -1,5 +1,5 @@
-// Written from its implementer (GeochemExtension, the COM default interface ArcMap sees): the
-// extension's start and stop, the document signals ArcMap sends, and what its commands call.
+// The COM default interface of GeochemExtension, the one ArcMap sees: the extension's start and
+// stop, the document signals ArcMap sends, and what its commands call.
 using System;
 using System.Runtime.InteropServices;
 using ESRI.ArcGIS.esriSystem;

@@ -1,5 +1,5 @@
-// Written from their callers (GeochemExtension.SetObject and its command fields, the
-// GeochemistryArcMapUtil methods they start), in the form of the extension's other commands; what
+// The project and analysis commands that GeochemExtension.SetObject and its command fields name,
+// each starting a GeochemistryArcMapUtil method, in the form of the extension's other commands; what
 // they share stands in one base. The project commands (new, open) are enabled without a project or
 // a licence: their methods check the licence themselves (GeochemExtension.MakeLicensed) and stop
 // there without one; the others are enabled with an open project, a licence and the data they need.
