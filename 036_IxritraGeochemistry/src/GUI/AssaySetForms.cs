@@ -1,5 +1,5 @@
-// Written from their callers (035's commands, 036's tree view and visualization helpers): the
-// dialogs that choose a dataset of a survey and a set of its assays, and what each does with them
+// The dialogs (of the extension's commands, the project tree view and the visualization helpers)
+// that choose a dataset of a survey and a set of its assays, and what each does with them
 // (levelling, exporting and editing assay attributes, map layers, batches, the standards and
 // duplicates to report). AssaySet maps an assay's name to its field in the dataset's table.
 using System;

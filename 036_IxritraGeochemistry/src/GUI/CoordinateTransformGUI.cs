@@ -1,5 +1,5 @@
-// Written from its caller (CoordinateSystemGUI's "local coordinate system" button): edits a
-// survey's local coordinate system (on/off, the map point of the local origin, the azimuth of the
+// Opened by CoordinateSystemGUI's "local coordinate system" button: edits a survey's local
+// coordinate system (on/off, the map point of the local origin, the azimuth of the
 // local y axis).
 using System;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Written from its callers: a survey's local coordinate system, kept serialized with the survey
+// A survey's local coordinate system, kept serialized with the survey
 // (ConfigurationUtil.SerializeObject, written out as X, Y and Azimuth) and applied to local x, y
 // before they are written: the local origin lies on the map point (X, Y), the local y axis points
 // along the azimuth (degrees clockwise from north).

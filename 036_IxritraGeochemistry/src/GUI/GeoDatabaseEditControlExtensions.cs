@@ -1,5 +1,5 @@
-// Written from their callers (the geodatabase import dialogs): the geodatabase browse control's
-// table list, read through ArcObjects from the geodatabase the control names.
+// The geodatabase browse control's table list (for the geodatabase import dialogs), read through
+// ArcObjects from the geodatabase the control names.
 using System;
 using ESRI.ArcGIS.DataSourcesGDB;
 using ESRI.ArcGIS.Geodatabase;

@@ -1,4 +1,4 @@
-// Written from its callers: the extension's message box (a message, a title, a short and a long
+// The extension's message box (a message, a title, a short and a long
 // detail, a kind). With the GX session in batch mode (a script, a test) it writes to the console
 // instead of waiting for a click.
 using System;

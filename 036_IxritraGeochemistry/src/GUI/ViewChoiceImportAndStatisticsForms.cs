@@ -1,4 +1,4 @@
-// Written from their callers (035's commands): the summary statistics of one field, saving the
+// Dialogs of the extension's commands: the summary statistics of one field, saving the
 // statistics of a dataset's assays, the dataset whose assay attributes are viewed, and the acQuire
 // point import settings.
 using System;

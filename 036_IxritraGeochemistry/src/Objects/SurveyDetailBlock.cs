@@ -1,5 +1,5 @@
-// Written from its callers (IxritraDatabaseImport fills it, SurveyMetaDao writes it): one block of
-// survey locations read from the import database, row i across every array.
+// One block of survey locations read from the import database, row i across every array
+// (IxritraDatabaseImport fills it, SurveyMetaDao writes it).
 using System;
 
 namespace Ixritra.Geochemistry.Objects

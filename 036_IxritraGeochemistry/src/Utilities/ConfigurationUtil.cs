@@ -1,4 +1,4 @@
-// Written from its callers across 035 and 036: the extension's fixed names (table prefixes, the
+// Shared by the extension and its library: the extension's fixed names (table prefixes, the
 // command category), temporary files, object serialization for the geodatabase's blob fields, field
 // names, the assay attribute file, and the ArcMap document's layers and tables of a workspace.
 using System;

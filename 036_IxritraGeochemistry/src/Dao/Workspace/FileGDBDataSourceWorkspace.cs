@@ -1,5 +1,5 @@
-// Written from its callers (DataSourceFactory, the Dao classes, ProjectGUI, 035): the file
-// geodatabase data source, one per connection string. It opens (or creates) the *.gdb folder through
+// The file geodatabase data source (of DataSourceFactory, the Dao classes, ProjectGUI and the
+// extension's commands), one per connection string. It opens (or creates) the *.gdb folder through
 // the ArcObjects file-geodatabase workspace factory and hands every data-access call to the Dao
 // object of its part.
 using System;

@@ -1,5 +1,5 @@
-// Written from their callers (035's analysis commands and the extension's selection handling,
-// 036's tree view): the histogram, probability, scatter and ternary analysis windows. Each reads the
+// The histogram, probability, scatter and ternary analysis windows (of the extension's analysis
+// commands, its selection handling and the project tree view). Each reads the
 // numeric fields of a table of the project's geodatabase (or of a feature class of another
 // workspace), computes its chart through DataAnalysisObj and draws it; picking a bar or a point
 // range selects the rows behind it (SelectDataRange), and the map's selection shows in the chart

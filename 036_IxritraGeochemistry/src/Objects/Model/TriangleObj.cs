@@ -1,4 +1,4 @@
-// Written from its caller (TrianglePlotObjOfTable): one point of a ternary plot, its three
+// One point of a ternary plot (of TrianglePlotObjOfTable), its three
 // fractions in the order the constructor takes them (z, x, y).
 namespace Ixritra.Geochemistry.Objects.Model
 {
