@@ -1,6 +1,6 @@
 // Stands in for the ArcGIS Engine controls library (ESRI.ArcGIS.Controls): the control interfaces
-// that the AxHost wrappers of 024 forward to, their event interfaces and enums. Members are the
-// ones the wrappers call; nothing here draws.
+// that the AxHost wrappers (AxMapControl, AxTOCControl, ...) forward to, their event interfaces
+// and enums. Members are the ones the wrappers call; nothing here draws.
 using ESRI.ArcGIS.Carto;
 using stdole;
 

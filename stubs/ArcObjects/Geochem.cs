@@ -1,4 +1,4 @@
-// Stands in for the ArcObjects members the geochemistry extension (035) and its library (036)
+// Stands in for the ArcObjects members the geochemistry extension and its library
 // call: ArcMap's document and contents views (ArcMapUI), table windows and classification
 // dialogs (CartoUI, GeoDatabaseUI), colour ramps and symbols (Display), and the geodatabase's
 // tables, cursors, row buffers, field editing and query definitions, over the in-memory tables of

@@ -1,4 +1,4 @@
-// Stand-in for the ArcObjects members that geogxnet's database, IP and drill-hole packages (032)
+// Stand-in for the ArcObjects members that geogxnet's database, IP and drill-hole packages
 // call: ArcGIS Engine/ArcMap, called members only. The licence refuses as everywhere
 // in this stand-in, so these are reached only behind a licence that is never granted.
 namespace ESRI.ArcGIS.Framework

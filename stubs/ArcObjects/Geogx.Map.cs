@@ -1,5 +1,5 @@
 // Stands in for ArcObjects' Carto library: the page of a layout (page form and orientation) and
-// clearing a layout's graphics, which geogxnet's NewMXD (032) uses. Plain: the stand-in's map
+// clearing a layout's graphics, which geogxnet's NewMXD uses. Plain: the stand-in's map
 // document keeps no page settings.
 using System.Collections.Generic;
 
