@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Ixritra.Tests.ArcGIS
 {
-    /// <summary>024: the Engine control wrappers before their ActiveX control is attached.</summary>
+    /// <summary>ESRI.ArcGIS.Controls: the Engine control wrappers before their ActiveX control is attached.</summary>
     [Collection("ArcGIS")]
     public class ControlsTests
     {

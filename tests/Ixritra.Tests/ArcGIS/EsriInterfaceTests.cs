@@ -8,7 +8,7 @@ using Xunit;
 namespace Ixritra.Tests.ArcGIS
 {
     /// <summary>
-    /// 018, Ixritra.PELNELIA.ESRI.Interface: every command ends at the licence start, which the
+    /// Ixritra.PELNELIA.ESRI.Interface: every command ends at the licence start, which the
     /// stand-in refuses; what each command does behind it is reached through its own classes.
     /// </summary>
     [Collection("ArcGIS")]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Ixritra.Tests.ArcGIS
 {
-    /// <summary>014, MXDPackager: PACKAGE runs itself again as PACKAGE_INTERNAL, which asks 011's IArcCore for the licence.</summary>
+    /// <summary>MXDPackager: PACKAGE runs itself again as PACKAGE_INTERNAL, which asks Ixritra.SWIG.Geolib's IArcCore for the licence.</summary>
     [Collection("ArcGIS")]
     public class MxdPackagerTests
     {
@@ -30,8 +30,9 @@ namespace Ixritra.Tests.ArcGIS
         [Fact]
         public void PackageFailsWhenTheChildIsRefusedTheLicence()
         {
-            // The child asks 011's IArcCore for the licence, which the native stand-in refuses: the
-            // refusal is a failure (exit -1), so the parent packs nothing and 020 reports the error.
+            // The child asks Ixritra.SWIG.Geolib's IArcCore for the licence, which the native stand-in
+            // refuses: the refusal is a failure (exit -1), so the parent packs nothing and the
+            // ArcCatalog command's dialog reports the error.
             string dir = ArcFixture.NewFolder();
             string zip = Path.Combine(dir, "out.zip");
             string output;

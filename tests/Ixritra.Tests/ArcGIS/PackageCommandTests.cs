@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Ixritra.Tests.ArcGIS
 {
-    /// <summary>020, the ArcCatalog command "Create LYR Package for DAP", run by examples/ArcMapHost.</summary>
+    /// <summary>Ixritra.DAP.MxDPackager, the ArcCatalog command "Create LYR Package for DAP", run by examples/ArcMapHost.</summary>
     [Collection("ArcGIS")]
     public class PackageCommandTests
     {

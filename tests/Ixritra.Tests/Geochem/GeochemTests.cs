@@ -18,9 +18,9 @@ using Xunit;
 namespace Ixritra.Tests.Geochem
 {
     /// <summary>
-    /// 035 and 036: the extension and its commands as ArcMap starts them (examples/ArcMapHost), the
-    /// GX import commands as the host runs them (066's bridge), and, behind the licence check, the
-    /// analyses on a project's data.
+    /// The geochemistry extension and its library: the extension and its commands as ArcMap starts
+    /// them (examples/ArcMapHost), the GX import commands as the host runs them (OMDotNetBridge),
+    /// and, behind the licence check, the analyses on a project's data.
     /// </summary>
     [Collection("Geochem")]
     public class GeochemTests

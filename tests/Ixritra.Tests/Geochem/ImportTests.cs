@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Ixritra.Tests.Geochem
 {
-    /// <summary>The ASCII import GX commands, run as the host runs a GX (066's bridge) on an open project.</summary>
+    /// <summary>The ASCII import GX commands, run as the host runs a GX (OMDotNetBridge) on an open project.</summary>
     [Collection("Geochem")]
     public class ImportTests
     {
