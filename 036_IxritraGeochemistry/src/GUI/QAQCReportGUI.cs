@@ -359,7 +359,7 @@ namespace Ixritra.Geochemistry.GUI
                     systemobjlist.AddRange(wks.GetSystemObjByRef(SystemInfoType.SurveyFeature.ToString(), survey.ID));
                     foreach (SystemObj systemobj in systemobjlist)
                     {
-                        subassayelist = wks.GetAssayElementOfSurvey(s, (string)systemobj.Value);
+                        subassayelist = wks.GetAssayElementOfSurvey(s, systemobj.Value);
                         // An empty table ends the search for this survey. Later SystemObjs are not
                         // tried. Only the first table with rows is used, because of the break at
                         // 359.
@@ -700,7 +700,7 @@ namespace Ixritra.Geochemistry.GUI
                 List<SystemObj> systemobjlist = wks.GetSystemObjByRef(SystemInfoType.SurveyDuplicate.ToString(), survey.ID);
                 foreach (SystemObj systemobj in systemobjlist)
                 {
-                    subassayelist = wks.GetAssayElementOfSurvey(survey, (string)systemobj.Value);
+                    subassayelist = wks.GetAssayElementOfSurvey(survey, systemobj.Value);
 
                     // In old-format tables each even-numbered row is paired with the row just
                     // before it, so list order matters here. In new-format tables the "duplicate"
@@ -761,7 +761,7 @@ namespace Ixritra.Geochemistry.GUI
                                 string obj = ((SampleAttributeObj)value).Obj.ToString();
                                 if (String.IsNullOrEmpty(obj))
                                     break;
-                                Element ele = wks.GetDuplicateOfSurvey(survey, (string)systemobj.Value, obj);
+                                Element ele = wks.GetDuplicateOfSurvey(survey, systemobj.Value, obj);
                                 if (ele == null)
                                     break;
                                 // Dictionary keys are the originals (x axis) and values are the
@@ -1337,8 +1337,8 @@ namespace Ixritra.Geochemistry.GUI
                                     if (data == -1E+32)
                                     {
                                         opoints = new Point(pointx, av.Y);
-                                        datax = (int)opoints.X;
-                                        datay = (int)opoints.Y;
+                                        datax = opoints.X;
+                                        datay = opoints.Y;
                                     }
                                     else
                                     {
@@ -1438,7 +1438,7 @@ namespace Ixritra.Geochemistry.GUI
             int red = 64 + 191 * (tolIndex + 1) / numTolerances;
             int green = 255 - 255 * (tolIndex + 1) / numTolerances;
             int blue = 64 - 64 * (tolIndex + 1) / numTolerances;
-            return Color.FromArgb((int)red, (int)green, (int)blue);
+            return Color.FromArgb(red, green, blue);
         }
 
         private void DrawDuplicateGraph(Graphics graphics)

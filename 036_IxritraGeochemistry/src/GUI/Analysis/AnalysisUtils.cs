@@ -102,7 +102,7 @@ namespace Ixritra.Geochemistry.GUI.Analysis
             long i = (long)System.Math.Floor(dPos);
             dPos -= i;												// fractional position
             // Linear interpolation between the grid points on either side of dPos.
-            double dPercent = ((double)dFx[i] * (1.0 - dPos) + dPos * dFx[i + 1]) * 100.0;// fractional prob
+            double dPercent = (dFx[i] * (1.0 - dPos) + dPos * dFx[i + 1]) * 100.0;// fractional prob
 
             if (dPercent > 99.99997)
                 dPercent = 99.99997;

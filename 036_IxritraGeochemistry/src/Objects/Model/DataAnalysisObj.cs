@@ -404,7 +404,7 @@ namespace Ixritra.Geochemistry.Objects.Model
                 if (listCount % 2 == 1)
                 {
                     // Odd count: takes the middle element. Example: 5 values gives index 2.
-                    median = (double)list[(listCount + 1) / 2 - 1];
+                    median = list[(listCount + 1) / 2 - 1];
                 }
                 else
                 {
