@@ -104,7 +104,7 @@ namespace GeoGeochem
 
         #region active view database selection chanaged
 
-        private List<System.Windows.Forms.Form> activedViewList = new List<Form>();
+        private List<System.Windows.Forms.Form> activatedViewList = new List<Form>();
         public GeochemExtension()
         {
             Instance = this;
@@ -200,7 +200,7 @@ namespace GeoGeochem
             {
                 idList = ConfigurationUtil.GetTableSelectedIDs(m_application, itablename, iworkspace);
             }
-            foreach (var myForm in activedViewList)
+            foreach (var myForm in activatedViewList)
             {
                 UpdateActiveViewWithTableSelectionChanged(myForm, source, itablename, iworkspace, idList);
             }
@@ -295,7 +295,7 @@ namespace GeoGeochem
             }
             // Each open chart is updated in turn; a chart showing a different table or layer picks
             // up that table's or layer's current selection instead of the incoming list.
-            foreach (var myForm in activedViewList)
+            foreach (var myForm in activatedViewList)
             {
                 UpdateActiveViewWithFeatureLayerSelectionChanged(myForm, source, itablename, iworkspace, idList);
             }
@@ -435,7 +435,7 @@ namespace GeoGeochem
         public void SetActiveView(Form newform)
         {
             newform.Closing += new System.ComponentModel.CancelEventHandler(newform_Closing);
-            activedViewList.Add(newform);
+            activatedViewList.Add(newform);
             Survey mysurvey = null;
             String mytable = null; 
            IWorkspace myWorkspace = null;
@@ -952,12 +952,12 @@ namespace GeoGeochem
         private void newform_Closing(object sender, System.ComponentModel.CancelEventArgs e) //define the behavior when the chart wnidow closed
         {
             Form myform = (Form)sender;
-            for (int i = activedViewList.Count - 1; i >= 0; i--)
+            for (int i = activatedViewList.Count - 1; i >= 0; i--)
             {
-                Form mychild = activedViewList[i];
+                Form mychild = activatedViewList[i];
                 if (myform.Equals(mychild))
                 {
-                    activedViewList.Remove(mychild);
+                    activatedViewList.Remove(mychild);
                 }
             }
         }
@@ -1201,9 +1201,9 @@ namespace GeoGeochem
         /// </summary>
         public void Shutdown()
         {
-            for (int i = activedViewList.Count - 1; i >= 0; i--)
+            for (int i = activatedViewList.Count - 1; i >= 0; i--)
             {
-                activedViewList[i].Close();
+                activatedViewList[i].Close();
             }
             PropertiesUtil.Properties = null;
 

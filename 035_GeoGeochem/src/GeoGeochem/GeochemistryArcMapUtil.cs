@@ -2026,23 +2026,23 @@ namespace GeoGeochem
 							queryFilter.WhereClause = "";
 							// A recycling cursor is used, so each feature is read in full before
 							// the next call to NextFeature.
-							ESRI.ArcGIS.Geodatabase.IFeatureCursor featuredursor = ifeaturelayer.Search(queryFilter, true);
-							ESRI.ArcGIS.Geodatabase.IFeature pFeature = featuredursor.NextFeature();
+							ESRI.ArcGIS.Geodatabase.IFeatureCursor featurecursor = ifeaturelayer.Search(queryFilter, true);
+							ESRI.ArcGIS.Geodatabase.IFeature pFeature = featurecursor.NextFeature();
 							int pFeatureCount = 0;
 							while (pFeature != null)
 							{
 								pFeatureCount = 0;
-								pFeatureCount = featuredursor.FindField("objectid");
+								pFeatureCount = featurecursor.FindField("objectid");
 								int objectid = (int)pFeature.get_Value(pFeatureCount);
 								if (selectedObjectIdList.Contains(objectid))
 								{
-									pFeatureCount = featuredursor.FindField(selectedfield);
+									pFeatureCount = featurecursor.FindField(selectedfield);
 									double datavalue = (double)pFeature.get_Value(pFeatureCount);
 									alist.Add(datavalue);
 								}
-								pFeature = featuredursor.NextFeature();
+								pFeature = featurecursor.NextFeature();
 							}
-							if (System.Runtime.InteropServices.Marshal.IsComObject(featuredursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(featuredursor);
+							if (System.Runtime.InteropServices.Marshal.IsComObject(featurecursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(featurecursor);
 						}
 					}
 

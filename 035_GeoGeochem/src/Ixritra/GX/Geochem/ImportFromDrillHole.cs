@@ -282,7 +282,7 @@ namespace Ixritra.GX.Geochem
               }
               #endregion
 
-              List<Assay> AssayTableRelatshionShip = new List<Assay>();
+              List<Assay> AssayTableRelationship = new List<Assay>();
               DataTable assaydatatable = DataSourceFactory.GetDataSourceWorkspace().GetCopyOfTable(strTableName + "_Metadata");
               // Only metadata rows whose class is "assay" (in any case) become Assay entries; rows
               // with an empty class are skipped.
@@ -297,21 +297,21 @@ namespace Ixritra.GX.Geochem
                           string strDescription = rowfeature["label"].ToString();
                           string strUnit = rowfeature["units"].ToString();
                           string strField = rowfeature["field"].ToString();
-                          AssayTableRelatshionShip.Add(new Assay(0, strLabel, strDescription, strUnit, 0, 0, 0, 0,
+                          AssayTableRelationship.Add(new Assay(0, strLabel, strDescription, strUnit, 0, 0, 0, 0,
                    "Y", 0, string.Empty, "ASSAY", strField, strTableName, string.Empty));
                       }
                   }
               }
               // Existing assays for this table are replaced only when new ones were found; an
               // empty metadata table leaves the old ones in place.
-              if (AssayTableRelatshionShip.Count > 0)
+              if (AssayTableRelationship.Count > 0)
               {
-                  foreach (Assay assay in AssayTableRelatshionShip)
+                  foreach (Assay assay in AssayTableRelationship)
                   {
                       assay.AssaySurvey = survey;
                   }
                   DataSourceFactory.GetDataSourceWorkspace().DeleteSubAssayOfSurvey(survey, strTableName);
-                  DataSourceFactory.GetDataSourceWorkspace().CreateBulkAssay(AssayTableRelatshionShip);
+                  DataSourceFactory.GetDataSourceWorkspace().CreateBulkAssay(AssayTableRelationship);
               }
 
               SystemObj dsobj = new SystemObj(0, strTableName, datasetname, null, false, string.Empty, SystemInfoType.DataSource.ToString(),
