@@ -168,11 +168,11 @@ namespace Ixritra.Geochemistry.Dao
         /// <param name="systemobj"></param>
         public void UpdateSystemObj(SystemObj systemobj)
         {
-            string wherecaluse = string.Format("objectid={0}", systemobj.ID);
+            string whereclause = string.Format("objectid={0}", systemobj.ID);
 
             // The second argument false presumably asks for a cursor that allows rows to be
             // changed. The query methods pass true.
-            ICursor icursor = GetCursor(wherecaluse, false);
+            ICursor icursor = GetCursor(whereclause, false);
 
             IRow irow = icursor.NextRow();
 
@@ -365,9 +365,9 @@ namespace Ixritra.Geochemistry.Dao
         /// <returns></returns>
         public bool SystemObjExists(SystemObj systemobj)
         {
-            string wherecaluse = string.Format("objectid={0}", systemobj.ID);
+            string whereclause = string.Format("objectid={0}", systemobj.ID);
 
-            ICursor icursor = GetCursor(wherecaluse, true);
+            ICursor icursor = GetCursor(whereclause, true);
 
             // If no cursor is available, the record is treated as not existing.
             if (icursor == null) return false;
@@ -383,9 +383,9 @@ namespace Ixritra.Geochemistry.Dao
         /// <param name="systemobj"></param>
         public void DeleteSystemObj(SystemObj systemobj)
         {
-            string wherecaluse = string.Format("objectid={0}", systemobj.ID);
+            string whereclause = string.Format("objectid={0}", systemobj.ID);
 
-            ICursor icursor = GetCursor(wherecaluse, false);
+            ICursor icursor = GetCursor(whereclause, false);
 
             IRow irow = icursor.NextRow();
 
@@ -426,8 +426,8 @@ namespace Ixritra.Geochemistry.Dao
         public SystemObj GetSystemObjByID(int id)
         {
             SystemObj systemobj = null;
-            string wherecaluse = string.Format("objectid={0}", id);
-            ICursor icursor = GetCursor(wherecaluse, true);
+            string whereclause = string.Format("objectid={0}", id);
+            ICursor icursor = GetCursor(whereclause, true);
             // If no row has this ID, null is returned, and the event is still raised with null as
             // its object.
             IRow irow = icursor.NextRow();
@@ -458,9 +458,9 @@ namespace Ixritra.Geochemistry.Dao
             // Matching on reftype ignores case because both sides are lowercased. Single quotes
             // are doubled so they can appear inside the SQL string literal. For example, O'Brien
             // becomes o''brien.
-            string wherecaluse = string.Format("lower(reftype)='{0}' and refid ={1}", reftype.ToLower().Replace("'", "''"), refid);
+            string whereclause = string.Format("lower(reftype)='{0}' and refid ={1}", reftype.ToLower().Replace("'", "''"), refid);
 
-            ICursor icursor = GetCursor(wherecaluse, true);
+            ICursor icursor = GetCursor(whereclause, true);
 
             IRow irow = icursor.NextRow();
 
@@ -489,9 +489,9 @@ namespace Ixritra.Geochemistry.Dao
         {
             List<SystemObj> objects = new List<SystemObj>();
             // Matches every RefType that shares this ID.
-            string wherecaluse = string.Format("refid ={0}",  refid);
+            string whereclause = string.Format("refid ={0}",  refid);
 
-            ICursor icursor = GetCursor(wherecaluse, true);
+            ICursor icursor = GetCursor(whereclause, true);
 
             IRow irow = icursor.NextRow();
 
@@ -517,9 +517,9 @@ namespace Ixritra.Geochemistry.Dao
         public List<SystemObj> GetSystemObjByRefType(string reftype)
         {
             List<SystemObj> objects = new List<SystemObj>();
-            string wherecaluse = string.Format("lower(reftype)='{0}'", reftype.ToLower().Replace("'", "''"));
+            string whereclause = string.Format("lower(reftype)='{0}'", reftype.ToLower().Replace("'", "''"));
 
-            ICursor icursor = GetCursor(wherecaluse, true);
+            ICursor icursor = GetCursor(whereclause, true);
 
             IRow irow = icursor.NextRow();
 
@@ -545,9 +545,9 @@ namespace Ixritra.Geochemistry.Dao
         public List<SystemObj> GetSystemObjByNameAndRefType(string name,string refType)
         {
             List<SystemObj> objects = new List<SystemObj>();
-            string wherecaluse = string.Format("lower(reftype)='{0}' and lower(name)='{1}'",refType.ToLower().Replace("'", "''"), name.ToLower().Replace("'", "''"));
+            string whereclause = string.Format("lower(reftype)='{0}' and lower(name)='{1}'",refType.ToLower().Replace("'", "''"), name.ToLower().Replace("'", "''"));
 
-            ICursor icursor = GetCursor(wherecaluse, true);
+            ICursor icursor = GetCursor(whereclause, true);
 
             IRow irow = icursor.NextRow();
 
@@ -573,9 +573,9 @@ namespace Ixritra.Geochemistry.Dao
         public List<SystemObj> GetSystemObjByDescriptionAndRefType(string description,string refType)
         {
             List<SystemObj> objects = new List<SystemObj>();
-            string wherecaluse = string.Format("lower(reftype)='{0}' and lower(description)='{1}'",refType.ToLower().Replace("'", "''"), description.ToLower().Replace("'", "''"));
+            string whereclause = string.Format("lower(reftype)='{0}' and lower(description)='{1}'",refType.ToLower().Replace("'", "''"), description.ToLower().Replace("'", "''"));
 
-            ICursor icursor = GetCursor(wherecaluse, true);
+            ICursor icursor = GetCursor(whereclause, true);
 
             IRow irow = icursor.NextRow();
 
@@ -603,8 +603,8 @@ namespace Ixritra.Geochemistry.Dao
         {
             // Unlike DeleteSystemObj, this raises no change event and does not remove local blob
             // files.
-            string wherecaluse = string.Format("lower(reftype)='{0}' and refid ={1}", reftype.ToLower().Replace("'", "''"), refid);
-            ICursor icursor = GetCursor(wherecaluse, false);
+            string whereclause = string.Format("lower(reftype)='{0}' and refid ={1}", reftype.ToLower().Replace("'", "''"), refid);
+            ICursor icursor = GetCursor(whereclause, false);
             IRow irow = icursor.NextRow();
             while (irow != null)
             {
@@ -623,9 +623,9 @@ namespace Ixritra.Geochemistry.Dao
         {
             List<SystemObj> objects = new List<SystemObj>();
             // An empty where clause selects every row.
-            string wherecaluse = string.Empty;
+            string whereclause = string.Empty;
 
-            ICursor icursor = GetCursor(wherecaluse, true);
+            ICursor icursor = GetCursor(whereclause, true);
 
             IRow irow = icursor.NextRow();
             while (irow != null)

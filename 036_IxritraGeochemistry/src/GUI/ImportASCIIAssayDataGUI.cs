@@ -176,13 +176,13 @@ namespace Ixritra.Geochemistry.GUI
 
             this.txtName.SetValue("Assay");
             //get surveys in current project
-            IDataSourceWorkspace worksapce = DataSourceFactory.GetDataSourceWorkspace();
-            if (worksapce != null)
+            IDataSourceWorkspace workspace = DataSourceFactory.GetDataSourceWorkspace();
+            if (workspace != null)
             {
                 // Only the first project the workspace returns is used; an empty project list
                 // leaves the survey list empty.
-                Project projects = worksapce.GetAllProject().FirstOrDefault();
-                List<Survey> surveys = projects != null ? worksapce.GetSurveyOfProject(projects) : new List<Survey>();
+                Project projects = workspace.GetAllProject().FirstOrDefault();
+                List<Survey> surveys = projects != null ? workspace.GetSurveyOfProject(projects) : new List<Survey>();
                 foreach (Survey survey in surveys)
                 {
                     surveydict.Add(survey.Name, survey);
@@ -365,12 +365,12 @@ namespace Ixritra.Geochemistry.GUI
             {
                 // No null check here, unlike the constructor; when no workspace is returned, the
                 // call below throws and btnOK_Click handles the exception.
-                IDataSourceWorkspace worksapce = DataSourceFactory.GetDataSourceWorkspace();
+                IDataSourceWorkspace workspace = DataSourceFactory.GetDataSourceWorkspace();
 
                 //compute assay table name
                 //table name format : assay_+ survey name + _ + dataset name
-                string assayTableName = worksapce.GetValidateTableName(ConfigurationUtil.GetTablePrefix()["assay"] + this.CurrentSurvey.Name + "_" + this.DatasetName);
-                if (worksapce.HasTable(assayTableName))
+                string assayTableName = workspace.GetValidateTableName(ConfigurationUtil.GetTablePrefix()["assay"] + this.CurrentSurvey.Name + "_" + this.DatasetName);
+                if (workspace.HasTable(assayTableName))
                 {
                     if (bUseErrorProvider)
                     {
@@ -381,8 +381,8 @@ namespace Ixritra.Geochemistry.GUI
 
                 //compute merge table name
                 //table name format : merge_+ survey name + _ + dataset name
-                string mergerTableName = worksapce.GetValidateTableName(ConfigurationUtil.GetTablePrefix()["merge"] + this.CurrentSurvey.Name + "_" + this.DatasetName);
-                if (worksapce.HasTable(mergerTableName))
+                string mergerTableName = workspace.GetValidateTableName(ConfigurationUtil.GetTablePrefix()["merge"] + this.CurrentSurvey.Name + "_" + this.DatasetName);
+                if (workspace.HasTable(mergerTableName))
                 {
                     if (bUseErrorProvider)
                     {

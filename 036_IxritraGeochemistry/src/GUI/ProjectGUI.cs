@@ -139,14 +139,14 @@ namespace Ixritra.Geochemistry.GUI
             try
             {
                 string directoryname = string.Empty;
-                string filname = string.Empty;
-                ParseFilePath(selectedpath, ref directoryname, ref filname);
+                string filename = string.Empty;
+                ParseFilePath(selectedpath, ref directoryname, ref filename);
 
                 // Create the file geodatabase with GDB Schema
-                FileGDBDataSourceWorkspace.CreateFileGeodatabase(directoryname, filname);
+                FileGDBDataSourceWorkspace.CreateFileGeodatabase(directoryname, filename);
 
                 //set the geochem settings
-                GeochemSettings settings = SettingOfFileGeodatabase(Path.Combine(directoryname, filname));
+                GeochemSettings settings = SettingOfFileGeodatabase(Path.Combine(directoryname, filename));
 
                 // create the GFA schema
                 IDataSourceWorkspace workspace = DataSourceFactory.GetDataSourceWorkspace(settings.CurrentDataProvider, settings.CurrentWorkspaceLocation);
@@ -162,7 +162,7 @@ namespace Ixritra.Geochemistry.GUI
                 // Cuts at the first ".gdb" in any case, so "Survey.GDB" gives "Survey".
                 // ParseFilePath always appends ".gdb" when it is missing, so IndexOf cannot return
                 // -1 here.
-                project.Name = filname.Substring(0, filname.ToLower().IndexOf(".gdb"));
+                project.Name = filename.Substring(0, filename.ToLower().IndexOf(".gdb"));
                 project.Company = this.txtCompany.Text.Trim();
                 project.Description = this.txtDescription.Text.Trim();
                 project.CreatedBy = this.txtCreatedBy.Text.Trim();
@@ -352,16 +352,16 @@ namespace Ixritra.Geochemistry.GUI
         private static GeochemSettings SettingOfFileGeodatabase(string filegdbpath)
         {
             string directoryname = string.Empty;
-            string filname = string.Empty;
-            ParseFilePath(filegdbpath, ref directoryname, ref filname);
+            string filename = string.Empty;
+            ParseFilePath(filegdbpath, ref directoryname, ref filename);
 
             GeochemSettings settings = new GeochemSettings();
             settings.CurrentDataProvider = Utilities.DataProvider.FileGDB;
-            settings.CurrentWorkspaceLocation = Path.Combine(directoryname, filname);
+            settings.CurrentWorkspaceLocation = Path.Combine(directoryname, filename);
             // LastIndexOf here ignores case, so "Survey.GDB" gives "Survey". ParseFilePath only
             // appends ".gdb" when no ".gdb" in any case is present.
-            int i = filname.LastIndexOf(".gdb", StringComparison.OrdinalIgnoreCase);
-            settings.PersonalGeodatabaseName = filname.Substring(0, i);
+            int i = filename.LastIndexOf(".gdb", StringComparison.OrdinalIgnoreCase);
+            settings.PersonalGeodatabaseName = filename.Substring(0, i);
             settings.PersonalGeodatabaseSource = string.Empty;
 
             return settings;
@@ -592,11 +592,11 @@ namespace Ixritra.Geochemistry.GUI
                     // change the project name
                     Project project1 = workspace.GetAllProject()[0];
                     string directoryname = string.Empty;
-                    string filname = string.Empty;
-                    ParseFilePath(selectedpath, ref directoryname, ref filname);
+                    string filename = string.Empty;
+                    ParseFilePath(selectedpath, ref directoryname, ref filename);
                     // Same rule as in NewProject: the stored project name is the file name up to
                     // the first ".gdb", ignoring case.
-                    project1.Name = filname.Substring(0, filname.ToLower().IndexOf(".gdb"));
+                    project1.Name = filename.Substring(0, filename.ToLower().IndexOf(".gdb"));
                     workspace.UpdateProject(project1);
 
                     return true;

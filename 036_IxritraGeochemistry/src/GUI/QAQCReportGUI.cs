@@ -1183,16 +1183,16 @@ namespace Ixritra.Geochemistry.GUI
 
                         graphstart = new Point(startp.X + (int)((y - 1) * xwidth), startp.Y + (int)((z - 1) * yheight));
                         int lastelex = (int)xwidth;
-                        int lateleyheight = (int)yheight;
+                        int lasteleyheight = (int)yheight;
                         if (y == elementcount_perrow)
                         {
                             lastelex = panelGraph.ClientRectangle.Right - graphstart.X - 1;
                         }
                         if (z == max)
                         {
-                            lateleyheight = panelGraph.ClientRectangle.Bottom - graphstart.Y - 1;
+                            lasteleyheight = panelGraph.ClientRectangle.Bottom - graphstart.Y - 1;
                         }
-                        Rectangle rectangle = new Rectangle(graphstart, new Size(lastelex, lateleyheight));
+                        Rectangle rectangle = new Rectangle(graphstart, new Size(lastelex, lasteleyheight));
                         double mx = 0, mn = 0;
                         string unit = string.Empty;
                         string tol1 = string.Empty;
@@ -1298,7 +1298,7 @@ namespace Ixritra.Geochemistry.GUI
                         format.LineAlignment = StringAlignment.Far;
                         string labeltext = String.Format("mean: {0} {1} \r\naccept: {2}", tol.Mean.ToString("F2"), unit,tol1);
                         graphics.DrawString(labeltext, smallFont, Brushes.Black, rectangle, format);
-                        int markdiamter = 8;
+                        int markdiameter = 8;
 
                         if (dt != null)
                         {
@@ -1329,7 +1329,7 @@ namespace Ixritra.Geochemistry.GUI
                                             pointx = av.X + (d++) * (int)(xwidth / surveyassaydict.Count) + (int)margin;
                                         }
                                     }
-                                    int halfdia = markdiamter / 2;
+                                    int halfdia = markdiameter / 2;
                                     Point opoints;
                                     int datax, datay;
                                     // -1E+32 is treated as a missing value. Such points are drawn
@@ -1343,8 +1343,8 @@ namespace Ixritra.Geochemistry.GUI
                                     else
                                     {
                                         opoints = new Point(pointx, (int)(sdmin.Y - (data - mn) / lastyheight));
-                                        datax = opoints.X - markdiamter / 2;
-                                        datay = opoints.Y - markdiamter / 2;
+                                        datax = opoints.X - markdiameter / 2;
+                                        datay = opoints.Y - markdiameter / 2;
                                     }
                                     // Only the selected survey's points are coloured as pass or
                                     // fail. Other surveys are black history points.
@@ -1357,19 +1357,19 @@ namespace Ixritra.Geochemistry.GUI
                                         }
                                         else if (data > mx || data < mn)
                                         {
-                                            graphics.FillEllipse(Brushes.Red, datax, datay, markdiamter, markdiamter);
-                                            graphics.DrawEllipse(Pens.Black, datax, datay, markdiamter, markdiamter);
+                                            graphics.FillEllipse(Brushes.Red, datax, datay, markdiameter, markdiameter);
+                                            graphics.DrawEllipse(Pens.Black, datax, datay, markdiameter, markdiameter);
                                         }
                                         else
                                         {
-                                            graphics.FillEllipse(Brushes.LightGreen, datax, datay, markdiamter, markdiamter);
-                                            graphics.DrawEllipse(Pens.Black, datax, datay, markdiamter, markdiamter);
+                                            graphics.FillEllipse(Brushes.LightGreen, datax, datay, markdiameter, markdiameter);
+                                            graphics.DrawEllipse(Pens.Black, datax, datay, markdiameter, markdiameter);
                                         }
                                     }
                                     else
                                     {
-                                        graphics.FillEllipse(Brushes.Black, datax, datay, markdiamter, markdiamter);
-                                        graphics.DrawEllipse(Pens.Black, datax, datay, markdiamter, markdiamter);
+                                        graphics.FillEllipse(Brushes.Black, datax, datay, markdiameter, markdiameter);
+                                        graphics.DrawEllipse(Pens.Black, datax, datay, markdiameter, markdiameter);
                                     }
 
                                     // Stored screen positions let MouseDown find the point under
@@ -1484,7 +1484,7 @@ namespace Ixritra.Geochemistry.GUI
                 Point graphstart = new Point(1, headerBottom + 5);
                 double xwidth = (panelGraph.Width - 2) / max;
                 double yheight = (panelGraph.Height - headerBottom - 8) / perrow;
-                int markdiamter = 8;
+                int markdiameter = 8;
                 int z = 1;
                 int y = 1;
 
@@ -1497,16 +1497,16 @@ namespace Ixritra.Geochemistry.GUI
 
                     graphstart = new Point(startp.X + (int)((y - 1) * xwidth), startp.Y + (int)((z - 1) * yheight));
                     int lastelex = (int)xwidth;
-                    int lateleyheight = (int)yheight;
+                    int lasteleyheight = (int)yheight;
                     if (y == max)
                     {
                         lastelex = panelGraph.ClientRectangle.Right - graphstart.X - 1;
                     }
                     if (z == perrow)
                     {
-                        lateleyheight = panelGraph.ClientRectangle.Bottom - graphstart.Y - 1;
+                        lasteleyheight = panelGraph.ClientRectangle.Bottom - graphstart.Y - 1;
                     }
-                    Rectangle rectangle = new Rectangle(graphstart, new Size(lastelex, lateleyheight));
+                    Rectangle rectangle = new Rectangle(graphstart, new Size(lastelex, lasteleyheight));
 
                     foreach (Assay assay in assaylist)
                     {
@@ -1723,8 +1723,8 @@ namespace Ixritra.Geochemistry.GUI
                                         Point newp = new Point(p0.X + (int)(xdata / xratio), p0.Y - (int)(ydata / yratio));
                                         row["x"] = newp.X;
                                         row["y"] = newp.Y;
-                                        graphics.FillEllipse(pointcolor, newp.X - markdiamter / 2, newp.Y - markdiamter / 2, markdiamter, markdiamter);
-                                        graphics.DrawEllipse(Pens.Black, newp.X - markdiamter / 2, newp.Y - markdiamter / 2, markdiamter, markdiamter);
+                                        graphics.FillEllipse(pointcolor, newp.X - markdiameter / 2, newp.Y - markdiameter / 2, markdiameter, markdiameter);
+                                        graphics.DrawEllipse(Pens.Black, newp.X - markdiameter / 2, newp.Y - markdiameter / 2, markdiameter, markdiameter);
                                     }
                                 }
                             }

@@ -43,16 +43,16 @@ namespace Ixritra.Geochemistry.Utilities
             // Equal counts are checked first, so the second enumerator can't run out inside the
             // loop.
             if (assaySymbol.ColorRenderSet.Count != newAssaySymbol.ColorRenderSet.Count) return true;
-            var eumerator = assaySymbol.ColorRenderSet.GetEnumerator();
+            var enumerator = assaySymbol.ColorRenderSet.GetEnumerator();
             var numeratorother = newAssaySymbol.ColorRenderSet.GetEnumerator();
 
             // Entries are compared pairwise in enumeration order, so the same entries in a
             // different order count as a change.
-            while (eumerator.MoveNext())
+            while (enumerator.MoveNext())
             {
                 numeratorother.MoveNext();
-                if (eumerator.Current.Key != numeratorother.Current.Key) return true;
-                else if (eumerator.Current.Value != numeratorother.Current.Value) return true;
+                if (enumerator.Current.Key != numeratorother.Current.Key) return true;
+                else if (enumerator.Current.Value != numeratorother.Current.Value) return true;
             }
             return false;
         }

@@ -1209,13 +1209,13 @@ namespace Ixritra.Geochemistry.GUI.Analysis
 
         private void cbField_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            string feildname = cbField.SelectedItem.ToString();
+            string fieldname = cbField.SelectedItem.ToString();
 
             // The log setting follows each assay's stored distribution type; changing it fires
             // checkBoxControlLog_CheckedChanged, which clears the cached plot.
-            if (checkBoxControlLog.Checked != assaylogdict[feildname])
+            if (checkBoxControlLog.Checked != assaylogdict[fieldname])
             {
-                checkBoxControlLog.Checked = assaylogdict[feildname];
+                checkBoxControlLog.Checked = assaylogdict[fieldname];
             }
             UpdateView();
         }

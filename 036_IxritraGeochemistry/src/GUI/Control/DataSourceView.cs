@@ -100,7 +100,7 @@ namespace Ixritra.Geochemistry.GUI.Control
         /// </summary>
         private List<DataSourceTreeNode> GetGraphNodes(Survey s, String datasource)
         {
-            List<DataSourceTreeNode> grapthnodes = new List<DataSourceTreeNode>();
+            List<DataSourceTreeNode> graphnodes = new List<DataSourceTreeNode>();
 
             List<SystemObj> earraylist = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.BoxplotGraph.ToString(), s.ID);
             foreach (SystemObj so in earraylist)
@@ -109,10 +109,10 @@ namespace Ixritra.Geochemistry.GUI.Control
                 // ignoring case. A null Value would throw here.
                 if (so.Value.ToLower().Equals(datasource.ToLower()))
                 {
-                    DataSourceTreeNode grapthnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.BoxplotGraph);
-                    grapthnode.NodeType = DataSourceTreeNodeType.BoxplotGraph;
+                    DataSourceTreeNode graphnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.BoxplotGraph);
+                    graphnode.NodeType = DataSourceTreeNodeType.BoxplotGraph;
 
-                    grapthnodes.Add(grapthnode);
+                    graphnodes.Add(graphnode);
                 }
             }
 
@@ -121,10 +121,10 @@ namespace Ixritra.Geochemistry.GUI.Control
             {
                 if (so.Value.ToLower().Equals(datasource.ToLower()))
                 {
-                    DataSourceTreeNode grapthnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.HistogramGraph);
-                    grapthnode.NodeType = DataSourceTreeNodeType.HistogramGraph;
+                    DataSourceTreeNode graphnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.HistogramGraph);
+                    graphnode.NodeType = DataSourceTreeNodeType.HistogramGraph;
 
-                    grapthnodes.Add(grapthnode);
+                    graphnodes.Add(graphnode);
                 }
             }
 
@@ -133,10 +133,10 @@ namespace Ixritra.Geochemistry.GUI.Control
             {
                 if (so.Value.ToLower().Equals(datasource.ToLower()))
                 {
-                    DataSourceTreeNode grapthnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.ProbabilityGraph);
-                    grapthnode.NodeType = DataSourceTreeNodeType.ProbabilityGraph;
+                    DataSourceTreeNode graphnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.ProbabilityGraph);
+                    graphnode.NodeType = DataSourceTreeNodeType.ProbabilityGraph;
 
-                    grapthnodes.Add(grapthnode);
+                    graphnodes.Add(graphnode);
                 }
             }
 
@@ -146,10 +146,10 @@ namespace Ixritra.Geochemistry.GUI.Control
             {
                 if (so.Value.ToLower().Equals(datasource.ToLower()))
                 {
-                    DataSourceTreeNode grapthnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.ScatterGraph);
-                    grapthnode.NodeType = DataSourceTreeNodeType.ScatterGraph;
+                    DataSourceTreeNode graphnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.ScatterGraph);
+                    graphnode.NodeType = DataSourceTreeNodeType.ScatterGraph;
 
-                    grapthnodes.Add(grapthnode);
+                    graphnodes.Add(graphnode);
                 }
             }
             earraylist = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.TernaryGraph.ToString(), s.ID);
@@ -157,10 +157,10 @@ namespace Ixritra.Geochemistry.GUI.Control
             {
                 if (so.Value.ToLower().Equals(datasource.ToLower()))
                 {
-                    DataSourceTreeNode grapthnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.TernaryGraph);
-                    grapthnode.NodeType = DataSourceTreeNodeType.TernaryGraph;
+                    DataSourceTreeNode graphnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.TernaryGraph);
+                    graphnode.NodeType = DataSourceTreeNodeType.TernaryGraph;
 
-                    grapthnodes.Add(grapthnode);
+                    graphnodes.Add(graphnode);
                 }
             }
             earraylist = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.CorrelationGraph.ToString(), s.ID);
@@ -168,10 +168,10 @@ namespace Ixritra.Geochemistry.GUI.Control
             {
                 if (so.Value.ToLower().Equals(datasource.ToLower()))
                 {
-                    DataSourceTreeNode grapthnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.CorrelationGraph);
-                    grapthnode.NodeType = DataSourceTreeNodeType.CorrelationGraph;
+                    DataSourceTreeNode graphnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.CorrelationGraph);
+                    graphnode.NodeType = DataSourceTreeNodeType.CorrelationGraph;
 
-                    grapthnodes.Add(grapthnode);
+                    graphnodes.Add(graphnode);
                 }
             }
             earraylist = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.MultihistogramGraph.ToString(), s.ID);
@@ -179,10 +179,10 @@ namespace Ixritra.Geochemistry.GUI.Control
             {
                 if (so.Value.ToLower().Equals(datasource.ToLower()))
                 {
-                    DataSourceTreeNode grapthnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.MultihistogramGraph);
-                    grapthnode.NodeType = DataSourceTreeNodeType.MultihistogramGraph;
+                    DataSourceTreeNode graphnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.MultihistogramGraph);
+                    graphnode.NodeType = DataSourceTreeNodeType.MultihistogramGraph;
 
-                    grapthnodes.Add(grapthnode);
+                    graphnodes.Add(graphnode);
                 }
             }
             earraylist = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.MultiprobabilityGraph.ToString(), s.ID);
@@ -190,10 +190,10 @@ namespace Ixritra.Geochemistry.GUI.Control
             {
                 if (so.Value.ToLower().Equals(datasource.ToLower()))
                 {
-                    DataSourceTreeNode grapthnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.MultiprobabilityGraph);
-                    grapthnode.NodeType = DataSourceTreeNodeType.MultiprobabilityGraph;
+                    DataSourceTreeNode graphnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.MultiprobabilityGraph);
+                    graphnode.NodeType = DataSourceTreeNodeType.MultiprobabilityGraph;
 
-                    grapthnodes.Add(grapthnode);
+                    graphnodes.Add(graphnode);
                 }
             }
             earraylist = Workspace.DataSourceFactory.GetDataSourceWorkspace().GetSystemObjByRef(SystemInfoType.MultiscatterGraph.ToString(), s.ID);
@@ -201,13 +201,13 @@ namespace Ixritra.Geochemistry.GUI.Control
             {
                 if (so.Value.ToLower().Equals(datasource.ToLower()))
                 {
-                    DataSourceTreeNode grapthnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.MultiscatterGraph);
-                    grapthnode.NodeType = DataSourceTreeNodeType.MultiscatterGraph;
+                    DataSourceTreeNode graphnode = new DataSourceTreeNode(so, DataSourceTreeNodeType.MultiscatterGraph);
+                    graphnode.NodeType = DataSourceTreeNodeType.MultiscatterGraph;
 
-                    grapthnodes.Add(grapthnode);
+                    graphnodes.Add(graphnode);
                 }
             }
-            return grapthnodes;
+            return graphnodes;
         }
 
         /// <summary>
@@ -915,9 +915,9 @@ namespace Ixritra.Geochemistry.GUI.Control
                 {
                     return false;
                 }
-                IStandaloneTable tyble = ConfigurationUtil.FindTable(this.m_application, tablename, Workspace.DataSourceFactory.GetDataSourceWorkspace().FeatureWorkspace as IWorkspace);
+                IStandaloneTable standaloneTable = ConfigurationUtil.FindTable(this.m_application, tablename, Workspace.DataSourceFactory.GetDataSourceWorkspace().FeatureWorkspace as IWorkspace);
 
-                if (tyble == null)
+                if (standaloneTable == null)
                 {
                     ConfigurationUtil.LoadTable(this.m_application, tablename);
                 }
@@ -1688,8 +1688,8 @@ namespace Ixritra.Geochemistry.GUI.Control
 
         private void RunDisplayDrillholeFeatureClass()
         {
-            var selctnode = (DataSourceTreeNode)this.SelectedNode;
-            var so = (SystemObj)selctnode.NodeObject;
+            var selectnode = (DataSourceTreeNode)this.SelectedNode;
+            var so = (SystemObj)selectnode.NodeObject;
             var tablename = so.Name;
             // Display acts only for drill holes. It adds a layer named after the table when the
             // table exists.
