@@ -1034,9 +1034,9 @@ namespace GeoGeochem
         public void AddDataSourceEvent()
         {
             if (DataSourceFactory.GetDataSourceWorkspace() != null)
-                DataSourceFactory.GetDataSourceWorkspace().OnModifyDataSourceEventHander += new ModifyDataSourceEventHander(Extension_OnModifyDataSourceEventHander);
+                DataSourceFactory.GetDataSourceWorkspace().OnModifyDataSourceEventHandler += new ModifyDataSourceEventHandler(Extension_OnModifyDataSourceEventHandler);
         }
-        private void Extension_OnModifyDataSourceEventHander(object source, DataChangeEventArgs dcea)
+        private void Extension_OnModifyDataSourceEventHandler(object source, DataChangeEventArgs dcea)
         {
             String CMD = dcea.CMD;
             String tablename = dcea.TableName;

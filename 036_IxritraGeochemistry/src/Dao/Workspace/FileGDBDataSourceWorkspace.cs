@@ -77,7 +77,7 @@ namespace Ixritra.Geochemistry.Dao.Workspace
         }
 
         public event ProcessState OnProcessState;
-        public event ModifyDataSourceEventHander OnModifyDataSourceEventHander;
+        public event ModifyDataSourceEventHandler OnModifyDataSourceEventHandler;
         public event EventHandler DataSourceDisconnecting;
 
         public bool DataProcessState(object sender, double percent, string description)
@@ -88,7 +88,7 @@ namespace Ixritra.Geochemistry.Dao.Workspace
 
         public void DataSourceChange(string name, string cmd, object obj)
         {
-            ModifyDataSourceEventHander handler = OnModifyDataSourceEventHander;
+            ModifyDataSourceEventHandler handler = OnModifyDataSourceEventHandler;
             if (eventsOn && handler != null)
                 handler(this, new DataChangeEventArgs(name, cmd, obj));
         }

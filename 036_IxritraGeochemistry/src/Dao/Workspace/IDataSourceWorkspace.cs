@@ -13,7 +13,7 @@ namespace Ixritra.Geochemistry.Dao.Workspace
         event ProcessState OnProcessState;
         bool DataProcessState(object sender, double percent, string description);
 
-        event ModifyDataSourceEventHander OnModifyDataSourceEventHander;
+        event ModifyDataSourceEventHandler OnModifyDataSourceEventHandler;
         /// <summary>
         /// ParamStorage handles this event by saving each project's settings before the workspace
         /// goes away.

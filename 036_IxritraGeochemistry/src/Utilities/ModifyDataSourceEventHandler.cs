@@ -9,5 +9,5 @@ namespace Ixritra.Geochemistry.Utilities
     /// </summary>
     /// <param name="source">Object (such as survey form, em survey form) which request to modify data source.</param>
     /// <param name="dcea">A DataChangeEventArgs object which contains detail change data source information.</param>
-    public delegate void ModifyDataSourceEventHander(object source, DataChangeEventArgs dcea);
+    public delegate void ModifyDataSourceEventHandler(object source, DataChangeEventArgs dcea);
 }
