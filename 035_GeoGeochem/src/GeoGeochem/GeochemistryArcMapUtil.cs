@@ -2698,7 +2698,7 @@ namespace GeoGeochem
 					reportGUI.Title = correlationGUI.CurrentTitle;
 					reportGUI.AssaySet = correlationGUI.AssaySet;
 					reportGUI.CurrentAxisScaling = correlationGUI.CurrentAxisScaling;
-					reportGUI.CurrentSignficance = correlationGUI.CurrentSignficance;
+					reportGUI.CurrentSignificance = correlationGUI.CurrentSignificance;
 					reportGUI.IsColored = correlationGUI.IsColored;
 					reportGUI.UpdateView();
 					if (reportGUI.ShowDialog(new Win32Window(m_application.hWnd)) == DialogResult.OK)
@@ -2712,7 +2712,7 @@ namespace GeoGeochem
 							correlationGUI = new Ixritra.Geochemistry.GUI.Multiplot.CorrelationGUI(reportGUI.CurrentSurvey, reportGUI.CurrentTable, reportGUI.Title);
 							correlationGUI.AssaySet = reportGUI.AssaySet;
 							correlationGUI.CurrentAxisScaling = reportGUI.CurrentAxisScaling;
-							correlationGUI.CurrentSignficance = reportGUI.CurrentSignficance;
+							correlationGUI.CurrentSignificance = reportGUI.CurrentSignificance;
 							correlationGUI.IsColored = reportGUI.IsColored;
 						}
 					}

@@ -171,25 +171,25 @@ namespace Ixritra.Geochemistry.Dao
         {
             int fieldIndex = 0;
             int fieldLength = 0;
-            string trimedString = string.Empty;
+            string trimmedString = string.Empty;
 
             fieldIndex = table.FindField("name");
             fieldLength = table.Fields.get_Field(fieldIndex).Length;
             // Text longer than the field's defined length is cut to fit, so a 120-character name
             // keeps its first 100 characters. Company and Description must not be null here, since
             // their Length is read.
-            trimedString = project.Name.Length > fieldLength ? project.Name.Substring(0, fieldLength) : project.Name;
-            irow.set_Value(fieldIndex, trimedString);
+            trimmedString = project.Name.Length > fieldLength ? project.Name.Substring(0, fieldLength) : project.Name;
+            irow.set_Value(fieldIndex, trimmedString);
            
             fieldIndex = table.FindField("company");
             fieldLength = table.Fields.get_Field(fieldIndex).Length;
-            trimedString = project.Company.Length > fieldLength ? project.Company.Substring(0, fieldLength) : project.Company;
-            irow.set_Value(fieldIndex, trimedString);
+            trimmedString = project.Company.Length > fieldLength ? project.Company.Substring(0, fieldLength) : project.Company;
+            irow.set_Value(fieldIndex, trimmedString);
 
             fieldIndex = table.FindField("description");
             fieldLength = table.Fields.get_Field(fieldIndex).Length;
-            trimedString = project.Description.Length > fieldLength ? project.Description.Substring(0, fieldLength) : project.Description;
-            irow.set_Value(fieldIndex, trimedString);            
+            trimmedString = project.Description.Length > fieldLength ? project.Description.Substring(0, fieldLength) : project.Description;
+            irow.set_Value(fieldIndex, trimmedString);            
 
             fieldIndex = table.FindField("createdby");
             irow.set_Value(fieldIndex, project.CreatedBy);            

@@ -188,7 +188,7 @@ namespace Ixritra.Geochemistry.GUI
 
         public AxisScaling CurrentAxisScaling { get; set; } = AxisScaling.lin_lin;
         public string CurrentColorField { get; set; }
-        public double CurrentSignficance { get; set; } = 0.05;
+        public double CurrentSignificance { get; set; } = 0.05;
         public bool IsColored { get; set; }
         public string CurrentStandard { get; set; }
         public bool IsStandardDeviation { get; set; } = true;

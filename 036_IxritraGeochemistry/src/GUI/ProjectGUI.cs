@@ -273,13 +273,13 @@ namespace Ixritra.Geochemistry.GUI
                 }
 
                 //Check to be sure that we have access to create that folder.  
-                System.IO.DirectoryInfo outputDirecory = System.IO.Directory.GetParent(selectedpath);
+                System.IO.DirectoryInfo outputDirectory = System.IO.Directory.GetParent(selectedpath);
                 // GetParent of "C:\a\X.gdb" gives "C:\a". This is checked after any old
                 // geodatabase was deleted, so a denial here can leave the old data already gone.
-                if (!hasWriteAccessToFolder(outputDirecory.FullName))
+                if (!hasWriteAccessToFolder(outputDirectory.FullName))
                 {
                     string messageX = "Write access to the directory\n\r";
-                    messageX += "\"" + outputDirecory.FullName + "\"\n\r";
+                    messageX += "\"" + outputDirectory.FullName + "\"\n\r";
                     messageX += "is denied.\n\r";
                     messageX += "\n\rSelect a different output directory and try again.";
                     System.Windows.Forms.MessageBox.Show(messageX, "New Geochemistry Project", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);

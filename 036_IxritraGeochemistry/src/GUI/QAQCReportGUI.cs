@@ -535,8 +535,8 @@ namespace Ixritra.Geochemistry.GUI
             while (enr.MoveNext())
             {
                 Survey s = (Survey)enr.Key;
-                List<Element> elemntlist = (List<Element>)enr.Value;
-                foreach (Element element in elemntlist)
+                List<Element> elementlist = (List<Element>)enr.Value;
+                foreach (Element element in elementlist)
                 {
                     System.Collections.IDictionaryEnumerator en = element.AssayElement.GetEnumerator();
                     while (en.MoveNext())

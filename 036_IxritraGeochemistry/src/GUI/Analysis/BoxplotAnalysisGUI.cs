@@ -51,9 +51,9 @@ namespace Ixritra.Geochemistry.GUI.Analysis
 
         private string tablename;
 
-        private Dictionary<string, List<double>> categoriedelementdict = new Dictionary<string, List<double>>();
+        private Dictionary<string, List<double>> categorizedelementdict = new Dictionary<string, List<double>>();
 
-        private Dictionary<string, double> categoriedelementmeandict = new Dictionary<string, double>();
+        private Dictionary<string, double> categorizedelementmeandict = new Dictionary<string, double>();
 
         private Dictionary<string, List<double>> outlierdict = new Dictionary<string, List<double>>();
 
@@ -787,7 +787,7 @@ namespace Ixritra.Geochemistry.GUI.Analysis
             StringFormat format = new StringFormat();
             format.FormatFlags = StringFormatFlags.DirectionVertical;
 
-            System.Collections.IDictionaryEnumerator enumer = categoriedelementdict.GetEnumerator();
+            System.Collections.IDictionaryEnumerator enumer = categorizedelementdict.GetEnumerator();
             int maxheight = 0;
             while (enumer.MoveNext())
             {
@@ -838,7 +838,7 @@ namespace Ixritra.Geochemistry.GUI.Analysis
                     return;
                 }
 
-                if (categoriedelementdict.Count == 0)
+                if (categorizedelementdict.Count == 0)
                     return;
 
                 graphics.ResetTransform();
@@ -923,7 +923,7 @@ namespace Ixritra.Geochemistry.GUI.Analysis
                 // of 50 the first centre is 75 pixels left of the middle.
                 pos -= step * (boxcount - 1) / 2;
 
-                System.Collections.IDictionaryEnumerator enumer = categoriedelementdict.GetEnumerator();
+                System.Collections.IDictionaryEnumerator enumer = categorizedelementdict.GetEnumerator();
 
                 while (enumer.MoveNext())
                 {
@@ -1062,7 +1062,7 @@ namespace Ixritra.Geochemistry.GUI.Analysis
 
                 pos -= step * (boxcount - 1) / 2;
 
-                System.Collections.IDictionaryEnumerator enumer = categoriedelementdict.GetEnumerator();
+                System.Collections.IDictionaryEnumerator enumer = categorizedelementdict.GetEnumerator();
 
                 while (enumer.MoveNext())
                 {
@@ -1095,7 +1095,7 @@ namespace Ixritra.Geochemistry.GUI.Analysis
                     if (chkPlotMean.Checked)
                     {
                         // The mean comes from the raw group values, not from the whisker list.
-                        Point pMean = new Point(x, GetYPixelFromValue(categoriedelementmeandict[cat]));
+                        Point pMean = new Point(x, GetYPixelFromValue(categorizedelementmeandict[cat]));
                         graphics.DrawLine(Pens.Red, new Point(pMean.X - 4, pMean.Y), new Point(pMean.X + 4, pMean.Y));
                         graphics.DrawLine(Pens.Red, new Point(pMean.X, pMean.Y - 4), new Point(pMean.X, pMean.Y + 4));
                     }
@@ -1180,7 +1180,7 @@ namespace Ixritra.Geochemistry.GUI.Analysis
             boxpad = 10;
             boxbound = 60; //scale area
             boxtop = 20;
-            boxcount = categoriedelementdict.Count;
+            boxcount = categorizedelementdict.Count;
             // The horizontal room left after the 60-pixel scale area is split evenly among the
             // boxes; boxcount is never zero here because DrawGraph and DrawCenter return or throw
             // before this when no groups exist.
@@ -1250,8 +1250,8 @@ namespace Ixritra.Geochemistry.GUI.Analysis
 
             // All per-group collections are cleared together so they keep the same keys;
             // DrawCenter and the mouse handler look a key up in each of them.
-            categoriedelementdict.Clear();
-            categoriedelementmeandict.Clear();
+            categorizedelementdict.Clear();
+            categorizedelementmeandict.Clear();
             outlierdict.Clear();
             extremeOutlierdict.Clear();
             boxplotlist.Clear();
@@ -1321,8 +1321,8 @@ namespace Ixritra.Geochemistry.GUI.Analysis
 
                     boxplotlist.Add(values);
                     channellist.Add(key);
-                    categoriedelementdict.Add(key, values);
-                    categoriedelementmeandict.Add(key, localData.GetMean());
+                    categorizedelementdict.Add(key, values);
+                    categorizedelementmeandict.Add(key, localData.GetMean());
                     outlierdict.Add(key, listoutliers);
                     extremeOutlierdict.Add(key, listextremeoutliers);
                 }
@@ -1597,12 +1597,12 @@ namespace Ixritra.Geochemistry.GUI.Analysis
                 return;
             }
 
-            // channellist is filled in the same order as categoriedelementdict in UpdateView, so
+            // channellist is filled in the same order as categorizedelementdict in UpdateView, so
             // the index here matches the box drawn at that position.
             string key = channellist[ind];
 
-            List<double> values = categoriedelementdict[key];
-            double avg = categoriedelementmeandict[key];
+            List<double> values = categorizedelementdict[key];
+            double avg = categorizedelementmeandict[key];
 
             if (key.Length == 0)
             {
