@@ -99,7 +99,7 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
             return CreateNewMap(mapFilename, mapCoordinatesystem, mapExtents, 0.05);
         }
 
-        public static bool CreateNewMap(string mapFilename, IIPJ mapCoordinatesystem, BoundingBox mapExtents, double expanstionFactor)
+        public static bool CreateNewMap(string mapFilename, IIPJ mapCoordinatesystem, BoundingBox mapExtents, double expansionFactor)
         {
             // Every setting and the "_xyrange.ipj" file must be in place before defmap.gx runs,
             // because that GX builds the map from them.
@@ -122,10 +122,10 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
 
             // Half the expansion goes on each side. Width 100 from 0 to 100 with factor 0.05 gives
             // -2.5 to 102.5. A zero-width box gets no margin.
-            GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MAX_X", mapExtents.MaxX + (dWidth * expanstionFactor / 2.0));
-            GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MAX_Y", mapExtents.MaxY + (dHeight * expanstionFactor / 2.0));
-            GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MIN_X", mapExtents.MinX - (dWidth * expanstionFactor / 2.0));
-            GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MIN_Y", mapExtents.MinY - (dHeight * expanstionFactor / 2.0));
+            GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MAX_X", mapExtents.MaxX + (dWidth * expansionFactor / 2.0));
+            GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MAX_Y", mapExtents.MaxY + (dHeight * expansionFactor / 2.0));
+            GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MIN_X", mapExtents.MinX - (dWidth * expansionFactor / 2.0));
+            GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MIN_Y", mapExtents.MinY - (dHeight * expansionFactor / 2.0));
 
             // Returns true only when defmap.gx returns 0.
             return GeoEngine.Core.GXNet.CSYS.iRunGX("defmap.gx") == 0;

@@ -12,7 +12,7 @@ namespace Ixritra.PELNELIA.GX.Connection
         /// </summary>
         internal static object SyncObject = new object();
 
-        internal static bool IsInitialied = false;
+        internal static bool IsInitialized = false;
 
         /// <summary>
         /// Servers at DAP12_2_or_Higher get a WCF connection and all other server types get ISAPI.

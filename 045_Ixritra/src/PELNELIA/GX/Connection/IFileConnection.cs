@@ -48,7 +48,7 @@ namespace Ixritra.PELNELIA.GX.Connection
         string DownloadDocument(string datasetId, string filename, BoundingBox bbox, bool unzip);
 
         void DownloadVoxel(
-            string datsaetId,
+            string datasetId,
             string filename,
             bool requiredReprojection,
             BoundingBox bbox,

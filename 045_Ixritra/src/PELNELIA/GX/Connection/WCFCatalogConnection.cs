@@ -787,7 +787,7 @@ namespace Ixritra.PELNELIA.GX.Connection
             IAuthenticateService service;
             // Only the first authentication runs under the shared SyncObject. Later calls, from
             // any connection, skip the lock.
-            if (!CatalogConnection.IsInitialied)
+            if (!CatalogConnection.IsInitialized)
             {
                 //Make sure to lock so not both Download Catalog and seeker call it at the same time
                 //The should be only called once anyhow
@@ -797,7 +797,7 @@ namespace Ixritra.PELNELIA.GX.Connection
                     user = service.Authenticate(new User() { Type = UserType.Grid3D, Data1 = token, Data2 = ixritraId });
                     // Set only after Authenticate returns. If it throws, the flag stays false and
                     // the next call takes the lock again.
-                    CatalogConnection.IsInitialied = true;
+                    CatalogConnection.IsInitialized = true;
                 }
             }
             else

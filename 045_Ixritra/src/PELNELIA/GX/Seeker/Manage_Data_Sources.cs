@@ -174,11 +174,11 @@ namespace Ixritra.PELNELIA.GX.Seeker
         /// <summary>
         /// Get the number of enabled servers for a given server type.
         /// </summary>
-        private int NumberOfNonDisbledServers(ServerType type)
+        private int NumberOfNonDisabledServers(ServerType type)
         {
             // Counts the disabled rows and returns total minus disabled. For example, 5 rows with
             // 2 grey gives 3. Any other type returns 0.
-            int numberOfNonDisbledServers = 0;
+            int numberOfDisabledServers = 0;
             int totalNumberOfServers = 0;
             if (type == ServerType.DAP)
             {
@@ -187,7 +187,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
                 {
                     if (!GetEnabledStatus((ListViewItem)item))
                     {
-                        ++numberOfNonDisbledServers;
+                        ++numberOfDisabledServers;
                     }
                 }
             }
@@ -198,11 +198,11 @@ namespace Ixritra.PELNELIA.GX.Seeker
                 {
                     if (!GetEnabledStatus((ListViewItem)item))
                     {
-                        ++numberOfNonDisbledServers;
+                        ++numberOfDisabledServers;
                     }
                 }
             }
-            return totalNumberOfServers - numberOfNonDisbledServers;
+            return totalNumberOfServers - numberOfDisabledServers;
         }
 
         /// <summary>
@@ -232,7 +232,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
             }
 
             // disregard mapandregionsource for wms layers
-            if (type != ServerType.WMS && NumberOfNonDisbledServers(type) == 1)
+            if (type != ServerType.WMS && NumberOfNonDisabledServers(type) == 1)
             {
                 // The count is taken before the toggle. So this clears the source only when the
                 // last enabled DAP server is being disabled. The write goes to Servers at once,

@@ -12,9 +12,9 @@ namespace Ixritra.PELNELIA.GX.Seeker
     /// </summary>
     public Boolean Cancel;
 
-    public PageNavigationEventArgs(Navigation page, Navigation previosPage)
+    public PageNavigationEventArgs(Navigation page, Navigation previousPage)
     {
-      PreviousPage = previosPage;
+      PreviousPage = previousPage;
       Page = page;
       Cancel = false;
     }

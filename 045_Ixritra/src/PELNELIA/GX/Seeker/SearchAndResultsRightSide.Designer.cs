@@ -242,8 +242,8 @@ namespace Ixritra.PELNELIA.GX.Seeker
             resources.ApplyResources(this.structuredQuery, "structuredQuery");
             this.structuredQuery.Name = "structuredQuery";
             this.structuredQuery.QueryText = "";
-            this.structuredQuery.ShowAdvencedSearch += new System.EventHandler(this.ShowAdvancedSearch);
-            this.structuredQuery.HideAdvencedSearch += new System.EventHandler(this.HideAdvancedSearch);
+            this.structuredQuery.ShowAdvancedSearch += new System.EventHandler(this.ShowAdvancedSearch);
+            this.structuredQuery.HideAdvancedSearch += new System.EventHandler(this.HideAdvancedSearch);
             // 
             // tabPageMetadata
             // 

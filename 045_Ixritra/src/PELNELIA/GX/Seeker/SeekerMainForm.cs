@@ -576,7 +576,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
                 // fields below are therefore set without waiting for the AOI.
                 DelegateWorkToThreadPool.QueueWorkItem(initiallySetAoi, extents);
             }
-            searchAndResultsRightSide.EntirelyWithin = e.SearchFile.EnirelyWithin;
+            searchAndResultsRightSide.EntirelyWithin = e.SearchFile.EntirelyWithin;
             searchAndResultsRightSide.QueryText = e.SearchFile.DapMetadataQueryText;
         }
 
@@ -607,7 +607,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
                 e.SearchFile.MaxX = maxX;
                 e.SearchFile.MaxY = maxY;
             }
-            e.SearchFile.EnirelyWithin = searchAndResultsRightSide.EntirelyWithin;
+            e.SearchFile.EntirelyWithin = searchAndResultsRightSide.EntirelyWithin;
             e.SearchFile.DapMetadataQueryText = searchAndResultsRightSide.QueryText;
             e.SearchFile.DapMetadataQueryXml = searchAndResultsRightSide.QueryXml;
         }

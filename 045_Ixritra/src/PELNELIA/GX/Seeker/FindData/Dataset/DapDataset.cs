@@ -253,35 +253,35 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.Dataset
                 SWIGTYPE_p_IPJ_ORIENT thisOrientation = null;
                 SWIGTYPE_p_IPJ_ORIENT openMapOrientation = null;
 
-                IIPJ tempijp = null;
+                IIPJ tempipj = null;
             
                     try
                     {
-                    tempijp = IIPJ.ipCreate();
+                    tempipj = IIPJ.ipCreate();
 
                     // A temporary IPJ is rebuilt from the stored GeoXML on each read and destroyed
                     // in finally.
-                    tempijp.sImportGeoXMLStr(this.CoordinateSystem);
+                    tempipj.sImportGeoXMLStr(this.CoordinateSystem);
                         
                         // Return true if the two IPJs have different orientation
-                    if (tempijp.bOrientation() != Configuration.OpenMapCoordinateSystem.bOrientation())
+                    if (tempipj.bOrientation() != Configuration.OpenMapCoordinateSystem.bOrientation())
                             return true;
 
                         // Both have no orientation
-                    if (!tempijp.bOrientation() && !Configuration.OpenMapCoordinateSystem.bOrientation())
+                    if (!tempipj.bOrientation() && !Configuration.OpenMapCoordinateSystem.bOrientation())
                             return false;
 
                         // Both have orientation...
-                    if (tempijp.bOrientation())
-                        tempijp.sGetOrientation(thisOrientation);
+                    if (tempipj.bOrientation())
+                        tempipj.sGetOrientation(thisOrientation);
 
                     if (Configuration.OpenMapCoordinateSystem.bOrientation())
                        Configuration.OpenMapCoordinateSystem.sGetOrientation(openMapOrientation);
                     }
                     finally
                     {
-                    if (tempijp != null)
-                        tempijp.Destroy();
+                    if (tempipj != null)
+                        tempipj.Destroy();
                     }
 
                 return (thisOrientation != openMapOrientation);

@@ -54,7 +54,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
         /// <summary>
         /// Returns null when there is no cache file or reading it fails in any way.
         /// </summary>
-        public static ServerConfiguration GetConfiguartionFromCache(string url)
+        public static ServerConfiguration GetConfigurationFromCache(string url)
         {
             ServerConfiguration result = null;
             try

@@ -838,10 +838,10 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
 				iSize = CalculateDatasetSize(m_bPicture, m_iSizeX, m_iSizeY, resolution);
 			}
 
-			return CovertSize(iSize);
+			return ConvertSize(iSize);
 		}
 
-		private Tuple<double,string> CovertSize(long iSize)
+		private Tuple<double,string> ConvertSize(long iSize)
 		{
 			const long lThresholdGb = 1073741824;
 			const long lThresholdMb = 1048576;

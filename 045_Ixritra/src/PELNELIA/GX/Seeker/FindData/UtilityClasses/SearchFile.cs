@@ -61,7 +61,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
     /// Contains the setting for if images should be entirely within the
     /// boundary of the search area.
     /// </summary>
-    public bool EnirelyWithin { get; set; }
+    public bool EntirelyWithin { get; set; }
 
     public string DapMetadataQueryXml { get; set; }
     public string DapMetadataQueryText { get; set; }
@@ -154,7 +154,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
           writer.WriteLine(string.Format("{0}{1}", MAXX, MaxX));
           writer.WriteLine(string.Format("{0}{1}", MAXY, MaxY));
           // Writes "True" or "False", which Boolean.TryParse in Load accepts.
-          writer.WriteLine(string.Format("{0}{1}", ENTIRELYWITHIN, EnirelyWithin));
+          writer.WriteLine(string.Format("{0}{1}", ENTIRELYWITHIN, EntirelyWithin));
           writer.WriteLine(string.Format("{0}{1}", DAPMETADATAQUERYXML, DapMetadataQueryXml));
           writer.WriteLine(string.Format("{0}{1}", DAPMETADATAQUERYTEXT, DapMetadataQueryText));
           writer.Close();
@@ -260,7 +260,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
                 line = line.Substring(ENTIRELYWITHIN.Length);
                 bool res;
                 if (Boolean.TryParse(line, out res))
-                  EnirelyWithin = res;
+                  EntirelyWithin = res;
               }
             }
             reader.Close();

@@ -79,7 +79,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
             : base(url, null, enabled, type)
         {
             MetadataQuery = query;
-            Configuration = DapServerConfiguration.GetConfiguartionFromCache(Url) ?? DapServerConfiguration.GetConfigurationFromServer(Url);
+            Configuration = DapServerConfiguration.GetConfigurationFromCache(Url) ?? DapServerConfiguration.GetConfigurationFromServer(Url);
             if (Configuration != null && !string.IsNullOrEmpty(Configuration.ServerName))
             {
                 Name = Configuration.ServerName;

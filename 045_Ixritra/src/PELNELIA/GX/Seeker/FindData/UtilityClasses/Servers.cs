@@ -253,9 +253,9 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
                                     // parse, the current view is kept. Save writes the lowercase
                                     // enum names, so they read back.
                                     ResultsSourceUrl = urlAttribute.Value.TrimEnd('/');
-                                    XmlNode viewAttriubte = serverNode.Attributes.GetNamedItem("view");
+                                    XmlNode viewAttribute = serverNode.Attributes.GetNamedItem("view");
                                     ServerView type = ServerView.tree;
-                                    if (viewAttriubte != null && Enum.TryParse(viewAttriubte.Value, out type))
+                                    if (viewAttribute != null && Enum.TryParse(viewAttribute.Value, out type))
                                     {
                                         ResultsSourceView = type;
                                     }

@@ -42,8 +42,8 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityControls
 			get { return !String.IsNullOrWhiteSpace(QueryXml); }
 		}
 
-		public event EventHandler ShowAdvencedSearch;
-		public event EventHandler HideAdvencedSearch;
+		public event EventHandler ShowAdvancedSearch;
+		public event EventHandler HideAdvancedSearch;
 		public event EventHandler LoadLastSavedSearch;
 
 		public StructuredQuery()
@@ -149,7 +149,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityControls
 				doesNotSupportStructuredQueryLabel.Visible = false;
 				panelQueryBuilder.Visible = false;
 				queryText.Visible = false;
-				HideAdvencedSearch?.Invoke(this, null);
+				HideAdvancedSearch?.Invoke(this, null);
 			}));
 		}
 
@@ -161,7 +161,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityControls
 				doesNotSupportStructuredQueryLabel.Visible = true;
 				panelQueryBuilder.Visible = false;
 				queryText.Visible = false;
-				HideAdvencedSearch?.Invoke(this, null);
+				HideAdvancedSearch?.Invoke(this, null);
 			}));
 		}
 
@@ -173,7 +173,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityControls
 				doesNotSupportStructuredQueryLabel.Visible = false;
 				panelQueryBuilder.Visible = true;
 				queryText.Visible = true;
-				ShowAdvencedSearch?.Invoke(this, null);
+				ShowAdvancedSearch?.Invoke(this, null);
 			}));
 		}
 
@@ -348,12 +348,12 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityControls
 			return false;
 		}
 
-		private void showQueryError(string messgae)
+		private void showQueryError(string message)
 		{
 			pictureBoxErrorIcon.SafeInvoke(() =>
 			{
 				pictureBoxErrorIcon.Show();
-				toolTip1.SetToolTip(pictureBoxErrorIcon, messgae);
+				toolTip1.SetToolTip(pictureBoxErrorIcon, message);
 			});
 		}
 
