@@ -688,15 +688,15 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping
         /// Opens the given dataset for the given extension.
         /// </summary>
         ///<remarks>This is a convenience method while talking to clients.</remarks>
-        public IDatasetConnector OpenDatasetConnector(Extension oExt, string strFileName, bool bRequireCoodinateSystemAndExtents)
+        public IDatasetConnector OpenDatasetConnector(Extension oExt, string strFileName, bool bRequireCoordinateSystemAndExtents)
         {
-            return OpenDatasetConnector(oExt, strFileName, bRequireCoodinateSystemAndExtents, true, true);
+            return OpenDatasetConnector(oExt, strFileName, bRequireCoordinateSystemAndExtents, true, true);
         }
         ///<summary>
         /// Opens the given dataset for the given extension.
         /// </summary>
         ///<remarks>This is a convenience method while talking to clients.</remarks>
-        public IDatasetConnector OpenDatasetConnector(Extension oExt, string strFileName, bool bRequireCoodinateSystemAndExtents, bool createDewarpedCachedVersion, bool regenerateCache)
+        public IDatasetConnector OpenDatasetConnector(Extension oExt, string strFileName, bool bRequireCoordinateSystemAndExtents, bool createDewarpedCachedVersion, bool regenerateCache)
         {
             // Kept outside the try so the catch can dispose a connector that was partly created.
             // An unlisted DatasetType returns null without throwing.
@@ -719,7 +719,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping
                 {
                     // optiomized mappings according to file maps
                     case (Extension.DatasetType.IxritraGDB):
-                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.Database(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.Database(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
                         break;
                     case (Extension.DatasetType.Document):
                         e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.Document(strFileName, oExt.Qualifiers, oExt);
@@ -752,19 +752,19 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping
 
                     // dataset connectors
                     case (Extension.DatasetType.Grid):
-                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.Grid(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents, createDewarpedCachedVersion);
+                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.Grid(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents, createDewarpedCachedVersion);
                         break;
                     case (Extension.DatasetType.HyperGrid):
-                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.HyperGrid(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.HyperGrid(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
                         break;
                     case (Extension.DatasetType.HyperMap):
-                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.HyperMap(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.HyperMap(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
                         break;
                     case (Extension.DatasetType.HyperXYZ):
-                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.HyperXYZ(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.HyperXYZ(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
                         break;
                     case (Extension.DatasetType.Picture):
-                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.Picture(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents, createDewarpedCachedVersion);
+                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.Picture(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents, createDewarpedCachedVersion);
                         break;
 
                     case (Extension.DatasetType.GIS):
@@ -776,7 +776,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping
                                 throw new ApplicationException(String.Format(@"{0} has been detected as a tab file containing a raster image. Raster tab files are not currently supported; please catalog the raster directly.", strFileName));
                             }
                         }
-                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.GIS(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.GIS(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
                         break;
 
                     case (Extension.DatasetType.acQuirePoint):
@@ -790,7 +790,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping
                         break;
 
                     case (Extension.DatasetType.Voxel):
-                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.Voxel(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.Voxel(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
                         break;
 
                     case (Extension.DatasetType.ArcGIS):
@@ -810,11 +810,11 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping
                         break;
                     case (Extension.DatasetType.Drillhole):
                         // Drillhole always receives false, whatever the caller asked for in
-                        // bRequireCoodinateSystemAndExtents.
+                        // bRequireCoordinateSystemAndExtents.
                         e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.Drillhole(strFileName, oExt.Qualifiers, false);
                         break;
                     case (Extension.DatasetType.IxritraOffline):
-                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.OfflineDatasetConnector(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents, createDewarpedCachedVersion);
+                        e = new Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector.OfflineDatasetConnector(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents, createDewarpedCachedVersion);
                         break;
                 }
             }

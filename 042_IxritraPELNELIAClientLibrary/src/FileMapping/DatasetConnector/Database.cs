@@ -13,7 +13,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
     {
         #region Constructor
 
-        public Database( String strFileName, String strQualifiers, bool bRequireCoodinateSystem )
+        public Database( String strFileName, String strQualifiers, bool bRequireCoordinateSystem )
             : base(strFileName, Extension.DatasetType.IxritraGDB, IDapConnector.DatasetType.Database, strQualifiers)
         {
             int iDebugLevel = Context.iDebugStack();
@@ -32,7 +32,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
                 // Check for a coordinate system.
                 if (!bInternalCoordinateSystem())
                 {
-                    if (bRequireCoodinateSystem)
+                    if (bRequireCoordinateSystem)
                         throw new ApplicationException("Missing coordinate system for database");
                 }
 

@@ -13,8 +13,8 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
     {
         #region Constructor
 
-        public Drillhole(String strCollarFileName, String strQualifiers, bool bRequireCoodinateSystem)
-            : base(strCollarFileName, strQualifiers, bRequireCoodinateSystem)
+        public Drillhole(String strCollarFileName, String strQualifiers, bool bRequireCoordinateSystem)
+            : base(strCollarFileName, strQualifiers, bRequireCoordinateSystem)
         {
             m_eClientType = Extension.DatasetType.Drillhole;
             m_eServerType = IDapConnector.DatasetType.Drillhole;

@@ -14,7 +14,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         /// </summary>
         protected Engine.Map.SWIG.IGIS m_oGIS;
 
-        public GIS(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
+        public GIS(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents)
             : base(strFileName, Extension.DatasetType.GIS,
             Core.SWIG.IDapConnector.DatasetType.gis, strQualifiers)
         {
@@ -70,7 +70,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
                 // them; otherwise the connector is built without them.
                 if (!bInit())
                 {
-                    if (bRequireCoodinateSystemAndExtents)
+                    if (bRequireCoordinateSystemAndExtents)
                         throw new ApplicationException("Error unable to retrieve coordinate system or extents");
                 }
             }

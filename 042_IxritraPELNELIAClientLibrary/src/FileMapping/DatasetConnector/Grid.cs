@@ -11,7 +11,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
     {
         #region Constructors and Destructors
 
-        public Grid(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents, bool createDewarpedCachedVersion)
+        public Grid(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents, bool createDewarpedCachedVersion)
             : base(strFileName, FileMapping.Extension.DatasetType.Grid, IDapConnector.DatasetType.Grid, strQualifiers)
         {
             int iDS = Context.iDebugStack();
@@ -47,7 +47,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
                 // plain grid.
                 if (!bInit())
                 {
-                    if (bRequireCoodinateSystemAndExtents)
+                    if (bRequireCoordinateSystemAndExtents)
                         throw new ApplicationException("Error unable to retrieve coordinate system or extents");
                 }
                 else

@@ -10,7 +10,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
     {
         #region Constructors and Destructors
 
-        public HyperGrid(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
+        public HyperGrid(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents)
             : base(strFileName, FileMapping.Extension.DatasetType.HyperGrid, IDapConnector.DatasetType.HyperGrid, strQualifiers)
         {
             int iDS = Context.iDebugStack();
@@ -30,7 +30,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
                 // them; section handling and type setup below still run either way.
                 if (!bInit())
                 {
-                    if (bRequireCoodinateSystemAndExtents)
+                    if (bRequireCoordinateSystemAndExtents)
                         throw new ApplicationException("Error unable to retrieve coordinate system or extents");
 
                     // Normally this is never an error ...

@@ -14,7 +14,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         /// Opens the map container and reads its metadata; missing extents or coordinate system are
         /// fatal only when required.
         /// </summary>
-        public HyperMap(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
+        public HyperMap(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents)
             : base(strFileName, FileMapping.Extension.DatasetType.HyperMap, IDapConnector.DatasetType.HyperMap, strQualifiers)
         {
             int iDS = Context.iDebugStack();
@@ -30,7 +30,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 
                 if (!bInit())
                 {
-                    if (bRequireCoodinateSystemAndExtents)
+                    if (bRequireCoordinateSystemAndExtents)
                         throw new ApplicationException("Error unable to retrieve coordinate system or extents");
 
                     // Normally this is never an error ...

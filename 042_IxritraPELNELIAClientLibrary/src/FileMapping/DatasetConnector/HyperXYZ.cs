@@ -45,7 +45,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
         /// Opens the point dataset by name; missing extents or coordinate system are fatal only
         /// when required.
         /// </summary>
-        public HyperXYZ(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
+        public HyperXYZ(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents)
             : base(strFileName, FileMapping.Extension.DatasetType.HyperXYZ, IDapConnector.DatasetType.HyperXYZ, strQualifiers)
         {
             int iDS = Context.iDebugStack();
@@ -61,7 +61,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 
                 if (!bInit())
                 {
-                    if (bRequireCoodinateSystemAndExtents)
+                    if (bRequireCoordinateSystemAndExtents)
                         throw new ApplicationException("Error unable to retrieve coordinate system or extents");
                     
                     // Normally this isn't an error

@@ -8,9 +8,9 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 	/// <summary>
 	/// Delegate interface for passing DataTable(s) back to the report.
 	/// </summary>
-    /// <param name="strHiearchy">A list of hierarchies</param>
+    /// <param name="strHierarchy">A list of hierarchies</param>
     /// <returns>True for Success, False for Failure</returns>
-    public delegate bool AddDatasetHandler(Dataset oDataset, string strHiearchy);
+    public delegate bool AddDatasetHandler(Dataset oDataset, string strHierarchy);
 
     /// <summary>Access to the local database</summary>
     public interface IDatabaseDatasetConnector

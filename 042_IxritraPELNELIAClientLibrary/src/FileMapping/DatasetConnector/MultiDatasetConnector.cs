@@ -22,9 +22,9 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 		/// </summary>
 		protected struct DatasetInfo
 		{
-			public DatasetInfo(string heirarchy, Extension.DatasetType clientType, Ixritra.PELNELIA.Core.SWIG.IDapConnector.DatasetType serverType, string strQualifier, Ixritra.Engine.Core.SWIG.IIPJ ipj, Ixritra.Engine.Core.SWIG.GS_D2AREA area, Ixritra.Engine.Core.SWIG.IMETA meta)
+			public DatasetInfo(string hierarchy, Extension.DatasetType clientType, Ixritra.PELNELIA.Core.SWIG.IDapConnector.DatasetType serverType, string strQualifier, Ixritra.Engine.Core.SWIG.IIPJ ipj, Ixritra.Engine.Core.SWIG.GS_D2AREA area, Ixritra.Engine.Core.SWIG.IMETA meta)
 			{
-				strHierarchy = heirarchy;
+				strHierarchy = hierarchy;
 				this.eClientType = clientType;
 				this.eServerType = serverType;
 				this.strQualifier = strQualifier;

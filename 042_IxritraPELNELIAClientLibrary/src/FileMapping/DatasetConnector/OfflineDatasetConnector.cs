@@ -12,13 +12,13 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
     {
         #region Constructor
 
-        public OfflineDatasetConnector(String strFileName, String strQualifiers, bool bRequireCoodinateSystemAndExtents, bool createDewarpedCachedVersion)
+        public OfflineDatasetConnector(String strFileName, String strQualifiers, bool bRequireCoordinateSystemAndExtents, bool createDewarpedCachedVersion)
             : base(strFileName, Extension.DatasetType.IxritraOffline, IDapConnector.DatasetType.IxritraOffline, strQualifiers)
         {
             int iDebugLevel = Context.iDebugStack();
             try
             {
-                m_oPicConnector = new Picture(strFileName, "TIF", bRequireCoodinateSystemAndExtents, createDewarpedCachedVersion);
+                m_oPicConnector = new Picture(strFileName, "TIF", bRequireCoordinateSystemAndExtents, createDewarpedCachedVersion);
 
                 // Extract picture meta data 
                 m_oMeta = IMETA.ipCreate();

@@ -15,7 +15,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 		protected IGrid m_oPIC = null;
 		protected BaseDocument m_oDocument = null;
 
-		public Picture(string strFileName, string strQualifier, bool bRequireCoodinateSystemAndExtents, bool createDewarpedCachedVersion)
+		public Picture(string strFileName, string strQualifier, bool bRequireCoordinateSystemAndExtents, bool createDewarpedCachedVersion)
 			: base(strFileName, Extension.DatasetType.Picture, Ixritra.PELNELIA.Core.SWIG.IDapConnector.DatasetType.GS_IMAGE, strQualifier)
 		{
 			int iStackDebugBasis = Context.iDebugStack();
@@ -63,7 +63,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 				//no coordinate system or extents?
 				if (!bInit())
 				{
-					if (bRequireCoodinateSystemAndExtents)
+					if (bRequireCoordinateSystemAndExtents)
 					{
 						//no coordinate system or extents? lets try it as a document 
 						m_oDocument = new Document(strFileName, string.Empty, new Ixritra.PELNELIA.Client.Library.FileMapping.Extension(System.IO.Path.GetExtension(strFileName), "Picture as Document", "Document", "", 0, true));

@@ -13,7 +13,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 	{
 		protected IVOX m_oVOX = null;
 
-		public Voxel(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
+		public Voxel(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents)
 			: base(strFileName, Extension.DatasetType.Voxel, Ixritra.PELNELIA.Core.SWIG.IDapConnector.DatasetType.GS_VOXEL, strQualifiers)
 		{
 			int iStackDebugBasis = Context.iDebugStack();
@@ -39,7 +39,7 @@ namespace Ixritra.PELNELIA.Client.Library.FileMapping.DatasetConnector
 				// them.
 				if (!bInit())
 				{
-					if (bRequireCoodinateSystemAndExtents)
+					if (bRequireCoordinateSystemAndExtents)
 						throw new System.ApplicationException("Error unable to retrieve coordinate system or extents");
 				}
 
