@@ -89,8 +89,8 @@ namespace Ixritra.PELNELIA.ESRI.Interface
                 !(props.SpatialReference is IProjectedCoordinateSystem))) {
                 ISpatialReferenceFactory srFactory = new SpatialReferenceEnvironmentClass();                
                 ISpatialReference sr = null;
-                int out1;
-                srFactory.CreateESRISpatialReference(this.prj, out sr, out out1);
+                int bytesRead;
+                srFactory.CreateESRISpatialReference(this.prj, out sr, out bytesRead);
 
                 IEnvelope appliedExtents = new EnvelopeClass();
                 appliedExtents.SpatialReference = sr;

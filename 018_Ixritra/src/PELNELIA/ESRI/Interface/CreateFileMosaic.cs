@@ -41,11 +41,11 @@ namespace Ixritra.PELNELIA.ESRI.Interface
 
             ISpatialReferenceFactory spatialReferenceEnvironment = new SpatialReferenceEnvironmentClass(); 
             ISpatialReference spatialReference = null;
-            int out1;
+            int bytesRead;
 
             // An empty projection string falls back to WGS 1984 geographic coordinates.
             if (!string.IsNullOrEmpty(prjSr)) {
-                spatialReferenceEnvironment.CreateESRISpatialReference(prjSr, out spatialReference, out out1);
+                spatialReferenceEnvironment.CreateESRISpatialReference(prjSr, out spatialReference, out bytesRead);
             } else {
                 spatialReference =
                     spatialReferenceEnvironment.CreateGeographicCoordinateSystem((int)esriSRGeoCSType.esriSRGeoCS_WGS1984);

@@ -121,7 +121,7 @@ namespace Ixritra.PELNELIA.ESRI.Interface
                 {
                     Tuple<string, string> tupleFile = GetInputAndOutputFilenames(args);
                     // Render parameters start at args[3] after the command, input and output.
-                    Tuple<int, int, double, double, double, double, string> tupleRender = GetRenderInformatin(args, 3);
+                    Tuple<int, int, double, double, double, double, string> tupleRender = GetRenderInformation(args, 3);
 
                     RenderLayer renderLayer = new RenderLayer(tupleFile.Item1, tupleFile.Item2,
                         tupleRender.Item1, tupleRender.Item2,
@@ -146,7 +146,7 @@ namespace Ixritra.PELNELIA.ESRI.Interface
                     Tuple<string, string, string> tupleServer = GetInputServerInputServiceAndOutputFilenames(args);
                     // Render parameters start at args[4] here because map services take server,
                     // service and output first.
-                    Tuple<int, int, double, double, double, double, string> tupleRender = GetRenderInformatin(args, 4);
+                    Tuple<int, int, double, double, double, double, string> tupleRender = GetRenderInformation(args, 4);
 
                     RenderMapServiceLayer renderLayer = new RenderMapServiceLayer(tupleServer.Item1, tupleServer.Item2, tupleServer.Item3,
                         tupleRender.Item1, tupleRender.Item2,
@@ -247,7 +247,7 @@ namespace Ixritra.PELNELIA.ESRI.Interface
             return Tuple.Create<string,string,string>(args[1], args[2], args[3]);
         }
 
-        private static Tuple<int, int, double, double, double, double,string> GetRenderInformatin(string[] args, int index)
+        private static Tuple<int, int, double, double, double, double,string> GetRenderInformation(string[] args, int index)
         {
             // Seven values from index: width, height, minX, minY, maxX, maxY, coordinate system;
             // for index 4 args needs at least 11 entries.
