@@ -176,7 +176,7 @@ namespace Ixritra.PELNELIA.ESRI.Interface
                 }
             }
 
-            File.WriteAllBytes(this.outFile, BitConverter.GetBytes((long)NewOID));
+            File.WriteAllBytes(this.outFile, BitConverter.GetBytes(NewOID));
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace Ixritra.PELNELIA.ESRI.Interface
             dMax = 3.4028234663852886e+38;
             dMin = -3.4028234663852886e+38;
 
-            IRasterBandCollection rbc = (IRasterBandCollection)ds;
+            IRasterBandCollection rbc = ds;
             if (rbc.Count == 1 && rbc.Item(0) != null) {
                 bool hasStats;
                 rbc.Item(0).HasStatistics(out hasStats);
