@@ -434,15 +434,15 @@ namespace FTPUtil
             string[] strDirectories = strFTPDirectories.Split(new char[] { '/' });
 
             // create each directory
-            string strCreatuedDirectory = strFTPHost;
+            string strCreatedDirectory = strFTPHost;
             for (int i = 0; i < strDirectories.Length; i++)
             {
                 try
                 {
                     string currentDir = strDirectories[i];
-                    strCreatuedDirectory = strCreatuedDirectory + "/" + currentDir;                    
+                    strCreatedDirectory = strCreatedDirectory + "/" + currentDir;                    
 
-                    ftpRequest = CreateRequest(strCreatuedDirectory);
+                    ftpRequest = CreateRequest(strCreatedDirectory);
                     ftpRequest.Method = WebRequestMethods.Ftp.MakeDirectory;
                     ftpRequest.UseBinary = true;
                     ftpRequest.Credentials = new NetworkCredential(user, pass);
