@@ -80,7 +80,7 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
             }
             // Only the four-argument overload updates the file type, e.g. "TIF" from a picture
             // download.
-            if (!(fileFormat == null)) CUSERMETA.UpdateFileType(xmlFilename, fileFormat);
+            if (fileFormat != null) CUSERMETA.UpdateFileType(xmlFilename, fileFormat);
 
         }
 
