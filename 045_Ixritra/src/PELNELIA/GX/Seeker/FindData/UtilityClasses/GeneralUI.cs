@@ -312,7 +312,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
                 }
                 // The search starts from the current DropDownWidth, so the result is never
                 // narrower than before. With no items the width is left unchanged.
-                int NewWidth = (int)(combobox.DropDownWidth);
+                int NewWidth = combobox.DropDownWidth;
                 foreach (object item in combobox.Items)
                 {
                     string text = item.ToString();
