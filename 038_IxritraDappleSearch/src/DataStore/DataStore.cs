@@ -208,11 +208,11 @@ namespace Ixritra.DappleSearch.DataStore
             double inverseScale = Math.Ceiling(Math.Max(0, maxSize / m_dMaxScale));
             // The Int32 cap keeps the scaled pixel size within an int; a minScale of 0 gives
             // infinity here, which the cap removes.
-            double inverseScaleUpper = Math.Floor(Math.Min((int)Int32.MaxValue / maxSize, maxSize / m_dMinScale));
+            double inverseScaleUpper = Math.Floor(Math.Min(Int32.MaxValue / maxSize, maxSize / m_dMinScale));
             double inverseScaleFinal = Math.Max(inverseScale, Math.Min(20000, inverseScaleUpper));
 
-            int image_width = (int)Math.Min((int)Int32.MaxValue, inverseScaleFinal * width);
-            int image_height = (int)Math.Min((int)Int32.MaxValue, inverseScaleFinal * height);
+            int image_width = (int)Math.Min(Int32.MaxValue, inverseScaleFinal * width);
+            int image_height = (int)Math.Min(Int32.MaxValue, inverseScaleFinal * height);
             // Use at least one pixel.
             if (image_width < 1) image_width = 1;
             if (image_height < 1) image_height = 1;
