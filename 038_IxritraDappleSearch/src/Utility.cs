@@ -1,5 +1,5 @@
-// Written from its callers (the data store, 032 and 045): building a server from its address, and
-// the HTTP work of the data store (ArcXML requests, XML and image downloads).
+// Building a server from its address, and the HTTP work of the data store (ArcXML requests, XML
+// and image downloads).
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,5 @@
-// Written from their callers (the ArcIMS classes of the data store and the bounding box): the
-// base of an ArcIMS service's data, the failure of a projection, and the axis order of EPSG codes.
+// The base of an ArcIMS service's data, the failure of a projection, and the axis order of EPSG
+// codes.
 using System;
 
 namespace Ixritra.DappleSearch.DataStore

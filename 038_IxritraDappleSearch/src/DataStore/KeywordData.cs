@@ -1,4 +1,4 @@
-// Written from its callers (the server classes of the data store): the words a layer is found by.
+// The words a layer is found by.
 using System.Collections.Generic;
 
 namespace Ixritra.DappleSearch.DataStore

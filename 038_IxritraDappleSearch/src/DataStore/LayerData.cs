@@ -1,5 +1,4 @@
-// Written from its callers (the layer classes of the data store, 032 and 045): the base of the
-// layers a server holds, with their latitude/longitude box.
+// The base of the layers a server holds, with their latitude/longitude box.
 using System;
 using System.Drawing;
 using System.IO;

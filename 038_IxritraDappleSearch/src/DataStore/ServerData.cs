@@ -1,5 +1,4 @@
-// Written from its callers (the server classes of the data store, 032 and 045): the base of the
-// servers whose layers the data store catalogs.
+// The base of the servers whose layers the data store catalogs.
 using System;
 using System.Collections.Generic;
 using System.IO;

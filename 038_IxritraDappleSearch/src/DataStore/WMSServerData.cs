@@ -1,5 +1,4 @@
-// Written from its callers (WMSLayerData, the data-store utilities, 032 and 045): a WMS server,
-// its capabilities and the catalog of its layers.
+// A WMS server, its capabilities and the catalog of its layers.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

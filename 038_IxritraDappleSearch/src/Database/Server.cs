@@ -1,5 +1,5 @@
-// Written from its callers (DappleSearchEntities, DbUtilities, Layer): the catalogued servers and
-// the settings of the DappleSearch data store, in the form of the Layer entity.
+// The catalogued servers and the settings of the DappleSearch data store (as DappleSearchEntities,
+// DbUtilities and Layer use them), in the form of the Layer entity.
 namespace Ixritra.DappleSearch.Database
 {
     using System;
