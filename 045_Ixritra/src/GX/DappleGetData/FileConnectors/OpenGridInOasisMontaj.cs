@@ -1,4 +1,4 @@
-// Written from its caller (OpenGridFactory), as 032's version of the same class does it: shows the
+// Opens a grid for OpenGridFactory, as geogxnet's version of the same class does it: shows the
 // grid with the gridimgs macro in a new map or on a new z=0 plane of the current 3D view, and adds
 // it to the project.
 using System.IO;

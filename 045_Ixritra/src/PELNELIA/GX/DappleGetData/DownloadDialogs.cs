@@ -1,5 +1,5 @@
-// Written from their caller (the seeker's Download): the question asked before a file is
-// overwritten and the disclaimers of the datasets to download.
+// The seeker's download dialogs: the question asked before a file is overwritten and the
+// disclaimers of the datasets to download.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

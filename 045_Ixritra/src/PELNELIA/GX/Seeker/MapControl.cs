@@ -1,4 +1,4 @@
-// Written from its callers (SearchAndResultsRightSide): the seeker's browser map. It draws the map
+// The seeker's browser map (on SearchAndResultsRightSide). It draws the map
 // of the map-and-region source server over the current view, the footprints of the datasets
 // added to it and the area of interest; dragging on it sets the area of interest.
 using System;
@@ -189,8 +189,8 @@ namespace Ixritra.PELNELIA.GX.Seeker
     }
 
     /// <summary>
-    /// Written from its callers (SeekerMainForm): the bar of the seeker's pages (Search, Results
-    /// and Download), with the servers' manager button.
+    /// The bar of the seeker's pages on SeekerMainForm (Search, Results and Download), with the
+    /// servers' manager button.
     /// </summary>
     public class NavigationTopBar : UserControl
     {

@@ -1,5 +1,5 @@
-// Written from its callers (045's seeker): the servers of the seeker's lists (WebServer is the
-// first commit's; Server, DAPServer, DesktopServer and WMSServer are written here).
+// The servers of the seeker's lists: Server, DAPServer, DesktopServer and WMSServer (WebServer
+// is in WebServer.cs).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -193,7 +193,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses
     }
 
     /// <summary>
-    /// A Web Map Service: its layers are read from its capabilities by 038's WMS store.
+    /// A Web Map Service: its layers are read from its capabilities by the DappleSearch WMS store.
     /// </summary>
     [Translation("core", "GX/Seeker")]
     class WMSServer : Server

@@ -1,5 +1,5 @@
-// Written from its caller (ResultTreeView): shows a server's tree node as refreshing while its
-// results are read, and gives the node its server icon back afterwards.
+// Shows a server's tree node in ResultTreeView as refreshing while its results are read, and
+// gives the node its server icon back afterwards.
 using System.Collections.Generic;
 using System.Windows.Forms;
 
