@@ -1,6 +1,6 @@
-// Written from its callers (ArcGIS, ArcGISServerMapService, CreateTiffFromESRIAux): the wrapper
-// that runs 018's Ixritra.PELNELIA.ESRI.Interface.exe (from the folder of this library) for the
-// ArcGIS work, each command writing its answer to a file that is read back here.
+// The wrapper that runs Ixritra.PELNELIA.ESRI.Interface.exe (from the folder of this library) for
+// the ArcGIS work of ArcGIS, ArcGISServerMapService and CreateTiffFromESRIAux, each command
+// writing its answer to a file that is read back here.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
