@@ -58,7 +58,8 @@ namespace Ixritra.DAP.API.DataContracts
         Complete,
         Cancelled,
         Failed,
-        // 045's names of the stages: waiting stages before the extraction, done, being cancelled
+        // The download client's names of the stages: waiting stages before the extraction, done,
+        // being cancelled
         Initialize = Prepare,
         Preparation = Prepare,
         SettingUp = Prepare,
