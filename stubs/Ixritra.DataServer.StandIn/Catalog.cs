@@ -1,6 +1,6 @@
 // Stand-in for the data behind the maker's DAP server, DappleSearch server and WMS server: the
 // catalog of the datasets in one folder. Which files are datasets, and of which type, is decided
-// by 042's FileMappings (the cataloguer's table of extensions, loaded from file_mappings.xml).
+// by Ixritra.PELNELIA.Client.Library's FileMappings (the cataloguer's table of extensions, loaded from file_mappings.xml).
 // Grids are the plain text grids of the GX API stand-in (first line "nx ny x0 y0 dx dy", then one
 // line of nx values a row from y0 upwards, "*" a dummy); point databases are .csv files with X and
 // Y columns; documents are served as they are. Extents are read from the data (geographic,
@@ -100,7 +100,7 @@ namespace Ixritra.DataServer.StandIn
                 && (string.IsNullOrEmpty(path) || path == "/" || e.Hierarchy.StartsWith(path.TrimEnd('/'), StringComparison.OrdinalIgnoreCase))).ToList();
         }
 
-        /// <summary>Loads the cataloguer's file mappings (042's form).</summary>
+        /// <summary>Loads the cataloguer's file mappings (the form of Ixritra.PELNELIA.Client.Library).</summary>
         public static FileMappings LoadMappings(string file)
         {
             var doc = new XmlDocument();

@@ -1,4 +1,4 @@
-// Stand-in for the maker's DAP server: the REST services of 037's contracts (authenticate,
+// Stand-in for the maker's DAP server: the REST services of the Ixritra.DAP.API contracts (authenticate,
 // catalog, dataset, service, stream) over the folder catalog. Searches filter the catalog by the
 // words and the area asked for; an extraction cuts the dataset to the area asked for, zips it under
 // the file name asked for and hands it out block by block. What the catalog can't do (drawing in an

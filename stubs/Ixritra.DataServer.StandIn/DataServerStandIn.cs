@@ -1,13 +1,13 @@
 // Stand-in for the maker's data servers, on 127.0.0.1 only, over one folder catalog:
-// - <base>dap/        the DAP server (037's REST contracts: REST/authenticate, REST/catalog, REST/dataset,
+// - <base>dap/        the DAP server (Ixritra.DAP.API's REST contracts: REST/authenticate, REST/catalog, REST/dataset,
 //                     REST/service, REST/stream), see DapService; requests are matched against the
 //                     contracts' own UriTemplates and (de)serialized as WCF's web binding does (bare
 //                     DataContract XML). Mono's WCF host listens on every address, or not at all
 //                     when told the exact host, so the one HttpListener on 127.0.0.1 serves all.
-// - <base>dapplesearch/ the DappleSearch server: the pages that 027's client calls, SearchInterfaceXML.aspx
-//                     (the request in the IxritraMapSearchRequest header, read with 010's SearchParameters,
-//                     answered with 010's SearchResults.ToXml), AddNewServer.aspx, Thumbnail.aspx?layerid=N,
-//                     and 010's REST contract IDappleSearchService (search, addserver, thumbnail/N);
+// - <base>dapplesearch/ the DappleSearch server: the pages that Ixritra.DappleSearchClient calls, SearchInterfaceXML.aspx
+//                     (the request in the IxritraMapSearchRequest header, read with Ixritra.DappleSearch.API's SearchParameters,
+//                     answered with its SearchResults.ToXml), AddNewServer.aspx, Thumbnail.aspx?layerid=N,
+//                     and its REST contract IDappleSearchService (search, addserver, thumbnail/N);
 // - <base>wms         a WMS 1.1.1 server: GetCapabilities (the grids as layers) and GetMap (PNG).
 using System;
 using System.Collections.Generic;
@@ -383,7 +383,7 @@ namespace Ixritra.DataServer.StandIn
         }
     }
 
-    /// <summary>010's REST contract of the DappleSearch server, over the same search as the pages.</summary>
+    /// <summary>Ixritra.DappleSearch.API's REST contract of the DappleSearch server, over the same search as the pages.</summary>
     public sealed class DappleSearchService : IDappleSearchService
     {
         private readonly DataServerStandIn server;
