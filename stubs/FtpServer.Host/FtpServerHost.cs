@@ -1,5 +1,5 @@
 // Runs the FTP server package FubarDev.FtpServer (NuGet) on 127.0.0.1 over a folder, with one
-// user name and password and explicit TLS (050's FTP client asks for AUTH TLS): the FTP server
+// user name and password and explicit TLS (FTPUtil's FTP client asks for AUTH TLS): the FTP server
 // that the editor's FTP folders point at. Its certificate is a self-signed one for
 // 127.0.0.1, made at start-up (BouncyCastle); a client trusts it by its thumbprint.
 using System;
