@@ -1,8 +1,8 @@
 // Stands in for the DAP XML client library (Ixritra.DAP.Xml.Client): the client of the XML protocol
 // that DAP servers before 12.2 speak. That protocol is not served here (the data-server stand-in
-// speaks 037's REST contracts, which 045's WCF connection uses): a request to a server that
+// speaks the Ixritra.DAP.API REST contracts, which the PELNELIA GX WCF connection uses): a request to a server that
 // answers nothing fails as the connection does, to one that answers with the DAP error that the
-// protocol is not served. Members are those 045's ISAPI connection calls.
+// protocol is not served. Members are those the PELNELIA GX ISAPI connection calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
