@@ -6,7 +6,7 @@ using Xunit;
 namespace Ixritra.Tests.DataDownload
 {
     /// <summary>
-    /// 045's AddBingLayerToMap as the desktop host runs it, in batch mode: the map it adds the layer
+    /// The PELNELIA GX AddBingLayerToMap as the desktop host runs it, in batch mode: the map it adds the layer
     /// to must be loaded first; with one loaded it reaches the map and checks its data view's
     /// coordinate system (the stand-in's view has none).
     /// </summary>

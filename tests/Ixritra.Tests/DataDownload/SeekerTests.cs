@@ -10,7 +10,7 @@ using Xunit;
 namespace Ixritra.Tests.DataDownload
 {
     /// <summary>
-    /// 045's seeker as the desktop host runs it (a GX session, GXNetBridge.RunGx) against the
+    /// The PELNELIA GX seeker as the desktop host runs it (a GX session, GXNetBridge.RunGx) against the
     /// data-server stand-in, which the seeker's server list (servers.xml in its settings folder)
     /// names. The GX session and open forms are one per process: run this area in a test process of
     /// its own.

@@ -10,7 +10,7 @@ using Err = Ixritra.PELNELIA.Client.Library.Error.Error;
 
 namespace Ixritra.Tests.DataSearch
 {
-    /// <summary>042's ArcGIS work runs 018's interface program, behind the ArcGIS licence; its file mappings.</summary>
+    /// <summary>The client library's ArcGIS work runs the ESRI interface program, behind the ArcGIS licence; its file mappings.</summary>
     public class ClientLibraryTests
     {
         // The cataloguer's file mappings: a file (or folder) that belongs to a dataset beside it
@@ -71,7 +71,7 @@ namespace Ixritra.Tests.DataSearch
             Assert.Equal(new[] { "e1", "e2" }, Err.GetErrors().Select(e => e.strMessage).ToArray());
         }
 
-        // 038's test server: a copy made where the decimal separator is a comma keeps its bounds
+        // The DappleSearch store's test server: a copy made where the decimal separator is a comma keeps its bounds
         // and titles (the bounds go through its comma-separated text).
         [Fact]
         public void ATestServerCopiedUnderACommaDecimalCultureKeepsItsFields()

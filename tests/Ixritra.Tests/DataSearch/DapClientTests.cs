@@ -11,7 +11,7 @@ using Directory = System.IO.Directory;
 
 namespace Ixritra.Tests.DataSearch
 {
-    /// <summary>The DAP client (037's contracts and DAPHelper) against the data-server stand-in.</summary>
+    /// <summary>The DAP client (the Ixritra.DAP.API contracts and DAPHelper) against the data-server stand-in.</summary>
     public class DapClientTests : IClassFixture<DataServerFixture>
     {
         private readonly DataServerFixture fixture;

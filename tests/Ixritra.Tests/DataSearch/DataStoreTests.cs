@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Ixritra.Tests.DataSearch
 {
-    /// <summary>038's data store (the WMS half that 032 and 045 use) against the stand-in's WMS.</summary>
+    /// <summary>The DappleSearch data store (the WMS half that the seekers use) against the stand-in's WMS.</summary>
     public class DataStoreTests : IClassFixture<DataServerFixture>
     {
         private readonly DataServerFixture fixture;
