@@ -169,13 +169,12 @@ internal unsafe partial class Neo
     private short ReadInt16(ValueType val)
     {
         IntPtr vl = Marshal.AllocHGlobal(Marshal.SizeOf(val.GetType()));
-        IntPtr t = vl;
         try
         {
             // The buffer is newly allocated and holds no earlier structure, so there is nothing
             // for fDeleteOld to release.
             Marshal.StructureToPtr(val, vl, false);
-            short* result5 = (short*)t.ToPointer();
+            short* result5 = (short*)vl.ToPointer();
             return *result5;
         }
         finally
@@ -187,11 +186,10 @@ internal unsafe partial class Neo
     private int ReadInteger(ValueType val)
     {
         IntPtr vl = Marshal.AllocHGlobal(Marshal.SizeOf(val.GetType()));
-        IntPtr t = vl;
         try
         {
             Marshal.StructureToPtr(val, vl, false);
-            int* result5 = (int*)t.ToPointer();
+            int* result5 = (int*)vl.ToPointer();
             return *result5;
         }
         finally
@@ -202,11 +200,10 @@ internal unsafe partial class Neo
     private double ReadDouble(ValueType val)
     {
         IntPtr vl = Marshal.AllocHGlobal(Marshal.SizeOf(val.GetType()));
-        IntPtr t = vl;
         try
         {
             Marshal.StructureToPtr(val, vl, false);
-            double* result5 = (double*)t.ToPointer();
+            double* result5 = (double*)vl.ToPointer();
             return *result5;
         }
         finally
@@ -219,12 +216,11 @@ internal unsafe partial class Neo
     private bool ReadBoolean(ValueType val)
     {
         IntPtr vl = Marshal.AllocHGlobal(Marshal.SizeOf(val.GetType()));
-        IntPtr t = vl;
         try
         {
             Marshal.StructureToPtr(val, vl, false);
             // Only the first byte is tested, and any nonzero value counts as true.
-            byte* result5 = (byte*)t.ToPointer();
+            byte* result5 = (byte*)vl.ToPointer();
             return *result5 != 0;
         }
         finally
@@ -236,11 +232,10 @@ internal unsafe partial class Neo
     private int ReadInt32(ValueType val)
     {
         IntPtr vl = Marshal.AllocHGlobal(Marshal.SizeOf(val.GetType()));
-        IntPtr t = vl;
         try
         {
             Marshal.StructureToPtr(val, vl, false);
-            int* result5 = (int*)t.ToPointer();
+            int* result5 = (int*)vl.ToPointer();
             return *result5;
         }
         finally
