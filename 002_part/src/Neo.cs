@@ -174,8 +174,8 @@ internal unsafe partial class Neo
             // The buffer is newly allocated and holds no earlier structure, so there is nothing
             // for fDeleteOld to release.
             Marshal.StructureToPtr(val, vl, false);
-            short* result5 = (short*)vl.ToPointer();
-            return *result5;
+            short* result = (short*)vl.ToPointer();
+            return *result;
         }
         finally
         {
@@ -189,8 +189,8 @@ internal unsafe partial class Neo
         try
         {
             Marshal.StructureToPtr(val, vl, false);
-            int* result5 = (int*)vl.ToPointer();
-            return *result5;
+            int* result = (int*)vl.ToPointer();
+            return *result;
         }
         finally
         {
@@ -203,8 +203,8 @@ internal unsafe partial class Neo
         try
         {
             Marshal.StructureToPtr(val, vl, false);
-            double* result5 = (double*)vl.ToPointer();
-            return *result5;
+            double* result = (double*)vl.ToPointer();
+            return *result;
         }
         finally
         {
@@ -220,8 +220,8 @@ internal unsafe partial class Neo
         {
             Marshal.StructureToPtr(val, vl, false);
             // Only the first byte is tested, and any nonzero value counts as true.
-            byte* result5 = (byte*)vl.ToPointer();
-            return *result5 != 0;
+            byte* result = (byte*)vl.ToPointer();
+            return *result != 0;
         }
         finally
         {
@@ -235,8 +235,8 @@ internal unsafe partial class Neo
         try
         {
             Marshal.StructureToPtr(val, vl, false);
-            int* result5 = (int*)vl.ToPointer();
-            return *result5;
+            int* result = (int*)vl.ToPointer();
+            return *result;
         }
         finally
         {
@@ -245,12 +245,12 @@ internal unsafe partial class Neo
     }
 
     /// <summary>
-    /// A_0 is true only on the explicit Dispose path. That path clears IsValid, which callers can
+    /// disposing is true only on the explicit Dispose path. That path clears IsValid, which callers can
     /// check before further calls.
     /// </summary>
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             IsValid = false;
         }
