@@ -543,9 +543,7 @@ namespace Ixritra.PELNELIA.GX.Connection
                 asDocument = true;
             }
             // Empty if the download was stopped or cancelled.
-            string temp = PerformDownload(key, filename, client, asDocument, unzip);
-
-            return temp;
+            return PerformDownload(key, filename, client, asDocument, unzip);
         }
 
 

@@ -76,8 +76,7 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.Dataset {
 
     internal DapDataset ToDapDataset() {
       var Extents = new Ixritra.PELNELIA.GX.Classes.BoundingBox(MaxX, MaxY, MinX, MinY);
-      DapDataset dtse = new DapDataset(Extents, ServerUrl, Title, ServerId, Type, "", "", false);
-      return dtse;
+      return new DapDataset(Extents, ServerUrl, Title, ServerId, Type, "", "", false);
     }
   }
 }
