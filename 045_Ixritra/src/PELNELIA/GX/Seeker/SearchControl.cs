@@ -251,7 +251,7 @@ namespace Ixritra.PELNELIA.GX.Seeker
 		internal bool GetAoi(out double minLong, out double minLat, out double maxLong, out double maxLat)
 		{
 			bool hasNoError = true;
-			minLong = (minLat = (maxLong = (maxLat = 0.0)));
+			minLong = minLat = maxLong = maxLat = 0.0;
 			if (hasNoError)
 			{
 				hasNoError = double.TryParse(textBoxMinLong.Text, out minLong);
