@@ -198,8 +198,8 @@ namespace Ixritra.PELNELIA.ESRI.Interface
                 {
                     // int.Parse limits object ids to the int range even though the class takes a
                     // long.
-                    RemoveRasterFromFileMosaic arff = new RemoveRasterFromFileMosaic(args[1], int.Parse(args[2]));
-                    arff.RemoveRaster();
+                    RemoveRasterFromFileMosaic rrff = new RemoveRasterFromFileMosaic(args[1], int.Parse(args[2]));
+                    rrff.RemoveRaster();
                 }
                 else
                 {
