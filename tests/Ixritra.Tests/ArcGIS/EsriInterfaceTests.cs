@@ -47,12 +47,12 @@ namespace Ixritra.Tests.ArcGIS
         public void RenderArgumentsAreReadFromTheirIndexInInvariantCulture()
         {
             string[] args = { "map_service_render", "srv", "svc", "out.png", "640", "480", "-10.5", "20", "30.25", "40", "PROJCS" };
-            var t = (Tuple<int, int, double, double, double, double, string>)ArcFixture.Call(Program, "GetRenderInformatin", args, 4);
+            var t = (Tuple<int, int, double, double, double, double, string>)ArcFixture.Call(Program, "GetRenderInformation", args, 4);
             Assert.Equal(Tuple.Create(640, 480, -10.5, 20.0, 30.25, 40.0, "PROJCS"), t);
             // The layer form reads from index 3, so the same list one short for index 4 is refused.
-            Assert.Throws<ApplicationException>(() => ArcFixture.Call(Program, "GetRenderInformatin", new[] { "x", "a", "b", "1", "2", "3", "4", "5", "6" }, 3));
+            Assert.Throws<ApplicationException>(() => ArcFixture.Call(Program, "GetRenderInformation", new[] { "x", "a", "b", "1", "2", "3", "4", "5", "6" }, 3));
             Assert.Throws<ApplicationException>(() => ArcFixture.Call(Program, "GetInputServerInputServiceAndOutputFilenames", new object[] { new[] { "x", "srv", "svc" } }));
-            Assert.Throws<FormatException>(() => ArcFixture.Call(Program, "GetRenderInformatin", new[] { "x", "a", "b", "w", "480", "1", "2", "3", "4", "P" }, 3));
+            Assert.Throws<FormatException>(() => ArcFixture.Call(Program, "GetRenderInformation", new[] { "x", "a", "b", "w", "480", "1", "2", "3", "4", "P" }, 3));
         }
 
         [Fact]
