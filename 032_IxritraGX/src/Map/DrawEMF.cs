@@ -294,17 +294,17 @@ namespace Ixritra.GX.Map
 			this.InitializeForm();
 			if (global::GeoEngine.Core.GXNet.CSYS.iInteractive() == 1)
 			{
-				int num = 0;
+				int destination = 0;
 				// Without an open map only "New Map" is possible, so index 1 is forced and the
 				// choice is locked.
 				if (global::Ixritra.Desktop.GXNet.CEMAP.iHaveCurrent() == 0)
 				{
-					num = 1;
+					destination = 1;
 					this.cbDestination.Enabled = false;
 				}
-				this.cbDestination.SelectedIndex = num;
-				string text = "";
-				global::GeoEngine.Core.GXNet.CSYS.GtString("DRAWEMF", "EMF", ref text);
+				this.cbDestination.SelectedIndex = destination;
+				string emfFile = "";
+				global::GeoEngine.Core.GXNet.CSYS.GtString("DRAWEMF", "EMF", ref emfFile);
 				// The S_ keys are cleared so the fields start out undefined rather than showing an
 				// earlier run's values; the last values stay in LOCX..SIZEY for the Previous
 				// button.
@@ -321,56 +321,56 @@ namespace Ixritra.GX.Map
 					// leaves the loop.
 					for (;;)
 					{
-						global::GeoEngine.Core.GXNet.CSYS.SetString("DRAWEMF", "S_EMF", text);
+						global::GeoEngine.Core.GXNet.CSYS.SetString("DRAWEMF", "S_EMF", emfFile);
 						dialogResult = this.ShowDialog();
 						// The file path is read back after every showing, so a file chosen before
 						// Select Area is kept when the dialog reopens.
-						this.m_sEMF.GetFilePath(ref text);
+						this.m_sEMF.GetFilePath(ref emfFile);
 						if (!this.m_bSelect)
 						{
 							break;
 						}
-						double num2 = 0.0;
-						double num3 = 0.0;
-						double num4 = 0.0;
-						double num5 = 0.0;
-						this.SelectArea(ref num2, ref num3, ref num4, ref num5, false);
-						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "S_LOCX", num2);
-						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "S_LOCY", num3);
-						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "S_SIZEX", num4);
-						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "S_SIZEY", num5);
+						double locX = 0.0;
+						double locY = 0.0;
+						double sizeX = 0.0;
+						double sizeY = 0.0;
+						this.SelectArea(ref locX, ref locY, ref sizeX, ref sizeY, false);
+						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "S_LOCX", locX);
+						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "S_LOCY", locY);
+						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "S_SIZEX", sizeX);
+						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "S_SIZEY", sizeY);
 						this.m_bSelect = false;
 					}
 					if (dialogResult == DialogResult.OK)
 					{
-						double dGetValue = this.tbLocX.dGetValue();
-						double dGetValue2 = this.tbLocY.dGetValue();
-						double dGetValue3 = this.tbSizeX.dGetValue();
-						double dGetValue4 = this.tbSizeY.dGetValue();
+						double locX = this.tbLocX.dGetValue();
+						double locY = this.tbLocY.dGetValue();
+						double sizeX = this.tbSizeX.dGetValue();
+						double sizeY = this.tbSizeY.dGetValue();
 						if (this.cbDestination.SelectedIndex == 0)
 						{
 							// On the current map, any field left at the -1E+32 "undefined" value
 							// sends the user to drag a box, and all four values are then replaced
 							// by that box.
-							if (dGetValue == -1E+32 || dGetValue2 == -1E+32 || dGetValue3 == -1E+32 || dGetValue4 == -1E+32)
+							if (locX == -1E+32 || locY == -1E+32 || sizeX == -1E+32 || sizeY == -1E+32)
 							{
-								this.SelectArea(ref dGetValue, ref dGetValue2, ref dGetValue3, ref dGetValue4, true);
+								this.SelectArea(ref locX, ref locY, ref sizeX, ref sizeY, true);
 							}
 						}
-						else if (dGetValue == -1E+32 || dGetValue2 == -1E+32 || dGetValue3 == -1E+32 || dGetValue4 == -1E+32)
+						else if (locX == -1E+32 || locY == -1E+32 || sizeX == -1E+32 || sizeY == -1E+32)
 						{
 							// On a new map the picture's own size is used and it is anchored at
 							// 0,0, so the new map's extent matches the picture.
-							global::GeoEngine.Core.GXNet.CSYS.EMFObjectSize(text, ref dGetValue3, ref dGetValue4);
-							dGetValue = 0.0;
-							dGetValue2 = 0.0;
+							global::GeoEngine.Core.GXNet.CSYS.EMFObjectSize(emfFile, ref sizeX, ref sizeY);
+							locX = 0.0;
+							locY = 0.0;
 						}
-						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "LOCX", dGetValue);
-						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "LOCY", dGetValue2);
-						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "SIZEX", dGetValue3);
-						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "SIZEY", dGetValue4);
+						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "LOCX", locX);
+						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "LOCY", locY);
+						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "SIZEX", sizeX);
+						global::GeoEngine.Core.GXNet.CSYS.SetReal("DRAWEMF", "SIZEY", sizeY);
 						global::GeoEngine.Core.GXNet.CSYS.SetInt("DRAWEMF", "DESTINATION", this.cbDestination.SelectedIndex);
-						global::GeoEngine.Core.GXNet.CSYS.SetString("DRAWEMF", "EMF", text);
+						global::GeoEngine.Core.GXNet.CSYS.SetString("DRAWEMF", "EMF", emfFile);
 					}
 				}
 				catch (Exception exception)
@@ -390,9 +390,9 @@ namespace Ixritra.GX.Map
 				{
 					this.Execute();
 				}
-				catch (Exception exception2)
+				catch (Exception exception)
 				{
-					global::GeoEngine.Core.GXNet.CSYS.Abort(string.Format(base._("Error executing the the \"Draw EMF File\" GX ({0})"), exception2.Message));
+					global::GeoEngine.Core.GXNet.CSYS.Abort(string.Format(base._("Error executing the the \"Draw EMF File\" GX ({0})"), exception.Message));
 				}
 			}
 		}
@@ -412,9 +412,9 @@ namespace Ixritra.GX.Map
 					// The field values are saved to disk before the EMF path is stored and the
 					// dialog closes, so the saved settings match what Execute then reads.
 					this.ini.SyncDiskToMatchCurrentControls();
-					string text = "";
-					this.m_sEMF.GetFilePath(ref text);
-					global::GeoEngine.Core.GXNet.CSYS.SetString("DRAWEMF", "EMF", text);
+					string emfFile = "";
+					this.m_sEMF.GetFilePath(ref emfFile);
+					global::GeoEngine.Core.GXNet.CSYS.SetString("DRAWEMF", "EMF", emfFile);
 					base.Close();
 					base.DialogResult = DialogResult.OK;
 				}
@@ -429,67 +429,67 @@ namespace Ixritra.GX.Map
 
 		private void Execute()
 		{
-			string text = "";
-			global::GeoEngine.Core.GXNet.CSYS.GtString("DRAWEMF", "EMF", ref text);
-			double num = global::GeoEngine.Core.GXNet.CSYS.rGetReal("DRAWEMF", "LOCX");
-			if (num == -1E+32)
+			string emfFile = "";
+			global::GeoEngine.Core.GXNet.CSYS.GtString("DRAWEMF", "EMF", ref emfFile);
+			double locX = global::GeoEngine.Core.GXNet.CSYS.rGetReal("DRAWEMF", "LOCX");
+			if (locX == -1E+32)
 			{
 				global::GeoEngine.Core.GXNet.CSYS.Abort(base._("DRAWEMF.LOCX Undefined"));
 			}
-			double num2 = global::GeoEngine.Core.GXNet.CSYS.rGetReal("DRAWEMF", "LOCY");
-			if (num2 == -1E+32)
+			double locY = global::GeoEngine.Core.GXNet.CSYS.rGetReal("DRAWEMF", "LOCY");
+			if (locY == -1E+32)
 			{
 				global::GeoEngine.Core.GXNet.CSYS.Abort(base._("DRAWEMF.LOCY Undefined"));
 			}
-			double num3 = global::GeoEngine.Core.GXNet.CSYS.rGetReal("DRAWEMF", "SIZEX");
-			if (num3 == -1E+32)
+			double sizeX = global::GeoEngine.Core.GXNet.CSYS.rGetReal("DRAWEMF", "SIZEX");
+			if (sizeX == -1E+32)
 			{
 				global::GeoEngine.Core.GXNet.CSYS.Abort(base._("DRAWEMF.SIZEX Undefined"));
 			}
-			else if (num3 < 0.0)
+			else if (sizeX < 0.0)
 			{
-				global::GeoEngine.Core.GXNet.CSYS.Abort(string.Format(base._("Invalid value for DRAWEMF.SIZEX : {0}"), num3));
+				global::GeoEngine.Core.GXNet.CSYS.Abort(string.Format(base._("Invalid value for DRAWEMF.SIZEX : {0}"), sizeX));
 			}
-			double num4 = global::GeoEngine.Core.GXNet.CSYS.rGetReal("DRAWEMF", "SIZEY");
-			if (num4 == -1E+32)
+			double sizeY = global::GeoEngine.Core.GXNet.CSYS.rGetReal("DRAWEMF", "SIZEY");
+			if (sizeY == -1E+32)
 			{
 				global::GeoEngine.Core.GXNet.CSYS.Abort(base._("DRAWEMF.SIZEY Undefined"));
 			}
-			else if (num4 < 0.0)
+			else if (sizeY < 0.0)
 			{
-				global::GeoEngine.Core.GXNet.CSYS.Abort(string.Format(base._("Invalid value for DRAWEMF.SIZEY : {0}"), num4));
+				global::GeoEngine.Core.GXNet.CSYS.Abort(string.Format(base._("Invalid value for DRAWEMF.SIZEY : {0}"), sizeY));
 			}
 			// The far corner is location plus size. For example, location 100,200 with size 30,40
 			// gives a box from 100,200 to 130,240.
-			double num5 = num + num3;
-			double num6 = num2 + num4;
-			int num7 = global::GeoEngine.Core.GXNet.CSYS.iGetInt("DRAWEMF", "DESTINATION");
+			double maxX = locX + sizeX;
+			double maxY = locY + sizeY;
+			int destination = global::GeoEngine.Core.GXNet.CSYS.iGetInt("DRAWEMF", "DESTINATION");
 			// Destination 1 first builds a map through defmap.gx, with the XYRANGE keys set to the
 			// picture box, and that map becomes current for the drawing below.
-			if (num7 == 1)
+			if (destination == 1)
 			{
-				string text2 = "";
-				global::GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MIN_X", num);
-				global::GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MIN_Y", num2);
-				global::GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MAX_X", num5);
-				global::GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MAX_Y", num6);
+				string mapName = "";
+				global::GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MIN_X", locX);
+				global::GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MIN_Y", locY);
+				global::GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MAX_X", maxX);
+				global::GeoEngine.Core.GXNet.CSYS.SetReal("XYRANGE", "MAX_Y", maxY);
 				if (global::GeoEngine.Core.GXNet.CSYS.iInteractive() == 0)
 				{
 					// A NEWMAP name given by a script is used once and then cleared, so the next
 					// run does not reuse it. Without it, part of the EMF file name (from
 					// IFileNamePart) is used.
-					global::GeoEngine.Core.GXNet.CSYS.GtString("DEFMAP", "NEWMAP", ref text2);
-					if (text2.Length == 0)
+					global::GeoEngine.Core.GXNet.CSYS.GtString("DEFMAP", "NEWMAP", ref mapName);
+					if (mapName.Length == 0)
 					{
-						global::GeoEngine.Core.GXNet.CSTR.IFileNamePart(text, ref text2, 0);
+						global::GeoEngine.Core.GXNet.CSTR.IFileNamePart(emfFile, ref mapName, 0);
 					}
 					global::GeoEngine.Core.GXNet.CSYS.SetString("DEFMAP", "NEWMAP", "");
 				}
 				else
 				{
-					global::GeoEngine.Core.GXNet.CSTR.IFileNamePart(text, ref text2, 0);
+					global::GeoEngine.Core.GXNet.CSTR.IFileNamePart(emfFile, ref mapName, 0);
 				}
-				global::GeoEngine.Core.GXNet.CSYS.SetString("DEFMAP", "MAP", text2);
+				global::GeoEngine.Core.GXNet.CSYS.SetString("DEFMAP", "MAP", mapName);
 				if (global::GeoEngine.Core.GXNet.CSYS.iRunGX(this, "defmap.gx") == 1)
 				{
 					global::GeoEngine.Core.GXNet.CSYS.Cancel();
@@ -500,11 +500,11 @@ namespace Ixritra.GX.Map
 			// into.
 			this.hMAP = this.hEMAP.Lock();
 			global::GeoEngine.Core.GXNet.CMVIEW cmview = global::GeoEngine.Core.GXNet.CMVIEW.Create(this.hMAP, "*Data", 2);
-			string text3 = string.Format("EMF_{0}", Path.GetFileNameWithoutExtension(text).ToLower());
+			string groupName = string.Format("EMF_{0}", Path.GetFileNameWithoutExtension(emfFile).ToLower());
 			// The group name is cut to 1040 characters.
-			string text4 = (text3.Length > 1040) ? text3.Substring(0, 1040) : text3;
-			cmview.StartGroup(text4, 1);
-			cmview.EMFObject(num, num2, num5, num6, text);
+			string shortGroupName = (groupName.Length > 1040) ? groupName.Substring(0, 1040) : groupName;
+			cmview.StartGroup(shortGroupName, 1);
+			cmview.EMFObject(locX, locY, maxX, maxY, emfFile);
 			cmview.Dispose();
 			this.hEMAP.UnLock();
 		}
