@@ -90,8 +90,8 @@ namespace Ixritra.GX.GetData.FindDataControl.Dataset
     public void VoxelParameters(out SortedList<double, int> oResolutionList, out SortedList<double, int> oX, out SortedList<double, int> oY, out SortedList<double, int> oZ)
     {
       CLTB cLUX = null;
-      string empty = string.Empty;
-      int num = -1;
+      string csvFile = string.Empty;
+      int indexTable = -1;
       oResolutionList = new SortedList<double, int>();
       oX = new SortedList<double, int>();
       oY = new SortedList<double, int>();
@@ -101,35 +101,35 @@ namespace Ixritra.GX.GetData.FindDataControl.Dataset
       {
         // GetTempFileName creates an empty .tmp file. Deleting it and switching to a .csv
         // extension gives a unique-looking name that the export creates itself.
-        empty = Path.GetTempFileName();
-        File.Delete(empty);
-        empty = Path.ChangeExtension(empty, ".csv");
-        num = Properties.ResolveUMN("CLASS:/Ixritra/Data/VOX/Indexes");
-        if (num != -1)
+        csvFile = Path.GetTempFileName();
+        File.Delete(csvFile);
+        csvFile = Path.ChangeExtension(csvFile, ".csv");
+        indexTable = Properties.ResolveUMN("CLASS:/Ixritra/Data/VOX/Indexes");
+        if (indexTable != -1)
         {
           // The index table is exported to CSV and read back through CLTB. Only rows that parse as
           // a header table are seen.
-          Properties.ExportTableCSV(num, empty);
-          cLUX = CLTB.Create(empty, Constant.LTB_TYPE_HEADER, Constant.LTB_DELIM_COMMA, string.Empty);
-          int num2 = cLUX.iRecords();
+          Properties.ExportTableCSV(indexTable, csvFile);
+          cLUX = CLTB.Create(csvFile, Constant.LTB_TYPE_HEADER, Constant.LTB_DELIM_COMMA, string.Empty);
+          int recordCount = cLUX.iRecords();
           // Column "3" holds the resolution, which is the key of every list. Columns "2", "1" and
           // "0" feed X, Y and Z respectively.
-          int num3 = cLUX.iFindField("3");
-          int num4 = cLUX.iFindField("0");
-          int num5 = cLUX.iFindField("1");
-          int num6 = cLUX.iFindField("2");
-          for (int i = 0; i < num2; i++)
+          int resolutionField = cLUX.iFindField("3");
+          int zField = cLUX.iFindField("0");
+          int yField = cLUX.iFindField("1");
+          int xField = cLUX.iFindField("2");
+          for (int i = 0; i < recordCount; i++)
           {
-            double rGetReal = cLUX.rGetReal(i, num3);
-            int iGetInt = cLUX.iGetInt(i, num4);
-            int iGetInt2 = cLUX.iGetInt(i, num5);
-            int iGetInt3 = cLUX.iGetInt(i, num6);
+            double resolution = cLUX.rGetReal(i, resolutionField);
+            int z = cLUX.iGetInt(i, zField);
+            int y = cLUX.iGetInt(i, yField);
+            int x = cLUX.iGetInt(i, xField);
             // SortedList.Add throws on a duplicate key. A repeated resolution ends the loop
             // through the empty catch, leaving only the rows read so far.
-            oResolutionList.Add(rGetReal, 0);
-            oX.Add(rGetReal, iGetInt3);
-            oY.Add(rGetReal, iGetInt2);
-            oZ.Add(rGetReal, iGetInt);
+            oResolutionList.Add(resolution, 0);
+            oX.Add(resolution, x);
+            oY.Add(resolution, y);
+            oZ.Add(resolution, z);
           }
         }
       }
@@ -140,9 +140,9 @@ namespace Ixritra.GX.GetData.FindDataControl.Dataset
       {
         // File.Delete does not throw for a missing file. Cleanup therefore also works when no
         // export happened. An empty name means GetTempFileName itself failed.
-        if (empty != string.Empty)
+        if (csvFile != string.Empty)
         {
-          File.Delete(empty);
+          File.Delete(csvFile);
         }
         if(cLUX!=null)
         ((CHANDLE)cLUX).Dispose();
@@ -153,30 +153,30 @@ namespace Ixritra.GX.GetData.FindDataControl.Dataset
     public void MapParameters(out SortedList<double, int> oResolutionList)
     {
       CLTB cLUX = null;
-      string empty = string.Empty;
-      int num = -1;
+      string csvFile = string.Empty;
+      int indexTable = -1;
       oResolutionList = new SortedList<double, int>();
 
       try
       {
-        empty = Path.GetTempFileName();
-        File.Delete(empty);
-        empty = Path.ChangeExtension(empty, ".csv");
-        num = Properties.ResolveUMN("CLASS:/Ixritra/Data/HMAP/Indexes");
-        if (num != -1)
+        csvFile = Path.GetTempFileName();
+        File.Delete(csvFile);
+        csvFile = Path.ChangeExtension(csvFile, ".csv");
+        indexTable = Properties.ResolveUMN("CLASS:/Ixritra/Data/HMAP/Indexes");
+        if (indexTable != -1)
         {
-          Properties.ExportTableCSV(num, empty);
-          cLUX = CLTB.Create(empty, Constant.LTB_TYPE_HEADER, Constant.LTB_DELIM_COMMA, string.Empty);
-          int num2 = cLUX.iRecords();
+          Properties.ExportTableCSV(indexTable, csvFile);
+          cLUX = CLTB.Create(csvFile, Constant.LTB_TYPE_HEADER, Constant.LTB_DELIM_COMMA, string.Empty);
+          int recordCount = cLUX.iRecords();
           // Column "2" is the resolution key and column "0" is the value stored against it. A
           // duplicate resolution stops reading, as in VoxelParameters.
-          int num3 = cLUX.iFindField("2");
-          int num4 = cLUX.iFindField("0");
-          for (int i = 0; i < num2; i++)
+          int resolutionField = cLUX.iFindField("2");
+          int valueField = cLUX.iFindField("0");
+          for (int i = 0; i < recordCount; i++)
           {
-            double rGetReal = cLUX.rGetReal(i, num3);
-            int iGetInt = cLUX.iGetInt(i, num4);
-            oResolutionList.Add(rGetReal, iGetInt);
+            double resolution = cLUX.rGetReal(i, resolutionField);
+            int value = cLUX.iGetInt(i, valueField);
+            oResolutionList.Add(resolution, value);
           }
         }
       }
@@ -185,9 +185,9 @@ namespace Ixritra.GX.GetData.FindDataControl.Dataset
       }
       finally
       {
-        if (empty != string.Empty)
+        if (csvFile != string.Empty)
         {
-          File.Delete(empty);
+          File.Delete(csvFile);
         }
         if (cLUX != null)
         ((CHANDLE)cLUX).Dispose();
