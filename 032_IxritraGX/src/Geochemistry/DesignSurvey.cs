@@ -1290,12 +1290,12 @@ namespace Ixritra.GX.Geochemistry
                     while (pCDB.iIsLineValid(hLine) == 1)
                     {
                         pCDB.LockSymb(hLine, 1, -1);
-                        int num = pCDB.iLineNumber(hLine);
+                        int lineNumber = pCDB.iLineNumber(hLine);
                         pCDB.UnLockSymb(hLine);
 
-                        if (iNewNum == INT_DUMMY || num < iNewNum)
+                        if (iNewNum == INT_DUMMY || lineNumber < iNewNum)
                         {
-                            iNewNum = num;
+                            iNewNum = lineNumber;
                         }
 
                         hLine = pCDB.NextSelLine(hLine);

@@ -86,12 +86,12 @@ namespace Ixritra.GX.Geochemistry
 
         public override bool bValidateDialog(ref string strINIError, bool bUseErrorProvider)
         {
-            bool flag = true;
+            bool valid = true;
             if (!base.bValidateDialog(ref strINIError, bUseErrorProvider))
             {
-                flag = false;
+                valid = false;
             }
-            return flag;
+            return valid;
         }
 
         protected override void Dispose(bool disposing)

@@ -354,13 +354,13 @@ namespace Ixritra.GX.IP
 			}
 			if (invalidLines)
 			{
-				string text = string.Format(base._("One or more lines were skipped because they were not valid IP lines."));
-				MessageBox.Show(text, base._("3D Pseudo-Section"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				string warning = string.Format(base._("One or more lines were skipped because they were not valid IP lines."));
+				MessageBox.Show(warning, base._("3D Pseudo-Section"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 			if (notGeoreferenced)
 			{
-				string text = string.Format(base._("One or more lines were skipped because required georeferenced Rx or Tx location channels were not found."));
-				MessageBox.Show(text, base._("3D Pseudo-Section"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				string warning = string.Format(base._("One or more lines were skipped because required georeferenced Rx or Tx location channels were not found."));
+				MessageBox.Show(warning, base._("3D Pseudo-Section"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
 

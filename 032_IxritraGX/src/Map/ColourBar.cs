@@ -248,13 +248,13 @@ namespace Ixritra.GX.Map
                 // no second iterator.
                 this.dataLayer2.AddItem("");
 
-                string item2 = string.Empty;
+                string currentItem = string.Empty;
                 string previousItem = string.Empty;
                 size = dataLayerList.iSize();
                 for (int i = 0; i < size; i++)
                 {
-                    dataLayerList.GtItem(0, i, ref item2);
-                    this.dataLayer2.AddItem(item2);
+                    dataLayerList.GtItem(0, i, ref currentItem);
+                    this.dataLayer2.AddItem(currentItem);
 
                     // An item ending in "_s" that starts with the previous item's name is left out
                     // of the first list but kept in the second. For example, "Grid_s" after "Grid"
@@ -262,15 +262,15 @@ namespace Ixritra.GX.Map
                     if (size > 1 && i > 0)
                     {
                         dataLayerList.GtItem(0, i - 1, ref previousItem);
-                        if (item2.EndsWith(TranslateForm._n("_s"), StringComparison.InvariantCultureIgnoreCase))
+                        if (currentItem.EndsWith(TranslateForm._n("_s"), StringComparison.InvariantCultureIgnoreCase))
                         {
-                            if (item2.StartsWith(previousItem, StringComparison.InvariantCultureIgnoreCase))
+                            if (currentItem.StartsWith(previousItem, StringComparison.InvariantCultureIgnoreCase))
                             {
                                 continue;
                             }
                         }
                     }
-                    this.dataLayer1.AddItem(item2);
+                    this.dataLayer1.AddItem(currentItem);
                 }
 
                 // A single candidate is selected at once so that the required first layer does not
