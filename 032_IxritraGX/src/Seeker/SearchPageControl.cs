@@ -377,9 +377,9 @@ namespace Ixritra.GX.Seeker
 											vector = CGIS.Create(dialog.FileName, string.Empty, Constant.GIS_TYPE_MAPINFO);
 										}
 										// The Z range is required by the call but is not used.
-										double num = Constant.GS_R8DM;
-										double num2 = Constant.GS_R8DM;
-										vector.GetRange(ref minX, ref maxX, ref minY, ref maxY, ref num, ref num2);
+										double minZ = Constant.GS_R8DM;
+										double maxZ = Constant.GS_R8DM;
+										vector.GetRange(ref minX, ref maxX, ref minY, ref maxY, ref minZ, ref maxZ);
 									} catch {
 										if (null != vector)
 										{
