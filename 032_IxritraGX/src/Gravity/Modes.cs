@@ -1,6 +1,6 @@
 namespace Ixritra.GX
 {
-    /// <summary>Interpolation modes of CVVU.Interp (VVU_INTERP_* in 007's IntConstants).</summary>
+    /// <summary>Interpolation modes of CVVU.Interp (the GX API's VVU_INTERP_* constants).</summary>
     public enum Modes
     {
         NEAREST = 1,

@@ -1,5 +1,5 @@
-// The statistic a direct-gridding cell takes (no file of the first commit holds these enums): values
-// as GridGXUtils.PopulateDirectGriddingDataValue lists them (0 minimum, 1 maximum, 2 mean, 3 number
+// The statistic a direct-gridding cell takes: values as GridGXUtils.PopulateDirectGriddingDataValue
+// lists them (0 minimum, 1 maximum, 2 mean, 3 number
 // of items in a cell); DirectGridding names the item count POINT, VoxelDirectGridding
 // WEIGHTS_OF_ITEMS_IN_CELL.
 namespace Ixritra.GX.GridUtils

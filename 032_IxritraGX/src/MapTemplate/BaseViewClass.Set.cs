@@ -1,5 +1,5 @@
-// BaseViewClass: BagSetValue, the property grid's setter that the class hooks up and no file of the
-// first commit holds; written from BagGetValue and RefreshMarginsBag: the edited media, orientation,
+// BaseViewClass: BagSetValue, the property grid's setter that the class hooks up; written
+// from BagGetValue and RefreshMarginsBag: the edited media, orientation,
 // fit view and margins go into the template (a margin without a unit is in the base unit).
 using Ixritra.GX.Controls.Helpers;
 using Ixritra.PropertyHelpers;

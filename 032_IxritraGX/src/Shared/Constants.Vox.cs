@@ -1,5 +1,4 @@
-// DAT.DUMMY, the GX real dummy that the velocity/density conversion names (no file of the first
-// commit holds it).
+// DAT.DUMMY, the GX real dummy that the velocity/density conversion names.
 namespace Ixritra.GX.DAT
 {
     public static class DAT

@@ -1,5 +1,5 @@
-// Written from its caller VoxStat (no file of the first commit holds this dialog): the statistics
-// that VoxStat's LoadVoxelProperties puts in the VOXSTAT group (ST_ITEMS ... ST_STDDEV), read-only,
+// Written from its caller VoxStat: the statistics that
+// VoxStat's LoadVoxelProperties puts in the VOXSTAT group (ST_ITEMS ... ST_STDDEV), read-only,
 // with Back (to the properties dialog), Histogram, and Close, which ends VoxStat's dialog chain.
 using System;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
-// Written from CreateDrillholeParameterWeightConstraints, their one caller (no file of the first
-// commit holds these enums). VoxelValueType: Gaussian goes to 3D_DIRECT_GRIDDING's VALUE, together
+// Written from CreateDrillholeParameterWeightConstraints, their one caller.
+// VoxelValueType: Gaussian goes to 3D_DIRECT_GRIDDING's VALUE, together
 // with DUMMY_ZEROS, which VoxelDirectGridding applies only to its item counts (3, as
 // GridGXUtils.PopulateDirectGriddingDataValue lists them; 3 is also Gaussian in the variogram lists of
 // VoxelGrid and KrigridAdvancedOptions); IDS is CVOX.Krig's type, numbered after it.
