@@ -90,10 +90,10 @@ namespace Ixritra.GX.Map
 
             //Fill template table
             CLST hTemplates = CLST.Create(128);
-            m_hTmplLST.GetLST((int)0, hTemplates);
-            hTemplates.Sort((int)0, (int)0);
+            m_hTmplLST.GetLST(0, hTemplates);
+            hTemplates.Sort(0, 0);
             mapTemplate.DefaultValue = LanguageUtil.TranslateMessage(Ixritra.GX.Controls.Helpers.TranslateForm._n("core"), Ixritra.GX.Controls.Helpers.TranslateForm._n(""), Ixritra.GX.Controls.Helpers.TranslateForm._n("landscape letter"));
-            mapTemplate.Init(hTemplates, (int)0);
+            mapTemplate.Init(hTemplates, 0);
 
             CSYS.GtString(ini.GroupName, "S1", ref s1);
             CSYS.GtString(ini.GroupName, "S2", ref s2);
@@ -110,7 +110,7 @@ namespace Ixritra.GX.Map
         /// </summary>
         private void LoadTables()
         {
-            m_hTmplLST = CLTB.Create("maptmpl", (int)0, (int)1, "");
+            m_hTmplLST = CLTB.Create("maptmpl", 0, 1, "");
             m_iNameF = m_hTmplLST.iFindField("Name");
             m_iLayoutF = m_hTmplLST.iFindField("Layout");
             m_iMediaF = m_hTmplLST.iFindField("Media");
@@ -123,60 +123,60 @@ namespace Ixritra.GX.Map
             m_iMargin_LeftF = m_hTmplLST.iFindField("Margin_Left");
             m_iUpDirF = m_hTmplLST.iFindField("Up_Dir");
             m_iUpAngF = m_hTmplLST.iFindField("Up_Ang");
-            if (m_iNameF == (int)-1) {
+            if (m_iNameF == -1) {
               CSYS.Abort(_("The [Name] not found in maptmpl table."));
             }
-            if (m_iLayoutF == (int)-1) {
+            if (m_iLayoutF == -1) {
               CSYS.Abort(_("The [Layout] not found in maptmpl table."));
             }
-            if (m_iMediaF == (int)-1) {
+            if (m_iMediaF == -1) {
               CSYS.Abort(_("The [Media] not found in maptmpl table."));
             }
-            if (m_iTypeF == (int)-1) {
+            if (m_iTypeF == -1) {
               CSYS.Abort(_("The [Type] not found in maptmpl table."));
             }
-            if (m_iFixedF == (int)-1) {
+            if (m_iFixedF == -1) {
               CSYS.Abort(_("The [Fixed] not found in maptmpl table."));
             }
-            if (m_iMargin_InsideF == (int)-1) {
+            if (m_iMargin_InsideF == -1) {
               CSYS.Abort(_("The [Margin_Inside] not found in maptmpl table."));
             }
-            if (m_iMargin_BottomF == (int)-1) {
+            if (m_iMargin_BottomF == -1) {
               CSYS.Abort(_("The [Margin_Bottom] not found in maptmpl table."));
             }
-            if (m_iMargin_RightF == (int)-1) {
+            if (m_iMargin_RightF == -1) {
               CSYS.Abort(_("The [Margin_Right] not found in maptmpl table."));
             }
-            if (m_iMargin_TopF == (int)-1) {
+            if (m_iMargin_TopF == -1) {
               CSYS.Abort(_("The [Margin_Top] not found in maptmpl table."));
             }
-            if (m_iMargin_LeftF == (int)-1) {
+            if (m_iMargin_LeftF == -1) {
               CSYS.Abort(_("The [Margin_Left] not found in maptmpl table."));
             }
-            if (m_iUpDirF == (int)-1) {
+            if (m_iUpDirF == -1) {
               CSYS.Abort(_("The [Up_Dir] not found in maptmpl table."));
             }
-            if (m_iUpAngF == (int)-1) {
+            if (m_iUpAngF == -1) {
               CSYS.Abort(_("The [Up_Ang] not found in maptmpl table."));
             }
 
-            m_hUnitsLST = CLTB.Create("units", (int)0, (int)1, "");
+            m_hUnitsLST = CLTB.Create("units", 0, 1, "");
             m_iDescr = m_hUnitsLST.iFindField("Description");
             m_iFactor = m_hUnitsLST.iFindField("Factor");
-            if (m_iDescr == (int)-1) {
+            if (m_iDescr == -1) {
               CSYS.Abort(_("The [Description] not found in units table."));
             }
-            if (m_iFactor == (int)-1) {
+            if (m_iFactor == -1) {
               CSYS.Abort(_("The [Factor] not found in units table."));
             }
 
-            m_hMediaLST = CLTB.Create("media", (int)0, (int)1, "");
+            m_hMediaLST = CLTB.Create("media", 0, 1, "");
             m_iSizeXF = m_hMediaLST.iFindField("Size_X");
             m_iSizeYF = m_hMediaLST.iFindField("Size_Y");
-            if (m_iSizeXF == (int)-1) {
+            if (m_iSizeXF == -1) {
               CSYS.Abort(_("The [Size_X] not found in media table."));
             }
-            if (m_iSizeYF == (int)-1) {
+            if (m_iSizeYF == -1) {
               CSYS.Abort(_("The [Size_Y] not found in media table."));
             }
         }
@@ -272,11 +272,11 @@ namespace Ixritra.GX.Map
             double imgscale = scale.dGetValue();
 
 
-            using (CMAP pMap = CMAP.Create(file, (int)1))
+            using (CMAP pMap = CMAP.Create(file, 1))
             {
-                using (CMVIEW pView = CMVIEW.Create(pMap, TranslateForm._n("Data"), (int)1))
+                using (CMVIEW pView = CMVIEW.Create(pMap, TranslateForm._n("Data"), 1))
                 {
-                    using (CMVIEW pBase = CMVIEW.Create(pMap, TranslateForm._n("Base"), (int)1))
+                    using (CMVIEW pBase = CMVIEW.Create(pMap, TranslateForm._n("Base"), 1))
                     {
                         using (CIPJ ipj = CIPJ.Create())
                         using (CIPJ ipjUser = CIPJ.Create())
@@ -311,7 +311,7 @@ namespace Ixritra.GX.Map
 
             if (CSYS.iScript() == 0)
             {
-                CPROJ.iAddDocument(file, "Map", (int)1);
+                CPROJ.iAddDocument(file, "Map", 1);
             }
         }
 
@@ -337,7 +337,7 @@ namespace Ixritra.GX.Map
             double dxn = 0;
             double dyn = 0;
 
-            dataView.Extent((int)1, (int)1, ref dx0, ref dy0, ref dxn, ref dyn);
+            dataView.Extent(1, 1, ref dx0, ref dy0, ref dxn, ref dyn);
             double x0 = dx0 - margin_left;
             double y0 = dy0 - margin_bottom;
             double xn = dxn + margin_right;
@@ -347,7 +347,7 @@ namespace Ixritra.GX.Map
             baseView.TranScale(-x0 * 0.01, -y0 * 0.01, 1.0, 1.0);
 
             //Adjust the base view window
-            baseView.SetWindow(0, 0, (xn - x0) * 0.01, (yn - y0) * 0.01, (int)0);
+            baseView.SetWindow(0, 0, (xn - x0) * 0.01, (yn - y0) * 0.01, 0);
         }
 
         #endregion
@@ -393,7 +393,7 @@ namespace Ixritra.GX.Map
         private void defineButton_Click(object sender, EventArgs e)
         {
             CEMAP dataMap = null;
-            if (CEMAP.iHaveCurrent() == (int)0)
+            if (CEMAP.iHaveCurrent() == 0)
             {
                 try
                 {
@@ -414,15 +414,15 @@ namespace Ixritra.GX.Map
                 {
                     Hide();
                     SwitchToThisWindow(Process.GetCurrentProcess().MainWindowHandle, true);
-                    if (dataMap.iGetWindowState() == (int)1)
-                        dataMap.SetWindowState((int)0);
+                    if (dataMap.iGetWindowState() == 1)
+                        dataMap.SetWindowState(0);
 
                     //We have a map
                     for (; ; )
                     {
                         string mapfile = string.Empty;
                         dataMap.MakeCurrent();
-                        if (dataMap.iSetCurrentView(TranslateForm._n("*Data")) == (int)1)
+                        if (dataMap.iSetCurrentView(TranslateForm._n("*Data")) == 1)
                         {
                             // the map has no data view
                             var queryMessage = _("The current map does not contain a data view.\n\nDo you wish to browse for another map?");
@@ -445,10 +445,10 @@ namespace Ixritra.GX.Map
                             try
                             {
                                 datamap = dataMap.Lock();
-                                using (CMVIEW imgView = CMVIEW.Create(datamap, TranslateForm._n("*Data"), (int) 0))
+                                using (CMVIEW imgView = CMVIEW.Create(datamap, TranslateForm._n("*Data"), 0))
                                 {
                                     imgView.GetIPJ(ipj);
-                                    if (ipj.iSourceType() == (int) 2)
+                                    if (ipj.iSourceType() == 2)
                                     {
                                         string queryMessage =
                                             _(
@@ -476,7 +476,7 @@ namespace Ixritra.GX.Map
                                     else
                                     {
                                         // we have a valid data view.
-                                        if (ipj.iHasSectionOrientation() == (int) 1)
+                                        if (ipj.iHasSectionOrientation() == 1)
                                         {
                                             string queryMessage =
                                                 _(
@@ -503,7 +503,7 @@ namespace Ixritra.GX.Map
                                         }
                                         else
                                         {
-                                            if (ipj.iGetOrientation() == (int) 1)
+                                            if (ipj.iGetOrientation() == 1)
                                             {
                                                 double gridx = 0, gridy = 0, centerx = 0, viewAzimuth = 0, centery = 0;
                                                 ipj.GetOrientationInfo(ref gridx, ref gridy, ref centerx, ref viewAzimuth,
@@ -563,8 +563,8 @@ namespace Ixritra.GX.Map
                     double width = -1E32;
                     double height = -1E32;
 
-                    if (dataMap.iGetGrid(_("Click on view ends..."), (int) 1, (int) 1, ref angle, ref x0, ref y0,
-                                         ref width, ref height) == (int) 1)
+                    if (dataMap.iGetGrid(_("Click on view ends..."), 1, 1, ref angle, ref x0, ref y0,
+                                         ref width, ref height) == 1)
                     {
                         return;
                     }
@@ -677,9 +677,9 @@ namespace Ixritra.GX.Map
             double margin_inside = m_hTmplLST.rGetReal(iTmpSel, m_iMargin_InsideF);
             string value = string.Empty;
             m_hTmplLST.IGetString(iTmpSel, m_iLayoutF, ref value);
-            int isportrait = (value.Equals(_("portrait"), StringComparison.InvariantCultureIgnoreCase)) ? (int)1 : (int)0;
+            int isportrait = (value.Equals(_("portrait"), StringComparison.InvariantCultureIgnoreCase)) ? 1 : 0;
             m_hTmplLST.IGetString(iTmpSel, m_iFixedF, ref value);
-            int isfixed = (value.Equals(_("fixed"), StringComparison.InvariantCultureIgnoreCase)) ? (int)1 : (int)0;
+            int isfixed = (value.Equals(_("fixed"), StringComparison.InvariantCultureIgnoreCase)) ? 1 : 0;
             m_hTmplLST.IGetString(iTmpSel, m_iMediaF, ref value);
             int iMediaSel = m_hMediaLST.iFindKey(value);
             if (iMediaSel < 0) {
@@ -729,15 +729,15 @@ namespace Ixritra.GX.Map
 
                 size_string = string.Format(TranslateForm._n("{0},{1}"), Math.Round(xnorm, 2), Math.Round(ynorm, 2));
                 if (y1 - y0 > x1 - x0)
-                    isportrait = (int)1;
+                    isportrait = 1;
                 else
-                    isportrait = (int)0;
+                    isportrait = 0;
             }
 
             // Query for map scale factor
             fMapScale = RDX.rDUMMY;
             if (CMVU.iMapsetTest(x0, x1, y0, y1, size_string, isportrait, isfixed, 
-                                 ref fMapScale, 1 / tmpsize, margin_left, margin_right, margin_bottom, margin_top, margin_inside) == (int)0)
+                                 ref fMapScale, 1 / tmpsize, margin_left, margin_right, margin_bottom, margin_top, margin_inside) == 0)
             {
                 CSYS.ShowError();
                 return;
