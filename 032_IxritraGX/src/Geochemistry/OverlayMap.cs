@@ -251,7 +251,7 @@ namespace Ixritra.GX.Geochemistry
 		                // The stored value is m_iType as it stands at this point, so views listed
 		                // before the current view store 3 and later ones store the current view's
 		                // type.
-		                comboBoxControlView.AddItem(strView, ((int)m_iType).ToString());
+		                comboBoxControlView.AddItem(strView, m_iType.ToString());
         				// Only the view named by IGetCurrentView changes m_iType, which then
         				// decides between selecting the first entry and selecting the current view
         				// by name.

@@ -1207,7 +1207,7 @@ namespace Ixritra.GX.IP
                 string sNewLineName = string.Empty;
                 // The new name keeps the line number and version and changes only the type to
                 // normal.
-                CDB.ISetLineName2(sLineName, (int)eType.NORMAL, (int)eVersion, ref sNewLineName);
+                CDB.ISetLineName2(sLineName, (int)eType.NORMAL, eVersion, ref sNewLineName);
 
                 int iNewLineSymb = hDB.iExistSymb(sNewLineName, GXNet.iYES);
                 // If a line of that name already exists, renaming would clash with it, so the run

@@ -468,11 +468,11 @@ namespace Ixritra.GX.VoxUtils
                 this.nYS = this.nZV;
 
                 this.maxSlice = this.nXV - 1;
-                this.sliceTrackBar.Maximum = (int)this.maxSlice;
+                this.sliceTrackBar.Maximum = this.maxSlice;
                 // The saved per-direction index is clamped, so switching to a voxel with fewer
                 // slices keeps it in range.
-                this.xSlice = Math.Min(this.xSlice, (int)this.maxSlice);
-                this.sliceIndex.SetValue((int)this.xSlice);
+                this.xSlice = Math.Min(this.xSlice, this.maxSlice);
+                this.sliceIndex.SetValue(this.xSlice);
                 horizonIndex = xSlice;
             }
             else
@@ -481,9 +481,9 @@ namespace Ixritra.GX.VoxUtils
                 this.nYS = this.nZV;
 
                 this.maxSlice = this.nYV - 1;
-                this.sliceTrackBar.Maximum = (int)this.maxSlice;
-                this.ySlice = Math.Min(this.ySlice, (int)this.maxSlice);
-                this.sliceIndex.SetValue((int)this.ySlice);
+                this.sliceTrackBar.Maximum = this.maxSlice;
+                this.ySlice = Math.Min(this.ySlice, this.maxSlice);
+                this.sliceIndex.SetValue(this.ySlice);
                 horizonIndex = ySlice;
             }
             this.sliceIndexLabel.Text = string.Format(_("Slice index (0 - {0})"), this.maxSlice);
