@@ -161,7 +161,7 @@ namespace Ixritra.GX.IP
             SetupAlphas_IP_V5_Controls();
         }
 
-        private void conductivtyDefaultRadioButton_IP_V5_Click(object sender, System.EventArgs e)
+        private void conductivityDefaultRadioButton_IP_V5_Click(object sender, System.EventArgs e)
         {
             SetupConductivity_IP_V5_Controls();
         }

@@ -1208,7 +1208,7 @@ namespace Ixritra.GX.IP
             this.conductivityDefaultRadioButton_IP_V5.Name = "conductivityDefaultRadioButton_IP_V5";
             this.conductivityDefaultRadioButton_IP_V5.RealMaximumSize = new System.Drawing.Size(0, 0);
             this.conductivityDefaultRadioButton_IP_V5.RealMinimumSize = new System.Drawing.Size(0, 0);
-            this.conductivityDefaultRadioButton_IP_V5.Click += new System.EventHandler(this.conductivtyDefaultRadioButton_IP_V5_Click);
+            this.conductivityDefaultRadioButton_IP_V5.Click += new System.EventHandler(this.conductivityDefaultRadioButton_IP_V5_Click);
             // 
             // conductivityFile_IP_V5
             // 

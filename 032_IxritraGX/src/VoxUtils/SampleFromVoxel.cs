@@ -296,7 +296,7 @@ namespace Ixritra.GX.VoxUtils
       {
         // Initialize all handles
         this.LockActiveDatabase();
-        this.IntializeVoxelHandle();
+        this.InitializeVoxelHandle();
         this.InitializeTheRequiredChannelHandles();
         this.GetDatabaseProjection();
         this.GetVoxelProjection();
@@ -651,7 +651,7 @@ namespace Ixritra.GX.VoxUtils
     /// <summary>
     /// Set up all hadlings needed for the voxel. Open and validate it.
     /// </summary>
-    private void IntializeVoxelHandle()
+    private void InitializeVoxelHandle()
     {
       this.hVOX = CVOX.Create(this.VoxelFile.CurrentValue());
       int temp1 = -2147483647;
@@ -661,7 +661,7 @@ namespace Ixritra.GX.VoxUtils
       
       this.hVOX.GetInfo(ref this.voxelDataType,ref temp1, ref temp2, ref temp3, ref temp4);
       this.isVoxelThematic = (this.hVOX.iIsThematic() == 1) ? true : false;
-    } // IntializeVoxelHandle()
+    } // InitializeVoxelHandle()
 
     /// <summary>
     /// Wsets up the channel handles that we need. If the the output 
