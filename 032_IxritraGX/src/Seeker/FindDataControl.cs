@@ -863,7 +863,7 @@ namespace Ixritra.GX.Seeker
                 // pinned layout is kept so the window size the user chose is not undone.
                 if (!aoiWasPinned && !userDragResizedResultsOrGetPage)
                 {
-                    searchPageControl.UnpinAndAanchorAoiPanel();
+                    searchPageControl.UnpinAndAnchorAoiPanel();
                 }
 
                 if (currentState.Equals(States.View))

@@ -78,12 +78,12 @@ namespace Ixritra.GX.Seeker
         #endregion
 
         #region Constructor
-        internal RefreshingListAndThumbnailsViewsForDapDesktopImage(String url, String servName, List<DataSet> results, int numberOfResultsReturendFromServer, int numDatasetsToAskFromServer, int curPage, int resPerPage, int totResults, bool isLastPage, String text, BoundingBox boundingBox, bool entWithin, Label resLabel, Label serverLabel, List<DataSet> selections, ListView lview, ListView tview, ItemCheckEventHandler lviewItemCheckEventHandler, ItemCheckEventHandler tviewItemCheckEventHandler, ImageList imageList, ResultsPageControl rpc, SearchPageControl spc, Color disTextColor, ProgressBar progBar, Label progLabel, Label errLabel, FindDataControl fdc, bool showProgressWhileLoadingThumbnails, String queryXMLString, Panel progPanel)
+        internal RefreshingListAndThumbnailsViewsForDapDesktopImage(String url, String servName, List<DataSet> results, int numberOfResultsReturnedFromServer, int numDatasetsToAskFromServer, int curPage, int resPerPage, int totResults, bool isLastPage, String text, BoundingBox boundingBox, bool entWithin, Label resLabel, Label serverLabel, List<DataSet> selections, ListView lview, ListView tview, ItemCheckEventHandler lviewItemCheckEventHandler, ItemCheckEventHandler tviewItemCheckEventHandler, ImageList imageList, ResultsPageControl rpc, SearchPageControl spc, Color disTextColor, ProgressBar progBar, Label progLabel, Label errLabel, FindDataControl fdc, bool showProgressWhileLoadingThumbnails, String queryXMLString, Panel progPanel)
         {
             serverUrl = url;
             serverName = servName;
             resultsForListAndThumbnailsViews = results;
-            numberOfResultsForListAndThumbnailsViewsReturnedFromServer = numberOfResultsReturendFromServer;
+            numberOfResultsForListAndThumbnailsViewsReturnedFromServer = numberOfResultsReturnedFromServer;
             numberOfDatasetsToRequestFromServerInOneBatch = numDatasetsToAskFromServer;
             currentPage = curPage;
             resultsPerPage = resPerPage;

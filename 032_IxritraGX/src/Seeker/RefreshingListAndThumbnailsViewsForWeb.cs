@@ -53,7 +53,7 @@ namespace Ixritra.GX.Seeker
 		private Panel progressPanel;
 
 
-		internal RefreshingListAndThumbnailsViewsForWeb(List<Layer> results, int numberOfResultsReturendFromServer,
+		internal RefreshingListAndThumbnailsViewsForWeb(List<Layer> results, int numberOfResultsReturnedFromServer,
 			int numDatasetsToAskFromServer, int curPage, int resPerPage, int totResults, bool isLastPage,
 			string text, Ixritra.Dap.Common.BoundingBox boundingBox, bool entWithin, Label resLabel, List<Layer> selections,
 			ListView lview, ListView tview, ItemCheckEventHandler lviewItemCheckEventHandler,
@@ -63,7 +63,7 @@ namespace Ixritra.GX.Seeker
 		{
 			currentPage = curPage;
 			resultsForListAndThumbnailsViews = results;
-			numberOfResultsForListAndThumbnailsViewsReturnedFromServer = numberOfResultsReturendFromServer;
+			numberOfResultsForListAndThumbnailsViewsReturnedFromServer = numberOfResultsReturnedFromServer;
 			numberOfDatasetsToRequestFromServerInOneBatch = numDatasetsToAskFromServer;
 			resultsPerPage = resPerPage;
 			totalResults = totResults;

@@ -829,7 +829,7 @@ namespace Ixritra.GX.Seeker
         }
         else
         {
-          SetInitialConnectionFailureInListAndThumnailsView(selectedDAPServerURL);
+          SetInitialConnectionFailureInListAndThumbnailsView(selectedDAPServerURL);
         }
       }
       else
@@ -837,7 +837,7 @@ namespace Ixritra.GX.Seeker
         // With no server selected the paging control is still reset, so the stale page counts are
         // cleared before the no-servers message is shown.
         InitializeDapPagingControl();
-        SetNoServersFailureInListAndThumnailsView();
+        SetNoServersFailureInListAndThumbnailsView();
       }
     }
 
@@ -882,13 +882,13 @@ namespace Ixritra.GX.Seeker
         }
         else
         {
-          SetInitialConnectionFailureInListAndThumnailsView(selectedDesktopURL);
+          SetInitialConnectionFailureInListAndThumbnailsView(selectedDesktopURL);
         }
       }
       else
       {
         InitializeDesktopPagingControl();
-        SetNoServersFailureInListAndThumnailsView();
+        SetNoServersFailureInListAndThumbnailsView();
       }
     }
 

@@ -330,7 +330,7 @@ namespace Ixritra.GX.Seeker
             return null;
         }
 
-        internal void AddCatalogHierachy(string url, XmlDocument document)
+        internal void AddCatalogHierarchy(string url, XmlDocument document)
         {
             // An existing key is overwritten even with null, but a new key is added only for a
             // non-null document. GetCatalogHierarchy therefore returns null both for unknown URLs

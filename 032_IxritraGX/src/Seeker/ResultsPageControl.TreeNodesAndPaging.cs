@@ -508,7 +508,7 @@ namespace Ixritra.GX.Seeker
 
         public void InitializePreviewMap()
         {
-            this.previewMap.ExposeViewPrivelegesOnly();
+            this.previewMap.ExposeViewPrivilegesOnly();
             this.previewMap.BuddyFindDataControl = BuddyFindDataControl;
 
             if (!string.IsNullOrEmpty(BuddyFindDataControl.DefaultDapBrowserMapImage) && (Constant.GS_R8DM != BuddyFindDataControl.DefaultDapBrowserMapMinX && Constant.GS_R8DM != BuddyFindDataControl.DefaultDapBrowserMapMinY

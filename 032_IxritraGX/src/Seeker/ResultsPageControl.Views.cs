@@ -30,7 +30,7 @@ namespace Ixritra.GX.Seeker
             if (!selectedImageServerURL.IsNullOrEmpty())
             {
                 // This flag and the disabled controls stay in force until the background work or
-                // the failure path clears them. SetInitialConnectionFailureInListAndThumnailsView
+                // the failure path clears them. SetInitialConnectionFailureInListAndThumbnailsView
                 // resets the flag and re-enables the controls.
                 refreshingListAndThumbnailsViews = true;
                 DisableTogglersAndServerBoxes();
@@ -86,7 +86,7 @@ namespace Ixritra.GX.Seeker
                 {
                     // On failure the selected server URL itself is shown as the server name in the
                     // failure message.
-                    SetInitialConnectionFailureInListAndThumnailsView(selectedImageServerURL);
+                    SetInitialConnectionFailureInListAndThumbnailsView(selectedImageServerURL);
                 }
             }
             else
@@ -94,7 +94,7 @@ namespace Ixritra.GX.Seeker
                 // With no image server selected, paging is still initialized so the paging control
                 // is not left holding stale totals from an earlier search.
                 InitializeImagePagingControl();
-                SetNoServersFailureInListAndThumnailsView();
+                SetNoServersFailureInListAndThumbnailsView();
             }
         }
 
@@ -145,7 +145,7 @@ namespace Ixritra.GX.Seeker
             {
                 // There is no single server URL for web search, so a translated "web" is shown in
                 // place of a server name.
-                SetInitialConnectionFailureInListAndThumnailsView(_n("web"));
+                SetInitialConnectionFailureInListAndThumbnailsView(_n("web"));
             }
         }
 
@@ -213,7 +213,7 @@ namespace Ixritra.GX.Seeker
             SetMetadataLabelText(METADATA_INSTRUCTION_TEXT);
         }
 
-        private void SetInitialConnectionFailureInListAndThumnailsView(string url)
+        private void SetInitialConnectionFailureInListAndThumbnailsView(string url)
         {
             SetResultsLabelText(@_("Failed response from"));
             // The results label is pinned to x = 6 so the server name label can be placed relative
@@ -255,7 +255,7 @@ namespace Ixritra.GX.Seeker
             }
         }
 
-        private void SetNoServersFailureInListAndThumnailsView()
+        private void SetNoServersFailureInListAndThumbnailsView()
         {
             // The Web and ArcImage types are not handled here, so the results label is left
             // unchanged for them.

@@ -440,7 +440,7 @@ namespace Ixritra.GX.Seeker
             if (hierarchy == null)
                 {
                 hierarchy = command.GetCatalogHierarchy(searchText, metadataQueryXMLString, searchBoundingBox);
-                resultsPageControl.AddCatalogHierachy(command.Url, hierarchy);
+                resultsPageControl.AddCatalogHierarchy(command.Url, hierarchy);
                 }
 
             XmlReader reader = new XmlNodeReader(hierarchy);

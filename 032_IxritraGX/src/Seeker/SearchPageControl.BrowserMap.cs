@@ -149,13 +149,13 @@ namespace Ixritra.GX.Seeker
         /// Returns true after the window has exited. When the caller passes a handle, that handle
         /// is disposed before returning true.
         /// </summary>
-        public bool WindowIsClosedStoppedRunningBackgroundThreads(Ixritra.Desktop.GXNet.CGX_NET temporyGXHandleOnThisThread)
+        public bool WindowIsClosedStoppedRunningBackgroundThreads(Ixritra.Desktop.GXNet.CGX_NET temporaryGXHandleOnThisThread)
         {
             if (hasExited)
             {
-                if (temporyGXHandleOnThisThread != null)
+                if (temporaryGXHandleOnThisThread != null)
                 {
-                    temporyGXHandleOnThisThread.Dispose();
+                    temporaryGXHandleOnThisThread.Dispose();
                 }
                 return true;
             }
@@ -585,7 +585,7 @@ namespace Ixritra.GX.Seeker
         /// view-only labels. Calling it a second time does nothing, because otherwise the layout
         /// shifts below would be applied twice.
         /// </summary>
-        public void ExposeViewPrivelegesOnly()
+        public void ExposeViewPrivilegesOnly()
         {
             if (!viewPrivelegesOnly)
             {
@@ -644,7 +644,7 @@ namespace Ixritra.GX.Seeker
             mapControl.Expanded = false;
         }
 
-        public void UnpinAndAanchorAoiPanel()
+        public void UnpinAndAnchorAoiPanel()
         {
             mapControl.Pinned = false;
             mapControl.Expanded = true;

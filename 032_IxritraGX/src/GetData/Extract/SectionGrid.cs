@@ -95,7 +95,7 @@ namespace Ixritra.GX.GetData.Extract
             // m_dataset must be a DapDataset; otherwise oDapDataset is null and the next line
             // throws.
             DapDataset oDapDataset = m_dataset as DapDataset;
-            oDapDataset.GridParamters(out dOriginX, out dOriginY, out iSizeX, out iSizeY, out dRotation, out dEmpty);
+            oDapDataset.GridParameters(out dOriginX, out dOriginY, out iSizeX, out iSizeY, out dRotation, out dEmpty);
             this.oResolution.Setup(false, oDapDataset.CoordinateSystem, dOriginX, dOriginY, this.iSizeX, this.iSizeY, dRotation, dEmpty);
         }
 

@@ -54,7 +54,7 @@ namespace Ixritra.GX.GetData.FindDataControl.Dataset
     /// Outputs are zeroed first and any exception is swallowed. If a lookup fails partway, values
     /// read before the failure are kept and the rest stay 0.
     /// </summary>
-    public void GridParamters(out double dXOrigin, out double dYOrigin, out int iXSize, out int iYSize, out double dXCellSize, out double dYCellSize)
+    public void GridParameters(out double dXOrigin, out double dYOrigin, out int iXSize, out int iYSize, out double dXCellSize, out double dYCellSize)
     {
       iXSize = 0;
       iYSize = 0;
@@ -213,7 +213,7 @@ namespace Ixritra.GX.GetData.FindDataControl.Dataset
     /// <summary>
     /// Both counts are 0 when the class or attributes cannot be read.
     /// </summary>
-    public void HXYZParamters(out int dFields, out int dRecords)
+    public void HXYZParameters(out int dFields, out int dRecords)
     {
       dFields = 0;
       dRecords = 0;
