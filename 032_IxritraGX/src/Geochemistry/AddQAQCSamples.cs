@@ -670,13 +670,13 @@ namespace Ixritra.GX.Geochemistry
 		/// </summary>
 		private void RefreshUI()
 		{
-			bool isDupilicateRandom = this.randomDuplicatesRadioButton.Checked;
+			bool isDuplicateRandom = this.randomDuplicatesRadioButton.Checked;
 			bool isBlankRandom = this.randomBlanksRadioButton.Checked;
 
 			// Each mode's controls are enabled as the exact opposite of the other mode's, so
 			// exactly one input per sample type is editable.
-			this.selectedDuplicatesPanel.Enabled = !isDupilicateRandom;
-			this.numberOfRandomDuplicatesBox.Enabled = isDupilicateRandom;
+			this.selectedDuplicatesPanel.Enabled = !isDuplicateRandom;
+			this.numberOfRandomDuplicatesBox.Enabled = isDuplicateRandom;
 			this.selectedBlanksPanel.Enabled = !isBlankRandom;
 			this.numberOfRandomBlanksBox.Enabled = isBlankRandom;
 		}

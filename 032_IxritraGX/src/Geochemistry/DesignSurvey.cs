@@ -2266,10 +2266,10 @@ namespace Ixritra.GX.Geochemistry
                 int value = Convert.ToInt32(CMATH.rRand() * 100);
 
                 // We don't want duplicates back to back or at 0, so regenerate
-                bool similiarValue = false;
+                bool similarValue = false;
                 if (value == 0)
                 {
-                    similiarValue = true;
+                    similarValue = true;
                 }
                 else
                 {
@@ -2277,13 +2277,13 @@ namespace Ixritra.GX.Geochemistry
                     {
                         if (value == tuple.Item1 || value == (tuple.Item1 - 1) || value == (tuple.Item1 + 1))
                         {
-                            similiarValue = true;
+                            similarValue = true;
                             break;
                         }
                     }
                 }
 
-                if (similiarValue)
+                if (similarValue)
                 {
                     i--;
                 }

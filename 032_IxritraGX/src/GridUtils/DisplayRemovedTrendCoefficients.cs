@@ -97,7 +97,7 @@ namespace Ixritra.GX.GridUtils
     protected override void InitializeForm()
     {
       // Growth during translation is started before the values are set and ended after the rows
-      // are removed, so the height set in RemoveUnusuedCoefficients is applied inside that
+      // are removed, so the height set in RemoveUnusedCoefficients is applied inside that
       // bracket.
       StartGrowFormDuringTranslation();
       TranslateControls();
@@ -110,12 +110,12 @@ namespace Ixritra.GX.GridUtils
       editStringControlTrendOrder.SetCurrentValue(iTrOrder.ToString());
       editStringControlOriginXo.SetCurrentValue(GridStat.FormatDouble(rTrXo, 12, 9));
       editStringControlOriginYo.SetCurrentValue(GridStat.FormatDouble(rTrYo, 12, 9));
-      DisplayTrendCoefficeints(iTrNumCoef);
+      DisplayTrendCoefficients(iTrNumCoef);
       EndGrowFormDuringTranslation();
     }
-    void DisplayTrendCoefficeints(int numCoef)
+    void DisplayTrendCoefficients(int numCoef)
     {
-      RemoveUnusuedCoefficients(numCoef);
+      RemoveUnusedCoefficients(numCoef);
       DisplayCoefficients(numCoef);
     }
 
@@ -124,7 +124,7 @@ namespace Ixritra.GX.GridUtils
     /// shrinks the form to fit. The checks fall through, so a smaller count removes every tier
     /// above it as well.
     /// </summary>
-    void RemoveUnusuedCoefficients(int numCoef)
+    void RemoveUnusedCoefficients(int numCoef)
     {
       int bottomControlOverall = labelControlCyyy.Bottom;
       // Measured before any control is removed, so the gap between the last coefficient row and
@@ -174,7 +174,7 @@ namespace Ixritra.GX.GridUtils
 
     /// <summary>
     /// Fills rows tier by tier from the top index down. Counts between tiers fill only the lower
-    /// tiers, which matches the rows that RemoveUnusuedCoefficients keeps.
+    /// tiers, which matches the rows that RemoveUnusedCoefficients keeps.
     /// </summary>
     void DisplayCoefficients(int numCoef)
     {

@@ -164,7 +164,7 @@ namespace Ixritra.GX.GridUtils
             SetRowOrientation();
             SetLocation();
             SetRotation();
-            SetPorjection();
+            SetProjection();
             SetCompression();
         }
 
@@ -185,7 +185,7 @@ namespace Ixritra.GX.GridUtils
             editStringControlCompression.SetCurrentValue(sComp);
         }
 
-        private void SetPorjection()
+        private void SetProjection()
         {
             string sPrj = string.Empty;
 

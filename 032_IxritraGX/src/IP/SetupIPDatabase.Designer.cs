@@ -663,7 +663,7 @@ namespace Ixritra.GX.IP
 			this.nominalDirection.ReadOnly = false;
 			this.nominalDirection.RealMaximumSize = new System.Drawing.Size(0, 0);
 			this.nominalDirection.RealMinimumSize = new System.Drawing.Size(0, 0);
-			this.nominalDirection.CheckedChanged += new System.EventHandler(this.nomialDirection_CheckedChanged);
+			this.nominalDirection.CheckedChanged += new System.EventHandler(this.nominalDirection_CheckedChanged);
 			// 
 			// nominalDirectionLabel
 			// 

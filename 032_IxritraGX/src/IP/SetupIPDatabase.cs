@@ -2568,7 +2568,7 @@ namespace Ixritra.GX.IP
             }
         }
 
-        private void nomialDirection_CheckedChanged(object sender, EventArgs e)
+        private void nominalDirection_CheckedChanged(object sender, EventArgs e)
         {
 
         }

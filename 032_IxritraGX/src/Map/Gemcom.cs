@@ -542,10 +542,10 @@ namespace Ixritra.GX.Map
 				string strProgress = string.Format(_("Importing {0}"), strInputFile );
 				CSYS.ProgName(strProgress, 1);
 
-				string strExtention = string.Empty;
-				CSTR.IFileNamePart(strInputFile, ref strExtention, 1);
+				string strExtension = string.Empty;
+				CSTR.IFileNamePart(strInputFile, ref strExtension, 1);
 
-				if ( strExtention.ToUpper().Equals("BPR") || strExtention.ToUpper().Equals("BPR2") )
+				if ( strExtension.ToUpper().Equals("BPR") || strExtension.ToUpper().Equals("BPR2") )
 				{		
 					CLST cLMODEL = CLST.Create(256);
 					cGIS.GetBPRModelsLST(strInputFile, cLMODEL);

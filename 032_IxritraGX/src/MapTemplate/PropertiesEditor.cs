@@ -530,9 +530,9 @@ namespace Ixritra.GX.MapTemplate
 				// Writing the item back into its own slot forces the combo box to redraw the entry
 				// with the group's new name; setting SelectedIndex again keeps the same group
 				// selected.
-				object			oCrrentObject = m_cmbGroups.Items[iCurrentIndex];
+				object			oCurrentObject = m_cmbGroups.Items[iCurrentIndex];
 
-				m_cmbGroups.Items[iCurrentIndex] = oCrrentObject;
+				m_cmbGroups.Items[iCurrentIndex] = oCurrentObject;
 				m_cmbGroups.SelectedIndex = iCurrentIndex;
 			}
 			catch (System.Exception e1)

@@ -595,7 +595,7 @@ private void ExecuteGrid()
 			{
 				// A scalar master is converted to a vector master only if some input in the list
 				// is already a vector voxel. Otherwise the expression is left as it is.
-				bool bVektorInput = false;
+				bool bVectorInput = false;
 				int iItems = LSTVars.iSize();
 				for (int i = 0; i < iItems; i++)
 				{
@@ -603,11 +603,11 @@ private void ExecuteGrid()
 					LSTVars.GtItem(0, i, ref data);
 					if (data.ToLower().Contains("ixritra_vectorvoxel"))
 					{
-						bVektorInput = true;
+						bVectorInput = true;
 						break;
 					}
 				}
-				if (!bVektorInput)
+				if (!bVectorInput)
 				{
 					return;
 				}

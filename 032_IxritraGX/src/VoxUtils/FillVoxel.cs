@@ -338,10 +338,10 @@ namespace Ixritra.GX.VoxUtils
             try
             {
                 CSYS.ProgName(base._("Extracting components"), 2);
-                double dclination, iclination;
+                double declination, inclination;
                 // The inclination and declination read here are passed unchanged to
                 // CreateVectorVoxel, so the output keeps the input's orientation.
-                Ixritra.Core.Voxel.ExtractVoxelsFromVectorVoxel(inputVoxel, false, strfile_x, strfile_y, strfile_z, out iclination, out dclination);
+                Ixritra.Core.Voxel.ExtractVoxelsFromVectorVoxel(inputVoxel, false, strfile_x, strfile_y, strfile_z, out inclination, out declination);
 
                 //fill the component voxels
                 this.Fill(strfile_x, strfile_x_filled, interpOption, mean, base._("Filling voxel - X"));
@@ -349,7 +349,7 @@ namespace Ixritra.GX.VoxUtils
                 this.Fill(strfile_z, strfile_z_filled, interpOption, mean, base._("Filling voxel - Z"));
 
                 CSYS.ProgName(base._("Creating output from components"), 2);
-                Ixritra.Core.Voxel.CreateVectorVoxel(strfile_x_filled, strfile_y_filled, strfile_z_filled, iclination, dclination, false, outputVoxel);
+                Ixritra.Core.Voxel.CreateVectorVoxel(strfile_x_filled, strfile_y_filled, strfile_z_filled, inclination, declination, false, outputVoxel);
             }
             finally
             {

@@ -285,8 +285,8 @@ namespace Ixritra.GX.VoxUtils
 
                 //  locate the elevation channel in the database (optional)
                 //  iChanElevation is the channel containing the elevation datums
-                bool bElevationChanClaculated = !String.IsNullOrEmpty(sElevationChan);
-                if (bElevationChanClaculated)
+                bool bElevationChanCalculated = !String.IsNullOrEmpty(sElevationChan);
+                if (bElevationChanCalculated)
                 {
                     iChanElevation = hDB.FindChan(sElevationChan);
                     hDB.LockSymb(iChanElevation, 0, -1);
@@ -316,7 +316,7 @@ namespace Ixritra.GX.VoxUtils
                     {
                         string message = string.Format(@_("The range of depths in the voxel ({0} to {1})"), Math.Round(zMin, 1), Math.Round(zMax, 1));
                         message = string.Format(@_("{0}\r\nis outside the range of depths ({1} to {2})"), message, Math.Round(dbMinElevation, 1), Math.Round(dbMaxElevation, 1));
-                        if (bElevationChanClaculated)
+                        if (bElevationChanCalculated)
                             message = string.Format(@_("{0}\r\ncalculated using the defined depth array and elevation channels"), message);
                         else
                             message = string.Format(@_("{0}\r\ncalculated using the defined depth array channel."), message);

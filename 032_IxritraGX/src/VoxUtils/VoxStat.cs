@@ -212,7 +212,7 @@ namespace Ixritra.GX.VoxUtils
 			// control, so this write must come first.
 			CSYS.SetString (TranslateForm._n("VOXSTAT"), TranslateForm._n("VOXEL"),fileEditControlFilename.strFullFilePath());
 			
-			ExecuteVoxelStatsInInteractivMode ();		
+			ExecuteVoxelStatsInInteractiveMode ();		
 		}
 
 		/// <summary>
@@ -221,7 +221,7 @@ namespace Ixritra.GX.VoxUtils
 		/// properties, modify and coordinate-system steps, so projection edits carry from one step
 		/// to the next.
 		/// </summary>
-		void ExecuteVoxelStatsInInteractivMode()
+		void ExecuteVoxelStatsInInteractiveMode()
 		{
 			CIPJ hIPJ = CIPJ.Create();
 			GXStates state = GXStates.Properties;

@@ -479,8 +479,8 @@ namespace Ixritra.GX.VoxUtils
                 {
                     if (validationOnly && useThematic == false)
                     {
-                        string querryText = _("Extracting grids from lithology voxels is not recommended, as grid values correspond to indices in the properties table.\r\nGridding will be done using nearest-neighbour interpolation.\n\nDo you wish to proceed?");
-                        if (MessageBox.Show(querryText, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+                        string queryText = _("Extracting grids from lithology voxels is not recommended, as grid values correspond to indices in the properties table.\r\nGridding will be done using nearest-neighbour interpolation.\n\nDo you wish to proceed?");
+                        if (MessageBox.Show(queryText, this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                         {
                             validationMessage = _("Lithology voxel not recommended for grid slices.");
                             validationCtl = inputVoxel;

@@ -663,7 +663,7 @@ namespace Ixritra.GX.VoxUtils
             int clip = this.checkBoxControlClip.Checked ? 1 : 0; // 1 for clipped, 0 for window contents only.
 
             bool horizontalWindowing = this.checkBoxControlHorizontalWindowing.Checked;
-            bool verticalWinowing = this.checkBoxControlVerticalWindowing.Checked;
+            bool verticalWindowing = this.checkBoxControlVerticalWindowing.Checked;
 
             double viewDummy = Ixritra.Core.Data.DoubleDummy;
 
@@ -697,7 +697,7 @@ namespace Ixritra.GX.VoxUtils
                     maxY = Dummy;
                 }
 
-                if (!verticalWinowing)
+                if (!verticalWindowing)
                 {
                     minZ = Dummy;
                     maxZ = Dummy;

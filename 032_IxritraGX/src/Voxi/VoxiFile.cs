@@ -278,11 +278,11 @@ namespace Ixritra.GX.Voxi
         private void UpdateConstraintVoxelPath()
         {
 
-            var aggregatonVoxelaNode = from el in this.voxiDocument.Descendants(Namespace + "voxel")
+            var aggregationVoxelNodes = from el in this.voxiDocument.Descendants(Namespace + "voxel")
                                    select el;
 
     
-            foreach(var subNode in aggregatonVoxelaNode)
+            foreach(var subNode in aggregationVoxelNodes)
             {
                 var attribute = subNode.Attribute(XName.Get("storage_name"));
                 if(attribute != null)
