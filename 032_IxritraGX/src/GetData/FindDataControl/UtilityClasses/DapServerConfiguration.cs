@@ -53,7 +53,7 @@ namespace Ixritra.GX.GetData.FindDataControl.UtilityClasses
         {
             // Null when nothing is cached or the cached file cannot be read; the caller gets null
             // in that case and must wait for the callback.
-            Ixritra.Dap.Configuration configuration = GetConfiguartionFromCache(url); 
+            Ixritra.Dap.Configuration configuration = GetConfigurationFromCache(url); 
 
             ConfigurationParameters parameters = new ConfigurationParameters()
             {
@@ -69,7 +69,7 @@ namespace Ixritra.GX.GetData.FindDataControl.UtilityClasses
             return configuration;
         }
 
-        internal static Ixritra.Dap.Configuration GetConfiguartionFromCache(string url)
+        internal static Ixritra.Dap.Configuration GetConfigurationFromCache(string url)
         {
             Ixritra.Dap.Configuration configuration = null;
 
