@@ -1073,11 +1073,11 @@ namespace Ixritra.GX.GridUtils
                     // caller's vectors are left unchanged.
                     DU.CVVU.RemoveDummy2(xVV, yVV);
                     const double defaultSmooth = 0;
-                    const int methodIsAkaima = 2;
+                    const int methodIsAkima = 2;
                     // Fits an Akima spline through the distance/elevation profile and samples it
                     // once per grid column, starting at the grid X origin and stepping by the X
                     // cell size, so zWorldVV holds one surface elevation per column.
-                    DU.CVVU.Spline(xVV, yVV, zWorldVV, iNX, xReference, xInterval, defaultSmooth, 0, methodIsAkaima);
+                    DU.CVVU.Spline(xVV, yVV, zWorldVV, iNX, xReference, xInterval, defaultSmooth, 0, methodIsAkima);
                     const int interpolationMode = 4;
                     const int edgeMode = 2;
                     // Fills any dummy elevations left after the spline so every column gets a

@@ -158,7 +158,7 @@ namespace Ixritra.GX.GridUtils
                         {
                             CalculateSinesAndCosines();
                             CalculateUnitVectorsXAndYAxes();
-                            GetGridCoordinatesOfIinputReferencePoint();
+                            GetGridCoordinatesOfInputReferencePoint();
                         }
 
                         // Writes the derived values into the IMGORIENT3D settings so that the
@@ -204,7 +204,7 @@ namespace Ixritra.GX.GridUtils
         /// Type 0 has no branch, so rX and rY would keep stale values. Callers only call this when
         /// the reference type is not 0.
         /// </summary>
-        private void CalculateGridCoordinatesOfIinputReferencePoint( int sign =1)// sign= -1 to be used for reversing the transformation
+        private void CalculateGridCoordinatesOfInputReferencePoint( int sign =1)// sign= -1 to be used for reversing the transformation
         {
             if (iRefType == 1) //Top left corner
             {
@@ -394,7 +394,7 @@ namespace Ixritra.GX.GridUtils
                         // the reference point is moved back to the grid origin.
                         CalculateSinesAndCosines();
                         CalculateUnitVectorsXAndYAxes();
-                        SetGridCoordinatesOfIinputReferencePoint();
+                        SetGridCoordinatesOfInputReferencePoint();
                     }
 
                     // Clearing both first means the new plan or section view is not combined with
@@ -413,13 +413,13 @@ namespace Ixritra.GX.GridUtils
                 }
             }
         }
-        private void SetGridCoordinatesOfIinputReferencePoint()
+        private void SetGridCoordinatesOfInputReferencePoint()
         {
-            CalculateGridCoordinatesOfIinputReferencePoint( -1);
+            CalculateGridCoordinatesOfInputReferencePoint( -1);
         }
-        private void GetGridCoordinatesOfIinputReferencePoint()
+        private void GetGridCoordinatesOfInputReferencePoint()
         {
-            CalculateGridCoordinatesOfIinputReferencePoint();
+            CalculateGridCoordinatesOfInputReferencePoint();
         }
 
         private void CalculateSinesAndCosines()
@@ -483,7 +483,7 @@ namespace Ixritra.GX.GridUtils
             {
                 CalculateSinesAndCosines();
                 CalculateUnitVectorsXAndYAxes();
-                GetGridCoordinatesOfIinputReferencePoint();
+                GetGridCoordinatesOfInputReferencePoint();
             }
 
             editRealControlRefX.SetValue(rRefX);
