@@ -68,12 +68,12 @@ namespace Ixritra.GX.Seeker
             // available.
             if (!Rights.IsLicenseSupported() || !Rights.IsQualeRoSignedIn())
             {
-                isBingAvailabe = false;
+                isBingAvailable = false;
                 ShowBingErrorImg();
                 return DrawDefaultImage(boundingBox.MinX, boundingBox.MinY, boundingBox.MaxX, boundingBox.MaxY, resolution.Width, resolution.Height);
             }
 
-            isBingAvailabe = true;
+            isBingAvailable = true;
 
             string browserMapIPJXml = string.Empty;
             browserMapIPJInWGS84.IGetXML(ref browserMapIPJXml);

@@ -198,8 +198,8 @@ namespace Ixritra.GX.Seeker
                     }
                     else
                     {
-                        // isBingAvailabe is set to true on the data server path.
-                        this.isBingAvailabe = true;
+                        // isBingAvailable is set to true on the data server path.
+                        this.isBingAvailable = true;
 
                         Ixritra.Dap.Command dapCommand = new Ixritra.Dap.Command(this.buddyFindDataControl.DefaultDapURL, Ixritra.Dap.Command.Version.VERSION_5_2, Utility.HttpTimeout);
                         dapCommand.ChangeLogin(this.BuddyFindDataControl.SecureToken);

@@ -447,7 +447,7 @@ namespace Ixritra.GX.Seeker
             {
                 return;
             }
-            isBingAvailabe = true;
+            isBingAvailable = true;
             ToolStripMenuItem clickedItem = sender as ToolStripMenuItem;
             if (!buddyFindDataControl.DefaultDapURL.Equals(clickedItem.Tag as string))
             {
@@ -580,7 +580,7 @@ namespace Ixritra.GX.Seeker
                 }
                 else
                 {
-                    isBingAvailabe = true;
+                    isBingAvailable = true;
                     XmlDocument responseXmlDoc = query.GetImage(format, viewBoundingBox, resolution, true, false, new ArrayList());
                     XmlNode pictureNode = responseXmlDoc.SelectSingleNode(
                         string.Format("/{0}/{1}/{2}/{3}", "ixritra_xml", "response", "image", "picture"));
