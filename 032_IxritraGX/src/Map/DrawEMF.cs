@@ -546,23 +546,22 @@ namespace Ixritra.GX.Map
 				global::GeoEngine.Core.GXNet.CSYS.DisplayMessage(base._("Define Area"), base._("Use the mouse to define an area on the map in which to place the emf"));
 			}
 			cemap.iSetCurrentView("*Data");
-			double dX = 0.0;
-			double dY = 0.0;
-			double dX2 = 0.0;
-			double dY2 = 0.0;
-			// iGetBox fills its arguments as min X, min Y, max X, max Y, passed into dX2, dY, dX,
-			// dY2 in that order. For example, a box from 10,20 to 60,45 gives location 10,20 and
-			// size 50 by 25.
-			if (cemap.iGetBox(base._("Define the area in which to place the emf"), ref dX2, ref dY, ref dX, ref dY2) != 0)
+			double maxX = 0.0;
+			double minY = 0.0;
+			double minX = 0.0;
+			double maxY = 0.0;
+			// iGetBox fills its arguments as min X, min Y, max X, max Y. For example, a box from
+			// 10,20 to 60,45 gives location 10,20 and size 50 by 25.
+			if (cemap.iGetBox(base._("Define the area in which to place the emf"), ref minX, ref minY, ref maxX, ref maxY) != 0)
 			{
 				// A non-zero return means the user abandoned the box, so the whole run is
 				// cancelled.
 				global::GeoEngine.Core.GXNet.CSYS.Cancel();
 			}
-			dLocX = dX2;
-			dLocY = dY;
-			dSizeX = dX - dX2;
-			dSizeY = dY2 - dY;
+			dLocX = minX;
+			dLocY = minY;
+			dSizeX = maxX - minX;
+			dSizeY = maxY - minY;
 		}
 	}
 }
