@@ -293,9 +293,9 @@ namespace Ixritra.GX.Geochemistry
                     cancel = System.Windows.Forms.DialogResult.Cancel;
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                CSYS.Abort(base.CreateGXFailureMessage(exception2.Message));
+                CSYS.Abort(base.CreateGXFailureMessage(exception.Message));
             }
             if (cancel == System.Windows.Forms.DialogResult.OK)
             {
@@ -303,11 +303,11 @@ namespace Ixritra.GX.Geochemistry
                 {
                     this.Execute();
                 }
-                catch (Exception exception3)
+                catch (Exception exception)
                 {
-                    if (exception3.Message.Length > 0)
+                    if (exception.Message.Length > 0)
                     {
-                        CSYS.Abort(exception3.Message);
+                        CSYS.Abort(exception.Message);
                     }
                 }
             }

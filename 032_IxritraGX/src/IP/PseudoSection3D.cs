@@ -254,9 +254,9 @@ namespace Ixritra.GX.IP
 					dialogResult = DialogResult.Cancel;
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				CSYS.Abort(base.CreateGXFailureMessage(ex2.Message));
+				CSYS.Abort(base.CreateGXFailureMessage(ex.Message));
 			}
 			if (dialogResult == DialogResult.OK)
 			{
@@ -264,11 +264,11 @@ namespace Ixritra.GX.IP
 				{
 					this.Execute();
 				}
-				catch (Exception ex3)
+				catch (Exception ex)
 				{
-					if (ex3.Message.Length > 0)
+					if (ex.Message.Length > 0)
 					{
-						CSYS.Abort(ex3.Message);
+						CSYS.Abort(ex.Message);
 					}
 				}
 			}

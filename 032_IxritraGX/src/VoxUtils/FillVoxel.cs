@@ -151,9 +151,9 @@ namespace Ixritra.GX.VoxUtils
                     result = DialogResult.Cancel;
                 }
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                CSYS.Abort(TranslateForm._n("Failure in the \"") + this.Name + TranslateForm._n("\" GX.NET Form (") + exception2.Message + TranslateForm._n(")"));
+                CSYS.Abort(TranslateForm._n("Failure in the \"") + this.Name + TranslateForm._n("\" GX.NET Form (") + exception.Message + TranslateForm._n(")"));
             }
             if (result == DialogResult.OK)
             {
@@ -161,11 +161,11 @@ namespace Ixritra.GX.VoxUtils
                 {
                     this.Execute();
                 }
-                catch (Exception exception3)
+                catch (Exception exception)
                 {
-                    if (exception3.Message.Length > 0)
+                    if (exception.Message.Length > 0)
                     {
-                        CSYS.Abort(exception3.Message);
+                        CSYS.Abort(exception.Message);
                     }
                 }
             }
