@@ -23,10 +23,9 @@ namespace Ixritra.GX.MathExpressionBuilder
     }
 
     /// <summary>
-    /// The members the other parts of the form call and none of them holds, written from their
-    /// callers: the analysis of the expression box (AnalyzeInput and its checks), the stored
-    /// identifier assignments, the channel type guess and formula registry entry of a channel
-    /// run, and the voxel run.
+    /// The analysis of the expression box (AnalyzeInput and its checks), the stored identifier
+    /// assignments, the channel type guess and formula registry entry of a channel run, and the
+    /// voxel run; written from their callers in the other parts of the form.
     /// </summary>
     public partial class MathExpressionBuilder
     {
