@@ -50,9 +50,9 @@ namespace Ixritra.XML.Metadata
 		}
 		public static CopyDataPackage Copy(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings)
 		{
-			SortedList<string, string> sortedList = new SortedList<string, string>();
-			SortedList<string, BaseValue> sortedList2 = new SortedList<string, BaseValue>();
-			GetListOfPages(oDoc, sortedList);
+			SortedList<string, string> oPages = new SortedList<string, string>();
+			SortedList<string, BaseValue> oMetaDatum = new SortedList<string, BaseValue>();
+			GetListOfPages(oDoc, oPages);
 			foreach (KeyValuePair<string, Mapping.BaseMapping> oMapping in oMappings)
 			{
 				Mapping.BaseMapping value = oMapping.Value;
@@ -70,10 +70,10 @@ namespace Ixritra.XML.Metadata
 				BaseValue baseValue = BaseValue.Parse(value, nodeButDontCreateIt);
 				if (baseValue != null)
 				{
-					sortedList2.Add(oMapping.Key, baseValue);
+					oMetaDatum.Add(oMapping.Key, baseValue);
 				}
 			}
-			return new CopyDataPackage(sortedList, sortedList2);
+			return new CopyDataPackage(oPages, oMetaDatum);
 		}
 		private static void GetListOfPages(XmlDocument oDoc, SortedList<string, string> oPages)
 		{
@@ -95,15 +95,15 @@ namespace Ixritra.XML.Metadata
 		}
 		public static void Paste(XmlDocument oDoc, CopyDataPackage oPackage, SortedList<string, Mapping.BaseMapping> oMappings)
 		{
-			SortedList<string, BaseValue> sortedList = new SortedList<string, BaseValue>();
-			List<ProjectionValue> list = new List<ProjectionValue>();
+			SortedList<string, BaseValue> oNewMetaData = new SortedList<string, BaseValue>();
+			List<ProjectionValue> oProjections = new List<ProjectionValue>();
 			foreach (Mapping.BaseMapping value in oMappings.Values)
 			{
-				string[] array = value.Id.Split('.');
+				string[] strTokens = value.Id.Split('.');
 				// A current value is kept only when its id has a page prefix (the part before the
 				// first '.') that is in the package and the node already exists. Values on pages
 				// the package does not carry are lost when the document is emptied below.
-				if (array.Length >= 2 && oPackage.bContainsPage(array[0]) && bExists(oDoc, value, bRequired: false))
+				if (strTokens.Length >= 2 && oPackage.bContainsPage(strTokens[0]) && bExists(oDoc, value, bRequired: false))
 				{
 					XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, value.Xml);
 					if (nodeButDontCreateIt != null)
@@ -111,10 +111,10 @@ namespace Ixritra.XML.Metadata
 						BaseValue baseValue = BaseValue.Parse(value, nodeButDontCreateIt);
 						if (baseValue != null)
 						{
-							sortedList.Add(value.Id, baseValue);
+							oNewMetaData.Add(value.Id, baseValue);
 							if (baseValue is ProjectionValue)
 							{
-								list.Add((ProjectionValue)baseValue);
+								oProjections.Add((ProjectionValue)baseValue);
 							}
 						}
 					}
@@ -127,16 +127,16 @@ namespace Ixritra.XML.Metadata
 					continue;
 				}
 				Mapping.BaseMapping baseMapping = oMappings[packageValue.Key];
-				BaseValue value2 = packageValue.Value;
+				BaseValue oValue = packageValue.Value;
 				// A package value replaces the current value with the same id, so pasted data wins
 				// over what the target held.
-				if (sortedList.ContainsKey(baseMapping.Id))
+				if (oNewMetaData.ContainsKey(baseMapping.Id))
 				{
-					sortedList[baseMapping.Id] = value2;
+					oNewMetaData[baseMapping.Id] = oValue;
 				}
 				else
 				{
-					sortedList.Add(baseMapping.Id, value2);
+					oNewMetaData.Add(baseMapping.Id, oValue);
 				}
 			}
 			// The whole document element is emptied before rebuilding. Values from the current
@@ -147,26 +147,26 @@ namespace Ixritra.XML.Metadata
 			{
 				SetPage(oDoc, page);
 			}
-			foreach (KeyValuePair<string, BaseValue> current in sortedList)
+			foreach (KeyValuePair<string, BaseValue> oPair in oNewMetaData)
 			{
-				if (current.Value is IndexValue)
+				if (oPair.Value is IndexValue)
 				{
-					bSet(oDoc, oMappings, current.Key, ((IndexValue)current.Value).Index, ((IndexValue)current.Value).Text);
+					bSet(oDoc, oMappings, oPair.Key, ((IndexValue)oPair.Value).Index, ((IndexValue)oPair.Value).Text);
 				}
-				else if (current.Value is Value)
+				else if (oPair.Value is Value)
 				{
-					bSet(oDoc, oMappings, current.Key, ((Value)current.Value).Text);
+					bSet(oDoc, oMappings, oPair.Key, ((Value)oPair.Value).Text);
 				}
-				else if (current.Value is ProjectionValue)
+				else if (oPair.Value is ProjectionValue)
 				{
-					bSet(oDoc, oMappings, current.Key, ((ProjectionValue)current.Value).IPJ, ((ProjectionValue)current.Value).MinX, ((ProjectionValue)current.Value).MinY, ((ProjectionValue)current.Value).MaxX, ((ProjectionValue)current.Value).MaxY);
+					bSet(oDoc, oMappings, oPair.Key, ((ProjectionValue)oPair.Value).IPJ, ((ProjectionValue)oPair.Value).MinX, ((ProjectionValue)oPair.Value).MinY, ((ProjectionValue)oPair.Value).MaxX, ((ProjectionValue)oPair.Value).MaxY);
 				}
 			}
 			// Projection values taken from the current document are disposed here, after they have
 			// been written back above. Their IPJ is only read while the document is being rebuilt.
-			for (int i = 0; i < list.Count; i++)
+			for (int i = 0; i < oProjections.Count; i++)
 			{
-				list[i].Dispose();
+				oProjections[i].Dispose();
 			}
 		}
 		public static XmlDocument SetPreviousValues(XmlDocument oInputDoc, SortedList<string, Mapping.BaseMapping> oMappings)
@@ -252,8 +252,8 @@ namespace Ixritra.XML.Metadata
 		public static bool bVerify(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings, IList<string> oRequiredIds)
 		{
 			bool result = true;
-			SortedList<string, string> sortedList = new SortedList<string, string>();
-			GetListOfPages(oDoc, sortedList);
+			SortedList<string, string> oPages = new SortedList<string, string>();
+			GetListOfPages(oDoc, oPages);
 			foreach (string oRequiredId in oRequiredIds)
 			{
 				// The indexer throws KeyNotFoundException when a required id has no mapping, so
@@ -266,10 +266,10 @@ namespace Ixritra.XML.Metadata
 				// Page filtering applies only when the document lists pages. With no pages listed,
 				// every required id is checked. Ids without a '.' are checked whatever pages are
 				// listed.
-				if (sortedList.Count > 0)
+				if (oPages.Count > 0)
 				{
-					string[] array = baseMapping.Id.Split('.');
-					if (array.Length >= 2 && !sortedList.ContainsKey(array[0]))
+					string[] strTokens = baseMapping.Id.Split('.');
+					if (strTokens.Length >= 2 && !oPages.ContainsKey(strTokens[0]))
 					{
 						continue;
 					}
@@ -309,8 +309,8 @@ namespace Ixritra.XML.Metadata
 		}
 		public static void ClearKnownNodes(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings)
 		{
-			bool flag = false;
-			bool flag2 = false;
+			bool bIsISO = false;
+			bool bIsFGDC = false;
 			if (oDoc == null)
 			{
 				return;
@@ -321,11 +321,11 @@ namespace Ixritra.XML.Metadata
 			}
 			if (string.Compare(oDoc.DocumentElement.Name, MetaXml.ISO_METADATA_XML_TAG, ignoreCase: true) == 0)
 			{
-				flag = true;
+				bIsISO = true;
 			}
 			else if (string.Compare(oDoc.DocumentElement.Name, MetaXml.FGDC_METADATA_XML_TAG, ignoreCase: true) == 0)
 			{
-				flag2 = true;
+				bIsFGDC = true;
 			}
 			// The legacy unprefixed section is removed first, then every mapped path, and the geo
 			// pages list last.
@@ -333,7 +333,7 @@ namespace Ixritra.XML.Metadata
 			foreach (KeyValuePair<string, Mapping.BaseMapping> oMapping in oMappings)
 			{
 				RemoveNode(oDoc, oMapping.Value.Xml);
-				if (flag)
+				if (bIsISO)
 				{
 					// Any projection mapping clears the whole reference system and extent sections
 					// of the standard, not just its own path.
@@ -349,7 +349,7 @@ namespace Ixritra.XML.Metadata
 				}
 				else
 				{
-					if (!flag2)
+					if (!bIsFGDC)
 					{
 						continue;
 					}
@@ -395,10 +395,10 @@ namespace Ixritra.XML.Metadata
 				// own, is kept as it is.
 				if (strPath.EndsWith("gco:Decimal") || strPath.EndsWith("gco:CharacterString") || strPath.EndsWith("gco:Date") || strPath.EndsWith("gco:Integer"))
 				{
-					int num = strPath.LastIndexOf('/');
-					if (num > 0)
+					int nLastSlashRankPosition = strPath.LastIndexOf('/');
+					if (nLastSlashRankPosition > 0)
 					{
-						strPath = strPath.Substring(0, num);
+						strPath = strPath.Substring(0, nLastSlashRankPosition);
 					}
 				}
 				XmlNode documentElement = oDoc.DocumentElement;
@@ -469,8 +469,8 @@ namespace Ixritra.XML.Metadata
 					return false;
 				}
 				// For example, the id "general.title" maps to "ixritra/general/title".
-				string text = "ixritra/" + baseMapping.Id.Replace('.', '/');
-				xmlNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, text);
+				string strNodeToGetXML = "ixritra/" + baseMapping.Id.Replace('.', '/');
+				xmlNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, strNodeToGetXML);
 				if (xmlNode == null)
 				{
 					if (HasOldIxritraSection(oDoc))
@@ -499,10 +499,10 @@ namespace Ixritra.XML.Metadata
 				}
 				// The legacy node holds its value in the xmlValue attribute. A legacy node without
 				// that attribute still returns true, with an empty value.
-				XmlNode xmlNode2 = xmlNode.Attributes.GetNamedItem("xmlValue");
-				if (xmlNode2 != null)
+				XmlNode oAttr = xmlNode.Attributes.GetNamedItem("xmlValue");
+				if (oAttr != null)
 				{
-					strValue = xmlNode2.Value;
+					strValue = oAttr.Value;
 				}
 				return true;
 			}
@@ -565,8 +565,8 @@ namespace Ixritra.XML.Metadata
 			XmlNode xmlNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, baseMapping.Xml);
 			if (xmlNode == null)
 			{
-				string text = "ixritra/" + baseMapping.Id.Replace('.', '/');
-				xmlNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, text);
+				string strPath = "ixritra/" + baseMapping.Id.Replace('.', '/');
+				xmlNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, strPath);
 				if (xmlNode == null)
 				{
 					return false;
@@ -574,14 +574,14 @@ namespace Ixritra.XML.Metadata
 				// bError is shared by all eight reads, so one missing or bad attribute fails the
 				// whole legacy projection. All reads run anyway. None of them stop early.
 				bool bError = false;
-				string attribute = GetAttribute(xmlNode, "datum", ref bError);
-				string attribute2 = GetAttribute(xmlNode, "method", ref bError);
-				string attribute3 = GetAttribute(xmlNode, "unit", ref bError);
-				string attribute4 = GetAttribute(xmlNode, "localDatum", ref bError);
-				double attributeAsDouble = GetAttributeAsDouble(xmlNode, "minX", ref bError);
-				double attributeAsDouble2 = GetAttributeAsDouble(xmlNode, "maxX", ref bError);
-				double attributeAsDouble3 = GetAttributeAsDouble(xmlNode, "minY", ref bError);
-				double attributeAsDouble4 = GetAttributeAsDouble(xmlNode, "maxY", ref bError);
+				string strDatum = GetAttribute(xmlNode, "datum", ref bError);
+				string strMethod = GetAttribute(xmlNode, "method", ref bError);
+				string strUnit = GetAttribute(xmlNode, "unit", ref bError);
+				string strLocalDatum = GetAttribute(xmlNode, "localDatum", ref bError);
+				double dMinX = GetAttributeAsDouble(xmlNode, "minX", ref bError);
+				double dMaxX = GetAttributeAsDouble(xmlNode, "maxX", ref bError);
+				double dMinY = GetAttributeAsDouble(xmlNode, "minY", ref bError);
+				double dMaxY = GetAttributeAsDouble(xmlNode, "maxY", ref bError);
 				if (bError)
 				{
 					return false;
@@ -589,7 +589,7 @@ namespace Ixritra.XML.Metadata
 				// The caller owns the IIPJ created here and on the non-legacy path, and must
 				// Destroy it. On failure it is destroyed here and null is returned.
 				ipIPJ = IIPJ.ipCreate();
-				if (ipIPJ.sSetGXF(string.Empty, attribute, attribute2, attribute3, attribute4) != 0)
+				if (ipIPJ.sSetGXF(string.Empty, strDatum, strMethod, strUnit, strLocalDatum) != 0)
 				{
 					ipIPJ.Destroy();
 					ipIPJ = null;
@@ -597,10 +597,10 @@ namespace Ixritra.XML.Metadata
 				}
 				// Bounds are written back with the invariant culture, so "1.5" stays "1.5" on
 				// systems whose decimal separator is a comma.
-				strMinX = attributeAsDouble.ToString(CultureInfo.InvariantCulture);
-				strMinY = attributeAsDouble3.ToString(CultureInfo.InvariantCulture);
-				strMaxX = attributeAsDouble2.ToString(CultureInfo.InvariantCulture);
-				strMaxY = attributeAsDouble4.ToString(CultureInfo.InvariantCulture);
+				strMinX = dMinX.ToString(CultureInfo.InvariantCulture);
+				strMinY = dMinY.ToString(CultureInfo.InvariantCulture);
+				strMaxX = dMaxX.ToString(CultureInfo.InvariantCulture);
+				strMaxY = dMaxY.ToString(CultureInfo.InvariantCulture);
 				return true;
 			}
 			ProjectionValue projectionValue = new ProjectionValue(xmlNode);
@@ -670,26 +670,26 @@ namespace Ixritra.XML.Metadata
 				// specific value overrides the general one when it is not empty.
 				if (string.Compare(oDoc.DocumentElement.Name, MetaXml.FGDC_METADATA_XML_TAG, ignoreCase: true) == 0 && !string.IsNullOrEmpty(baseMapping.FgdcXml))
 				{
-					XmlNode nodeOrCreateIncludingParentsIfNeeded2 = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.FgdcXml);
+					XmlNode oFGDCNode = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.FgdcXml);
 					if (string.IsNullOrEmpty(strFDGCValue))
 					{
-						nodeOrCreateIncludingParentsIfNeeded2.InnerText = strValue;
+						oFGDCNode.InnerText = strValue;
 					}
 					else
 					{
-						nodeOrCreateIncludingParentsIfNeeded2.InnerText = strFDGCValue;
+						oFGDCNode.InnerText = strFDGCValue;
 					}
 				}
 				else if (string.Compare(oDoc.DocumentElement.Name, MetaXml.ISO_METADATA_XML_TAG, ignoreCase: true) == 0 && !string.IsNullOrEmpty(baseMapping.ISOXml))
 				{
-					XmlNode nodeOrCreateIncludingParentsIfNeeded3 = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.ISOXml);
+					XmlNode oISONode = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.ISOXml);
 					if (string.IsNullOrEmpty(strISOValue))
 					{
-						nodeOrCreateIncludingParentsIfNeeded3.InnerText = strValue;
+						oISONode.InnerText = strValue;
 					}
 					else
 					{
-						nodeOrCreateIncludingParentsIfNeeded3.InnerText = strISOValue;
+						oISONode.InnerText = strISOValue;
 					}
 					// Code-list entries also carry codeListValue and codeList attributes on the
 					// ISO node, which is required for ISO code lists.
@@ -704,10 +704,10 @@ namespace Ixritra.XML.Metadata
 						{
 							xmlAttribute.Value = strISOValue;
 						}
-						nodeOrCreateIncludingParentsIfNeeded3.Attributes.Append(xmlAttribute);
+						oISONode.Attributes.Append(xmlAttribute);
 						xmlAttribute = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.CreateAttribute("codeList");
 						xmlAttribute.Value = baseMapping.ISOCodeList;
-						nodeOrCreateIncludingParentsIfNeeded3.Attributes.Append(xmlAttribute);
+						oISONode.Attributes.Append(xmlAttribute);
 					}
 				}
 			}
@@ -717,9 +717,9 @@ namespace Ixritra.XML.Metadata
 				// Setting an index first removes every attribute on the node, so index is the only
 				// attribute the node keeps afterwards.
 				nodeOrCreateIncludingParentsIfNeeded.Attributes.RemoveAll();
-				XmlAttribute xmlAttribute2 = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.CreateAttribute("index");
-				xmlAttribute2.Value = strIndex;
-				nodeOrCreateIncludingParentsIfNeeded.Attributes.Append(xmlAttribute2);
+				XmlAttribute oIndexAttr = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.CreateAttribute("index");
+				oIndexAttr.Value = strIndex;
+				nodeOrCreateIncludingParentsIfNeeded.Attributes.Append(oIndexAttr);
 			}
 			return true;
 		}
@@ -755,52 +755,52 @@ namespace Ixritra.XML.Metadata
 				nodeOrCreateIncludingParentsIfNeeded.AppendChild(newChild);
 			}
 			File.Delete(tempFileName);
-			double result = double.NaN;
-			double result2 = double.NaN;
-			double result3 = double.NaN;
-			double result4 = double.NaN;
-			bool flag = true;
-			flag = double.TryParse(strMinX, NumberStyles.Any, CultureInfo.InvariantCulture, out result);
-			if (flag)
+			double dMinX = double.NaN;
+			double dMinY = double.NaN;
+			double dMaxX = double.NaN;
+			double dMaxY = double.NaN;
+			bool bValid = true;
+			bValid = double.TryParse(strMinX, NumberStyles.Any, CultureInfo.InvariantCulture, out dMinX);
+			if (bValid)
 			{
-				flag = double.TryParse(strMaxX, NumberStyles.Any, CultureInfo.InvariantCulture, out result3);
+				bValid = double.TryParse(strMaxX, NumberStyles.Any, CultureInfo.InvariantCulture, out dMaxX);
 			}
-			if (flag)
+			if (bValid)
 			{
-				flag = double.TryParse(strMinY, NumberStyles.Any, CultureInfo.InvariantCulture, out result2);
+				bValid = double.TryParse(strMinY, NumberStyles.Any, CultureInfo.InvariantCulture, out dMinY);
 			}
-			if (flag)
+			if (bValid)
 			{
-				flag = double.TryParse(strMaxY, NumberStyles.Any, CultureInfo.InvariantCulture, out result4);
+				bValid = double.TryParse(strMaxY, NumberStyles.Any, CultureInfo.InvariantCulture, out dMaxY);
 			}
-			if (!flag)
+			if (!bValid)
 			{
-				return flag;
+				return bValid;
 			}
 			// An inverted extent, for example minX 10 with maxX 5, returns false after the
 			// projection itself has already been written.
-			if (result > result3 || result2 > result4)
+			if (dMinX > dMaxX || dMinY > dMaxY)
 			{
 				return false;
 			}
 			// The extent is stored as minx/miny/maxx/maxy attributes under the mapping's node,
 			// using the original strings rather than the parsed numbers.
-			XmlNode nodeOrCreateIncludingParentsIfNeeded2 = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.Xml + "/geo:dataextents/geo:extent2d");
-			if (nodeOrCreateIncludingParentsIfNeeded2 != null)
+			XmlNode oExtent = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.Xml + "/geo:dataextents/geo:extent2d");
+			if (oExtent != null)
 			{
-				nodeOrCreateIncludingParentsIfNeeded2.RemoveAll();
+				oExtent.RemoveAll();
 				XmlAttribute xmlAttribute = oDoc.CreateAttribute("minx");
 				xmlAttribute.Value = strMinX;
-				nodeOrCreateIncludingParentsIfNeeded2.Attributes.Append(xmlAttribute);
+				oExtent.Attributes.Append(xmlAttribute);
 				xmlAttribute = oDoc.CreateAttribute("miny");
 				xmlAttribute.Value = strMinY;
-				nodeOrCreateIncludingParentsIfNeeded2.Attributes.Append(xmlAttribute);
+				oExtent.Attributes.Append(xmlAttribute);
 				xmlAttribute = oDoc.CreateAttribute("maxx");
 				xmlAttribute.Value = strMaxX;
-				nodeOrCreateIncludingParentsIfNeeded2.Attributes.Append(xmlAttribute);
+				oExtent.Attributes.Append(xmlAttribute);
 				xmlAttribute = oDoc.CreateAttribute("maxy");
 				xmlAttribute.Value = strMaxY;
-				nodeOrCreateIncludingParentsIfNeeded2.Attributes.Append(xmlAttribute);
+				oExtent.Attributes.Append(xmlAttribute);
 			}
 			if (string.Compare(oDoc.DocumentElement.Name, MetaXml.FGDC_METADATA_XML_TAG, ignoreCase: true) == 0)
 			{
@@ -814,20 +814,20 @@ namespace Ixritra.XML.Metadata
 		}
 		protected static bool bSetFGDCProjection(XmlDocument oDoc, string strFGDCMapping, IIPJ ipIPJ, string strMinX, string strMinY, string strMaxX, string strMaxY)
 		{
-			XmlNode nodeOrCreateIncludingParentsIfNeeded = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "spref");
-			if (nodeOrCreateIncludingParentsIfNeeded == null)
+			XmlNode oSPREFNode = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "spref");
+			if (oSPREFNode == null)
 			{
 				return false;
 			}
 			// Both FGDC targets are emptied before the export. A failure later on therefore leaves
 			// them empty rather than holding old data.
-			nodeOrCreateIncludingParentsIfNeeded.RemoveAll();
-			XmlNode nodeOrCreateIncludingParentsIfNeeded2 = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "idinfo/spdom");
-			if (nodeOrCreateIncludingParentsIfNeeded2 == null)
+			oSPREFNode.RemoveAll();
+			XmlNode oSPDOMNode = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "idinfo/spdom");
+			if (oSPDOMNode == null)
 			{
 				return false;
 			}
-			nodeOrCreateIncludingParentsIfNeeded2.RemoveAll();
+			oSPDOMNode.RemoveAll();
 			string tempFileName = System.IO.Path.GetTempFileName();
 			ipIPJ.sExportFGDCXML(tempFileName);
 			XmlDocument xmlDocument = new XmlDocument();
@@ -838,89 +838,89 @@ namespace Ixritra.XML.Metadata
 				// Importing is needed because nodes from the temporary document cannot be appended
 				// across documents. The children move one at a time, so the loop ends when the
 				// imported node has no children left.
-				XmlNode node = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.ImportNode(documentElement, deep: true);
+				XmlNode node = oSPREFNode.OwnerDocument.ImportNode(documentElement, deep: true);
 				while (node.FirstChild != null)
 				{
-					nodeOrCreateIncludingParentsIfNeeded.AppendChild(node.FirstChild);
+					oSPREFNode.AppendChild(node.FirstChild);
 				}
 			}
 			File.Delete(tempFileName);
-			double result = double.NaN;
-			double result2 = double.NaN;
-			double result3 = double.NaN;
-			double result4 = double.NaN;
-			bool flag = true;
-			flag = double.TryParse(strMinX, NumberStyles.Any, CultureInfo.InvariantCulture, out result);
-			if (flag)
+			double dMinX = double.NaN;
+			double dMinY = double.NaN;
+			double dMaxX = double.NaN;
+			double dMaxY = double.NaN;
+			bool bValid = true;
+			bValid = double.TryParse(strMinX, NumberStyles.Any, CultureInfo.InvariantCulture, out dMinX);
+			if (bValid)
 			{
-				flag = double.TryParse(strMaxX, NumberStyles.Any, CultureInfo.InvariantCulture, out result3);
+				bValid = double.TryParse(strMaxX, NumberStyles.Any, CultureInfo.InvariantCulture, out dMaxX);
 			}
-			if (flag)
+			if (bValid)
 			{
-				flag = double.TryParse(strMinY, NumberStyles.Any, CultureInfo.InvariantCulture, out result2);
+				bValid = double.TryParse(strMinY, NumberStyles.Any, CultureInfo.InvariantCulture, out dMinY);
 			}
-			if (flag)
+			if (bValid)
 			{
-				flag = double.TryParse(strMaxY, NumberStyles.Any, CultureInfo.InvariantCulture, out result4);
+				bValid = double.TryParse(strMaxY, NumberStyles.Any, CultureInfo.InvariantCulture, out dMaxY);
 			}
-			if (!flag)
+			if (!bValid)
 			{
-				return flag;
+				return bValid;
 			}
-			IIPJ iIPJ = null;
-			IPJ_ iPJ_ = null;
+			IIPJ ipWGS84 = null;
+			IPJ_ oTranslator = null;
 			// The WGS84 projection and the transform are destroyed on every exit, including early
 			// returns. The caller's ipIPJ is never destroyed here.
 			try
 			{
-				iIPJ = IIPJ.ipCreate();
-				iIPJ.MakeWGS84();
+				ipWGS84 = IIPJ.ipCreate();
+				ipWGS84.MakeWGS84();
 				// The transform maps the dataset projection to WGS84. sProjBoundingRect updates
 				// the four bounds in place to geographic limits, and those limits are what the
 				// bounding element records.
-				iPJ_ = IPJ_.ipCreate(ipIPJ, iIPJ);
-				if (iPJ_.sProjBoundingRect(ref result, ref result2, ref result3, ref result4) != 0)
+				oTranslator = IPJ_.ipCreate(ipIPJ, ipWGS84);
+				if (oTranslator.sProjBoundingRect(ref dMinX, ref dMinY, ref dMaxX, ref dMaxY) != 0)
 				{
 					return false;
 				}
-				XmlElement xmlElement = oDoc.CreateElement("bounding");
-				nodeOrCreateIncludingParentsIfNeeded2.AppendChild(xmlElement);
-				XmlElement xmlElement2 = oDoc.CreateElement("westbc");
-				xmlElement2.InnerText = result.ToString(CultureInfo.InvariantCulture);
-				xmlElement.AppendChild(xmlElement2);
-				xmlElement2 = oDoc.CreateElement("eastbc");
-				xmlElement2.InnerText = result3.ToString(CultureInfo.InvariantCulture);
-				xmlElement.AppendChild(xmlElement2);
-				xmlElement2 = oDoc.CreateElement("southbc");
-				xmlElement2.InnerText = result2.ToString(CultureInfo.InvariantCulture);
-				xmlElement.AppendChild(xmlElement2);
-				xmlElement2 = oDoc.CreateElement("northbc");
-				xmlElement2.InnerText = result4.ToString(CultureInfo.InvariantCulture);
-				xmlElement.AppendChild(xmlElement2);
+				XmlElement spdom_bounding = oDoc.CreateElement("bounding");
+				oSPDOMNode.AppendChild(spdom_bounding);
+				XmlElement oBoundElement = oDoc.CreateElement("westbc");
+				oBoundElement.InnerText = dMinX.ToString(CultureInfo.InvariantCulture);
+				spdom_bounding.AppendChild(oBoundElement);
+				oBoundElement = oDoc.CreateElement("eastbc");
+				oBoundElement.InnerText = dMaxX.ToString(CultureInfo.InvariantCulture);
+				spdom_bounding.AppendChild(oBoundElement);
+				oBoundElement = oDoc.CreateElement("southbc");
+				oBoundElement.InnerText = dMinY.ToString(CultureInfo.InvariantCulture);
+				spdom_bounding.AppendChild(oBoundElement);
+				oBoundElement = oDoc.CreateElement("northbc");
+				oBoundElement.InnerText = dMaxY.ToString(CultureInfo.InvariantCulture);
+				spdom_bounding.AppendChild(oBoundElement);
 				return true;
 			}
 			finally
 			{
-				iPJ_?.Destroy();
-				iIPJ?.Destroy();
+				oTranslator?.Destroy();
+				ipWGS84?.Destroy();
 			}
 		}
 		protected static bool bSetISOProjection(XmlDocument oDoc, string strFGDCMapping, IIPJ ipIPJ, string strMinX, string strMinY, string strMaxX, string strMaxY)
 		{
-			XmlNode nodeOrCreateIncludingParentsIfNeeded = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "gmd:referenceSystemInfo");
-			if (nodeOrCreateIncludingParentsIfNeeded == null)
+			XmlNode referenceSystemInfo = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "gmd:referenceSystemInfo");
+			if (referenceSystemInfo == null)
 			{
 				return false;
 			}
-			nodeOrCreateIncludingParentsIfNeeded.RemoveAll();
+			referenceSystemInfo.RemoveAll();
 			// The geographicElement is emptied and then gets a single EX_GeographicBoundingBox.
 			// Other extent content above it is left alone.
-			XmlNode nodeOrCreateIncludingParentsIfNeeded2 = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "gmd:identificationInfo/gmd:MD_DataIdentification/gmd:extent/gmd:EX_Extent/gmd:geographicElement");
-			if (nodeOrCreateIncludingParentsIfNeeded2 == null)
+			XmlNode extent = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "gmd:identificationInfo/gmd:MD_DataIdentification/gmd:extent/gmd:EX_Extent/gmd:geographicElement");
+			if (extent == null)
 			{
 				return false;
 			}
-			nodeOrCreateIncludingParentsIfNeeded2.RemoveAll();
+			extent.RemoveAll();
 			string tempFileName = System.IO.Path.GetTempFileName();
 			ipIPJ.sExportISOXML(tempFileName);
 			XmlDocument xmlDocument = new XmlDocument();
@@ -928,81 +928,81 @@ namespace Ixritra.XML.Metadata
 			XmlNode documentElement = xmlDocument.DocumentElement;
 			if (documentElement != null && documentElement.Name == "gmd:referenceSystemInfo")
 			{
-				XmlNode node = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.ImportNode(documentElement, deep: true);
+				XmlNode node = referenceSystemInfo.OwnerDocument.ImportNode(documentElement, deep: true);
 				while (node.FirstChild != null)
 				{
-					nodeOrCreateIncludingParentsIfNeeded.AppendChild(node.FirstChild);
+					referenceSystemInfo.AppendChild(node.FirstChild);
 				}
 			}
 			File.Delete(tempFileName);
-			double result = double.NaN;
-			double result2 = double.NaN;
-			double result3 = double.NaN;
-			double result4 = double.NaN;
-			bool flag = true;
-			flag = double.TryParse(strMinX, NumberStyles.Any, CultureInfo.InvariantCulture, out result);
-			if (flag)
+			double dMinX = double.NaN;
+			double dMinY = double.NaN;
+			double dMaxX = double.NaN;
+			double dMaxY = double.NaN;
+			bool bValid = true;
+			bValid = double.TryParse(strMinX, NumberStyles.Any, CultureInfo.InvariantCulture, out dMinX);
+			if (bValid)
 			{
-				flag = double.TryParse(strMaxX, NumberStyles.Any, CultureInfo.InvariantCulture, out result3);
+				bValid = double.TryParse(strMaxX, NumberStyles.Any, CultureInfo.InvariantCulture, out dMaxX);
 			}
-			if (flag)
+			if (bValid)
 			{
-				flag = double.TryParse(strMinY, NumberStyles.Any, CultureInfo.InvariantCulture, out result2);
+				bValid = double.TryParse(strMinY, NumberStyles.Any, CultureInfo.InvariantCulture, out dMinY);
 			}
-			if (flag)
+			if (bValid)
 			{
-				flag = double.TryParse(strMaxY, NumberStyles.Any, CultureInfo.InvariantCulture, out result4);
+				bValid = double.TryParse(strMaxY, NumberStyles.Any, CultureInfo.InvariantCulture, out dMaxY);
 			}
-			if (!flag)
+			if (!bValid)
 			{
-				return flag;
+				return bValid;
 			}
-			IIPJ iIPJ = null;
-			IPJ_ iPJ_ = null;
+			IIPJ ipWGS84 = null;
+			IPJ_ oTranslator = null;
 			try
 			{
-				iIPJ = IIPJ.ipCreate();
-				iIPJ.MakeWGS84();
-				iPJ_ = IPJ_.ipCreate(ipIPJ, iIPJ);
-				if (iPJ_ == null)
+				ipWGS84 = IIPJ.ipCreate();
+				ipWGS84.MakeWGS84();
+				oTranslator = IPJ_.ipCreate(ipIPJ, ipWGS84);
+				if (oTranslator == null)
 				{
 					return false;
 				}
-				if (iPJ_.sProjBoundingRect(ref result, ref result2, ref result3, ref result4) != 0)
+				if (oTranslator.sProjBoundingRect(ref dMinX, ref dMinY, ref dMaxX, ref dMaxY) != 0)
 				{
 					return false;
 				}
 				// Element names are resolved through the document's namespace manager so that the
 				// gmd and gco prefixes bind to the ISO namespace URIs.
 				XmlNamespaceManager xmlNamespaceManager = XMLMetaUtils.CreateNamespaceMgr(oDoc);
-				XmlElement xmlElement = oDoc.CreateElement("gmd", "EX_GeographicBoundingBox", xmlNamespaceManager.LookupNamespace("gmd"));
-				nodeOrCreateIncludingParentsIfNeeded2.AppendChild(xmlElement);
-				XmlElement xmlElement2 = oDoc.CreateElement("gmd", "westBoundLongitude", xmlNamespaceManager.LookupNamespace("gmd"));
-				XmlElement xmlElement3 = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
-				xmlElement3.InnerText = result.ToString(CultureInfo.InvariantCulture);
-				xmlElement2.AppendChild(xmlElement3);
-				xmlElement.AppendChild(xmlElement2);
-				xmlElement2 = oDoc.CreateElement("gmd", "eastBoundLongitude", xmlNamespaceManager.LookupNamespace("gmd"));
-				xmlElement3 = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
-				xmlElement3.InnerText = result3.ToString(CultureInfo.InvariantCulture);
-				xmlElement2.AppendChild(xmlElement3);
-				xmlElement.AppendChild(xmlElement2);
-				xmlElement2 = oDoc.CreateElement("gmd", "southBoundLatitude", xmlNamespaceManager.LookupNamespace("gmd"));
-				xmlElement3 = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
-				xmlElement3.InnerText = result2.ToString(CultureInfo.InvariantCulture);
-				xmlElement2.AppendChild(xmlElement3);
-				xmlElement.AppendChild(xmlElement2);
-				xmlElement2 = oDoc.CreateElement("gmd", "northBoundLatitude", xmlNamespaceManager.LookupNamespace("gmd"));
-				xmlElement3 = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
-				xmlElement3.InnerText = result4.ToString(CultureInfo.InvariantCulture);
-				xmlElement2.AppendChild(xmlElement3);
-				xmlElement.AppendChild(xmlElement2);
+				XmlElement bounding = oDoc.CreateElement("gmd", "EX_GeographicBoundingBox", xmlNamespaceManager.LookupNamespace("gmd"));
+				extent.AppendChild(bounding);
+				XmlElement locationNode = oDoc.CreateElement("gmd", "westBoundLongitude", xmlNamespaceManager.LookupNamespace("gmd"));
+				XmlElement decimalNode = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
+				decimalNode.InnerText = dMinX.ToString(CultureInfo.InvariantCulture);
+				locationNode.AppendChild(decimalNode);
+				bounding.AppendChild(locationNode);
+				locationNode = oDoc.CreateElement("gmd", "eastBoundLongitude", xmlNamespaceManager.LookupNamespace("gmd"));
+				decimalNode = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
+				decimalNode.InnerText = dMaxX.ToString(CultureInfo.InvariantCulture);
+				locationNode.AppendChild(decimalNode);
+				bounding.AppendChild(locationNode);
+				locationNode = oDoc.CreateElement("gmd", "southBoundLatitude", xmlNamespaceManager.LookupNamespace("gmd"));
+				decimalNode = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
+				decimalNode.InnerText = dMinY.ToString(CultureInfo.InvariantCulture);
+				locationNode.AppendChild(decimalNode);
+				bounding.AppendChild(locationNode);
+				locationNode = oDoc.CreateElement("gmd", "northBoundLatitude", xmlNamespaceManager.LookupNamespace("gmd"));
+				decimalNode = oDoc.CreateElement("gco", "Decimal", xmlNamespaceManager.LookupNamespace("gco"));
+				decimalNode.InnerText = dMaxY.ToString(CultureInfo.InvariantCulture);
+				locationNode.AppendChild(decimalNode);
+				bounding.AppendChild(locationNode);
 				return true;
 			}
 			finally
 			{
-				iPJ_?.Destroy();
-				iIPJ?.Destroy();
+				oTranslator?.Destroy();
+				ipWGS84?.Destroy();
 			}
 		}
 	}
