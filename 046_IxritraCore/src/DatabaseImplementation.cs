@@ -675,7 +675,7 @@ namespace Ixritra.Core
             // exists but cannot be locked or deleted still throws.
             foreach (string channel in channels)
             {
-                if (DoesChannelExist(channel) == true)
+                if (DoesChannelExist(channel))
                 {
                     DeleteChannel(channel);
                 }

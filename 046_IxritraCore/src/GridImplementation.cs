@@ -422,7 +422,7 @@ namespace Ixritra.Core
             this.GetStoredStatistics(out validItemCount, out dummyItemCount, out min, out max, out mean, out stdDev);
             // Stored statistics read 0 when they were never computed, so this can return false for
             // a grid that has data.
-            return !(validItemCount == 0);
+            return validItemCount != 0;
         }
 
         /// <summary>
@@ -441,7 +441,7 @@ namespace Ixritra.Core
             double min, max, mean, stdDev;
             this.GetStoredStatistics(out validItemCount, out dummyItemCount, out min, out max, out mean, out stdDev);
             // Returns false when statistics were never stored.
-            return !(dummyItemCount == 0);
+            return dummyItemCount != 0;
         }
 
         /// <summary>
