@@ -425,7 +425,7 @@ if (oNode.ChildNodes.Count > 2) oThirdNode = oNode.ChildNodes[2];   // optional 
                     // pack the mxd file into a zip
                     string strZipFile = Path.Combine(this.m_strClientPath, Path.GetFileNameWithoutExtension(this.m_strDatasetName) + ".lyr.zip");
                     bRetVal = bPackageMXD(Path.Combine(this.m_strClientPath, this.m_strDatasetName), strZipFile);
-                    if (bRetVal == true)
+                    if (bRetVal)
                     {
                         // update the mxd file xml.  The file will be
                         // deleted when Cleanup is called, which happens when the upload is completed

@@ -264,7 +264,7 @@ namespace Ixritra.MetaDataEditor
         public void PageWizard_Load(object sender, EventArgs e)
         {
             // The page collection is not built in the designer.
-            if (this.DesignMode == true)
+            if (this.DesignMode)
                 return;
 
             this.pcPages = new PageCollection();
@@ -323,7 +323,7 @@ namespace Ixritra.MetaDataEditor
 
         private void splitContainer1_Panel1_Resize(object sender, EventArgs e)
         {
-            if (this.DesignMode == true)
+            if (this.DesignMode)
                 return;
 
             this.DisplayPageList();

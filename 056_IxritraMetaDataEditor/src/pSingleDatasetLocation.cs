@@ -143,7 +143,7 @@ namespace Ixritra.MetaDataEditor
 
         private void pSingleDatasetLocation_VisibleChanged(object sender, System.EventArgs e)
         {
-            if (this.Visible == true)
+            if (this.Visible)
             { // focus on most appropriate control on page
                 // The continent list is focused each time the page is shown, because it drives the
                 // country and province lists.
@@ -350,25 +350,25 @@ namespace Ixritra.MetaDataEditor
             bool bOk = true;
             // A disabled field is skipped only when several datasets are open; with a single
             // dataset it is checked even if disabled.
-            if (bMultipleDatasets == true && !(ddlContinent.Enabled)) bOk = true;
+            if (bMultipleDatasets && !(ddlContinent.Enabled)) bOk = true;
             else
             {
                 if (!ControlValidation.bValidate(epValidation, ddlContinent, false, ControlValidation.DBType.NVarChar))
                     bOk = false;
             }
-            if (bMultipleDatasets == true && !(ddlCountry.Enabled)) { }
+            if (bMultipleDatasets && !(ddlCountry.Enabled)) { }
             else
             {
                 if (!ControlValidation.bValidate(epValidation, ddlCountry, false, ControlValidation.DBType.NVarChar))
                     bOk = false;
             }
-            if (bMultipleDatasets == true && !(ddlProvinceState.Enabled)) { }
+            if (bMultipleDatasets && !(ddlProvinceState.Enabled)) { }
             else
             {
                 if (!ControlValidation.bValidate(epValidation, ddlProvinceState, false, ControlValidation.DBType.NVarChar))
                     bOk = false;
             }
-            if (bMultipleDatasets == true && !(tbRegionArea.Enabled)) { }
+            if (bMultipleDatasets && !(tbRegionArea.Enabled)) { }
             else
             {
                 if (!ControlValidation.bValidate(epValidation, tbRegionArea, false, ControlValidation.DBType.NVarChar))
@@ -478,7 +478,7 @@ namespace Ixritra.MetaDataEditor
                 }
 
                 // mark dirty
-                if (bValueChanged == true)
+                if (bValueChanged)
                     bMarkAsDirty = true;
 
             }
@@ -501,7 +501,7 @@ namespace Ixritra.MetaDataEditor
                 }
 
                 // mark dirty
-                if (bValueChanged == true)
+                if (bValueChanged)
                     bMarkAsDirty = true;
 
             }
@@ -524,7 +524,7 @@ namespace Ixritra.MetaDataEditor
                 }
 
                 // mark dirty
-                if (bValueChanged == true)
+                if (bValueChanged)
                     bMarkAsDirty = true;
 
             }
