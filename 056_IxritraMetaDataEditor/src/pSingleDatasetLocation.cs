@@ -206,23 +206,23 @@ namespace Ixritra.MetaDataEditor
                 // The country table is reloaded from the file on every change, so each filter
                 // starts from the full list rather than from rows removed by an earlier continent.
                 DataTable dataTable = PageController.LoadTable(filePath);
-                int num = 0;
-                // The table is pruned in place: count runs once per original row, while num only
-                // moves past kept rows, because RemoveAt shifts the next row into slot num.
+                int rowIndex = 0;
+                // The table is pruned in place: count runs once per original row, while rowIndex only
+                // moves past kept rows, because RemoveAt shifts the next row into slot rowIndex.
                 // Example: ContinentID values AS, EU, AS, EU filtered by EU remove slot 0, keep
                 // slot 0, remove slot 1, keep slot 1, leaving 2 rows.
                 for (int i = dataTable.Rows.Count, count = 0; count < i; count++)
                 {
-                    DataRow dataRow = dataTable.Rows[num];
+                    DataRow dataRow = dataTable.Rows[rowIndex];
                     // Both values are cast to string, so ContinentID and ID must hold strings; the
                     // comparison is exact and case-sensitive, unlike the name match above.
                     if ((string)dataRow["ContinentID"] != (string)item["ID"])
                     {
-                        dataTable.Rows.RemoveAt(num);
+                        dataTable.Rows.RemoveAt(rowIndex);
                     }
                     else
                     {
-                        num++;
+                        rowIndex++;
                     }
                 }
                 // The DataSource is cleared before Items.Clear because the Items collection of a
@@ -281,19 +281,19 @@ namespace Ixritra.MetaDataEditor
             {
                 string filePath = TableLookupManager.GetLookupFilePath("LKUP_ProvinceState.xml");
                 DataTable dataTable = PageController.LoadTable(filePath);
-                int num = 0;
+                int rowIndex = 0;
                 // This uses the same in-place pruning as the country filter, keyed on CountryID
                 // against the chosen country's ID.
                 for (int i = dataTable.Rows.Count, count = 0; count < i; count++)
                 {
-                    DataRow dataRow = dataTable.Rows[num];
+                    DataRow dataRow = dataTable.Rows[rowIndex];
                     if ((string)dataRow["CountryID"] != (string)item["ID"])
                     {
-                        dataTable.Rows.RemoveAt(num);
+                        dataTable.Rows.RemoveAt(rowIndex);
                     }
                     else
                     {
-                        num++;
+                        rowIndex++;
                     }
                 }
                 if (dataTable.Rows.Count == 0)
