@@ -110,7 +110,7 @@ namespace Ixritra.MetaDataEditor
             MetadataMapping.Instance.bLoad(Path.Combine(MetadataEditorApplication.EtcDir, "MetadataMapping.xml"));
 
             //This took care of the catalog dependency issues for PageCoordinates
-            Context.MainForm = this as Form;
+            Context.MainForm = this;
             // Must run after MainForm is set, because the page coordinate support depends on the
             // catalog being bound to this form.
             Context.InitESRI();

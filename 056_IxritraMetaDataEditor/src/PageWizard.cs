@@ -199,7 +199,7 @@ namespace Ixritra.MetaDataEditor
                         ((Button)oControl).BackColor = SystemColors.Window;
                         if (oControl.Tag != null &&
                             oControl.Tag is string &&
-                            (string)sPage == (string)oControl.Tag)
+                            sPage == (string)oControl.Tag)
                         {
                             ((Button)oControl).BackColor = SystemColors.Control;
                         }

@@ -180,7 +180,7 @@ namespace Ixritra.MetaDataEditor
         {
             // The page is marked dirty before any lookup, so typing text that matches no continent
             // still counts as a change.
-            this.OnMarkAsDirtyChanged((System.Windows.Forms.Control)this.ddlContinent);
+            this.OnMarkAsDirtyChanged(this.ddlContinent);
             DataRowView item = null;
             // All three lists use DropDown style, so the user can type and SelectedItem may not
             // follow the text. The typed text is matched case-insensitively against the VALUE
@@ -260,7 +260,7 @@ namespace Ixritra.MetaDataEditor
 
         private void ddlCountry_Changed(object sender, EventArgs e)
         {
-            this.OnMarkAsDirtyChanged((System.Windows.Forms.Control)this.ddlCountry);
+            this.OnMarkAsDirtyChanged(this.ddlCountry);
             DataRowView item = null;
             if (this.ddlCountry.DropDownStyle == ComboBoxStyle.DropDown)
             {

@@ -56,7 +56,7 @@ namespace Ixritra.Meg.Database
             Column oDBColumn;
             foreach (XmlNode node in oParentNode.ChildNodes)
             {
-                oTableNode = (XmlNode)node;
+                oTableNode = node;
                 oColumns = new List<Column>();
 
                 // Get the name of the table
