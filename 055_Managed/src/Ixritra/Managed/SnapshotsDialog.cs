@@ -103,7 +103,7 @@ namespace Ixritra.Managed
 				m_ipMap.sGetSnapshotArea (i, area);
 				MapSnapShot mss = new MapSnapShot (i, name.ToString (), view.ToString (), area);
 				m_MapSnapShotList.Add (mss);
-				lbSnapshots.Items.Add ((string)name.ToString ());
+				lbSnapshots.Items.Add (name.ToString ());
 			}
 		}
 		void PopulateLBFromList ()
