@@ -495,7 +495,7 @@ namespace Ixritra.XML.Metadata
                 XmlNamespaceManager manager = XMLMetaUtils.CreateNamespaceMgr(oDoc);
                 // Evaluate yields a bool, a double, a string or a node iterator, depending on the
                 // expression.
-                object value = (object)oDoc.CreateNavigator().Evaluate(strPath, manager);
+                object value = oDoc.CreateNavigator().Evaluate(strPath, manager);
                 if (value == null)
                     strValue = null;
                 else
