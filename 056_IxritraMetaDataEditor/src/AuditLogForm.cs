@@ -1,5 +1,5 @@
-// Written from its caller (DataPackageAction.bSubmit): asks who revised a data package, when, and
-// the notes of the revision, before it is submitted. The flag makes the form read-only (showing
+// Asks who revised a data package, when, and the notes of the revision, before
+// DataPackageAction.bSubmit submits it. The flag makes the form read-only (showing
 // the package's stored audit values).
 using System;
 using System.Drawing;

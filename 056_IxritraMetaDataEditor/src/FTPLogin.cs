@@ -1,5 +1,5 @@
-// Written from its callers (AllowedWorkflowsForRole, DataPackageAction, DataPackageList, MetaDataTasks,
-// TableLookupManager, Preview): the FTP sign-in dialog. The user name and password it accepted are kept
+// The FTP sign-in dialog of AllowedWorkflowsForRole, DataPackageAction, DataPackageList, MetaDataTasks,
+// TableLookupManager and Preview. The user name and password it accepted are kept
 // for the process and used for every FTP call; they are accepted once the FTP folder answers with them.
 using System;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// Written from its callers: the program's start (Main, as geogxnet's ViewMetadata starts it:
+// The program's start (Main, as geogxnet's ViewMetadata starts it:
 // "<xml file>" True|False "<help file>") and BuildFileList, the file dialog filter of the
 // dataset types in the file mappings.
 using System;

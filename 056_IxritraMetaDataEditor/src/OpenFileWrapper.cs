@@ -1,4 +1,4 @@
-// Written from its caller (EditMetadata): the file-open dialog with the members the editor sets
+// The file-open dialog of EditMetadata, with the members the editor sets
 // (title, checks, filter, restore directory), shown on the caller's thread.
 using System.Windows.Forms;
 

@@ -1,5 +1,5 @@
-// Written from its callers (Template, SingleDataset, PageController): a named section of the
-// metadata wizard holding its pages (id and title) and its sub-sections.
+// A named section of the metadata wizard (for Template, SingleDataset, PageController) holding its
+// pages (id and title) and its sub-sections.
 using System.Collections.Generic;
 
 namespace Ixritra.MetaDataEditor

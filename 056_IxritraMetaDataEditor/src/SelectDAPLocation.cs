@@ -1,4 +1,4 @@
-// Written from its caller (DataPackageAction.bSelectDataPackageDestination): shows the folders
+// For DataPackageAction.bSelectDataPackageDestination: shows the folders
 // under the package's destination folder (a local folder, or an FTP folder listed with the FTP
 // sign-in), and gives the one chosen as Folder, relative to the destination. bNoNodes: there is
 // no folder to choose from.

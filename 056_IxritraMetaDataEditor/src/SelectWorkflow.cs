@@ -1,6 +1,6 @@
-// Written from its caller (EditMetadata.bSubmit_Click): picks the workflow a data package goes
-// through. The number names the role whose queues are offered (Workflows.Role: 0 user submit
-// queues, 1 review queues, 2 publish queues); OK gives the chosen step as WorkflowPath.
+// For EditMetadata.bSubmit_Click: picks the workflow a data package goes through. The number
+// names the role whose queues are offered (Workflows.Role: 0 user submit queues, 1 review
+// queues, 2 publish queues); OK gives the chosen step as WorkflowPath.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,7 +1,7 @@
 namespace Ixritra.MetaDataEditor.Properties
 {
     /// <summary>
-    /// The images of the editor's pages, from Resources.resx (written from the pages' designer code).
+    /// The images of the editor's pages, from Resources.resx, under the names the pages' designer code uses.
     /// </summary>
     internal class Resources
     {
