@@ -1,5 +1,5 @@
-// Written from its callers (059's DigitizationSettings): the exception's own form of
-// ExceptionMethods.DisplayMessageException.
+// The exception's own form of ExceptionMethods.DisplayMessageException, as DigitizationSettings
+// calls it.
 using System;
 
 namespace Ixritra.Core.Exceptions
