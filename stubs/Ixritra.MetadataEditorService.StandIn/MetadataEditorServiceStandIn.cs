@@ -1,4 +1,4 @@
-// Stands in for the DAP server's metadata-editor service (037's IMetadataEditorService, reached
+// Stands in for the DAP server's metadata-editor service (Ixritra.DAP.API's IMetadataEditorService, reached
 // at <DAPServer>/REST/metadataeditor/), on 127.0.0.1 only. Its tables are CSV files in a data
 // folder (<table>.csv, first line the column names); every answer is read from them with the
 // names the request gives: the privilege rows of a user, a lookup table's columns, one column.

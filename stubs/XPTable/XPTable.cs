@@ -1,5 +1,5 @@
 // Stands in for XPTable, a third-party WinForms table control (not served): the column and table
-// models, rows and cells, and the begin-editing event that geogxnet's MakeMapSheets (032) uses. The
+// models, rows and cells, and the begin-editing event that geogxnet's MakeMapSheets uses. The
 // table shows its models in a DataGridView; edits go back into the cells.
 using System;
 using System.Collections;
