@@ -206,7 +206,7 @@ namespace Ixritra.SQL.Database
 
 		public override List<String> oColumnList(string strTable)
 		{
-			List<String> oColums = new List<string>();
+			List<String> oColumns = new List<string>();
 
 			if (strTable == null)
 				throw new ArgumentNullException("strTable");
@@ -215,10 +215,10 @@ namespace Ixritra.SQL.Database
 			DataTable oTable = m_oConnection.GetOleDbSchemaTable(OleDbSchemaGuid.Columns, aoRestrictions);
 			foreach (DataRow oRow in oTable.Rows)
 			{
-				oColums.Add(oRow["Column_Name"].ToString());
+				oColumns.Add(oRow["Column_Name"].ToString());
 			}
 
-			return oColums;
+			return oColumns;
 		}
 
         /// <summary>
@@ -226,8 +226,8 @@ namespace Ixritra.SQL.Database
         /// </summary>
         public override List<Column> oColumnListEx(string strTable)
         {
-            var oColums = new List<Column>();
-            return oColums;
+            var oColumns = new List<Column>();
+            return oColumns;
         }
     }
 }
