@@ -187,11 +187,11 @@ namespace Ixritra.MetaDataEditor
             // column, and the first match wins.
             if (this.ddlContinent.DropDownStyle == ComboBoxStyle.DropDown)
             {
-                foreach (DataRowView current in this.ddlContinent.Items)
+                foreach (DataRowView row in this.ddlContinent.Items)
                 {
-                    if (string.Compare((string)current["VALUE"], this.ddlContinent.Text, true) == 0)
+                    if (string.Compare((string)row["VALUE"], this.ddlContinent.Text, true) == 0)
                     {
-                        item = current;
+                        item = row;
                         break;
                     }
                 }
@@ -264,11 +264,11 @@ namespace Ixritra.MetaDataEditor
             DataRowView item = null;
             if (this.ddlCountry.DropDownStyle == ComboBoxStyle.DropDown)
             {
-                foreach (DataRowView current in this.ddlCountry.Items)
+                foreach (DataRowView row in this.ddlCountry.Items)
                 {
-                    if (string.Compare((string)current["VALUE"], this.ddlCountry.Text, true) == 0)
+                    if (string.Compare((string)row["VALUE"], this.ddlCountry.Text, true) == 0)
                     {
-                        item = current;
+                        item = row;
                         break;
                     }
                 }
