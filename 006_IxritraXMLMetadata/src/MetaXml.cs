@@ -62,12 +62,12 @@ namespace Ixritra.XML.Metadata
 				{
 					continue;
 				}
-				XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, value.Xml);
-				if (nodeButDontCreateIt == null)
+				XmlNode oNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, value.Xml);
+				if (oNode == null)
 				{
 					continue;
 				}
-				BaseValue baseValue = BaseValue.Parse(value, nodeButDontCreateIt);
+				BaseValue baseValue = BaseValue.Parse(value, oNode);
 				if (baseValue != null)
 				{
 					oMetaDatum.Add(oMapping.Key, baseValue);
@@ -77,14 +77,14 @@ namespace Ixritra.XML.Metadata
 		}
 		private static void GetListOfPages(XmlDocument oDoc, SortedList<string, string> oPages)
 		{
-			XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, "geo:ixritra/geo:pages");
-			if (nodeButDontCreateIt == null)
+			XmlNode oNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, "geo:ixritra/geo:pages");
+			if (oNode == null)
 			{
 				return;
 			}
 			// Only child nodes with a non-blank id attribute are collected. Duplicate ids are
 			// added once, and the values stay null because only the keys are used.
-			foreach (XmlNode childNode in nodeButDontCreateIt.ChildNodes)
+			foreach (XmlNode childNode in oNode.ChildNodes)
 			{
 				XmlNode xmlNode = childNode.Attributes.GetNamedItem("id");
 				if (xmlNode != null && !string.IsNullOrWhiteSpace(xmlNode.Value) && !oPages.ContainsKey(xmlNode.Value))
@@ -105,10 +105,10 @@ namespace Ixritra.XML.Metadata
 				// the package does not carry are lost when the document is emptied below.
 				if (strTokens.Length >= 2 && oPackage.bContainsPage(strTokens[0]) && bExists(oDoc, value, bRequired: false))
 				{
-					XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, value.Xml);
-					if (nodeButDontCreateIt != null)
+					XmlNode oNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, value.Xml);
+					if (oNode != null)
 					{
-						BaseValue baseValue = BaseValue.Parse(value, nodeButDontCreateIt);
+						BaseValue baseValue = BaseValue.Parse(value, oNode);
 						if (baseValue != null)
 						{
 							oNewMetaData.Add(value.Id, baseValue);
@@ -183,12 +183,12 @@ namespace Ixritra.XML.Metadata
 				{
 					continue;
 				}
-				XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oInputDoc, value.Xml);
-				if (nodeButDontCreateIt == null)
+				XmlNode oNode = XMLMetaUtils.GetNodeButDontCreateIt(oInputDoc, value.Xml);
+				if (oNode == null)
 				{
 					continue;
 				}
-				BaseValue baseValue = BaseValue.Parse(value, nodeButDontCreateIt);
+				BaseValue baseValue = BaseValue.Parse(value, oNode);
 				if (baseValue != null)
 				{
 					if (baseValue is IndexValue)
@@ -221,12 +221,12 @@ namespace Ixritra.XML.Metadata
 				{
 					continue;
 				}
-				XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oPreviousValuesDoc, value.Xml);
-				if (nodeButDontCreateIt == null)
+				XmlNode oNode = XMLMetaUtils.GetNodeButDontCreateIt(oPreviousValuesDoc, value.Xml);
+				if (oNode == null)
 				{
 					continue;
 				}
-				BaseValue baseValue = BaseValue.Parse(value, nodeButDontCreateIt);
+				BaseValue baseValue = BaseValue.Parse(value, oNode);
 				if (baseValue != null)
 				{
 					if (baseValue is IndexValue)
@@ -433,12 +433,12 @@ namespace Ixritra.XML.Metadata
 			{
 				return false;
 			}
-			XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, baseMapping.Xml);
-			if (nodeButDontCreateIt == null)
+			XmlNode oNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, baseMapping.Xml);
+			if (oNode == null)
 			{
 				return false;
 			}
-			IndexValue indexValue = new IndexValue(nodeButDontCreateIt);
+			IndexValue indexValue = new IndexValue(oNode);
 			if (!indexValue.Valid())
 			{
 				return false;
@@ -516,13 +516,13 @@ namespace Ixritra.XML.Metadata
 		}
 		private static bool HasIxritraSection(XmlDocument oDoc)
 		{
-			XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, "geo:ixritra");
-			return nodeButDontCreateIt != null;
+			XmlNode oGeoNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, "geo:ixritra");
+			return oGeoNode != null;
 		}
 		private static bool HasOldIxritraSection(XmlDocument oDoc)
 		{
-			XmlNode nodeButDontCreateIt = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, "ixritra");
-			return nodeButDontCreateIt != null;
+			XmlNode oGeoNode = XMLMetaUtils.GetNodeButDontCreateIt(oDoc, "ixritra");
+			return oGeoNode != null;
 		}
 		private static string GetAttribute(XmlNode oNode, string strAttribute, ref bool bError)
 		{
@@ -626,10 +626,10 @@ namespace Ixritra.XML.Metadata
 		/// </summary>
 		public static void SetPage(XmlDocument oDoc, string strPageId)
 		{
-			XmlNode nodeOrCreateIncludingParentsIfNeeded = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "geo:ixritra/geo:pages/geo:page");
-			XmlAttribute xmlAttribute = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.CreateAttribute("id");
+			XmlNode oPage = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, "geo:ixritra/geo:pages/geo:page");
+			XmlAttribute xmlAttribute = oPage.OwnerDocument.CreateAttribute("id");
 			xmlAttribute.Value = strPageId;
-			nodeOrCreateIncludingParentsIfNeeded.Attributes.Append(xmlAttribute);
+			oPage.Attributes.Append(xmlAttribute);
 		}
 		public static bool bSet(XmlDocument oDoc, SortedList<string, Mapping.BaseMapping> oMappings, string strId, string strValue)
 		{
@@ -661,11 +661,11 @@ namespace Ixritra.XML.Metadata
 			{
 				strValue = string.Empty;
 			}
-			XmlNode nodeOrCreateIncludingParentsIfNeeded = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.Xml);
+			XmlNode oNode = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.Xml);
 			strValue = strValue.Trim();
 			if (!string.IsNullOrEmpty(strValue))
 			{
-				nodeOrCreateIncludingParentsIfNeeded.InnerText = strValue;
+				oNode.InnerText = strValue;
 				// Only the standard section matching the root element is mirrored. The FGDC or ISO
 				// specific value overrides the general one when it is not empty.
 				if (string.Compare(oDoc.DocumentElement.Name, MetaXml.FGDC_METADATA_XML_TAG, ignoreCase: true) == 0 && !string.IsNullOrEmpty(baseMapping.FgdcXml))
@@ -695,7 +695,7 @@ namespace Ixritra.XML.Metadata
 					// ISO node, which is required for ISO code lists.
 					if (baseMapping.IsISOCodeList)
 					{
-						XmlAttribute xmlAttribute = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.CreateAttribute("codeListValue");
+						XmlAttribute xmlAttribute = oNode.OwnerDocument.CreateAttribute("codeListValue");
 						if (string.IsNullOrEmpty(strISOValue))
 						{
 							xmlAttribute.Value = strValue;
@@ -705,7 +705,7 @@ namespace Ixritra.XML.Metadata
 							xmlAttribute.Value = strISOValue;
 						}
 						oISONode.Attributes.Append(xmlAttribute);
-						xmlAttribute = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.CreateAttribute("codeList");
+						xmlAttribute = oNode.OwnerDocument.CreateAttribute("codeList");
 						xmlAttribute.Value = baseMapping.ISOCodeList;
 						oISONode.Attributes.Append(xmlAttribute);
 					}
@@ -716,10 +716,10 @@ namespace Ixritra.XML.Metadata
 				strIndex = strIndex.Trim();
 				// Setting an index first removes every attribute on the node, so index is the only
 				// attribute the node keeps afterwards.
-				nodeOrCreateIncludingParentsIfNeeded.Attributes.RemoveAll();
-				XmlAttribute oIndexAttr = nodeOrCreateIncludingParentsIfNeeded.OwnerDocument.CreateAttribute("index");
+				oNode.Attributes.RemoveAll();
+				XmlAttribute oIndexAttr = oNode.OwnerDocument.CreateAttribute("index");
 				oIndexAttr.Value = strIndex;
-				nodeOrCreateIncludingParentsIfNeeded.Attributes.Append(oIndexAttr);
+				oNode.Attributes.Append(oIndexAttr);
 			}
 			return true;
 		}
@@ -734,10 +734,10 @@ namespace Ixritra.XML.Metadata
 			{
 				return false;
 			}
-			XmlNode nodeOrCreateIncludingParentsIfNeeded = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.Xml);
+			XmlNode oNode = XMLMetaUtils.GetNodeOrCreateIncludingParentsIfNeeded(oDoc, baseMapping.Xml);
 			// The projection node is cleared first. Passing a null IPJ or any empty bound
 			// therefore erases the stored projection and still returns true.
-			nodeOrCreateIncludingParentsIfNeeded.RemoveAll();
+			oNode.RemoveAll();
 			if (ipIPJ == null || string.IsNullOrEmpty(strMinX) || string.IsNullOrEmpty(strMinY) || string.IsNullOrEmpty(strMaxX) || string.IsNullOrEmpty(strMaxY))
 			{
 				return true;
@@ -751,8 +751,8 @@ namespace Ixritra.XML.Metadata
 			XmlNode documentElement = xmlDocument.DocumentElement;
 			if (documentElement != null && string.Compare(documentElement.Name, "projection", ignoreCase: true) == 0)
 			{
-				XmlNode newChild = CopyProjection(documentElement, nodeOrCreateIncludingParentsIfNeeded.OwnerDocument);
-				nodeOrCreateIncludingParentsIfNeeded.AppendChild(newChild);
+				XmlNode newChild = CopyProjection(documentElement, oNode.OwnerDocument);
+				oNode.AppendChild(newChild);
 			}
 			File.Delete(tempFileName);
 			double dMinX = double.NaN;
