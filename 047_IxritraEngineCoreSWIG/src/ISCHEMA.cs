@@ -1,5 +1,5 @@
-// Written in SWIG's form from its callers (the DAP client library's ArcGIS connectors): the schema helper that gives
-// a metadata object the engine's standard data schema.
+// Proxy of the schema helper that gives a metadata object the engine's standard data schema, in
+// the form SWIG generates; the DAP client library's ArcGIS connectors use it.
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,4 @@
-// Written in SWIG's form from its callers: the generated proxy for this native type is not in the source.
+// Proxy of this native type, in the form SWIG generates.
 namespace Ixritra.Engine.Map.SWIG {
 
 using System;

@@ -1,5 +1,5 @@
 // IAPGUI's loading of the GUI library and its creation for a window handle, as the DAP client
-// library's Context calls them: written in SWIG's form.
+// library's Context calls them, in the form SWIG generates.
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,4 @@
-// SWIG-form P/Invoke class of the native module "geoguilib.dll", written from the call sites of its proxies.
+// P/Invoke class of the native module "geoguilib.dll", in the form SWIG generates: the entry points its proxies call.
 global using GeoEngine.UTF8.Interop;
 global using Ixritra.Engine.Core.SWIG;
 using System;
