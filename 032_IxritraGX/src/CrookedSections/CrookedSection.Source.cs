@@ -1,6 +1,5 @@
-// CrookedSection members its files call and no file of the first commit holds; written from their
-// callers: the set-up of the dialog for the chosen source (the current database's lines or grid
-// files), and the surround drawn on each finished section map (the section surround GX of
+// CrookedSection members its other files call: the set-up of the dialog for the chosen source (the
+// current database's lines or grid files), and the surround drawn on each finished section map (the section surround GX of
 // SectionTools, run on that map without its dialog).
 using System.Windows.Forms;
 using GeoEngine.Core.GXNet;

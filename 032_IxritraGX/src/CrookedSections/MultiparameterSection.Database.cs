@@ -1,5 +1,5 @@
-// MultiparameterSection's ExecuteFromDatabase, which Execute calls and no file of the first commit
-// holds; written from its callees and the form's state, in the form of GridArrayData.Execute's loop:
+// MultiparameterSection's ExecuteFromDatabase, which Execute calls; it works from the form's state,
+// in the form of GridArrayData.Execute's loop:
 // each selected line of the current database gets its map (GetMapName(line), the names
 // ValidateMapNames asks about), and each selected array channel of the line a section view in it,
 // stacked below the last (gridded, pixel plotted or left empty, as the display method says).

@@ -1,5 +1,5 @@
-// The DAARC500 import's constant holders (no file of the first commit holds them), written from
-// ImportDAARC500's uses: the serial data types take the values of 007's GU_DAARC500_* constants,
+// The DAARC500 import's constant holders, as ImportDAARC500 uses them: the serial data types take
+// the values of Ixritra.GXNet's GU_DAARC500_* constants,
 // and the GR820 channel choices are the serial types they stand for (CreateGR820Template reads
 // the channel choice as a serial type). The radio choices follow the designer's EnumValue1/2.
 namespace Ixritra.GX.DBUtilities

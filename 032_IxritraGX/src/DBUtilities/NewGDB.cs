@@ -1,7 +1,6 @@
 // NewGDB: the GX that creates a new database from the CREATE parameters (NAME, LINES, CHANNELS,
 // BLOBS) and leaves its name in CREATE.NAME; callers run it as
-// "geogxnet.dll(Ixritra.GX.NewGDB.NewGDB;Run)" or create it directly. No file of the first commit
-// holds it; written from its callers.
+// "geogxnet.dll(Ixritra.GX.NewGDB.NewGDB;Run)" or create it directly.
 using System;
 using System.IO;
 using GeoEngine.Core.GXNet;

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace Ixritra.GX.Database
 {
     /// <summary>
-    /// Editor of a database's registry entries (key/value pairs). Written from its caller,
-    /// ExportAsegEsf's header editor: Values in and out, ReservedWords (comma-separated keys whose
+    /// Editor of a database's registry entries (key/value pairs), the header editor of
+    /// ExportAsegEsf: Values in and out, ReservedWords (comma-separated keys whose
     /// names stay fixed), SetFilter (only keys starting with the prefix are shown when asked; the
     /// others come back unchanged), HelpTopicID.
     /// </summary>

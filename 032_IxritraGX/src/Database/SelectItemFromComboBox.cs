@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace Ixritra.GX.Database
 {
     /// <summary>
-    /// Asks for one item out of a list (a combo box with OK and Cancel). Written from its caller,
+    /// Asks for one item out of a list (a combo box with OK and Cancel), for
     /// SetupArrayBaseCoordinate: title, items, a name for the dialog; HelpTopicID, SelectedItem.
     /// </summary>
     public class SelectItemFromComboBox : Form

@@ -1,7 +1,7 @@
 namespace Ixritra.GX.Database
 {
     /// <summary>
-    /// The database symbol codes LoadArrayPropertyFromChannel names (values from 007's
+    /// The database symbol codes LoadArrayPropertyFromChannel names (values from Ixritra.GXNet's
     /// IntConstants: DB_LOCK_READONLY 0, DB_LOCK_READWRITE 1, DB_SYMB_CHAN 2, GS_FLOAT 4,
     /// GS_DOUBLE 5; the array base coordinate codes numbered in order).
     /// </summary>

@@ -1,5 +1,5 @@
-// GridStat: the number formatting that the grid statistics and grid properties dialogs call; written
-// from its callers, through the GX API's CSTR formatting.
+// GridStat: the number formatting that the grid statistics and grid properties dialogs call,
+// through the GX API's CSTR formatting.
 using GeoEngine.Core.GXNet;
 
 namespace Ixritra.GX.GridUtils

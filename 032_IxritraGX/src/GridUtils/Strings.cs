@@ -1,5 +1,5 @@
-// Strings: the GX names, parameter groups and parameters that DisplayGrid names; written
-// from its callers and the other GridUtils files, which name the same
+// Strings: the GX names, parameter groups and parameters that DisplayGrid names; the other
+// GridUtils files name the same
 // groups and parameters as text (GRIDIMG1, DEFMAP, COLORBAR, SECTION_VERTICAL_EXAGGERATION, ...).
 namespace Ixritra.GX.GridUtils
 {

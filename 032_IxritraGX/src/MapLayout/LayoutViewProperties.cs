@@ -1,5 +1,5 @@
-// LayoutViewProperties: the layout view properties dialog that MapLayout's GX commands show; written
-// from its caller: whether the layout view is shown, its
+// LayoutViewProperties: the layout view properties dialog that MapLayout's GX commands show:
+// whether the layout view is shown, its
 // border and area, the minimum spacing with its units (mm, cm, in) and the colour.
 using System;
 using System.Drawing;

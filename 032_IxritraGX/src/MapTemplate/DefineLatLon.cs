@@ -1,5 +1,5 @@
-// DefineLatLon: the dialog that PropertiesEditor opens to set a view's latitude/longitude range; written
-// from its caller and its X/Y sibling DefineXY: the four
+// DefineLatLon: the dialog that PropertiesEditor opens to set a view's latitude/longitude range, like
+// its X/Y sibling DefineXY: the four
 // limits in degrees, shown for the view named, handed back on OK.
 using System;
 using System.Drawing;

@@ -1,5 +1,5 @@
-// MakeMapSheets: the table's begin-editing handler that the designer code hooks up; written
-// from its caller: the map view column offers the map's views.
+// MakeMapSheets: the table's begin-editing handler that the designer code hooks up: the map view
+// column offers the map's views.
 using XPTable.Editors;
 
 namespace Ixritra.GX.MapTemplate

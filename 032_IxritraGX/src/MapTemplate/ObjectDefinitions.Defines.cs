@@ -1,5 +1,5 @@
-// ObjectDefinitions: AddFromDefines, which MapTemplateUtil calls; written from its caller and the
-// class's fields: the base (surround) and data group
+// ObjectDefinitions: AddFromDefines, which MapTemplateUtil calls, over the class's fields: the
+// base (surround) and data group
 // definitions of a template definitions file, their names, descriptions and definitions by name.
 using System.Collections;
 using System.Collections.Generic;

@@ -1,9 +1,9 @@
 // The map template classes bound to XML (namespace maptemplate): in the original they are generated
-// from the map template schema, which is not in the code base. Written from their callers: each
+// from the map template schema, which is not in the code base. Each
 // class wraps one element of a map template (or template definitions) file and reaches its child
 // elements by name through the data-binding runtime (stubs/Altova), only the members called. The
-// schema's defaults and annotation texts that the property editor shows are given here from the
-// callers' names.
+// schema's defaults and annotation texts that the property editor shows are given here under the
+// names the callers use.
 using System;
 using System.Collections.Generic;
 using System.Xml;

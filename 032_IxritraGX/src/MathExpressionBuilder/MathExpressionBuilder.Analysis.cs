@@ -25,7 +25,7 @@ namespace Ixritra.GX.MathExpressionBuilder
     /// <summary>
     /// The analysis of the expression box (AnalyzeInput and its checks), the stored identifier
     /// assignments, the channel type guess and formula registry entry of a channel run, and the
-    /// voxel run; written from their callers in the other parts of the form.
+    /// voxel run, which the other parts of the form call.
     /// </summary>
     public partial class MathExpressionBuilder
     {

@@ -1,6 +1,6 @@
 // Utils (voxel slices and voxel-to-grids): finding the 3D view of a map and showing the grids the
-// voxel GXs wrote, in that 3D view or in the map's data view; written from the callers in
-// VoxelHorizontalSlice and VoxelToGrids. The grids are drawn as DisplayGrid draws one.
+// voxel GXs wrote, in that 3D view or in the map's data view, for VoxelHorizontalSlice and
+// VoxelToGrids. The grids are drawn as DisplayGrid draws one.
 using System;
 using System.Collections.Generic;
 using GeoEngine.Core.GXNet;

@@ -1,5 +1,5 @@
-// Utils: the helpers the voxel, import and drill-hole GXs of geogxnet share; written
-// from their callers: showing and unloading voxels, adding files to
+// Utils: the helpers the voxel, import and drill-hole GXs of geogxnet share:
+// showing and unloading voxels, adding files to
 // the project, map locking around a voxel rewrite, and the performance log of the voxel tools.
 using System;
 using System.Collections.Generic;

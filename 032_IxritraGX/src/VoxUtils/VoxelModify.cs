@@ -1,4 +1,4 @@
-// Written from its caller VoxStat: the voxel's georeferencing
+// VoxelModify, the dialog VoxStat shows: the voxel's georeferencing
 // as VoxStat's LoadVoxelProperties puts it in the VOXSTAT group (cell sizes DX/DY/DZ,
 // origin X0/Y0/Z0, rotation RX/RY/RZ, Z inverted INV), editable; OK (or a batch run) writes them to
 // the voxel named in VOXSTAT/VOXEL and sets VOXSTAT/MODIFIED; "Coordinate System..." asks VoxStat

@@ -1,4 +1,4 @@
-// Written from its caller VoxStat: the statistics that
+// VoxelStats, the dialog VoxStat shows: the statistics that
 // VoxStat's LoadVoxelProperties puts in the VOXSTAT group (ST_ITEMS ... ST_STDDEV), read-only,
 // with Back (to the properties dialog), Histogram, and Close, which ends VoxStat's dialog chain.
 using System;

@@ -1,4 +1,4 @@
-// Written from CreateDrillholeParameterWeightConstraints, their one caller.
+// The enums CreateDrillholeParameterWeightConstraints uses.
 // VoxelValueType: Gaussian goes to 3D_DIRECT_GRIDDING's VALUE, together
 // with DUMMY_ZEROS, which VoxelDirectGridding applies only to its item counts (3, as
 // GridGXUtils.PopulateDirectGriddingDataValue lists them; 3 is also Gaussian in the variogram lists of
