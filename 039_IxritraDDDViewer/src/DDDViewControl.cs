@@ -1,5 +1,5 @@
-// Written from its callers (DDDDocView, DDDViewControlPanel, ToolsControl, Digitizer, the tool
-// panels): the control that hosts the native 3D view. The rendering is native: the control hands its
+// The control that hosts the native 3D view, for DDDDocView, DDDViewControlPanel, ToolsControl,
+// Digitizer and the tool panels. The rendering is native: the control hands its
 // window handle to I3DView.SetControl and forwards the view's settings to I3DView; what I3DView
 // does not take is kept here.
 using System;

@@ -1,4 +1,4 @@
-// Written from their callers: members that the digitizer's designer code (Digitizer.Designer.cs) and
+// Members that the digitizer's designer code (Digitizer.Designer.cs) and
 // its deviation-planning code name.
 using System;
 using System.Collections.Generic;

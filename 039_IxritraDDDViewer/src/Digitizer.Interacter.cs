@@ -1,4 +1,4 @@
-// Written from I3DViewInteracter (Ixritra.GX.Controls): the digitizer's file name and picking event.
+// The digitizer's file name and picking event, as I3DViewInteracter (Ixritra.GX.Controls) has them.
 using System;
 
 namespace Ixritra.DDDViewer

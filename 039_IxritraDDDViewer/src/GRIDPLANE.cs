@@ -1,5 +1,5 @@
-// Written from its caller (Digitizer, loading a planned drillhole): the values the 3D viewer and the
-// new-drillhole GX exchange in the NEWDRILLHOLE parameters (3D_VIEWER, 3D_VIEWER_ERROR).
+// The values the 3D viewer and the new-drillhole GX exchange in the NEWDRILLHOLE parameters
+// (3D_VIEWER, 3D_VIEWER_ERROR); Digitizer uses them when it loads a planned drillhole.
 namespace Ixritra.Desk
 {
     public static class GRIDPLANE

@@ -1,4 +1,4 @@
-// Written from its callers: a mutable point in 3D.
+// A mutable point in 3D.
 namespace Ixritra.DDDViewer
 {
     /// <summary>A point in 3D whose coordinates can be changed.</summary>

@@ -1,5 +1,5 @@
-// Written from its caller (DDDDocView.LaunchRenderSettingsDialog): the 3D view's rendering settings
-// dialog, on the view's render_settings.
+// The 3D view's rendering settings dialog, on the view's render_settings; DDDDocView's
+// LaunchRenderSettingsDialog shows it.
 using System;
 using System.Windows.Forms;
 using Ixritra.GUI.SWIG;

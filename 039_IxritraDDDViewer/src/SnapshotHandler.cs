@@ -1,5 +1,5 @@
-// Written from its callers (DDDDocView with Ixritra.Managed's SnapshotsDialog): the 3D view's named snapshots
-// of the camera (rotation, offset, scale, distance), kept for the open view. The dialog takes each
+// The 3D view's named snapshots of the camera (rotation, offset, scale, distance), kept for the open
+// view, for DDDDocView with Ixritra.Managed's SnapshotsDialog. The dialog takes each
 // as "name|data": the data is the snapshot's place in this list when the dialog opened.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
-// Written from their callers (ToolsControl): the statistics windows of a voxel and of a vector
-// voxel, shown beside the tools.
+// The statistics windows of a voxel and of a vector
+// voxel, shown beside the tools (ToolsControl).
 using System;
 using System.Globalization;
 using System.Windows.Forms;

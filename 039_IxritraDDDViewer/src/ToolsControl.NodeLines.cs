@@ -1,5 +1,5 @@
-// Written from its caller (ToolsControl.DrawSpecialNode): the tree's drawing of a node whose image
-// index is past the image list and that has no drawn icon of its own.
+// The tree's drawing (for ToolsControl.DrawSpecialNode) of a node whose image index is past the
+// image list and that has no drawn icon of its own.
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -1,5 +1,5 @@
-// Written from its callers (ToolsControl, WireframeControl): a transparency slider, 0 (opaque) to
-// 100 (fully transparent) percent.
+// A transparency slider for ToolsControl and WireframeControl, 0 (opaque) to 100 (fully
+// transparent) percent.
 using System;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
-// Written from its caller (Helpers.GetFileControl): the control the host shows for a geostring
-// file's properties.
+// The control the host shows for a geostring file's properties (made by Helpers.GetFileControl).
 using System;
 using System.Windows.Forms;
 using Ixritra.Core;

@@ -1,5 +1,5 @@
-// Written from its caller (XYZClipControl): the clip range along one axis, with an optional
-// user-defined clip direction (azimuth and dip) instead of the axis itself.
+// The clip range along one axis (for XYZClipControl), with an optional user-defined clip direction
+// (azimuth and dip) instead of the axis itself.
 using System;
 using System.Windows.Forms;
 using Ixritra.GX.Controls;

@@ -1,4 +1,4 @@
-// Written from its callers (ToolsControl): clipping a vector voxel by direction: only vectors within
+// Clipping a vector voxel by direction (for ToolsControl): only vectors within
 // the inclusion angle of the given inclination and declination are shown.
 using System;
 using System.Windows.Forms;
