@@ -1,4 +1,4 @@
-// BaseWizard: members that geogxnet's MakeMapSheets uses, written from that caller: enabling Next
+// BaseWizard: members that geogxnet's MakeMapSheets uses: enabling Next
 // from the page's code, and an instruction label's text broken into lines.
 using System;
 using System.Text;

@@ -17,7 +17,7 @@ internal sealed class Resources2
 
 	/// <summary>
 	/// The key of the encrypted settings store, kept as the StoreKey resource. No Resources2
-	/// resources ship in the first commit, so there is no key and null is returned.
+	/// resources ship with the assembly, so there is no key and null is returned.
 	/// </summary>
 	internal static byte[] GetStoreKey()
 	{

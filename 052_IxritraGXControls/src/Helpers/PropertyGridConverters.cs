@@ -1,4 +1,4 @@
-// Property grid converters that geogxnet's map template editor names, written from their callers:
+// Property grid converters that geogxnet's map template editor names:
 // choice lists and value ranges from the property bag's callback container
 // (IEnumCallbackContainer, IDoubleRangeCallbackContainer, IInt32RangeCallbackContainer), and
 // lengths given with a unit (mm, cm, in, m, pt) shown in the template's base unit.

@@ -1,7 +1,7 @@
 namespace Connect
 {
     /// <summary>
-    /// The product's hidden (encrypted) strings. Their encrypted values are not in the first commit
+    /// The product's hidden (encrypted) strings. Their encrypted values are not in the code base
     /// and none is decoded here: each reads as null, "not available", so the settings store has no
     /// file name and the sign-in-by-file identity matches no one.
     /// </summary>
