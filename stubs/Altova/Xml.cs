@@ -1,6 +1,6 @@
 // Stands in for the XML data-binding runtime (Altova.Xml, Altova.Types) that classes generated
-// from a schema run on; it is third-party code and not served. Written from the callers of
-// geogxnet's map template classes: a document loads and saves plain XML through System.Xml,
+// from a schema run on; it is third-party code and not served. What geogxnet's map template
+// classes use: a document loads and saves plain XML through System.Xml,
 // a node wraps one element and reads, adds, replaces and removes its child elements by name, and
 // the schema value types carry a string, double, integer or boolean value.
 using System;

@@ -1,5 +1,5 @@
-// Stand-in for the desktop host's GX API: the members its callers use, generated from the call
-// sites (name, argument count and types, ref/out, the use of the result). Plain: outputs and
+// Stand-in for the desktop host's GX API: the members its callers use, each with the name, argument
+// count and types, ref/out and result that the call sites give. Plain: outputs and
 // results are the empty value, handles are new empty handles.
 using System;
 using System.Windows.Forms;

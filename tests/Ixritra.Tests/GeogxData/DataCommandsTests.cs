@@ -10,7 +10,7 @@ using Xunit;
 namespace Ixritra.Tests.GeogxData
 {
     /// <summary>
-    /// geogxnet's database, IP, drill-hole and processing commands (032) as the desktop host runs
+    /// geogxnet's database, IP, drill-hole and processing commands as the desktop host runs
     /// them: a GX session, a current database in the stand-in's plain form, the parameters set,
     /// GXNetBridge.RunGx in batch mode. The GX session is one per process: run this area in a test
     /// process of its own.

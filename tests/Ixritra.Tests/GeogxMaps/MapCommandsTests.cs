@@ -8,7 +8,7 @@ using Xunit;
 namespace Ixritra.Tests.GeogxMaps
 {
     /// <summary>
-    /// geogxnet's map, map template, coordinate system, datum reprojection and ArcGIS GX commands (032) as the
+    /// geogxnet's map, map template, coordinate system, datum reprojection and ArcGIS GX commands as the
     /// desktop host runs them: a GX session in batch mode, the parameters set, GXNetBridge.RunGx.
     /// Maps and projections are the stand-in's plain ones, so a command's result is what it checks,
     /// writes back to its settings, or refuses. The GX session is one per process: run this area in

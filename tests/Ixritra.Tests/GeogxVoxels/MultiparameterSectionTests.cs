@@ -6,7 +6,7 @@ using Xunit;
 namespace Ixritra.Tests.GeogxVoxels
 {
     /// <summary>
-    /// The multiparameter section GX (032 CrookedSections) as the desktop host runs it, in batch mode,
+    /// The multiparameter section GX (geogxnet's CrookedSections) as the desktop host runs it, in batch mode,
     /// on a current database in the GX API stand-in's plain form: two lines, a depth array and two
     /// data arrays of three columns.
     /// </summary>

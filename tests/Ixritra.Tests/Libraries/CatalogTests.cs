@@ -30,7 +30,7 @@ namespace Ixritra.Tests.Libraries
         }
 
         /// <summary>
-        /// The custom resource pack job (063): a resource catalog and a user catalog are built
+        /// The custom resource pack job (CustomResourcePackBuilder): a resource catalog and a user catalog are built
         /// and zipped side by side; each catalog loads back with its files and details.
         /// </summary>
         [Fact]
@@ -70,8 +70,9 @@ namespace Ixritra.Tests.Libraries
         }
 
         /// <summary>
-        /// The names 060 and 063 use mean 068's kinds: the same file names, and a catalog saved
-        /// under a caller's name is written and read under 068's name.
+        /// The names InstallResources and CustomResourcePackBuilder use mean Ixritra.ResMan.Catalog's
+        /// kinds: the same file names, and a catalog saved under a caller's name is written and read
+        /// under the library's name.
         /// </summary>
         [Fact]
         public void CallerNamesOfCatalogTypeMeanTheSameKinds()

@@ -10,7 +10,7 @@ using Xunit;
 namespace Ixritra.Tests.Viewer3D
 {
     /// <summary>
-    /// The geostrings GX commands (059) run as the desktop host runs them: a GX session on the API
+    /// The geostrings GX commands (geostringsui) run as the desktop host runs them: a GX session on the API
     /// stand-in, the mode and parameters set, then GXNetBridge.RunGx on geostringsui.dll. The user's
     /// part in each dialog is done by a timer.
     /// </summary>
