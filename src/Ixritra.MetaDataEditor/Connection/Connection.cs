@@ -27,6 +27,6 @@ namespace Ixritra.MetaDataEditor.Connection
         }
 
         internal static object SyncObject = new object();
-        internal static bool IsInitialied = false;
+        internal static bool IsInitialized = false;
     }
 }

@@ -96,7 +96,7 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
         /// Passes the map settings through system parameters and then runs defmap.gx; returns true
         /// only when that macro returns 0.
         /// </summary>
-        public static bool CreateNewMap(string mapFilename, CIPJ mapCoordinatesystem, BoundingBox mapExtents, double expanstionFactor)
+        public static bool CreateNewMap(string mapFilename, CIPJ mapCoordinatesystem, BoundingBox mapExtents, double expansionFactor)
         {
             CSYS.SetString("DEFMAP", "MAP", mapFilename);
 
@@ -112,10 +112,10 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
             // 360-degree width at 0.05 gains 9 degrees on each side and becomes 378.
             double deltax = mapExtents.MaxX - mapExtents.MinX;
             double deltay = mapExtents.MaxY - mapExtents.MinY;
-            CSYS.SetReal("XYRANGE", "MAX_X", mapExtents.MaxX + ((deltax * expanstionFactor) / 2));
-            CSYS.SetReal("XYRANGE", "MAX_Y", mapExtents.MaxY + ((deltay * expanstionFactor) / 2));
-            CSYS.SetReal("XYRANGE", "MIN_X", mapExtents.MinX - ((deltax * expanstionFactor) / 2));
-            CSYS.SetReal("XYRANGE", "MIN_Y", mapExtents.MinY - ((deltay * expanstionFactor) / 2));
+            CSYS.SetReal("XYRANGE", "MAX_X", mapExtents.MaxX + ((deltax * expansionFactor) / 2));
+            CSYS.SetReal("XYRANGE", "MAX_Y", mapExtents.MaxY + ((deltay * expansionFactor) / 2));
+            CSYS.SetReal("XYRANGE", "MIN_X", mapExtents.MinX - ((deltax * expansionFactor) / 2));
+            CSYS.SetReal("XYRANGE", "MIN_Y", mapExtents.MinY - ((deltay * expansionFactor) / 2));
 
             if (0 == CSYS.iRunGX(@"defmap.gx"))
             {

@@ -692,12 +692,12 @@ namespace Ixritra.Dap.Library.FileMapping
         /// </summary>
         /// <param name="oExt">The extension mapping to use</param>
         /// <param name="strFileName">The file name to open.</param>
-        /// <param name="bRequireCoodinateSystemAndExtents">If set to true a dataset's extents and/or coordinate are required to be valid and an exception
+        /// <param name="bRequireCoordinateSystemAndExtents">If set to true a dataset's extents and/or coordinate are required to be valid and an exception
         /// is generated if they are not.</param>
         /// <returns>A IDataCatalogConnection for the file or null if connection failed.</returns>
-        public IDatasetConnector OpenDatasetConnector(Extension oExt, string strFileName, bool bRequireCoodinateSystemAndExtents)
+        public IDatasetConnector OpenDatasetConnector(Extension oExt, string strFileName, bool bRequireCoordinateSystemAndExtents)
         {
-            return OpenDatasetConnector(oExt, strFileName, bRequireCoodinateSystemAndExtents, true, true);
+            return OpenDatasetConnector(oExt, strFileName, bRequireCoordinateSystemAndExtents, true, true);
         }
 
 		/// <summary>
@@ -705,12 +705,12 @@ namespace Ixritra.Dap.Library.FileMapping
 		/// </summary>
 		/// <param name="oExt">The extension mapping to use</param>
 		/// <param name="strFileName">The file name to open.</param>
-        /// <param name="bRequireCoodinateSystemAndExtents">If set to true a dataset's extents and/or coordinate are required to be valid and an exception
+        /// <param name="bRequireCoordinateSystemAndExtents">If set to true a dataset's extents and/or coordinate are required to be valid and an exception
         /// is generated if they are not.</param>
         /// <param name="createDewarpedCachedVersion">Create a dewarped images for pictures</param>
         /// <param name="regenerateCache">Force the regeneration of any cached data</param>
 		/// <returns>A IDataCatalogConnection for the file or null if connection failed.</returns>
-        public IDatasetConnector OpenDatasetConnector(Extension oExt, string strFileName, bool bRequireCoodinateSystemAndExtents, bool createDewarpedCachedVersion, bool regenerateCache)
+        public IDatasetConnector OpenDatasetConnector(Extension oExt, string strFileName, bool bRequireCoordinateSystemAndExtents, bool createDewarpedCachedVersion, bool regenerateCache)
 		{
 			IDatasetConnector oDB;
 			oDB = null;
@@ -727,19 +727,19 @@ namespace Ixritra.Dap.Library.FileMapping
 
 				// A type with no branch below leaves oDB null, and null is returned.
 				if (oExt.Type == Extension.DatasetType.IxritraGDB)
-                    oDB = new Database(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+                    oDB = new Database(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
 				else if (oExt.Type == Extension.DatasetType.Document)
                     oDB = new Document(strFileName, oExt.Qualifiers, oExt);
 				else if (oExt.Type == Extension.DatasetType.Grid)
-                    oDB = new Grid(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents, createDewarpedCachedVersion);
+                    oDB = new Grid(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents, createDewarpedCachedVersion);
 				else if (oExt.Type == Extension.DatasetType.HyperGrid)
-                    oDB = new HyperGrid(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+                    oDB = new HyperGrid(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
 				else if (oExt.Type == Extension.DatasetType.HyperMap)
-                    oDB = new HyperMap(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+                    oDB = new HyperMap(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
 				else if (oExt.Type == Extension.DatasetType.HyperXYZ)
-                    oDB = new HyperXYZ(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+                    oDB = new HyperXYZ(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
 				else if (oExt.Type == Extension.DatasetType.Picture)
-                    oDB = new Picture(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents, createDewarpedCachedVersion);
+                    oDB = new Picture(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents, createDewarpedCachedVersion);
 				else if (oExt.Type == Extension.DatasetType.GIS)
 				{
 					//It is a GIS file type, technically we don't know if it is a GIS "MAP format" so
@@ -762,14 +762,14 @@ namespace Ixritra.Dap.Library.FileMapping
 						}
 					}
 
-					oDB = new GIS(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+					oDB = new GIS(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
 				}
 				else if (oExt.Type == Extension.DatasetType.acQuireTable)
                     oDB = new acQuireTable(strFileName, oExt.Qualifiers);
 				else if (oExt.Type == Extension.DatasetType.acQuirePoint)
                     oDB = new acQuirePoint(strFileName, oExt.Qualifiers, regenerateCache);
                 else if (oExt.Type == Extension.DatasetType.Voxel)
-                     oDB = new Voxel(strFileName, oExt.Qualifiers, bRequireCoodinateSystemAndExtents);
+                     oDB = new Voxel(strFileName, oExt.Qualifiers, bRequireCoordinateSystemAndExtents);
 				else if (oExt.Type == Extension.DatasetType.ArcGIS)
 					oDB = new ArcGIS( strFileName );
                 else if (oExt.Type == Extension.DatasetType.ArcGISServerMapService)

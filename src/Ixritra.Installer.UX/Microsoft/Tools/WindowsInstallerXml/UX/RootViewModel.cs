@@ -1314,7 +1314,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         {
             DriveInfo driveInfo = new DriveInfo(Path.GetPathRoot(path));
 
-            return CovertSize(driveInfo.AvailableFreeSpace);
+            return ConvertSize(driveInfo.AvailableFreeSpace);
         }
 
         /// <summary>
@@ -1322,7 +1322,7 @@ namespace Microsoft.Tools.WindowsInstallerXml.UX
         /// as 3 GB. Exactly 1024³ bytes falls through to 1024 MB, because each test is strictly
         /// greater than.
         /// </summary>
-        private Tuple<double, string> CovertSize(long iSize)
+        private Tuple<double, string> ConvertSize(long iSize)
         {
             string sSize;
             double displaySize = 0;

@@ -13,10 +13,10 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
         protected IDB              m_oDB;
 
         /// <summary>
-        /// When bRequireCoodinateSystem is false, a database without a coordinate system on its X
+        /// When bRequireCoordinateSystem is false, a database without a coordinate system on its X
         /// channel is still accepted, but missing extents always fail.
         /// </summary>
-        public Database(string strFileName, string strQualifiers, bool bRequireCoodinateSystem)
+        public Database(string strFileName, string strQualifiers, bool bRequireCoordinateSystem)
             : base(strFileName, Extension.DatasetType.IxritraGDB, IDapConnector.DatasetType.Database, strQualifiers)
         {
             int h = Context.iDebugStack();
@@ -33,7 +33,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                 // Get default coordinate system
                 if (!bInternalCoordinateSystem())
                 {
-                    if (bRequireCoodinateSystem)
+                    if (bRequireCoordinateSystem)
                         throw new ApplicationException("Missing coordinate system for database");
                 }
                 if (!bInternalExtents())

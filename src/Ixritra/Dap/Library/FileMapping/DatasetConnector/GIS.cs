@@ -12,7 +12,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
     {
         protected IGIS              m_oGIS;
 
-        public GIS(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
+        public GIS(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents)
             : base(strFileName, Extension.DatasetType.GIS, IDapConnector.DatasetType.GIS, strQualifiers)
         {
             int h = Context.iDebugStack();
@@ -50,7 +50,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                 {
                     // file doesn't have extents and projection information
 
-                    if (bRequireCoodinateSystemAndExtents)
+                    if (bRequireCoordinateSystemAndExtents)
                         throw new ApplicationException("Error unable to retrieve coordinate system or extents");
                 }
 

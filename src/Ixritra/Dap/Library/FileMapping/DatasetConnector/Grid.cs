@@ -46,9 +46,9 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
         /// </summary>
         /// <param name="strFileName">Filename</param>
         /// <param name="strQualifiers">Qualifiers</param>
-        /// <param name="bRequireCoodinateSystemAndExtents">flag to state if the coordinate system or extents are required</param>
+        /// <param name="bRequireCoordinateSystemAndExtents">flag to state if the coordinate system or extents are required</param>
         /// <param name="createDewarpedCachedVersion">flag to state if a dewarped cached version - use this for live activities (not cataloging)</param>
-        public Grid(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents, bool createDewarpedCachedVersion)
+        public Grid(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents, bool createDewarpedCachedVersion)
             : base(strFileName, Extension.DatasetType.Grid, IDapConnector.DatasetType.DATASET_GXFILE_SHADDED_COLOUR, strQualifiers)
         {
             // Every exit from the constructor, including a throw, pairs this with the DebugUnstack
@@ -103,7 +103,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                 // that case section, picture and colour-table handling are all skipped.
                 if (!bInit())
                 {
-                    if (bRequireCoodinateSystemAndExtents)
+                    if (bRequireCoordinateSystemAndExtents)
                     {
                         throw new ApplicationException("Error unable to retrieve coordinate system or extents");
                     }

@@ -41,8 +41,8 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
         /// </summary>
         /// <param name="strFileName">full path of the source file</param>
         /// <param name="strQualifiers">optional file qualifiers string</param>
-        /// <param name="bRequireCoodinateSystemAndExtents">preset flag to set if the coordinate system or extents are required</param>
-        public HyperGrid(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
+        /// <param name="bRequireCoordinateSystemAndExtents">preset flag to set if the coordinate system or extents are required</param>
+        public HyperGrid(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents)
             : base(strFileName, Extension.DatasetType.HyperGrid, IDapConnector.DatasetType.DATASET_GXFILE_HGD,
             strQualifiers)
         {
@@ -68,7 +68,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                 // not required.
                 if (!bInit())
                 {
-                    if (bRequireCoodinateSystemAndExtents)
+                    if (bRequireCoordinateSystemAndExtents)
                     {
                         throw new ApplicationException("Error unable to retrieve coordinate system or extents");
                     }

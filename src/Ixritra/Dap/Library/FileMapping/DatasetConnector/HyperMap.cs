@@ -25,8 +25,8 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
         /// </summary>
         /// <param name="strFileName">filename</param>
         /// <param name="strQualifiers">qualifiers</param>
-        /// <param name="bRequireCoodinateSystemAndExtents">flag to state if the coordinate system or extents are required</param>
-        public HyperMap(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
+        /// <param name="bRequireCoordinateSystemAndExtents">flag to state if the coordinate system or extents are required</param>
+        public HyperMap(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents)
             : base(strFileName, Extension.DatasetType.HyperMap, IDapConnector.DatasetType.DATASET_GXFILE_HMAP,
             strQualifiers)
         {
@@ -52,7 +52,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                 // and m_oIPJ unset for rendering.
                 if (!bInit())
                 {
-                    if (bRequireCoodinateSystemAndExtents)
+                    if (bRequireCoordinateSystemAndExtents)
                     {
                         throw new ApplicationException("Error unable to retrieve coordinate system or extents");
                     }

@@ -120,8 +120,8 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
         /// </summary>
         /// <param name="strFileName">filename</param>
         /// <param name="strQualifiers">qualifiers</param>
-        /// <param name="bRequireCoodinateSystemAndExtents">flag to state if the coordinate system or extents are required</param>
-        public HyperXYZ(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents)
+        /// <param name="bRequireCoordinateSystemAndExtents">flag to state if the coordinate system or extents are required</param>
+        public HyperXYZ(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents)
             : base(strFileName, Extension.DatasetType.HyperXYZ, IDapConnector.DatasetType.DATASET_GXFILE_HXYZ,
             strQualifiers)
         {
@@ -145,7 +145,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                 // A false result is accepted when extents are optional.
                 if (!bInit())
                 {
-                    if (bRequireCoodinateSystemAndExtents)
+                    if (bRequireCoordinateSystemAndExtents)
                     {
                         throw new ApplicationException("Error unable to retrieve coordinate system or extents");
                     }

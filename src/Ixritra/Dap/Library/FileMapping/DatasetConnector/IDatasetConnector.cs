@@ -9,7 +9,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
 	/// Called once per dataset found during bIterate, with the hierarchy path under which the
 	/// dataset should appear.
 	/// </summary>
-	public delegate bool AddDatasetHandler(Dataset oDataset, string strHiearchy);
+	public delegate bool AddDatasetHandler(Dataset oDataset, string strHierarchy);
 
     /// <summary>
     /// Implement this interface to map a directory or database of Gsdap datasets to a new file hierarchy.

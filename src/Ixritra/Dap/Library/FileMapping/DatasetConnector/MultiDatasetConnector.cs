@@ -31,7 +31,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                 get { return string.IsNullOrEmpty(strErrorMsg); }
             }
 
-            public DatasetInfo(string heirarchy, 
+            public DatasetInfo(string hierarchy, 
                                Extension.DatasetType clientType, 
                                Ixritra.SWIG.Dapserver.IDapConnector.DatasetType serverType,
                                string strQualifier,
@@ -39,7 +39,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
                                Ixritra.SWIG.Geolib.GS_D2AREA area, 
                                Ixritra.SWIG.Geolib.IMETA meta) 
             {
-                strHierarchy = heirarchy;
+                strHierarchy = hierarchy;
                 eClientType = clientType;
                 eServerType = serverType;
                 this.strQualifier = strQualifier;

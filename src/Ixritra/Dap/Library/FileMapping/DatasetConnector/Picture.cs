@@ -22,9 +22,9 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
 		/// </summary>
 		/// <param name="strFileName">file name</param>
 		/// <param name="strQualifier">qualifier</param>
-		/// <param name="bRequireCoodinateSystemAndExtents">true to fall back to a document when no coordinate system or extents are available</param>
+		/// <param name="bRequireCoordinateSystemAndExtents">true to fall back to a document when no coordinate system or extents are available</param>
 		/// <param name="createDewarpedCachedVersion">true to create and use a dewarped cached image</param>
-		public Picture(string strFileName, string strQualifier, bool bRequireCoodinateSystemAndExtents, bool createDewarpedCachedVersion) : 
+		public Picture(string strFileName, string strQualifier, bool bRequireCoordinateSystemAndExtents, bool createDewarpedCachedVersion) : 
 				base(strFileName, Extension.DatasetType.Picture, Ixritra.SWIG.Dapserver.IDapConnector.DatasetType.IMAGE_IGF, strQualifier)
 		{
 			// Debug depth is captured here so the finally block can unwind to it whether
@@ -81,7 +81,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
 				{
 					// When this is false and bInit fails, the picture stays a Picture connector
 					// without a coordinate system or extents, and no exception is thrown.
-					if (bRequireCoodinateSystemAndExtents)
+					if (bRequireCoordinateSystemAndExtents)
 					{
 						// create a document version of this picture
 						m_oDocument = new Document(strFileName, string.Empty, new Extension(System.IO.Path.GetExtension(strFileName), "Picture as Document", "Document", string.Empty, 0, true));

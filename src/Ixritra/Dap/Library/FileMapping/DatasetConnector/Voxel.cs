@@ -17,8 +17,8 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
 		/// </summary>
 		/// <param name="strFileName">file name</param>
 		/// <param name="strQualifiers">qualifiers</param>
-		/// <param name="bRequireCoodinateSystemAndExtents">true if a coordinate system and extents are required</param>
-		public Voxel(string strFileName, string strQualifiers, bool bRequireCoodinateSystemAndExtents) : 
+		/// <param name="bRequireCoordinateSystemAndExtents">true if a coordinate system and extents are required</param>
+		public Voxel(string strFileName, string strQualifiers, bool bRequireCoordinateSystemAndExtents) : 
 				base(strFileName, Extension.DatasetType.Voxel, Ixritra.SWIG.Dapserver.IDapConnector.DatasetType.DATA3D_VOXEL, strQualifiers)
 		{
 			int iDebugLevelWhenWeStarted = Context.iDebugStack();
@@ -45,7 +45,7 @@ namespace Ixritra.Dap.Library.FileMapping.DatasetConnector
 				{
 					// Without this flag, a voxel that has no coordinate system or extents is still
 					// accepted.
-					if (bRequireCoodinateSystemAndExtents)
+					if (bRequireCoordinateSystemAndExtents)
 					{
 						throw new ApplicationException("Error unable to retrieve coordinate system or extents");
 					}
