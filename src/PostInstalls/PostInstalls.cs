@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -352,7 +353,7 @@ namespace PostInstalls
             oNewFile.Load(sNewFile);
 
             XmlNode oComponents = oNewFile.SelectSingleNode("/configurations/configuration/components");
-            foreach (XmlNode xComp in oComponents.SelectNodes(_n("component")))
+            foreach (XmlNode xComp in oComponents.SelectNodes(_n("component")).Cast<XmlNode>().ToList())
             {
                 oComponents.RemoveChild(xComp);
             }
@@ -377,7 +378,7 @@ namespace PostInstalls
             oNewFile.Load(sNewFile);
 
             XmlNode oComponents = oNewFile.SelectSingleNode("/configurations/configuration/components");
-            foreach (XmlNode xComp in oComponents.SelectNodes(_n("component")))
+            foreach (XmlNode xComp in oComponents.SelectNodes(_n("component")).Cast<XmlNode>().ToList())
             {
                 if (removeAll)
                 {
