@@ -335,12 +335,17 @@ namespace Ixritra.GX.Database
                 #endregion
 
 
-                string deltaSin = TranslateForm._n("(TmpSinCh=Sin($sInCh*PI/180.0));(TmpCosCh=Cos($sInCh*PI/180.0));");
+                string sInCh = string.Empty;
+                string sOutCh = string.Empty;
+                hDB.IGetChanName(InCh, ref sInCh);
+                hDB.IGetChanName(OutCh, ref sOutCh);
+
+                string deltaSin = TranslateForm._n("(TmpSinCh=Sin($sInCh*PI/180.0));(TmpCosCh=Cos($sInCh*PI/180.0));").Replace("$sInCh", sInCh);
                 string deltaCos = TranslateForm._n("(TmpAtan2Ch=Atan2(TmpSinCh,TmpCosCh)*180.0/PI);");
 
-                string deltaCos2 = TranslateForm._n("($sOutCh=($sInCh==DUMMY)? TmpAtan2Ch:$sInCh);");
+                string deltaCos2 = TranslateForm._n("($sOutCh=($sInCh==DUMMY)? TmpAtan2Ch:$sInCh);").Replace("$sOutCh", sOutCh).Replace("$sInCh", sInCh);
                 
-                string DeltaCos3 = TranslateForm._n("($sOutCh=($sInCh==DUMMY)? TmpAtan2Ch:$sInCh);");
+                string DeltaCos3 = TranslateForm._n("($sOutCh=($sInCh==DUMMY)? TmpAtan2Ch:$sInCh);").Replace("$sOutCh", sOutCh).Replace("$sInCh", sInCh);
 
 
                 using (CLST hWorkLst = CLST.Create (128))
