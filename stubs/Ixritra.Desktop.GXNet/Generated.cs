@@ -415,7 +415,19 @@ namespace Ixritra.Desktop.GXNet
             return 0;
         }
         public static void Distance3D(CVV p0, CVV p1, CVV p2, double p3, CVV p4) {  }
-        public static void DistanceNonCumulative(CVV p0, CVV p1, CVV p2, double p3, double p4, double p5, double p6) {  }
+        /// <summary>The distance of each point from the one before (a dummy at the first and where X or Y is a dummy).</summary>
+        public static void DistanceNonCumulative(CVV x, CVV y, CVV d, double xFidStart, double xFidIncr, double yFidStart, double yFidIncr)
+        {
+            Distance(x, y, d, xFidStart, xFidIncr, yFidStart, yFidIncr);
+            double before = CSYS.rDUMMY;
+            for (int i = 0; i < d.iLength(); i++)
+            {
+                double v = d.rGetReal(i);
+                if (v == CSYS.rDUMMY) continue;
+                d.SetReal(i, before == CSYS.rDUMMY ? CSYS.rDUMMY : v - before);
+                before = v;
+            }
+        }
         public static int DummyRange(CVV p0, double p1, double p2, int p3, int p4) { return 0; }
         public static int DummyRangeEx(CVV p0, double p1, double p2, int p3, int p4, int p5) { return 0; }
         /// <summary>

@@ -218,18 +218,18 @@ namespace Ixritra.GX.Database
                                         // Y is refidded to X so both arrays share the same
                                         // fiducial range and length for the distance calculation.
                                         y.ReFidVV(x);
+                                        // Each line's spacings join the statistics, so they cover
+                                        // the whole sample.
+                                        double first = x.rGetFidStart();
+                                        double incr = x.rGetFidIncr();
+                                        Ixritra.Desktop.GXNet.CVVU.DistanceNonCumulative(x, y, d, first, incr, first, incr);
+                                        stat.DataVV(d);
                                         total += x.iLength();
                                         if (total >= numberOfLocationsToCheck)
                                         {
                                             break;
                                         }
                                     }
-                                    // Only the last line read is left in x and y, so the
-                                    // statistics cover that line's points, not the whole sample.
-                                    double first = x.rGetFidStart();
-                                    double incr = x.rGetFidIncr();
-                                    Ixritra.Desktop.GXNet.CVVU.DistanceNonCumulative(x, y, d, first, incr, first, incr);
-                                    stat.DataVV(d);
                                     // Info index 7 of the exact statistics object is taken as the
                                     // median.
                                     return GeoEngine.Core.GXNet.CMATH.rRound(stat.rGetInfo(7), 2);

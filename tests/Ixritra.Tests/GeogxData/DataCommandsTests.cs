@@ -152,6 +152,17 @@ namespace Ixritra.Tests.GeogxData
         }
 
         [Fact]
+        public void Splitting_all_lines_by_direction_checks_the_validation_distance_against_the_spacing_of_every_line()
+        {
+            // 10 m between the points of L1, 1 m on the short L2 read last: the median spacing is 10
+            Database("split.gdb", "LINE L1", "X Y", "0 0", "10 0", "20 0", "30 0", "40 0", "50 0", "LINE L2", "X Y", "0 5", "1 5", "2 5");
+
+            Assert.True(RunGx("Ixritra.GX.Database.SplitLinesByDirection;Run", "SPLIT_LINES_BY_DIRECTION.LINE=A", "SPLIT_LINES_BY_DIRECTION.OUTPUT=1",
+                "SPLIT_LINES_BY_DIRECTION.MAXIMUM_ANGULAR_CHANGE=30", "SPLIT_LINES_BY_DIRECTION.ANGULAR_CHANGE_DISTANCE=5"));
+            Assert.Contains("median data spacing of 10 = 20", Errors());
+        }
+
+        [Fact]
         public void The_IGRF_command_writes_its_table_of_the_field()
         {
             Assert.False(RunGx("Ixritra.GX.Igrf.Igrfpt;Run", "IGRFPT.OUTPUT_FILE=igrf.txt", "IGRFPT.DATE=2015/06/01"), Errors());
