@@ -384,10 +384,6 @@ namespace Ixritra.GX.Database
                                 db.LockSymb(lineSymbol, 1, -1);
                                 Ixritra.Desktop.GXNet.CDU.SplitLineByDirection2(db, lineSymbol, xChannelSymbol, yChannelSymbol, maximumAngularChangeValue, overADistanceOfValue, minimumLineLengthValue, breakAtXYSeparationsValue, saveDiscardedSegmentsFlag, syntaxOption, ref startFid, startIncr, maintainLineTypeFlag, resetFidToZero);
                                 db.DeleteSymb(lineSymbol);
-                                // Extra gap between the numbers given to successive input lines,
-                                // in addition to any advance done by the split call through
-                                // startFid.
-                                startFid += startIncr;
                             }
 
                         }

@@ -238,11 +238,6 @@ namespace Ixritra.GX.Database {
 							// The source line is removed once it has been split; it was locked
 							// just above for this.
 							this.db.DeleteSymb(symb);
-
-							// Advanced by lineIncrement on top of whatever SplitLineXY3 leaves in
-							// firstLine through its ref argument, so the next source line starts
-							// from a later number.
-							firstLine += lineIncrement;
 						}
 					} finally {
 						if (lineLST != null) {
