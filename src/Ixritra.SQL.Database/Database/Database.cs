@@ -127,9 +127,8 @@ namespace Ixritra.SQL.Database
 					XmlNode oAttr = oNode.Attributes.GetNamedItem(Xml.Attribute.Type);
 					if (oAttr == null)
 						throw new ArgumentNullException("missing type attribute");
-					// Only MSAccess, SQLServer and Oracle are recognised. Any other type value
-					// leaves oDB null, and the dereference below then throws
-					// NullReferenceException.
+					// Every DBType that bSave writes is recognised. Any other type value leaves
+					// oDB null, and the dereference below then throws NullReferenceException.
 					switch (oAttr.Value)
 					{
 						case "MSAccess":
@@ -140,6 +139,12 @@ namespace Ixritra.SQL.Database
 							break;
 						case "Oracle":
 							oDB = new Oracle();
+							break;
+						case "ODBC":
+							oDB = new ODBC();
+							break;
+						case "SQLite":
+							oDB = new SQLite();
 							break;
 					}
 

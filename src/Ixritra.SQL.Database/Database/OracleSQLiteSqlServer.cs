@@ -360,6 +360,14 @@ namespace Ixritra.SQL.Database
             m_oConnection.Open();
         }
 
+        /// <summary>
+        /// Leaves the connection unset; ReadInternal opens the file named in the XML.
+        /// </summary>
+        public SQLite()
+            : base(DBType.SQLite)
+        {
+        }
+
         ~SQLite()
         {
             Dispose();

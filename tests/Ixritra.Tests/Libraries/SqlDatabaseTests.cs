@@ -62,5 +62,47 @@ namespace Ixritra.Tests.Libraries
                 File.Delete(file);
             }
         }
+
+        /// <summary>
+        /// Connection settings that bSave wrote for a SQLite file and an ODBC source are read back
+        /// by bRead as the same kind of database.
+        /// </summary>
+        [Fact]
+        public void SavedSQLiteAndOdbcSettingsReadBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "libs-" + Guid.NewGuid().ToString("N") + ".sqlite");
+            try
+            {
+                var doc = new System.Xml.XmlDocument();
+                System.Xml.XmlNode sqliteNode = doc.AppendChild(doc.CreateElement("settings")).AppendChild(doc.CreateElement("sqlite"));
+                System.Xml.XmlNode odbcNode = doc.DocumentElement.AppendChild(doc.CreateElement("odbc"));
+                using (var db = new SQLite(file))
+                {
+                    db.Execute("CREATE TABLE Samples (Id INTEGER PRIMARY KEY)");
+                    Assert.True(db.bSave(sqliteNode));
+                }
+                using (var db = new ODBC("Samples", "geo", "secret"))
+                    Assert.True(db.bSave(odbcNode));
+
+                Assert.True(Database.bRead(sqliteNode, out Database read));
+                using (read)
+                {
+                    Assert.IsType<SQLite>(read);
+                    Assert.Equal(file, read.CurrentDatabase);
+                    Assert.Equal(new List<string> { "Samples" }, read.oTableList());
+                }
+                Assert.True(Database.bRead(odbcNode, out read));
+                using (var odbc = Assert.IsType<ODBC>(read))
+                {
+                    Assert.Equal("Samples", odbc.CurrentDatabase);
+                    Assert.Equal("geo", odbc.User);
+                    Assert.Equal("secret", odbc.Password);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
