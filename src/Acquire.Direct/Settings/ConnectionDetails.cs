@@ -85,13 +85,12 @@ namespace Acquire.Direct.Settings
         }
 
         /// <summary>
-        /// Allocates the password with StringToHGlobalUni, which is Unicode, whereas SetDetailsData
-        /// reads it as ANSI; the HGlobal memory must be freed with Marshal.FreeHGlobal by whoever
-        /// owns param2.
+        /// Allocates the password with StringToHGlobalAnsi, as ANSI, the form SetDetailsData reads it
+        /// back in; the HGlobal memory must be freed with Marshal.FreeHGlobal by whoever owns param2.
         /// </summary>
         internal void GetDetailsData(AcqParamStruct1 param1, AcqParamStruct2 param2)
         {
-            param2.PasswordText = Marshal.StringToHGlobalUni(password);
+            param2.PasswordText = Marshal.StringToHGlobalAnsi(password);
             param1.UserName = UserName;
             param1.DataSource = Odbc;
             // TrustedConnection is written as 1 or 0, and only exactly 1 reads back as trusted.
