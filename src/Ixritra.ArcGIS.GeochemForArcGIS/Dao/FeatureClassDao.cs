@@ -202,9 +202,9 @@ namespace Ixritra.Geochemistry.Dao
             {
                 srcName = (string)etr.Key;
                 destName = (string)etr.Value;
-                // The comparison is case-sensitive against the lowercase defaults. A source field
-                // mapped to "x" is dropped from the map, but one mapped to "X" is kept.
-                if (lowerCaseDefaultFieldList.Contains(destName))
+                // The target name is lowered before the comparison with the lowercase defaults, so
+                // a source field mapped to "x" or to "X" is dropped from the map.
+                if (lowerCaseDefaultFieldList.Contains(destName.ToLower()))
                 {
                     // This changes the caller's dictionary, so the caller sees the mapping without
                     // the dropped entries afterwards.

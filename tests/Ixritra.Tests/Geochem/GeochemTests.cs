@@ -165,6 +165,43 @@ namespace Ixritra.Tests.Geochem
             }
         }
 
+        // A survey's points made into a feature class with a field map that renames a source
+        // field onto a fixed field in upper case (Easting to X): the entry is dropped as for "x",
+        // so the class has one X field, the source field keeps its name, and the samples load.
+        [Fact]
+        public void AFieldMappedOntoAnUpperCaseFixedFieldKeepsItsOwnName()
+        {
+            using (var p = new GeochemProject())
+            {
+                IFieldsEdit fields = new FieldsClass();
+                fields.AddField(new FieldClass { Name = "Sample", Type = esriFieldType.esriFieldTypeString, Length = 50 });
+                foreach (string name in new[] { "X", "Y", "Z", "Easting" })
+                    fields.AddField(new FieldClass { Name = name, Type = esriFieldType.esriFieldTypeDouble });
+                ITable source = p.Workspace.FeatureWorkspace.CreateTable("Points", fields, null, null, "");
+                string[] columns = { "Sample", "X", "Y", "Z", "Easting" };
+                foreach (object[] values in new[] { new object[] { "S1", 500.0, 700.0, 1.0, 9500.0 }, new object[] { "S2", 510.0, 710.0, 2.0, 9510.0 } })
+                {
+                    IRow row = source.CreateRow();
+                    for (int i = 0; i < values.Length; i++)
+                        row.set_Value(source.FindField(columns[i]), values[i]);
+                    row.Store();
+                }
+
+                DataTable failed = p.Workspace.CreateSurveyFeatureClassWithData("PointsFC", new Dictionary<string, string> { { "Easting", "X" } }, null, null, "Points", null, new HashSet<int>());
+
+                Assert.Empty(failed.Rows);
+                IFeatureClass fc = p.Workspace.FeatureWorkspace.OpenFeatureClass("PointsFC");
+                var names = Enumerable.Range(0, fc.Fields.FieldCount).Select(i => fc.Fields.get_Field(i).Name).ToList();
+                Assert.Single(names, n => string.Equals(n, "X", StringComparison.OrdinalIgnoreCase));
+                Assert.Contains("Easting", names);
+                var xs = new List<object>();
+                IFeatureCursor cursor = fc.Search(null, false);
+                for (IFeature f = cursor.NextFeature(); f != null; f = cursor.NextFeature())
+                    xs.Add(f.get_Value(fc.FindField("X")));
+                Assert.Equal(new object[] { 500.0, 510.0 }, xs);
+            }
+        }
+
         /// <summary>Writes the geodatabase's null into the given columns of every row of a table.</summary>
         static void SetNull(GeochemProject p, string table, params string[] columns)
         {
