@@ -32,7 +32,7 @@ namespace GridAnalysis
         /// <summary>
         /// These hold until a grid is read: a 1:1 scale and at most 100 cells.
         /// </summary>
-        int cellScale = 1;
+        double cellScale = 1;
         int minWinSize = 100;
 
         /// <summary>
@@ -195,11 +195,11 @@ namespace GridAnalysis
             // Check the units. And adjust to cellUnits
             if (meters.Checked)
             {
-                // Converts the window from metres to whole cells by integer division, so any
-                // remainder is dropped. winRad_Leave normally snaps the value to a multiple of
-                // cellScale first, so this usually divides exactly. For example, 250 m at 25 m per
-                // cell gives 10 cells.
-                filterSize = filterSize / cellScale;
+                // Converts the window from metres to whole cells, so any remainder is dropped.
+                // winRad_Leave normally snaps the value to the whole metre at or just above a
+                // multiple of cellScale first, so this gives that multiple. For example, 250 m at
+                // 25 m per cell gives 10 cells, and 38 m at 12.5 m per cell gives 3 cells.
+                filterSize = (int)(filterSize / cellScale);
             }
 
             // Remove the destination in case it is present already
@@ -285,7 +285,7 @@ namespace GridAnalysis
                 // Converts the current metre value back to cells when switching units. For
                 // example, 250 m at 25 m per cell gives 10 cells. The bounds are then reset to
                 // cell units.
-                winSize.SetValue(winSize.iGetValue() / cellScale);
+                winSize.SetValue((int)(winSize.iGetValue() / cellScale));
                 winSize.MinimumValue = 3;
                 winSize.MaximumValue = minWinSize;
             }
@@ -294,10 +294,11 @@ namespace GridAnalysis
         {
             if (meters.Checked)
             {
-                // Converts cells to metres. For example, 10 cells at 25 m per cell gives 250 m.
-                winSize.SetValue(winSize.iGetValue() * cellScale);
-                winSize.MinimumValue = cellScale * 3;
-                winSize.MaximumValue = cellScale * minWinSize;
+                // Converts cells to metres, rounded up to a whole metre. For example, 10 cells at
+                // 25 m per cell gives 250 m.
+                winSize.SetValue((int)Math.Ceiling(winSize.iGetValue() * cellScale));
+                winSize.MinimumValue = (int)Math.Ceiling(cellScale * 3);
+                winSize.MaximumValue = (int)Math.Ceiling(cellScale * minWinSize);
             }
         }
         private void winRad_Leave(object sender, EventArgs e)
@@ -305,13 +306,13 @@ namespace GridAnalysis
             if (meters.Checked)
             {
                 int winVal = winSize.iGetValue();
-                int newWin = winVal / cellScale;
+                int newWin = (int)(winVal / cellScale);
 
                 // Check if we need an extra cell for the final value
                 if (winVal % cellScale > cellScale / 2)
                     newWin += 1;
 
-                winSize.SetValue(newWin * cellScale);
+                winSize.SetValue((int)Math.Ceiling(newWin * cellScale));
             }
         }
 
@@ -344,12 +345,12 @@ namespace GridAnalysis
             }
 
             // Default grid scale is 1:1, change it to the value of the grids
-            cellScale = Math.Max(1, (int)cellX);
+            cellScale = Math.Max(1, cellX);
             // In metre mode the window bounds are scaled to metres. For example, at 25 m per cell
             // the minimum is 3 cells, or 75 m.
-            int mul = cells.Checked ? 1 : cellScale;
-            winSize.MinimumValue = mul * 3;
-            winSize.MaximumValue = mul * minWinSize;
+            double mul = cells.Checked ? 1 : cellScale;
+            winSize.MinimumValue = (int)Math.Ceiling(mul * 3);
+            winSize.MaximumValue = (int)Math.Ceiling(mul * minWinSize);
             cellScaleString.Text = "Grid Cell Scale (1 cell : " + cellScale.ToString() + " meters)";
 
             // Dispose of img

@@ -140,6 +140,27 @@ namespace Ixritra.Tests.GridAnalysis
             Assert.DoesNotContain("./oe.grd", Documents("Grid"));
         }
 
+        /// <summary>
+        /// A grid of 12.5 m cells with the window given in metres: the scale keeps its half metre,
+        /// so the widest window is just under 10 cells of 12.5 m (125 m), not of 12 m.
+        /// </summary>
+        [Fact]
+        public void A_window_in_metres_is_bounded_by_the_cell_size_of_the_grid_as_it_is()
+        {
+            File.WriteAllLines("half.grd", new[] { "12 10 0 0 12.5 12.5" }.Concat(File.ReadLines("mag.grd").Skip(1)));
+            try
+            {
+                Assert.False(RunGx("GridAnalysis.dll", "GridAnalysis.OE", 0,
+                    "ORIENTENTGX.INPUTFILE=half.grd", "ORIENTENTGX.GDBFILE=in.gdb", "ORIENTENTGX.OUTPUTFILE=oe_half.grd",
+                    "ORIENTENTGX.CELLMODE=0", "ORIENTENTGX.WINSIZE=122"), Errors());
+                Assert.Contains("./oe_half.grd", Documents("Grid"));
+            }
+            finally
+            {
+                CSYS.SetInt("ORIENTENTGX", "CELLMODE", 1);
+            }
+        }
+
         [Fact]
         public void Central_peak_detection_writes_one_database_a_threshold_step()
         {
