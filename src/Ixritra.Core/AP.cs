@@ -104,10 +104,10 @@ namespace Ixritra.Core
                         errorMessage = new UTF8RefString(String.Empty, BUFFER_SIZE);
                         short number = 0;
 
-                        err = ISys.sGetErrString(ap, ref errorModule,
+                        err = ISys.sGetErrString(ap, ref errorMessage,
                                                       BUFFER_SIZE,
                                                       ref number,
-                                                      ref errorMessage,
+                                                      ref errorModule,
                                                       BUFFER_SIZE);
                         if (err == 0)
                         {

@@ -87,11 +87,11 @@ namespace Ixritra.Core
                             result = Ixritra.SWIG.Geolib.ISys.sGetErrString(ap, ref err, BUFFER_SIZE, ref errNumber, ref module, BUFFER_SIZE);
                             if (result == 0)
                             {
-                                // err is passed where the module goes and module where the message
-                                // goes, so the values are swapped back when the error is built.
+                                // sGetErrString fills err with the message and module with the module
+                                // name.
                                 int number = (int)errNumber;
-                                string message = module.ToString();
-                                string module2 = err.ToString();
+                                string message = err.ToString();
+                                string module2 = module.ToString();
                                 errorList.Add(new UnManagedError(message, module2, number));
                             }
                         }
