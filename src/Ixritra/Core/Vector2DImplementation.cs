@@ -397,9 +397,8 @@ namespace Ixritra.Core
             if (iVV == null)
                 throw new UnmanagedException("null object IVV");
 
-            // Same native call and error text as GetRowVV.
-            if (iva.sGetRowVV(column, iVV) != 0)
-                throw new UnmanagedException("IVV.sGetRowVV");
+            if (iva.sGetColumnVV(column, iVV) != 0)
+                throw new UnmanagedException("IVV.sGetColumnVV");
 
             return iVV;
         }
