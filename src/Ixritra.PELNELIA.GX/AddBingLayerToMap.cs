@@ -256,6 +256,11 @@ namespace Ixritra.PELNELIA.GX
             finally
             {
                 GeoEngine.Core.GXNet.CSYS.Progress(0);
+                // The view is disposed while the map is still locked.
+                if (mview != null)
+                {
+                    mview.Dispose();
+                }
                 // Unlock if the map is still locked, otherwise dispose it. Progress(0) runs first
                 // so the progress display is reset even when a step throws.
                 if ((emap != null)&&(map != null))
@@ -268,10 +273,6 @@ namespace Ixritra.PELNELIA.GX
                 if (datalinkD != null)
                 {
                     datalinkD.Dispose();
-                }
-                if (mview != null)
-                {
-                    mview.Dispose();
                 }
             }
         }

@@ -312,6 +312,11 @@ namespace Ixritra.GX.GetData
                 //Dispose of all of the Ixritra Handles
                 CSYS.Progress(0);
 
+                // The view is disposed while the map is still locked.
+                if (cView != null)
+                {
+                    cView.Dispose();
+                }
                 if (cMap != null &&
                     cMapLock != null)
                 {
@@ -329,10 +334,6 @@ namespace Ixritra.GX.GetData
                 if (cDataLinkd != null)
                 {
                     cDataLinkd.Dispose();
-                }
-                if (cView != null)
-                {
-                    cView.Dispose();
                 }
             }
         }
