@@ -430,7 +430,7 @@ CHAN   Timer,DOUBLE,NORMAL,8,0,UNITS=""ms""";
                 sEquation = String.Format(_n("{0}{1}"), sEquation, _n("Time=time(Hour,Minute,@C1);"));
 
                 string sEquation2 = _n("@C1=FLOOR(Date);");
-                sEquation2 = String.Format(_n("{0}{1}"), sEquation2, _n(""));
+                sEquation2 = String.Format(_n("{0}{1}"), sEquation2, _n("@C2=(@C1==FLOOR(@C1/4)*4 && (@C1!=FLOOR(@C1/100)*100 || @C1==FLOOR(@C1/400)*400)) ? 366.0 : 365.0;"));    // days in the year
                 sEquation2 = String.Format(_n("{0}{1}"), sEquation2, _n("DateTime=Date+Time/24.0/@C2;"));
 
                 using (CLST symLST2 = CLST.Create(128))
