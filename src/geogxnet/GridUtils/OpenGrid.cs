@@ -150,6 +150,9 @@ namespace Ixritra.GX.GridUtils
                 // Any other exception aborts, with its message wrapped by CreateGXFailureMessage.
                 GeoEngine.Core.GXNet.CSYS.Abort(CreateGXFailureMessage(exc.Message));
             }
+
+            if (ret == DialogResult.Cancel)
+                GeoEngine.Core.GXNet.CSYS.Cancel();
         }
 
         /// <summary>

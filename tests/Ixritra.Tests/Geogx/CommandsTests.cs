@@ -38,6 +38,12 @@ namespace Ixritra.Tests.Geogx
         }
 
         [Fact]
+        public void The_grid_picker_reports_the_run_cancelled_when_its_Cancel_is_pressed()
+        {
+            Assert.Equal(new[] { "cancelled" }, RunGx("(Ixritra.GX.GridUtils.OpenGrid;Run)", true, f => Press(f, "Cancel")));
+        }
+
+        [Fact]
         public void Micromine_looks_up_the_XYZ_columns_of_each_data_file_read_anew()
         {
             // fixed-width Micromine data files: a 40-character title, the column count, one 17-character
