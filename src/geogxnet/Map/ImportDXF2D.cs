@@ -331,7 +331,7 @@ namespace Ixritra.GX.Map
                     }
 
                     // setup the internal ipj for new map
-                    if (newMap && CSYS.iGetInt(gxIni.GroupName, "ORIENT") == 2)
+                    if (newMap && CSYS.iGetInt(gxIni.GroupName, "ORIENT") != 0)
                     {
                         // reset the internal IPJ with the section, if plan view then no problem
                         mview.SetIPJ(m_hIPJ);
