@@ -392,8 +392,8 @@ namespace Ixritra.GX.Map
             finally
             {
                 CSYS.Progress(0);               // deactivate third status bar
-                if (gxmap != null) hMap.UnLock();
                 if (mview != null) mview.Dispose();
+                if (gxmap != null) hMap.UnLock();
                 if (ipj != null) ipj.Dispose();
             }
         }
