@@ -563,10 +563,15 @@ namespace Ixritra.GX.MathExpressionBuilder
                                                             {
                                                                 var volume = new Ixritra.Core.Volume(dXMin, dYMin, dZMin, dXMax, dYMax, dZMax);
                                                                 // The surface extent is projected into the reference
-                                                                // coordinate system before the XYZ test. The
-                                                                // projected volume is not copied back into dXMin and
-                                                                // the other bounds.
+                                                                // coordinate system before the XYZ test, and the
+                                                                // projected volume is copied back into the bounds.
                                                                 surfaceCs.ProjectBoundingVolume(ref volume, cs);
+                                                                dXMin = volume.MinX;
+                                                                dYMin = volume.MinY;
+                                                                dZMin = volume.MinZ;
+                                                                dXMax = volume.MaxX;
+                                                                dYMax = volume.MaxY;
+                                                                dZMax = volume.MaxZ;
                                                             }
                                                         }
                                                         finally
