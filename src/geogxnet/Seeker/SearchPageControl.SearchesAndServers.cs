@@ -124,9 +124,15 @@ namespace Ixritra.GX.Seeker
                 bool entirelyWithinRead = false;
                 bool someMetadataQueryRead = false;
                 string lastMetadataQueryReadUrl = null;
+                DapMetadataQuery metadataQuery = buddyFindDataControl.ListOfDapServers.MetadataQuery;
+                DapMetadataQuery currentMetadataQuery = new DapMetadataQuery(metadataQuery.TextString, metadataQuery.XmlString);
 
                 ReadSearchCriteriaFromFile(currentSaveAndLoadSearchesFullFileName, ref searchText, ref minX, ref minY, ref maxX, ref maxY, ref entirelyWithin, ref lastMetadataQueryReadUrl,
                     ref searchTextRead, ref someBoundRead, ref entirelyWithinRead, ref someMetadataQueryRead);
+                // The query read is kept aside, and the current one stays, until the user confirms.
+                DapMetadataQuery readMetadataQuery = new DapMetadataQuery(metadataQuery.TextString, metadataQuery.XmlString);
+                metadataQuery.TextString = currentMetadataQuery.TextString;
+                metadataQuery.XmlString = currentMetadataQuery.XmlString;
                 if (searchTextRead || someBoundRead || entirelyWithinRead || someMetadataQueryRead)
                 {
                     if (this.StopFromSearchCriteriaQuestion())
@@ -155,6 +161,8 @@ namespace Ixritra.GX.Seeker
                 }
                 if (someMetadataQueryRead)
                 {
+                    metadataQuery.TextString = readMetadataQuery.TextString;
+                    metadataQuery.XmlString = readMetadataQuery.XmlString;
                     SelectDefaultURLForMetadataSource();
                 }
                 if (!searchTextRead && !someBoundRead && !entirelyWithinRead && !someMetadataQueryRead)
