@@ -272,7 +272,7 @@ namespace Ixritra.GX.ViewMeta {
             //we want to try and infer the file type based on the extension
             if (ext.Equals(".gdb") &&  (m_fileType != MetadataTypes.Database))
                 FileType = MetadataTypes.Database;
-            else if (ext.Equals(".gstring") && (m_fileType != MetadataTypes.Geostring))
+            else if (ext.Equals(".ixritra_string") && (m_fileType != MetadataTypes.Geostring))
                 FileType = MetadataTypes.Geostring;
             else if (ext.Equals(".ixritra_surface") && (m_fileType != MetadataTypes.Geosurface))
                 FileType = MetadataTypes.Geosurface;

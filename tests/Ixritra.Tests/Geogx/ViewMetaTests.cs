@@ -39,5 +39,25 @@ namespace Ixritra.Tests.Geogx
             Assert.True(errors.Count == 0, string.Join("; ", errors));
             Assert.Equal("Metadata - crust", viewer);
         }
+
+        [Fact]
+        public void Metadata_chooser_run_directly_on_a_geostring_takes_it_as_a_geostring()
+        {
+            File.WriteAllText("dykes.ixritra_string", "");
+            string viewer = null;
+            var type = Ixritra.GX.ViewMeta.MetadataTypes.Unknown;
+            OnStaThread(() =>
+            {
+                using (new Ixritra.Desktop.GXNet.CGX_NET("GeogxTests", "1.0", 0, 0, 0))
+                using (Answer(f => { viewer = f.Text; f.Close(); }))
+                using (var chooser = new Ixritra.GX.ViewMeta.MetaDataChooser())
+                {
+                    chooser.RunDirect("dykes.ixritra_string");
+                    type = chooser.FileType;
+                }
+            });
+            Assert.Equal("Metadata - dykes", viewer);
+            Assert.Equal(Ixritra.GX.ViewMeta.MetadataTypes.Geostring, type);
+        }
     }
 }
