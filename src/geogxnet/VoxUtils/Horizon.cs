@@ -195,10 +195,10 @@ namespace Ixritra.GX.VoxUtils
 			double pv10 = pg.rGet(ix + 1, iy);
 			double pv11 = pg.rGet(ix + 1, iy + 1);
 
-			double pv0t = pv00 * (1 - fx) + pv01 * fx;
-			double pv1t = pv10 * (1 - fx) + pv11 * fx;
+			double pv0t = pv00 * (1 - fy) + pv01 * fy;
+			double pv1t = pv10 * (1 - fy) + pv11 * fy;
 
-			return pv0t * (1 - fy) + pv1t * fy;
+			return pv0t * (1 - fx) + pv1t * fx;
 		}
 
 		private Point2D[] GetPoint2DArrayFromVVs(GeoEngine.Core.GXNet.CVV vvx, GeoEngine.Core.GXNet.CVV vvy)
