@@ -46,10 +46,6 @@ namespace Ixritra.GX.VoxUtils
                     CSYS.SetString("SAVEVOXTOMAP", "VOXEL", voxfile);
                 }
 
-                // Before the read-back, voxfile is empty in non-interactive mode, so this test is
-                // false there and only the raster voxel path is taken.
-                bool isVectorVox = Path.GetExtension(voxfile).ToLower().Equals(_n(".ixritra_vectorvoxel"));
-
                 /*
                  * Get external variables
                  */
@@ -72,6 +68,7 @@ namespace Ixritra.GX.VoxUtils
                 CSYS.GtString("SAVEVOXTOMAP", "VOXEL", ref voxfile);
                 if (string.IsNullOrEmpty(voxfile))
                     CSYS.Abort(_("Voxel name is not defined"));
+                bool isVectorVox = Path.GetExtension(voxfile).ToLower().Equals(_n(".ixritra_vectorvoxel"));
 
                 string viewName = string.Empty;
                 CSYS.GtString("SAVEVOXTOMAP", "VIEWNAME", ref viewName);

@@ -182,6 +182,20 @@ namespace Ixritra.Tests.GeogxVoxels
         }
 
         [Fact]
+        public void Saving_a_vector_voxel_to_a_map_in_batch_displays_it_as_a_vector_voxel()
+        {
+            File.WriteAllText("flow.ixritra_vectorvoxel", "");
+            // the display step then needs a 3D view (none on the stand-in): what it is handed shows the path taken
+            RunGx("Ixritra.GX.VoxUtils.SaveVoxToMap;Run", "SAVEVOXTOMAP.VOXEL=flow.ixritra_vectorvoxel", "SAVEVOXTOMAP.NEW=0",
+                "SAVEVOXTOMAP.VIEWNAME=3D");
+            string vectorVoxel = null, voxel = null;
+            CSYS.GtString("DISPVECTORVOX", "VECTORVOXEL", ref vectorVoxel);
+            CSYS.GtString("V3DVOX", "VOXEL", ref voxel);
+            Assert.Equal("flow.ixritra_vectorvoxel", vectorVoxel);
+            Assert.Equal("", voxel);
+        }
+
+        [Fact]
         public void Inverting_a_voxel_into_its_own_file_is_refused()
         {
             // the output gets the voxel extension: "in" names the input
