@@ -129,14 +129,13 @@ namespace Ixritra.GX.Seeker
 
                 ReadSearchCriteriaFromFile(currentSaveAndLoadSearchesFullFileName, ref searchText, ref minX, ref minY, ref maxX, ref maxY, ref entirelyWithin, ref lastMetadataQueryReadUrl,
                     ref searchTextRead, ref someBoundRead, ref entirelyWithinRead, ref someMetadataQueryRead);
-                // The query read is kept aside, and the current one stays, until the user confirms.
-                DapMetadataQuery readMetadataQuery = new DapMetadataQuery(metadataQuery.TextString, metadataQuery.XmlString);
-                metadataQuery.TextString = currentMetadataQuery.TextString;
-                metadataQuery.XmlString = currentMetadataQuery.XmlString;
                 if (searchTextRead || someBoundRead || entirelyWithinRead || someMetadataQueryRead)
                 {
                     if (this.StopFromSearchCriteriaQuestion())
                     {
+                        // The reader has already set the query it read: the current one is put back.
+                        metadataQuery.TextString = currentMetadataQuery.TextString;
+                        metadataQuery.XmlString = currentMetadataQuery.XmlString;
                         return;
                     }
                 }
@@ -161,8 +160,6 @@ namespace Ixritra.GX.Seeker
                 }
                 if (someMetadataQueryRead)
                 {
-                    metadataQuery.TextString = readMetadataQuery.TextString;
-                    metadataQuery.XmlString = readMetadataQuery.XmlString;
                     SelectDefaultURLForMetadataSource();
                 }
                 if (!searchTextRead && !someBoundRead && !entirelyWithinRead && !someMetadataQueryRead)
