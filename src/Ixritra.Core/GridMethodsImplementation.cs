@@ -133,6 +133,10 @@ namespace Ixritra.Core
 
 		public void Copy(string inputFileName, string outputFileName)
 		{
+			// A grid copied onto itself is already in place; deleting the target would delete it.
+			if (System.IO.Path.GetFullPath(inputFileName) == System.IO.Path.GetFullPath(outputFileName))
+				return;
+
 			// The target is deleted first because File.Copy does not overwrite, so an existing
 			// output or sidecar file would otherwise make the copy throw.
 			Delete(outputFileName);

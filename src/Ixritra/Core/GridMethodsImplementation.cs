@@ -117,6 +117,9 @@ namespace Ixritra.Core
 
         public void Copy(string inputFileName, string outputFileName)
         {
+            // A grid copied onto itself is already in place; deleting the target would delete it.
+            if (System.IO.Path.GetFullPath(inputFileName) == System.IO.Path.GetFullPath(outputFileName))
+                return;
             // Any existing output and its .gi and .xml companion files are removed first.
             // File.Copy does not overwrite, so an existing file would make it throw.
             Delete(outputFileName);

@@ -32,6 +32,32 @@ namespace Ixritra.Tests.Core
         }
 
         [Fact]
+        public void GridCopiedOntoItselfKeepsItsFiles()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "grid-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            try
+            {
+                string grid = System.IO.Path.Combine(dir, "elevation.grd");
+                System.IO.File.WriteAllText(grid, "cells");
+                System.IO.File.WriteAllText(grid + ".gi", "params");
+                var grids = new GridMethodsImplementation();
+
+                grids.Copy(grid, grid);
+                Assert.Equal("cells", System.IO.File.ReadAllText(grid));
+                Assert.Equal("params", System.IO.File.ReadAllText(grid + ".gi"));
+
+                grids.Copy(grid, System.IO.Path.Combine(dir, "copy.grd"));
+                Assert.Equal("cells", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "copy.grd")));
+                Assert.Equal("params", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "copy.grd.gi")));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void XmlDescriptionIsStoredOnceAsWritten()
         {
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "meta-" + System.Guid.NewGuid().ToString("N") + ".xml");
