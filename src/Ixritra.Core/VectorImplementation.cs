@@ -765,7 +765,8 @@ namespace Ixritra.Core
         }
 
         /// <summary>
-        /// Reorders the data in a vector according to the specified indices in the input array.
+        /// Reorders the data in a vector according to the specified indices in the input array,
+        /// keeping as many elements as there are indices.
         /// </summary>
         /// <param name="indices">An integer array containing index information for reordering vector data</param>
         public void TrimByIndex(int[] indices)
@@ -773,9 +774,9 @@ namespace Ixritra.Core
             if (indices == null)
                 throw new ArgumentNullException(nameof(indices), @"Array cannot be null.");
 
-            // The native reorder needs one index for each element, so a length mismatch is
-            // rejected before any native work.
-            if (indices.Length != Length)
+            // The indices may select fewer elements than the vector holds, but never more, so a
+            // longer array is rejected before any native work.
+            if (indices.Length > Length)
                 throw new IndexOutOfRangeException(@"Array length mismatch between indices parameter and the vector length.");
 
             // The indices travel through a temporary INT vector, which is disposed when the block
@@ -787,8 +788,8 @@ namespace Ixritra.Core
                 if (ivv.sIndexOrder(indicesVector.GetVV()) != 0)
                     throw new UnmanagedException(@_("IVV.sIndexOrder"));
 
-                // Resets the length to the number of indices after the reorder. That equals the
-                // checked Length here.
+                // Cuts the length to the number of indices after the reorder, dropping the
+                // elements no index selected.
                 if (ivv.sSetLength(indices.Count()) != 0)
                     throw new UnmanagedException(@_("IVV.sSetLength"));
             }

@@ -57,6 +57,35 @@ namespace Ixritra.Tests.Core
             }
         }
 
+        /// <summary>A vector that keeps its length; the other calls go to the native stand-in.</summary>
+        class LengthVV : Ixritra.Engine.Core.SWIG.IVV
+        {
+            int length;
+            public LengthVV() : base(System.IntPtr.Zero, false) { }
+            public override int lLength() { return length; }
+            public override short sSetLength(int n) { length = n; return 0; }
+        }
+
+        [Fact]
+        public void TrimByIndexKeepsOneElementAnIndex()
+        {
+            var saved = VectorImplementation.CreateIVV;
+            VectorImplementation.CreateIVV = type => new LengthVV();
+            try
+            {
+                using (var vector = new VectorImplementation(Data.DataType.DOUBLE, 10))
+                {
+                    vector.TrimByIndex(new[] { 0, 5, 2 });
+                    Assert.Equal(3, vector.Length);
+                    Assert.Throws<System.IndexOutOfRangeException>(() => vector.TrimByIndex(new[] { 0, 1, 2, 3 }));
+                }
+            }
+            finally
+            {
+                VectorImplementation.CreateIVV = saved;
+            }
+        }
+
         [Fact]
         public void XmlDescriptionIsStoredOnceAsWritten()
         {
