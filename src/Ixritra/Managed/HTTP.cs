@@ -144,8 +144,8 @@ namespace Ixritra.Managed
         /// </remarks>
         public bool Send(string request)
         {
-            // At most two attempts: the first 401/407 retries with default Windows credentials,
-            // the second asks the user.
+            // At most three attempts: the first 401/407 retries with default Windows credentials,
+            // the second asks the user, and the third sends what the user entered.
             int retry=0;
             bool bResponseReceived = false;
 
@@ -164,9 +164,9 @@ namespace Ixritra.Managed
             if (!string.IsNullOrEmpty(request))
                 url = String.Format("{0}/{1}", m_url, request);
             
-            // retry is incremented in the test, so inside the body it reads 1 on the first attempt
-            // and 2 on the second.
-            while (retry++ < 2 && !bResponseReceived)
+            // retry is incremented in the test, so inside the body it reads 1 on the first attempt,
+            // 2 on the second and 3 on the third.
+            while (retry++ < 3 && !bResponseReceived)
             {
                 try
                 {
@@ -289,7 +289,7 @@ namespace Ixritra.Managed
             }
 
 
-            // Also reached when both attempts ended in an authentication error, in which case no
+            // Also reached when every attempt ended in an authentication error, in which case no
             // response arrived.
             return bResponseReceived;
         }

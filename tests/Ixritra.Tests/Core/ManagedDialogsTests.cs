@@ -75,10 +75,13 @@ namespace Ixritra.Tests.Core
             }
         }
 
-        // A server that refuses both attempts (the second with the credentials the stand-in's
-        // login prompt gives back) sent no data: the send fails.
-        [Fact]
-        public void HttpSendFailsWhenEveryAttemptIsRefused()
+        // After two refusals the third attempt sends the credentials the stand-in's login prompt
+        // gives back: the send succeeds when the server takes them and fails when it refuses
+        // every attempt.
+        [Theory]
+        [InlineData(2, true)]
+        [InlineData(3, false)]
+        public void HttpSendTriesTheEnteredCredentials(int refusals, bool sent)
         {
             var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             probe.Start();
@@ -100,7 +103,7 @@ namespace Ixritra.Tests.Core
                     {
                         var context = listener.GetContext();
                         requests++;
-                        context.Response.StatusCode = 401;
+                        context.Response.StatusCode = requests <= refusals ? 401 : 200;
                         context.Response.Close();
                     }
                 }
@@ -108,8 +111,8 @@ namespace Ixritra.Tests.Core
             }) { IsBackground = true }.Start();
             try
             {
-                Assert.False(new HTTP(url).Send("data"));
-                Assert.Equal(2, requests);
+                Assert.Equal(sent, new HTTP(url).Send("data"));
+                Assert.Equal(3, requests);
             }
             finally
             {
