@@ -282,6 +282,7 @@ namespace PostInstalls
                 xReader.Read();
                 oNewFile.Load(xReader);
                 oNewFile.Save(xWriter);
+                xWriter.Close();
             }
 
 
