@@ -619,13 +619,13 @@ namespace Ixritra.Geochemistry.Dao
                 surveydetail.Z = (double)val;
 
             i = table.FindField("lithology");
-            surveydetail.Lithology = (string)irow.get_Value(i);
+            surveydetail.Lithology = irow.get_Value(i) as string;
 
             i = table.FindField("standard");
-            surveydetail.Standard = (string)irow.get_Value(i);
+            surveydetail.Standard = irow.get_Value(i) as string;
 
             i = table.FindField("duplicate");
-            surveydetail.Duplicate = (string)irow.get_Value(i);
+            surveydetail.Duplicate = irow.get_Value(i) as string;
         }
 
         public void DeleteSurveyDetail(SurveyDetail surveydetail)

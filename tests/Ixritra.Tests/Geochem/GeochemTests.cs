@@ -216,7 +216,8 @@ namespace Ixritra.Tests.Geochem
         }
 
         // Text columns the schema leaves nullable (an assay's label, unit and description, the
-        // descriptions of system objects, surveys, projects and batches) read back when null.
+        // descriptions of system objects, surveys, projects and batches, a sample's lithology,
+        // standard and duplicate) read back when null.
         [Fact]
         public void RecordsWithNullTextColumnsAreReadBack()
         {
@@ -225,6 +226,8 @@ namespace Ixritra.Tests.Geochem
                 p.Workspace.CreateAssay(new Assay { Name = "Cu", FieldName = "Cu", TableName = "Assays", Label = "Cu", Unit = "ppm", Description = "copper", AssaySurvey = p.Survey });
                 p.Workspace.CreateSystemObj(new SystemObj(0, "Assays", "assays", null, false, null, Ixritra.Geochemistry.Utilities.SystemInfoType.AssayResult.ToString(), p.Survey.ID, "", "", DateTime.Now));
                 p.Workspace.CreateBatch(new BatchObj(0, "B1", "first", "lab", 0, "", "", p.Survey));
+                p.Workspace.CreateSurveyDetail(new SurveyDetail(0, "S1", 1, 2, 3, "granite", "STD1", "D1") { SurveyDetailSurvey = p.Survey });
+                SetNull(p, "GS_GFA_SurveyMeta", "Lithology", "Standard", "Duplicate");
                 SetNull(p, "GS_GFA_AssayMeta", "Label", "Unit", "Description");
                 SetNull(p, "GS_GFA_System", "Description");
                 SetNull(p, "GS_GFA_Survey", "Description");
@@ -237,6 +240,8 @@ namespace Ixritra.Tests.Geochem
                 Assert.Null(p.Workspace.GetSurveyByName("Soils").Description);
                 Assert.Null(p.Workspace.GetAllProject()[0].Description);
                 Assert.Null(p.Workspace.GetBatchOfSurvey(p.Survey).Single().Description);
+                SurveyDetail detail = p.Workspace.GetSurveyDetailOfSurvey(p.Survey).Single();
+                Assert.Equal(new string[] { "S1", null, null, null }, new[] { detail.Sample, detail.Lithology, detail.Standard, detail.Duplicate });
             }
         }
 
