@@ -195,8 +195,9 @@ namespace Ixritra.Geochemistry.Dao
             IFieldEdit iFieldEdit = null;
             IFields ifields = new FieldsClass();
             // Enumerates a copy because entries are removed from fieldmap inside the loop, and
-            // removing from the dictionary being enumerated would throw.
-            IDictionaryEnumerator etr = new Dictionary<String, String>(fieldmap).GetEnumerator();
+            // removing from the dictionary being enumerated would throw. No field map gives an
+            // empty copy.
+            IDictionaryEnumerator etr = new Dictionary<String, String>(fieldmap ?? new Dictionary<String, String>()).GetEnumerator();
             String srcName, destName;
             while (etr.MoveNext())
             {

@@ -199,6 +199,10 @@ namespace Ixritra.Tests.Geochem
                 for (IFeature f = cursor.NextFeature(); f != null; f = cursor.NextFeature())
                     xs.Add(f.get_Value(fc.FindField("X")));
                 Assert.Equal(new object[] { 500.0, 510.0 }, xs);
+
+                // No field map: the source fields keep their names and the samples load.
+                Assert.Empty(p.Workspace.CreateSurveyFeatureClassWithData("PointsFC2", null, null, null, "Points", null, new HashSet<int>()).Rows);
+                Assert.Equal(2, p.Workspace.FeatureWorkspace.OpenFeatureClass("PointsFC2").FeatureCount(null));
             }
         }
 
