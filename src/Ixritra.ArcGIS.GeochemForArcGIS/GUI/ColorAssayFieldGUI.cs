@@ -819,9 +819,9 @@ namespace Ixritra.Geochemistry.GUI
 				AssaySymbol assaysymbol = null;
 				if (this.changedAssayMaxValListDict.ContainsKey(this.selectedAssayField))
 				{
-					// The list stored in the dictionary is used directly, not as a copy. Later
-					// edits to maxvallist change the stored list as well.
-					this.maxvallist = this.changedAssayMaxValListDict[this.selectedAssayField];
+					// A copy of the stored list is used, so clearing or refilling maxvallist for
+					// another field leaves the stored list as it was.
+					this.maxvallist = new List<double>(this.changedAssayMaxValListDict[this.selectedAssayField]);
 				}
 				else if ((a.AssaySymbol != null))
 				{

@@ -165,6 +165,39 @@ namespace Ixritra.Tests.Geochem
             }
         }
 
+        // Colour by assay field: after returning to a field already classed and going on to a
+        // field without a symbol, the first field still shows its own class maxima.
+        [Fact]
+        public void AFieldReturnedToKeepsItsClassesWhenANewFieldIsClassed()
+        {
+            using (var p = new GeochemProject())
+            {
+                var fields = new Dictionary<string, string> { { "Cu", "Cu" }, { "Pb", "Pb" }, { "Zn", "Zn" } };
+                string table = Table(p, "Assays", new Dictionary<string, double[]>
+                {
+                    { "Cu", Enumerable.Range(1, 20).Select(i => (double)i).ToArray() },
+                    { "Pb", Enumerable.Range(101, 20).Select(i => (double)i).ToArray() },
+                    { "Zn", Enumerable.Range(1001, 20).Select(i => (double)i).ToArray() },
+                });
+                foreach (string f in fields.Keys)
+                    p.Workspace.CreateAssay(new Assay { Name = f, FieldName = f, TableName = table, Label = f, Unit = "ppm", Description = f, AssaySurvey = p.Survey });
+                using (var gui = new ColorAssayFieldGUI(null, p.Survey, table))
+                {
+                    gui.LoadData();
+                    gui.AssaySet = fields;
+                    gui.ChangedField();
+                    var cb = (ComboBox)typeof(ColorAssayFieldGUI).GetField("cbField", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gui);
+                    var grid = (DataGridView)typeof(ColorAssayFieldGUI).GetField("dataGridView1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gui);
+                    Func<string[]> maxima = () => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToArray();
+                    string[] cu = maxima();
+                    Assert.Equal("20.00", cu.Last());
+                    foreach (int i in new[] { 1, 0, 2, 0 })
+                        cb.SelectedIndex = i;
+                    Assert.Equal(cu, maxima());
+                }
+            }
+        }
+
         // A survey's points made into a feature class with a field map that renames a source
         // field onto a fixed field in upper case (Easting to X): the entry is dropped as for "x",
         // so the class has one X field, the source field keeps its name, and the samples load.
