@@ -235,7 +235,7 @@ namespace Ixritra.GX.ViewMeta {
             new FileTyleDescriptor(Ixritra.GX.Controls.Helpers.TranslateForm._n("GEOSTRING"), "Geostring", new Ixritra.GX.Controls.Helpers.FileFilters[]{Ixritra.GX.Controls.Helpers.FileFilters.GEOSTRING}),
             new FileTyleDescriptor(Ixritra.GX.Controls.Helpers.TranslateForm._n("GEOSURFACE"), "Geosurface", new Ixritra.GX.Controls.Helpers.FileFilters[]{Ixritra.GX.Controls.Helpers.FileFilters.GEOSURFACE}),
             new FileTyleDescriptor(Ixritra.GX.Controls.Helpers.TranslateForm._n("GMS2D"), "GMSYS 2D Model", new Ixritra.GX.Controls.Helpers.FileFilters[]{Ixritra.GX.Controls.Helpers.FileFilters.IXRITRA_GMS2D}),
-            new FileTyleDescriptor(Ixritra.GX.Controls.Helpers.TranslateForm._n(""), "Geostring Database", new Ixritra.GX.Controls.Helpers.FileFilters[]{})
+            new FileTyleDescriptor(Ixritra.GX.Controls.Helpers.TranslateForm._n("GEOSTRINGFGDB"), "Geostring Database", new Ixritra.GX.Controls.Helpers.FileFilters[]{})
         };
 
         private static string[] FileNameExtensions = new string[] {

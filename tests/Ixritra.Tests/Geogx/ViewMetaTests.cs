@@ -59,5 +59,19 @@ namespace Ixritra.Tests.Geogx
             Assert.Equal("Metadata - dykes", viewer);
             Assert.Equal(Ixritra.GX.ViewMeta.MetadataTypes.Geostring, type);
         }
+
+        [Fact]
+        public void String_geodatabase_metadata_opens_the_viewer_on_the_geodatabase_chosen_in_the_dialog()
+        {
+            Directory.CreateDirectory("strings.gdb");
+            string viewer = null;
+            var errors = RunGx("(Ixritra.GX.ViewMeta.MetaDataChooser;RunStringFGDB)", true, f =>
+            {
+                if (f.GetType().Name == "MetaDataChooser") Press(f, "OK");
+                else { viewer = f.Text; f.Close(); }
+            }, "METADATA.GEOSTRINGFGDB=strings.gdb");
+            Assert.True(errors.Count == 0, string.Join("; ", errors));
+            Assert.Equal("Metadata - strings", viewer);
+        }
     }
 }
