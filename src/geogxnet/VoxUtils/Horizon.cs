@@ -268,9 +268,9 @@ namespace Ixritra.GX.VoxUtils
 			double xmax = GetEdgeXValue(Right, yFrac);
 
 			// The value -1e+32 marks "no value" here. It is returned when the column lies on or
-			// left of the left edge, or when the edges meet or swap at this height. Process leaves
-			// such cells unchanged.
-			if ((ix <= xmin) || (xmin >= xmax))
+			// left of the left edge, on or right of the right edge, or when the edges meet or swap
+			// at this height. Process leaves such cells unchanged.
+			if ((ix <= xmin) || (ix >= xmax) || (xmin >= xmax))
 			{
 				return -1e+32;
 			}
