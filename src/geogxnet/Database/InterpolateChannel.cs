@@ -343,7 +343,7 @@ namespace Ixritra.GX.Database
                 string deltaSin = TranslateForm._n("(TmpSinCh=Sin($sInCh*PI/180.0));(TmpCosCh=Cos($sInCh*PI/180.0));").Replace("$sInCh", sInCh);
                 string deltaCos = TranslateForm._n("(TmpAtan2Ch=Atan2(TmpSinCh,TmpCosCh)*180.0/PI);");
 
-                string deltaCos2 = TranslateForm._n("($sOutCh=($sInCh==DUMMY)? TmpAtan2Ch:$sInCh);").Replace("$sOutCh", sOutCh).Replace("$sInCh", sInCh);
+                string deltaCos2 = TranslateForm._n("(TmpAtan2Ch=(TmpAtan2Ch<0.0)? TmpAtan2Ch+360.0:TmpAtan2Ch);");
                 
                 string DeltaCos3 = TranslateForm._n("($sOutCh=($sInCh==DUMMY)? TmpAtan2Ch:$sInCh);").Replace("$sOutCh", sOutCh).Replace("$sInCh", sInCh);
 
