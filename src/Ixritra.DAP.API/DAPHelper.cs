@@ -97,11 +97,8 @@ namespace Ixritra.DAP.API
                 MakeWCFUrl(remoteUri, "coordinatesystem")
                 );
             factory.Endpoint.Behaviors.Add(new WebHttpBehavior());
-            var channel = factory.CreateChannel();
-            // Here the quota is raised after the channel is created, unlike the other factories.
-            // Moving it above CreateChannel keeps the order the same as in the rest of the
-            // factories.
             IncrementMaxObjects(factory);
+            var channel = factory.CreateChannel();
             return channel;
         }
 
