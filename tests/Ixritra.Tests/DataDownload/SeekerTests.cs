@@ -249,6 +249,30 @@ namespace Ixritra.Tests.DataDownload
             Assert.Equal("kept", File.ReadAllText(Path.Combine(m_Dir, "TMI_RTP.grd")));
         }
 
+        /// <summary>A catalog connection that answers only its type: a catalog on this computer.</summary>
+        sealed class LocalConnection : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            public LocalConnection() : base(typeof(Ixritra.PELNELIA.GX.Connection.ICatalogConnection)) { }
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(call.MethodName == "get_Type" ? (object)Ixritra.PELNELIA.GX.Connection.CatalogType.Local : null, null, 0, null, call);
+            }
+        }
+
+        [Fact]
+        public void A_grid_from_a_local_catalog_is_saved_in_the_folder_chosen()
+        {
+            var link = new Ixritra.GX.DappleGetData.DatasetServerLink("grid", (Ixritra.PELNELIA.GX.Connection.ICatalogConnection)new LocalConnection().GetTransparentProxy());
+            var constructor = typeof(Ixritra.PELNELIA.GX.Seeker.SeekerMainForm).Assembly.GetType("Ixritra.GX.DappleGetData.FileConnectors.DownloadGrid")
+                .GetConstructors(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)[0];
+            string target = Path.Combine(m_Dir, "chosen", "survey.grd");
+            var grid = (Ixritra.GX.DappleGetData.FileConnectors.IDownloadOperation)constructor.Invoke(new object[] { link, null, 0.0, target, false, Enum.ToObject(constructor.GetParameters()[5].ParameterType, 0) });
+
+            Assert.Equal(target, grid.Filename);
+        }
+
         [Fact]
         public void A_server_address_keeps_the_scheme_it_is_given()
         {

@@ -35,7 +35,7 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
 
       if (datasetServerLink.ServerConnection.Type == ConnectionType.Local)
       {
-        qualifiedGridFileName = string.Format(_n("{0}.grd"), Path.GetFileNameWithoutExtension(_gridFilename));
+        qualifiedGridFileName = string.Format(_n("{0}.grd"), Path.ChangeExtension(_gridFilename, null));
         return;
       }
 
