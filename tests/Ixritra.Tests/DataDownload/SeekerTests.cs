@@ -274,6 +274,17 @@ namespace Ixritra.Tests.DataDownload
         }
 
         [Fact]
+        public void A_picture_missing_in_its_format_is_found_in_another_beside_it()
+        {
+            string folder = Path.Combine(m_Dir, "pictures");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "photo.png"), "png");
+            var check = typeof(Ixritra.PELNELIA.GX.Seeker.SeekerMainForm).Assembly.GetType("Ixritra.GX.DappleGetData.FileConnectors.OpenPictureInOasisMontaj").GetMethod("CheckForDifferentTypeOfFile");
+
+            Assert.Equal(Path.Combine(folder, "photo.png"), check.Invoke(null, new object[] { Path.Combine(folder, "photo.tif") }));
+        }
+
+        [Fact]
         public void A_server_address_keeps_the_scheme_it_is_given()
         {
             var url = typeof(Ixritra.PELNELIA.GX.Seeker.SeekerMainForm).Assembly.GetType("Ixritra.PELNELIA.GX.Seeker.FindData.UtilityClasses.Url");

@@ -88,23 +88,23 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
       // 5. IMG;t=j2k
       
       // Candidate 1 - PNG
-      if (File.Exists(string.Format("{0}.png", filename)))
+      if (File.Exists(Path.Combine(directory, string.Format("{0}.png", filename))))
         return Path.Combine(directory, string.Format("{0}.png", filename));
 
       // Candidate 2 - ECW
-      if (File.Exists($"{filename}.ecw"))
+      if (File.Exists(Path.Combine(directory, $"{filename}.ecw")))
         return Path.Combine(directory, $"{filename}.ecw");
 
       // Candidate 3 - GeoTIFF
-      if (File.Exists(string.Format("{0}.tif", filename)))
+      if (File.Exists(Path.Combine(directory, string.Format("{0}.tif", filename))))
         return Path.Combine(directory, string.Format("{0}.tif", filename));
 
       // Candidate 4 - JPEG2000 IMG;t=jp2
-      if (File.Exists(string.Format("{0}.jp2", filename)))
+      if (File.Exists(Path.Combine(directory, string.Format("{0}.jp2", filename))))
         return Path.Combine(directory, string.Format("{0}.jp2", filename));
 
       // Candidate 5 - IMG;t=j2k
-      if (File.Exists(string.Format("{0}.j2k", filename)))
+      if (File.Exists(Path.Combine(directory, string.Format("{0}.j2k", filename))))
         return Path.Combine(directory, string.Format("{0}.j2k", filename));
 
       // No file found. There's nothing we can do, this function will have no effect.
