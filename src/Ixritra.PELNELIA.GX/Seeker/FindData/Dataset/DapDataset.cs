@@ -250,8 +250,8 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.Dataset
                 if (!Configuration.HasOpenMap)
                     return false;
 
-                SWIGTYPE_p_IPJ_ORIENT thisOrientation = null;
-                SWIGTYPE_p_IPJ_ORIENT openMapOrientation = null;
+                string thisOrientation = null;
+                string openMapOrientation = null;
 
                 IIPJ tempipj = null;
             
@@ -273,10 +273,10 @@ namespace Ixritra.PELNELIA.GX.Seeker.FindData.Dataset
 
                         // Both have orientation...
                     if (tempipj.bOrientation())
-                        tempipj.sGetOrientation(thisOrientation);
+                        tempipj.GetOCSAsString(ref thisOrientation);
 
                     if (Configuration.OpenMapCoordinateSystem.bOrientation())
-                       Configuration.OpenMapCoordinateSystem.sGetOrientation(openMapOrientation);
+                       Configuration.OpenMapCoordinateSystem.GetOCSAsString(ref openMapOrientation);
                     }
                     finally
                     {
