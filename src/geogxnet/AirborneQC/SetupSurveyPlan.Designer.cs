@@ -255,42 +255,43 @@ namespace Ixritra.GX.AirborneQC
 
                 using (GeoEngine.Core.GXNet.CSBF cSBFQCDir = cSBF.Create("QC", exist))
                 {
-                    GeoEngine.Core.GXNet.CWA cWA = GeoEngine.Core.GXNet.CWA.CreateSBFEx(cSBFQCDir, "Suvyplan.sum", 0, 2);
-
-                    GeoEngine.Core.GXNet.CSYS.Progress(1);
-                    GeoEngine.Core.GXNet.CSYS.ProgName(_("Create survey plan"), 1);
-                    int error = Ixritra.Desktop.GXNet.CDU.QCSurveyPlan(
-                        db,
-                        cWA,
-                        cPLY,
-                        flightLineSpacing.dGetValue(),
-                        flightLineAzimuth.dGetValue(),
-                        flightLineWaypointX,
-                        flightLineWaypointY,
-                        initialFlightLineNumber.iGetValue(),
-                        flightLineLabelIncrement.iGetValue(),
-                        tieLineSpacing.dGetValue(),
-                        tieLineAzimuth.dGetValue(),
-                        tieLineWaypointX,
-                        tieLineWaypointY,
-                        initialTieLineNumber.iGetValue(),
-                        tieLineLabelIncrement.iGetValue(),
-                        tieLinesSign,
-                        sampleSpacing.dGetValue(),
-                        extendLinesOutside.dGetValue());
-
-                    switch (error)
+                    using (GeoEngine.Core.GXNet.CWA cWA = GeoEngine.Core.GXNet.CWA.CreateSBFEx(cSBFQCDir, "Suvyplan.sum", 0, 2))
                     {
-                        case -2:
-                            GeoEngine.Core.GXNet.CSYS.Abort(_("Line increment is insufficient to numerate all split flight lines (lines that were divided in several segments by the polygon). Please increase 'Flight line label increment'."));
-                            break;
-                        case -3:
-                            GeoEngine.Core.GXNet.CSYS.Abort(_("Line increment is insufficient to numerate all split tie lines (lines that were divided in several segments by the polygon). Please increase 'Tie line label increment'."));
-                            break;
-                    }
+                        GeoEngine.Core.GXNet.CSYS.Progress(1);
+                        GeoEngine.Core.GXNet.CSYS.ProgName(_("Create survey plan"), 1);
+                        int error = Ixritra.Desktop.GXNet.CDU.QCSurveyPlan(
+                            db,
+                            cWA,
+                            cPLY,
+                            flightLineSpacing.dGetValue(),
+                            flightLineAzimuth.dGetValue(),
+                            flightLineWaypointX,
+                            flightLineWaypointY,
+                            initialFlightLineNumber.iGetValue(),
+                            flightLineLabelIncrement.iGetValue(),
+                            tieLineSpacing.dGetValue(),
+                            tieLineAzimuth.dGetValue(),
+                            tieLineWaypointX,
+                            tieLineWaypointY,
+                            initialTieLineNumber.iGetValue(),
+                            tieLineLabelIncrement.iGetValue(),
+                            tieLinesSign,
+                            sampleSpacing.dGetValue(),
+                            extendLinesOutside.dGetValue());
 
-                    GeoEngine.Core.GXNet.CSYS.ProgUpdate(100);
-                    GeoEngine.Core.GXNet.CSYS.Progress(0);
+                        switch (error)
+                        {
+                            case -2:
+                                GeoEngine.Core.GXNet.CSYS.Abort(_("Line increment is insufficient to numerate all split flight lines (lines that were divided in several segments by the polygon). Please increase 'Flight line label increment'."));
+                                break;
+                            case -3:
+                                GeoEngine.Core.GXNet.CSYS.Abort(_("Line increment is insufficient to numerate all split tie lines (lines that were divided in several segments by the polygon). Please increase 'Tie line label increment'."));
+                                break;
+                        }
+
+                        GeoEngine.Core.GXNet.CSYS.ProgUpdate(100);
+                        GeoEngine.Core.GXNet.CSYS.Progress(0);
+                    }
                 }
 
                 db.UnLockAllSymb();
