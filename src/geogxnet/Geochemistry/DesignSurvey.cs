@@ -421,6 +421,14 @@ namespace Ixritra.GX.Geochemistry
                 else
                 {
                     ini.RefreshControls();
+
+                    // Without the dialog's OK, the settings are checked (and the initial sample
+                    // number read) here; the form's own checks name their errors only on its controls.
+                    string strINIError = String.Empty;
+                    if (!bValidateDialog(ref strINIError, false))
+                    {
+                        CSYS.Abort(strINIError.Length > 0 ? strINIError : _("Invalid input."));
+                    }
                 }
             }
             catch (ApplicationException e)

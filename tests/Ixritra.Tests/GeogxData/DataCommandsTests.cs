@@ -203,6 +203,26 @@ namespace Ixritra.Tests.GeogxData
         }
 
         [Fact]
+        public void A_survey_design_run_without_its_dialog_numbers_the_samples_from_the_initial_sample_setting()
+        {
+            Database("survey.gdb", "LINE L1", "X Y", "0 0", "100 0");
+            CSYS.SetInteractive(0);
+            foreach (var s in new[] { "DATASETNAMEGDB=survey.gdb", "USEPLYEXTENTS=1", "MANUALMINX=0", "MANUALMAXX=100", "MANUALMINY=-10",
+                "MANUALMAXY=10", "LINESPACING=50", "SAMPLESPACING=25", "LINEAZIMUTH=90", "INITIALSAMPLE=XY1200" })
+                CSYS.SetString("DESIGNSURVEY", s.Split('=')[0], s.Split('=')[1]);
+
+            using (var form = new Ixritra.GX.Geochemistry.DesignSurvey())
+            {
+                form.Run();
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                Func<string, object> field = name => typeof(Ixritra.GX.Geochemistry.DesignSurvey).GetField(name, flags).GetValue(form);
+                // four samples along the line, XY1200 to XY1203
+                Assert.Equal("XY", field("m_sampleNumberStringPart"));
+                Assert.Equal(1204, field("m_sampleNumber"));
+            }
+        }
+
+        [Fact]
         public void The_SQL_builder_groups_conditions_on_one_field_with_OR_and_keeps_the_condition_after_the_group()
         {
             var reorder = typeof(Ixritra.GX.SQLBuilder.SQLBuilder).GetMethod("ReorderQuery",
