@@ -236,24 +236,35 @@ namespace Ixritra.GX.CoordSysWizard
           hDB = CDB.Open(strFile, "SUPER", "");
         }
 
-        int chan = -1;
-        chan = hDB.FindChan(strChannel);
-
-
-        if (chan == -1)
+        try
         {
-          CSYS.Abort(string.Format(_("Channel {0} not found in the database {1}."), strChannel, strFile));
+          int chan = -1;
+          chan = hDB.FindChan(strChannel);
+
+
+          if (chan == -1)
+          {
+            CSYS.Abort(string.Format(_("Channel {0} not found in the database {1}."), strChannel, strFile));
+          }
+
+          // Read-only lock held only around GetIPJ.
+          hDB.LockSymb(chan, (int)DB_LOCK.READONLY, -1);
+          try
+          {
+            hDB.GetIPJ(chan, m_hIPJ);
+          }
+          finally
+          {
+            hDB.UnLockSymb(chan);
+          }
         }
-
-        // Read-only lock held only around GetIPJ.
-        hDB.LockSymb(chan, (int)DB_LOCK.READONLY, -1);
-        hDB.GetIPJ(chan, m_hIPJ);
-        hDB.UnLockSymb(chan);
-
-        if (isEDB)
-          hEDB.UnLock();
-        else
-          hDB.Dispose();
+        finally
+        {
+          if (isEDB)
+            hEDB.UnLock();
+          else
+            hDB.Dispose();
+        }
       }
       else if (m_eSource == CopySource.Grid)
       {
