@@ -13,6 +13,13 @@ namespace Ixritra.GX.Geochemistry
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            // The map locked in InitializeForm is still locked when the dialog was cancelled or
+            // the run stopped before Execute unlocked it.
+            if (disposing && m_hMAP != null)
+            {
+                m_hEMAP.UnLock();
+                m_hMAP = null;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

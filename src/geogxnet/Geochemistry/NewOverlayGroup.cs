@@ -272,6 +272,7 @@ namespace Ixritra.GX.Geochemistry
             // validation and for creating the group. It must be unlocked before a group can be
             // activated in the editor.
             m_hEMAP.UnLock();
+            m_hMAP = null;
 
             if (CSYS.iInteractive() != 0)
             {
