@@ -426,10 +426,8 @@ namespace Ixritra.MetaDataEditor
                     }
                     if (!bFound)
                     {
-                        // The "nothing checked" message is set, but the method still returns true.
-                        // A caller that needs this check must look at the provider instead of the
-                        // result.
                         oProvider.SetError(oDataGridView, "At least one item to be checked");
+                        return false;
                     }
                 }
             }

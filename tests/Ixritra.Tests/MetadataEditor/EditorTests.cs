@@ -127,6 +127,27 @@ namespace Ixritra.Tests.MetadataEditor
             Assert.Contains("pSingleDatasetData.tbProjectName", oMapping.Mappings.Keys);
         }
 
+        // A required grid with no row checked fails with its message; one checked row passes.
+        [Fact]
+        public void ARequiredGridWithNoRowCheckedFailsValidation()
+        {
+            Type tValidation = typeof(EditMetadata).Assembly.GetType("Ixritra.MetaDataEditor.ControlValidation");
+            Type tDBType = tValidation.GetNestedType("DBType");
+            var oValidate = tValidation.GetMethod("bValidate", new[] { typeof(ErrorProvider), typeof(DataGridView), typeof(bool), tDBType });
+            using (var oProvider = new ErrorProvider())
+            using (var oGrid = new DataGridView())
+            {
+                oGrid.Columns.Add(new DataGridViewCheckBoxColumn());
+                oGrid.Rows.Add(false);
+                object[] oArgs = { oProvider, oGrid, true, Enum.ToObject(tDBType, 0) };
+                Assert.False((bool)oValidate.Invoke(null, oArgs));
+                Assert.Equal("At least one item to be checked", oProvider.GetError(oGrid));
+
+                oGrid.Rows[0].Cells[0].Value = true;
+                Assert.True((bool)oValidate.Invoke(null, oArgs));
+            }
+        }
+
         // A Thai desktop shows Buddhist-era years; the stored date stays the Gregorian one the
         // editor reads back.
         [Fact]
