@@ -242,11 +242,11 @@ namespace Ixritra.GX.Controls
                     strError = _("A value is required.");
                     return false;
                 }
-                if (this.m_tbText.Text.Length > this.m_iMaxCharacters)
-                {
-                    strError = string.Format( _("The maximum length of this text cannot exceed {0}."), this.m_iMaxCharacters);
-                    return false;
-                }
+            }
+            if (this.m_tbText.Text.Length > this.m_iMaxCharacters)
+            {
+                strError = string.Format( _("The maximum length of this text cannot exceed {0}."), this.m_iMaxCharacters);
+                return false;
             }
 
 

@@ -103,6 +103,18 @@ namespace Ixritra.Tests.GXControls
         }
 
         [Fact]
+        public void An_optional_string_longer_than_its_maximum_length_fails_validation()
+        {
+            using (var control = new EditStringControl { Required = false, MaximumLength = 3 })
+            {
+                control.SetCurrentValue("abcd");
+                Assert.False(control.bIsValid());
+                control.SetCurrentValue("abc");
+                Assert.True(control.bIsValid());
+            }
+        }
+
+        [Fact]
         public void RangeControl_shows_and_reports_its_range_clamped_to_narrower_limits()
         {
             using (var range = new RangeControl())
