@@ -689,11 +689,13 @@ namespace Ixritra.GX.Controls.Helpers
             // value.ToString() throws on a null value.
             string convValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
 
-            // On cancel the base editor returns the converted value, so PostConvert receives a
-            // full path rather than the original "<TEMPLATEDIR>" text.
-            convValue = base.EditValue(context, provider, convValue).ToString();
+            // On cancel the base editor returns the converted value it was given; the stored
+            // value is then kept as it was, rather than replaced by that converted path.
+            string strChosen = base.EditValue(context, provider, convValue).ToString();
+            if (strChosen == convValue)
+                return value;
 
-            return MapTemplateFileOpenConversion.PostConvert(convValue);
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -708,9 +710,11 @@ namespace Ixritra.GX.Controls.Helpers
         {
             string convValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
 
-            convValue = base.EditValue(context, provider, convValue).ToString();
+            string strChosen = base.EditValue(context, provider, convValue).ToString();
+            if (strChosen == convValue)
+                return value;
 
-            return MapTemplateFileOpenConversion.PostConvert(convValue);
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -725,9 +729,11 @@ namespace Ixritra.GX.Controls.Helpers
         {
             string convValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
 
-            convValue = base.EditValue(context, provider, convValue).ToString();
+            string strChosen = base.EditValue(context, provider, convValue).ToString();
+            if (strChosen == convValue)
+                return value;
 
-            return MapTemplateFileOpenConversion.PostConvert(convValue);
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -742,9 +748,11 @@ namespace Ixritra.GX.Controls.Helpers
         {
             string convValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
 
-            convValue = base.EditValue(context, provider, convValue).ToString();
+            string strChosen = base.EditValue(context, provider, convValue).ToString();
+            if (strChosen == convValue)
+                return value;
 
-            return MapTemplateFileOpenConversion.PostConvert(convValue);
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -759,9 +767,11 @@ namespace Ixritra.GX.Controls.Helpers
         {
             string convValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
 
-            convValue = base.EditValue(context, provider, convValue).ToString();
+            string strChosen = base.EditValue(context, provider, convValue).ToString();
+            if (strChosen == convValue)
+                return value;
 
-            return MapTemplateFileOpenConversion.PostConvert(convValue);
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -776,9 +786,11 @@ namespace Ixritra.GX.Controls.Helpers
         {
             string convValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
 
-            convValue = base.EditValue(context, provider, convValue).ToString();
+            string strChosen = base.EditValue(context, provider, convValue).ToString();
+            if (strChosen == convValue)
+                return value;
 
-            return MapTemplateFileOpenConversion.PostConvert(convValue);
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -793,9 +805,11 @@ namespace Ixritra.GX.Controls.Helpers
         {
             string convValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
 
-            convValue = base.EditValue(context, provider, convValue).ToString();
+            string strChosen = base.EditValue(context, provider, convValue).ToString();
+            if (strChosen == convValue)
+                return value;
 
-            return MapTemplateFileOpenConversion.PostConvert(convValue);
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -814,9 +828,11 @@ namespace Ixritra.GX.Controls.Helpers
         {
             string convValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
 
-            convValue = base.EditValue(context, provider, convValue).ToString();
+            string strChosen = base.EditValue(context, provider, convValue).ToString();
+            if (strChosen == convValue)
+                return value;
 
-            return MapTemplateFileOpenConversion.PostConvert(convValue);
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
     #endregion MAP TEMPLATE FILE EDITORS

@@ -115,6 +115,13 @@ namespace Ixritra.Tests.GXControls
         }
 
         [Fact]
+        public void A_cancelled_template_file_dialog_keeps_the_stored_value()
+        {
+            // the template file is not found here, and the engine's browser comes back cancelled
+            Assert.Equal("<TEMPLATEDIR>missing.map", new MapTemplateAnyFileOpenEditor().EditValue(null, null, "<TEMPLATEDIR>missing.map"));
+        }
+
+        [Fact]
         public void RangeControl_shows_and_reports_its_range_clamped_to_narrower_limits()
         {
             using (var range = new RangeControl())
