@@ -71,14 +71,17 @@ namespace Ixritra.GX.MapTemplate
     {
         /// <summary>
         /// The order matters. PreConvert runs first so the base picker gets a resolved path, and
-        /// PostConvert runs last so the template stores the marker form. value must not be null,
+        /// PostConvert runs last so the template stores the marker form. A cancelled picker gives
+        /// back the path it was given, and the stored value is kept. value must not be null,
         /// since ToString is called on it.
         /// </summary>
         override public object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             string strValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
-            strValue = base.EditValue(context, provider, strValue).ToString();
-            return MapTemplateFileOpenConversion.PostConvert(strValue);
+            string strChosen = base.EditValue(context, provider, strValue).ToString();
+            if (strChosen == strValue)
+                return value;
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -91,8 +94,10 @@ namespace Ixritra.GX.MapTemplate
         override public object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             string strValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
-            strValue = base.EditValue(context, provider, strValue).ToString();
-            return MapTemplateFileOpenConversion.PostConvert(strValue);
+            string strChosen = base.EditValue(context, provider, strValue).ToString();
+            if (strChosen == strValue)
+                return value;
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -105,8 +110,10 @@ namespace Ixritra.GX.MapTemplate
         override public object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             string strValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
-            strValue = base.EditValue(context, provider, strValue).ToString();
-            return MapTemplateFileOpenConversion.PostConvert(strValue);
+            string strChosen = base.EditValue(context, provider, strValue).ToString();
+            if (strChosen == strValue)
+                return value;
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -119,8 +126,10 @@ namespace Ixritra.GX.MapTemplate
         override public object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             string strValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
-            strValue = base.EditValue(context, provider, strValue).ToString();
-            return MapTemplateFileOpenConversion.PostConvert(strValue);
+            string strChosen = base.EditValue(context, provider, strValue).ToString();
+            if (strChosen == strValue)
+                return value;
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -133,8 +142,10 @@ namespace Ixritra.GX.MapTemplate
         override public object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             string strValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
-            strValue = base.EditValue(context, provider, strValue).ToString();
-            return MapTemplateFileOpenConversion.PostConvert(strValue);
+            string strChosen = base.EditValue(context, provider, strValue).ToString();
+            if (strChosen == strValue)
+                return value;
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -147,8 +158,10 @@ namespace Ixritra.GX.MapTemplate
         override public object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             string strValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
-            strValue = base.EditValue(context, provider, strValue).ToString();
-            return MapTemplateFileOpenConversion.PostConvert(strValue);
+            string strChosen = base.EditValue(context, provider, strValue).ToString();
+            if (strChosen == strValue)
+                return value;
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -161,8 +174,10 @@ namespace Ixritra.GX.MapTemplate
         override public object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             string strValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
-            strValue = base.EditValue(context, provider, strValue).ToString();
-            return MapTemplateFileOpenConversion.PostConvert(strValue);
+            string strChosen = base.EditValue(context, provider, strValue).ToString();
+            if (strChosen == strValue)
+                return value;
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 
@@ -175,8 +190,10 @@ namespace Ixritra.GX.MapTemplate
         override public object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             string strValue = MapTemplateFileOpenConversion.PreConvert(value.ToString());
-            strValue = base.EditValue(context, provider, strValue).ToString();
-            return MapTemplateFileOpenConversion.PostConvert(strValue);
+            string strChosen = base.EditValue(context, provider, strValue).ToString();
+            if (strChosen == strValue)
+                return value;
+            return MapTemplateFileOpenConversion.PostConvert(strChosen);
         }
     }
 }

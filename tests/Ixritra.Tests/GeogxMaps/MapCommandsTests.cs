@@ -93,6 +93,13 @@ namespace Ixritra.Tests.GeogxMaps
         }
 
         [Fact]
+        public void ACancelledTemplateFileDialog_KeepsTheStoredValue()
+        {
+            // the template file is not found here, and the engine's browser comes back cancelled
+            Assert.Equal("<TEMPLATEDIR>missing.grd", new Ixritra.GX.MapTemplate.MapTemplateAnyFileOpenEditor().EditValue(null, null, "<TEMPLATEDIR>missing.grd"));
+        }
+
+        [Fact]
         public void LayoutViewProperties_MustRunInteractively()
         {
             Assert.Contains("GX must be run interactively", RunGx("Ixritra.GX.MapLayout.MapLayout;MapLayoutViewProperties"));
