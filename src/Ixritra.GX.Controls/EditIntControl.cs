@@ -268,9 +268,9 @@ namespace Ixritra.GX.Controls
                 int prevValue = this.Value;
                 int i;
                 if (int.TryParse(m_tbText.Text, out i))
-                    this.Value = i;
+                    this.m_iValue = i;
                 else
-                    this.Value = INT_DUMMY;
+                    this.m_iValue = INT_DUMMY;
                 if(this.Value != prevValue)
                     this.OnValueChanged(this, new EventArgs());
             }

@@ -337,9 +337,9 @@ namespace Ixritra.GX.Controls
                 double testVal;
                 double prevValue = this.Value;
                 if (double.TryParse(m_tbText.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out testVal))
-                    this.Value = testVal;
+                    this.m_dValue = testVal;
                 else
-                    this.Value = -1.0E32;
+                    this.m_dValue = -1.0E32;
                 if(this.Value != prevValue)
                     this.OnValueChanged(this, new EventArgs());
             }

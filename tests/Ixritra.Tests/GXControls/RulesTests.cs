@@ -122,6 +122,22 @@ namespace Ixritra.Tests.GXControls
         }
 
         [Fact]
+        public void Typing_a_number_raises_ValueChanged_once()
+        {
+            using (var whole = new EditIntControl())
+            using (var real = new EditRealControl())
+            {
+                int changes = 0;
+                whole.ValueChanged += delegate { changes++; };
+                real.ValueChanged += delegate { changes++; };
+                JobsTests.Field<System.Windows.Forms.TextBox>(whole, "m_tbText").Text = "5";
+                JobsTests.Field<System.Windows.Forms.TextBox>(real, "m_tbText").Text = "2.5";
+                Assert.Equal(2, changes);
+                Assert.Equal(new[] { 5.0, 2.5 }, new[] { whole.Value, real.Value });
+            }
+        }
+
+        [Fact]
         public void RangeControl_shows_and_reports_its_range_clamped_to_narrower_limits()
         {
             using (var range = new RangeControl())
