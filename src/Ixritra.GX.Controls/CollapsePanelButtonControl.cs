@@ -22,6 +22,7 @@ namespace Ixritra.GX.Controls
         private bool m_bStarted = false; //Our parent form hasn't even displayed yet.  Wait to do special stuff.
         private CollapsePanelControl m_panel; //The current panel that we are collapsing/hinding
         private int m_iUncollapsedHeight = -1; //The height of the panel when expanded.
+        private System.Collections.Generic.List<Control> m_besideControls = new System.Collections.Generic.List<Control>(); //Controls below the panel's top that the last collapse left in place.
 
         /// <summary>
         /// Construct a simple button...
@@ -192,6 +193,7 @@ namespace Ixritra.GX.Controls
                         m_bStarted &&
                         m_panel.Parent != null)
                     {
+                        m_besideControls.Clear();
                         // The containing panel is shifted and resized only when it is not the form
                         // itself. The form's own controls are always handled in the loop after
                         // this.
@@ -209,6 +211,8 @@ namespace Ixritra.GX.Controls
                                          c.Location.X,
                                          c.Location.Y - m_iUncollapsedHeight);
                                 }
+                                else if (p.Y > m_panel.Location.Y)
+                                    m_besideControls.Add(c);
                             }
                             m_panel.Parent.Size = new System.Drawing.Size(
                                                     m_panel.Parent.Size.Width,
@@ -230,6 +234,8 @@ namespace Ixritra.GX.Controls
                                          c.Location.X,
                                          c.Location.Y - m_iUncollapsedHeight);
                                 }
+                                else if (p.Y > m_panel.Location.Y)
+                                    m_besideControls.Add(c);
                             }
                         }
                         // The form shrinks by the full expanded height, matching the distance the
@@ -252,8 +258,8 @@ namespace Ixritra.GX.Controls
                                 // The panel is already open here, so controls below its top edge
                                 // move down. With the panel at Y=100 and height 80, controls with
                                 // Y > 100 move down by 80. The panel itself is at exactly 100 and
-                                // stays put.
-                                if (p.Y > m_panel.Location.Y)
+                                // stays put, and so do the controls the last collapse left in place.
+                                if (p.Y > m_panel.Location.Y && !m_besideControls.Contains(c))
                                 {
                                     c.Location = new System.Drawing.Point(
                                          c.Location.X,
@@ -269,7 +275,7 @@ namespace Ixritra.GX.Controls
                             if (c.GetType() != typeof(RequiredPictureBox))
                             {
                                 System.Drawing.Point p = c.Location;
-                                if (p.Y > m_panel.Location.Y &&
+                                if (p.Y > m_panel.Location.Y && !m_besideControls.Contains(c) &&
                                     (c.Anchor & AnchorStyles.Bottom) == 0)
                                 {
                                     c.Location = new System.Drawing.Point(

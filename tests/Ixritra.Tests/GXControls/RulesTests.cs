@@ -138,6 +138,28 @@ namespace Ixritra.Tests.GXControls
         }
 
         [Fact]
+        public void Collapsing_and_expanding_a_panel_puts_the_controls_beside_and_below_it_back()
+        {
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var panel = new CollapsePanelControl { Location = new System.Drawing.Point(10, 100), Size = new System.Drawing.Size(100, 80) };
+                var button = new CollapsePanelButtonControl { Location = new System.Drawing.Point(120, 100), CollapsePanel = panel };
+                var beside = new System.Windows.Forms.Label { Location = new System.Drawing.Point(120, 140) };
+                var below = new System.Windows.Forms.Label { Location = new System.Drawing.Point(10, 200) };
+                form.Controls.AddRange(new System.Windows.Forms.Control[] { panel, button, beside, below });
+                button.ReInitialize(80);
+
+                for (int cycle = 0; cycle < 2; cycle++)
+                {
+                    button.Collapse();
+                    Assert.Equal(new[] { 140, 120 }, new[] { beside.Top, below.Top });
+                    panel.Height = 80;
+                    Assert.Equal(new[] { 100, 140, 200 }, new[] { button.Top, beside.Top, below.Top });
+                }
+            }
+        }
+
+        [Fact]
         public void RangeControl_shows_and_reports_its_range_clamped_to_narrower_limits()
         {
             using (var range = new RangeControl())
