@@ -209,7 +209,7 @@ namespace Ixritra.Geochemistry.Dao
         /// <summary>
         /// Reads the fields back into the survey object. ProjectID is not read here, so callers
         /// that need the project use GetProjectOfSurvey. Each cast fails if the stored value is
-        /// DBNull, for example an empty description.
+        /// DBNull; the description, which may be empty, is read as null instead.
         /// </summary>
         private static void RowToObject(Survey survey, ITable table, IRow irow)
         {
