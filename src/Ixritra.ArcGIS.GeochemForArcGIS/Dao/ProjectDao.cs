@@ -209,18 +209,19 @@ namespace Ixritra.Geochemistry.Dao
             project.Name=  (string)irow.get_Value(fieldIndex);            
 
             fieldIndex = table.FindField("company");
-            project.Company= (string) irow.get_Value(fieldIndex);            
+            project.Company= irow.get_Value(fieldIndex) as string;            
 
             fieldIndex = table.FindField("description");
             project.Description= irow.get_Value(fieldIndex) as string;            
 
             fieldIndex = table.FindField("createdby");
-            project.CreatedBy= (string) irow.get_Value(fieldIndex);
+            project.CreatedBy= irow.get_Value(fieldIndex) as string;
 
             fieldIndex = table.FindField("createddate");
-            // These casts expect stored values; a null in the company, createdby or
-            // createddate field would make the cast throw.
-            project.CreateDate= (DateTime)irow.get_Value(fieldIndex);
+            // A null in the company, description or createdby field reads back as null; a null
+            // createddate leaves the date the object was built with.
+            if (irow.get_Value(fieldIndex) is DateTime)
+                project.CreateDate= (DateTime)irow.get_Value(fieldIndex);
         }
 
         /// <summary>

@@ -282,6 +282,18 @@ namespace Ixritra.Tests.Geochem
             }
         }
 
+        // A project stored with no company, creator or date is listed, with those values null.
+        [Fact]
+        public void AProjectWithNoCompanyCreatorOrDateIsListed()
+        {
+            using (var p = new GeochemProject())
+            {
+                SetNull(p, "GS_GFA_Project", "Company", "CreatedBy", "CreatedDate");
+                Project project = p.Workspace.GetAllProject().Single();
+                Assert.Equal(new string[] { "project", null, null }, new[] { project.Name, project.Company, project.CreatedBy });
+            }
+        }
+
         // Extracting old-style duplicates (numbered pairs, the duplicate named after its reference
         // with a trailing D) into a QAQC table: the duplicate row leaves the survey table, the
         // reference stays, and a single-precision column is copied with its values.
