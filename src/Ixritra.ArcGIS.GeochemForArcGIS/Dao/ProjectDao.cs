@@ -176,19 +176,18 @@ namespace Ixritra.Geochemistry.Dao
             fieldIndex = table.FindField("name");
             fieldLength = table.Fields.get_Field(fieldIndex).Length;
             // Text longer than the field's defined length is cut to fit, so a 120-character name
-            // keeps its first 100 characters. Company and Description must not be null here, since
-            // their Length is read.
+            // keeps its first 100 characters. A null Company or Description is stored as null.
             trimmedString = project.Name.Length > fieldLength ? project.Name.Substring(0, fieldLength) : project.Name;
             irow.set_Value(fieldIndex, trimmedString);
            
             fieldIndex = table.FindField("company");
             fieldLength = table.Fields.get_Field(fieldIndex).Length;
-            trimmedString = project.Company.Length > fieldLength ? project.Company.Substring(0, fieldLength) : project.Company;
+            trimmedString = project.Company != null && project.Company.Length > fieldLength ? project.Company.Substring(0, fieldLength) : project.Company;
             irow.set_Value(fieldIndex, trimmedString);
 
             fieldIndex = table.FindField("description");
             fieldLength = table.Fields.get_Field(fieldIndex).Length;
-            trimmedString = project.Description.Length > fieldLength ? project.Description.Substring(0, fieldLength) : project.Description;
+            trimmedString = project.Description != null && project.Description.Length > fieldLength ? project.Description.Substring(0, fieldLength) : project.Description;
             irow.set_Value(fieldIndex, trimmedString);            
 
             fieldIndex = table.FindField("createdby");

@@ -282,15 +282,19 @@ namespace Ixritra.Tests.Geochem
             }
         }
 
-        // A project stored with no company, creator or date is listed, with those values null.
+        // A project stored with no company, description, creator or date is listed, with those
+        // values null, and can be renamed.
         [Fact]
-        public void AProjectWithNoCompanyCreatorOrDateIsListed()
+        public void AProjectWithNoCompanyCreatorOrDateIsListedAndRenamed()
         {
             using (var p = new GeochemProject())
             {
-                SetNull(p, "GS_GFA_Project", "Company", "CreatedBy", "CreatedDate");
+                SetNull(p, "GS_GFA_Project", "Company", "Description", "CreatedBy", "CreatedDate");
                 Project project = p.Workspace.GetAllProject().Single();
                 Assert.Equal(new string[] { "project", null, null }, new[] { project.Name, project.Company, project.CreatedBy });
+                project.Name = "renamed";
+                p.Workspace.UpdateProject(project);
+                Assert.Equal("renamed", p.Workspace.GetAllProject().Single().Name);
             }
         }
 
