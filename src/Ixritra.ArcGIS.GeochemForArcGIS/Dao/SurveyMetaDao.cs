@@ -231,10 +231,11 @@ namespace Ixritra.Geochemistry.Dao
         }
 
         /// <summary>
-        /// Bulk insert through a buffered insert cursor: rows are written on Flush, and the cursor
-        /// is released in finally even when Flush fails. A row that fails to insert is skipped
-        /// silently unless the system runs in testing mode, when the COM error is rethrown. No
-        /// sample validation or duplicate check is done here, unlike CreateSurveyDetail.
+        /// Bulk insert through a buffered insert cursor: rows are written on Flush, a failed Flush
+        /// is thrown to the caller, and the cursor is released in finally even then. A row that
+        /// fails to insert is skipped silently unless the system runs in testing mode, when the
+        /// COM error is rethrown. No sample validation or duplicate check is done here, unlike
+        /// CreateSurveyDetail.
         /// </summary>
         private void LoadBulkSurveyDetail(string mytable, List<SurveyDetail> sdlist)
         {
@@ -289,11 +290,6 @@ namespace Ixritra.Geochemistry.Dao
                 // Rows inserted through a buffered cursor may stay in memory until Flush, so Flush
                 // must run before the cursor is released.
                 mycursor.Flush();
-            }
-            catch(System.Runtime.InteropServices.COMException e)
-            {
-                if (ISys.bTestingSystemMode())
-                    throw e;
             }
             finally
             {
@@ -392,11 +388,6 @@ namespace Ixritra.Geochemistry.Dao
             {
                 cursor.Flush();
             }
-            catch (System.Runtime.InteropServices.COMException e)
-            {
-                if (ISys.bTestingSystemMode())
-                    throw e;
-            }
             finally
             {
                 if (Marshal.IsComObject(cursor)) Marshal.ReleaseComObject(cursor);
@@ -484,11 +475,6 @@ namespace Ixritra.Geochemistry.Dao
             try
             {
                 cursor.Flush();
-            }
-            catch (System.Runtime.InteropServices.COMException e)
-            {
-                if (ISys.bTestingSystemMode())
-                    throw e;
             }
             finally
             {
