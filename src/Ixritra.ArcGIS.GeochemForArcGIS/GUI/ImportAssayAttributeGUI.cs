@@ -199,9 +199,21 @@ namespace Ixritra.Geochemistry.GUI
                 if (lAssay.Count > 0)
                 {
                     // Existing records for this survey and table are deleted before the new list
-                    // is written, so the result holds only the imported records.
+                    // is written, so the result holds only the imported records. If the write
+                    // fails, the earlier records are written back in place of the part written.
+                    List<Assay> lOldAssay = DataSourceFactory.GetDataSourceWorkspace().GetSubAssayOfSurvey(survey, tablename);
                     DataSourceFactory.GetDataSourceWorkspace().DeleteSubAssayOfSurvey(survey, tablename);
-                    DataSourceFactory.GetDataSourceWorkspace().CreateBulkAssay(lAssay);
+                    try
+                    {
+                        DataSourceFactory.GetDataSourceWorkspace().CreateBulkAssay(lAssay);
+                    }
+                    catch
+                    {
+                        DataSourceFactory.GetDataSourceWorkspace().DeleteSubAssayOfSurvey(survey, tablename);
+                        lOldAssay.ForEach(a => a.AssaySurvey = survey);
+                        DataSourceFactory.GetDataSourceWorkspace().CreateBulkAssay(lOldAssay);
+                        throw;
+                    }
                 }
 
                 this.DialogResult = DialogResult.OK;
