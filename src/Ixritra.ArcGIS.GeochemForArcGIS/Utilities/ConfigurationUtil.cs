@@ -119,7 +119,7 @@ namespace Ixritra.Geochemistry.Utilities
                 string name = col(v, "Name");
                 list.Add(new Assay(0, name, col(v, "Label"), col(v, "Unit"), num(col(v, "DetectionLimit")), num(col(v, "OutlierLimit")),
                     num(col(v, "StandardMin")), num(col(v, "StandardMax")), col(v, "LogArithmicDist"), num(col(v, "SymbolScaling")),
-                    col(v, "AssayMethod"), col(v, "ClassName"), name, tablename, col(v, "Description")));
+                    col(v, "AssayMethod"), col(v, "ClassName"), name, tablename, col(v, "Description")) { AssaySurvey = survey });
             }
             return list;
         }

@@ -198,24 +198,27 @@ namespace Ixritra.Tests.Geochem
             }
         }
 
-        // An attributes file naming an assay twice cannot be written: the message shows and the
-        // data set keeps the attributes it had.
+        // An attributes file replaces the data set's attributes; one naming an assay twice cannot
+        // be written: the message shows and the data set keeps the attributes it had.
         [Fact]
-        public void AFailedAttributeImportKeepsTheStoredAttributes()
+        public void AnAttributeFileReplacesTheStoredAttributesAndAFailedOneKeepsThem()
         {
             using (var p = new GeochemProject())
             {
                 p.Workspace.CreateSystemObj(new SystemObj(0, "Assays", "Batch", null, false, string.Empty, SystemInfoType.AssayResult.ToString(), p.Survey.ID, string.Empty, string.Empty, DateTime.Now));
                 p.Workspace.CreateAssay(new Assay { Name = "Cu", FieldName = "Cu", TableName = "Assays", Unit = "ppm", AssaySurvey = p.Survey });
-                m_Input["ImportAssayAttributeGUI"] = new Dictionary<string, string> { { "fecAssayAttributes", p.File("attributes.csv", "Name,Unit\nZn,ppm\nZn,ppb\n") } };
-                using (var dialog = new ImportAssayAttributeGUI(p.Survey, "Assays"))
-                using (PressOk())
+                foreach (string text in new[] { "Name,Unit\nZn,ppm\n", "Name,Unit\nAu,ppb\nAu,ppm\n" })
                 {
-                    Fill(dialog);
-                    PressNext(dialog);
+                    m_Input["ImportAssayAttributeGUI"] = new Dictionary<string, string> { { "fecAssayAttributes", p.File("attributes.csv", text) } };
+                    using (var dialog = new ImportAssayAttributeGUI(p.Survey, "Assays"))
+                    using (PressOk())
+                    {
+                        Fill(dialog);
+                        PressNext(dialog);
+                    }
                 }
                 Assert.Equal(new[] { "closed MessageBoxForm: " }, m_Seen);
-                Assert.Equal(new[] { "Cu" }, p.Workspace.GetSubAssayOfSurvey(p.Survey, "Assays").Select(a => a.Name));
+                Assert.Equal(new[] { "Zn" }, p.Workspace.GetSubAssayOfSurvey(p.Survey, "Assays").Select(a => a.Name));
             }
         }
 
