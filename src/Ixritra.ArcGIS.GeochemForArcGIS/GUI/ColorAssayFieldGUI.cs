@@ -1253,9 +1253,11 @@ namespace Ixritra.Geochemistry.GUI
 								return;
 							}
 
-							// maxvallist is updated here, but dgvallist is not. The grid text is
-							// what StoreChangedColorsToDictionaries reads.
+							// dgvallist is updated as well, so a grid rebuilt from it (a new colour
+							// ramp) keeps the edit. The grid text is what
+							// StoreChangedColorsToDictionaries reads.
 							maxvallist[e.RowIndex] = newVal;
+							dgvallist[e.RowIndex] = newVal;
 						}
 						catch
 						{

@@ -198,6 +198,35 @@ namespace Ixritra.Tests.Geochem
             }
         }
 
+        // Colour by assay field: a class maximum typed into the grid stays when the grid is
+        // rebuilt (as a new colour ramp rebuilds it), and OK stores the typed value.
+        [Fact]
+        public void AnEditedClassMaximumStaysWhenTheGridIsRebuilt()
+        {
+            using (var p = new GeochemProject())
+            {
+                string table = Table(p, "Assays", new Dictionary<string, double[]> { { "Cu", Enumerable.Range(1, 20).Select(i => (double)i).ToArray() } });
+                p.Workspace.CreateAssay(new Assay { Name = "Cu", FieldName = "Cu", TableName = table, Label = "Cu", Unit = "ppm", Description = "Cu", AssaySurvey = p.Survey });
+                using (var gui = new ColorAssayFieldGUI(null, p.Survey, table))
+                {
+                    gui.LoadData();
+                    gui.AssaySet = new Dictionary<string, string> { { "Cu", "Cu" } };
+                    gui.ChangedField();
+                    gui.Show();
+                    var grid = (DataGridView)typeof(ColorAssayFieldGUI).GetField("dataGridView1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gui);
+                    var zones = (Control)typeof(ColorAssayFieldGUI).GetField("lblNumberOfZones", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(gui);
+                    grid.CurrentCell = grid.Rows[0].Cells[1];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "5.00";
+                    grid.CurrentCell = grid.Rows[1].Cells[1];
+                    zones.Text += " ";
+                    Assert.Equal("5.00", grid.Rows[0].Cells[1].Value);
+                    gui.btnOK.PerformClick();
+                    Assert.Equal(5.0, p.Workspace.GetAssayByName("Cu", p.Survey, table).AssaySymbol.ColorRenderSet.Keys.First());
+                }
+            }
+        }
+
         // A survey's points made into a feature class with a field map that renames a source
         // field onto a fixed field in upper case (Easting to X): the entry is dropped as for "x",
         // so the class has one X field, the source field keeps its name, and the samples load.
