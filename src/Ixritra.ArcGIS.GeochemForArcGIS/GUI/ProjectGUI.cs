@@ -576,7 +576,9 @@ namespace Ixritra.Geochemistry.GUI
                         }
                         catch
                         {
-                            //protected our data
+                            // A file that fails to copy fails the save: the handler below reports
+                            // it and the current project stays the active one.
+                            throw;
                         }
                     }
 

@@ -227,6 +227,31 @@ namespace Ixritra.Tests.Geochem
             }
         }
 
+        // Save Project As with a file of the project that cannot be read (held by another
+        // program): the save fails and the project stays the active one.
+        [Fact]
+        public void SaveAsFailsWhenAProjectFileCannotBeCopied()
+        {
+            using (var p = new GeochemProject())
+            using (var closer = new Timer { Interval = 200 })
+            {
+                string gdb = p.Workspace.ConnectionString;
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        if (box.GetType().Name == "BrowseGeoDatabase")
+                            box.GetType().GetProperty("GeodatabaseLocation").SetValue(box, Path.Combine(p.Dir, "Copy.gdb"));
+                        box.DialogResult = box.GetType().Name == "BrowseGeoDatabase" ? DialogResult.OK : DialogResult.Cancel;
+                    }
+                };
+                closer.Start();
+                using (new FileStream(Directory.GetFiles(gdb)[0], FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    Assert.False(ProjectGUI.SaveAsProject(new ArcMapHost.MapApplication(), null));
+                Assert.Equal(gdb, DataSourceFactory.GetDataSourceWorkspace().ConnectionString);
+            }
+        }
+
         // A survey's points made into a feature class with a field map that renames a source
         // field onto a fixed field in upper case (Easting to X): the entry is dropped as for "x",
         // so the class has one X field, the source field keeps its name, and the samples load.
