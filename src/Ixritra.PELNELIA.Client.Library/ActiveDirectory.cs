@@ -15,7 +15,8 @@ namespace Ixritra.PELNELIA.Client.Library
     {
         /// <summary>
         /// Returns an empty array for a null user or one without a Guid; otherwise every security
-        /// group reached, directly or through nesting, with each group listed once.
+        /// group reached, directly or through nesting, with each group listed once. Each group's
+        /// Context stays open for its use; the caller disposes it when done with the group.
         /// </summary>
         public static IEnumerable<Principal> GetGroupsForUser(UserPrincipal user, string domainName)
         {
@@ -70,9 +71,11 @@ namespace Ixritra.PELNELIA.Client.Library
                                 // corp.example, and groups in other domains are looked up there.
                                 var forestName = String.Join(".", group.Split(',').Select(x => x.Trim()).Where(x => x.IndexOf("DC=") == 0).Select(x => x.Substring(3)));
                                 var forestContext = new PrincipalContext(ContextType.Domain, forestName);
+                                var bKept = false;
 
-                                // The context is disposed on every path, including the continue
-                                // statements, so none is left open per group.
+                                // The context of a returned group stays open, as the group loads
+                                // its properties and runs its methods through it; any other is
+                                // disposed on every path, including the continue statements.
                                 try
                                 {
                                     var foundGroup = Principal.FindByIdentity(forestContext, IdentityType.DistinguishedName, group);
@@ -90,13 +93,14 @@ namespace Ixritra.PELNELIA.Client.Library
                                         continue;
 
                                     results.Add(foundGroup);
+                                    bKept = true;
                                     // Recurses only after the group is added, so a later cycle
                                     // back to it is skipped by the duplicate check.
                                     results = GetGroupsForObject(foundGroupCasted.Guid.Value, forestName, forestContext, results);
                                 }
                                 finally
                                 {
-                                    if (forestContext != null)
+                                    if (forestContext != null && !bKept)
                                         forestContext.Dispose();
                                 }
                             }
