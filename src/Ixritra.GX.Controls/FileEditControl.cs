@@ -313,6 +313,7 @@ namespace Ixritra.GX.Controls
                     m_tbFileName.ReadOnly = true;
                     m_cmbFileName.Hide();
                     m_cmbFileName.Enabled = false;
+                    m_cmbFileName.SelectedIndex = -1;
                     m_btnBrowse.Enabled = false;
 
                     m_tbFileName.Text = strFiles;

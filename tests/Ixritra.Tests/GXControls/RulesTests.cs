@@ -138,6 +138,19 @@ namespace Ixritra.Tests.GXControls
         }
 
         [Fact]
+        public void Typing_after_a_packed_path_replaced_a_chosen_list_item_keeps_the_packed_volume()
+        {
+            using (var box = new FileEditControl())
+            {
+                box.BrowseListItems = new System.Collections.Generic.SortedList<string, string> { { "a.grd", "/data/a.grd" } };
+                JobsTests.Field<System.Windows.Forms.ComboBox>(box, "m_cmbFileName").SelectedIndex = 0;
+                box.SetFilePath("geo_XXX1:/b.grd");
+                JobsTests.Field<System.Windows.Forms.TextBox>(box, "m_tbFileName").Text = "c.grd";
+                Assert.Equal("geo_XXX1:/c.grd", box.strFullFilePath());
+            }
+        }
+
+        [Fact]
         public void Collapsing_and_expanding_a_panel_puts_the_controls_beside_and_below_it_back()
         {
             using (var form = new System.Windows.Forms.Form())
