@@ -148,12 +148,18 @@ namespace Ixritra.GX.Controls
                     m_buttonControl.Image = Ixritra.GX.Controls.Properties.Resources.upcenter;
                 }//if (m_panel.Height != 0)
 
+                // The panel's top in the form's coordinates, which the form's own controls are
+                // compared with. It differs from Location when the panel sits in a nested container.
+                int iFormPanelTop = m_panel.Location.Y;
+
                 // During design and before the form is shown, size changes only update the arrow
                 // and nothing is moved.
                 if (!DesignMode &&
                     m_bStarted &&
                     m_panel.Parent != null)
                 {
+                    for (Control cParent = m_panel.Parent; cParent != null && cParent != ParentForm; cParent = cParent.Parent)
+                        iFormPanelTop += cParent.Location.Y;
                     // Only the first control whose exact type is PanelControl is checked; the
                     // break below ends the search whether or not it sits above the panel. Derived
                     // types do not match.
@@ -162,7 +168,7 @@ namespace Ixritra.GX.Controls
                         if (c.GetType() == typeof(PanelControl))
                         {
                             System.Drawing.Point p1 = c.Location;
-                            if (p1.Y < m_panel.Location.Y)
+                            if (p1.Y < iFormPanelTop)
                             {
                                 foreach (Control c2 in c.Controls)
                                 {
@@ -227,14 +233,14 @@ namespace Ixritra.GX.Controls
                                 // height below already moves them with the bottom edge. Moving
                                 // them here as well would shift them twice. RequiredPictureBox
                                 // controls are never moved.
-                                if (p.Y > m_panel.Location.Y + m_iUncollapsedHeight &&
+                                if (p.Y > iFormPanelTop + m_iUncollapsedHeight &&
                                     (c.Anchor & AnchorStyles.Bottom) == 0)
                                 {
                                     c.Location = new System.Drawing.Point(
                                          c.Location.X,
                                          c.Location.Y - m_iUncollapsedHeight);
                                 }
-                                else if (p.Y > m_panel.Location.Y)
+                                else if (p.Y > iFormPanelTop)
                                     m_besideControls.Add(c);
                             }
                         }
@@ -275,7 +281,7 @@ namespace Ixritra.GX.Controls
                             if (c.GetType() != typeof(RequiredPictureBox))
                             {
                                 System.Drawing.Point p = c.Location;
-                                if (p.Y > m_panel.Location.Y && !m_besideControls.Contains(c) &&
+                                if (p.Y > iFormPanelTop && !m_besideControls.Contains(c) &&
                                     (c.Anchor & AnchorStyles.Bottom) == 0)
                                 {
                                     c.Location = new System.Drawing.Point(

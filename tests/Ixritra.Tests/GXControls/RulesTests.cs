@@ -173,6 +173,26 @@ namespace Ixritra.Tests.GXControls
         }
 
         [Fact]
+        public void Collapsing_and_expanding_a_panel_in_a_nested_container_moves_only_what_is_below_it()
+        {
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var box = new System.Windows.Forms.Panel { Location = new System.Drawing.Point(0, 100), Size = new System.Drawing.Size(200, 200) };
+                var panel = new CollapsePanelControl { Location = new System.Drawing.Point(10, 10), Size = new System.Drawing.Size(100, 80) };
+                var button = new CollapsePanelButtonControl { Location = new System.Drawing.Point(120, 10), CollapsePanel = panel };
+                var below = new System.Windows.Forms.Label { Location = new System.Drawing.Point(10, 320) };
+                box.Controls.AddRange(new System.Windows.Forms.Control[] { panel, button });
+                form.Controls.AddRange(new System.Windows.Forms.Control[] { box, below });
+                button.ReInitialize(80);
+
+                button.Collapse();
+                Assert.Equal(new[] { 100, 120, 240 }, new[] { box.Top, box.Height, below.Top });
+                panel.Height = 80;
+                Assert.Equal(new[] { 100, 200, 320 }, new[] { box.Top, box.Height, below.Top });
+            }
+        }
+
+        [Fact]
         public void RangeControl_shows_and_reports_its_range_clamped_to_narrower_limits()
         {
             using (var range = new RangeControl())
