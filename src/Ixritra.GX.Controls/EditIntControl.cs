@@ -76,6 +76,7 @@ namespace Ixritra.GX.Controls
                 if (m_iValue != value)
                 {
                     this.m_iValue = value;
+                    this.SetValue(value);
                     this.OnValueChanged(this, new EventArgs());
                 }
             }

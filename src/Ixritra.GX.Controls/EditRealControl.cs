@@ -71,6 +71,7 @@ namespace Ixritra.GX.Controls
                 if (m_dValue != value)
                 {
                     this.m_dValue = value;
+                    this.FormatValue();
                     this.OnValueChanged(this, new EventArgs());
                 }
             }

@@ -122,7 +122,7 @@ namespace Ixritra.Tests.GXControls
         }
 
         [Fact]
-        public void Typing_a_number_raises_ValueChanged_once()
+        public void Typing_or_setting_a_number_shows_it_and_raises_ValueChanged_once()
         {
             using (var whole = new EditIntControl())
             using (var real = new EditRealControl())
@@ -134,6 +134,12 @@ namespace Ixritra.Tests.GXControls
                 JobsTests.Field<System.Windows.Forms.TextBox>(real, "m_tbText").Text = "2.5";
                 Assert.Equal(2, changes);
                 Assert.Equal(new[] { 5.0, 2.5 }, new[] { whole.Value, real.Value });
+
+                whole.Value = 8;
+                real.Value = 1.5;
+                Assert.Equal(4, changes);
+                Assert.Equal(new[] { "8", "1.5" }, new[] { JobsTests.Field<System.Windows.Forms.TextBox>(whole, "m_tbText").Text, JobsTests.Field<System.Windows.Forms.TextBox>(real, "m_tbText").Text });
+                Assert.Equal(8, whole.CurrentValue());
             }
         }
 
