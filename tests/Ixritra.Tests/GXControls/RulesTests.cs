@@ -199,6 +199,15 @@ namespace Ixritra.Tests.GXControls
         }
 
         [Fact]
+        public void NotEmpty_refuses_a_missing_list_and_a_null_or_empty_value_in_it()
+        {
+            Ixritra.GX.Controls.Helpers.Sanity.Assert.NotEmpty("names", "a", "b");
+            Assert.Throws<ArgumentException>(() => Ixritra.GX.Controls.Helpers.Sanity.Assert.NotEmpty("names", (string[])null));
+            Assert.Throws<ArgumentException>(() => Ixritra.GX.Controls.Helpers.Sanity.Assert.NotEmpty("names", "a", ""));
+            Assert.Throws<ArgumentException>(() => Ixritra.GX.Controls.Helpers.Sanity.Assert.NotEmpty("names", "a", null));
+        }
+
+        [Fact]
         public void RangeControl_shows_and_reports_its_range_clamped_to_narrower_limits()
         {
             using (var range = new RangeControl())

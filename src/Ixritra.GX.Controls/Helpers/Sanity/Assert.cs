@@ -110,7 +110,7 @@ namespace Ixritra.GX.Controls.Helpers.Sanity
         }
 
         /// <summary>
-        /// Throws an <see cref="System.ArgumentException"/> if the specified string <paramref name="values"/> are each <c>null</c> or empty.
+        /// Throws an <see cref="System.ArgumentException"/> if the specified <paramref name="values"/> array is <c>null</c> or empty, or holds a <c>null</c> or empty value.
         /// </summary>
         /// <param name="values">The array of values to validate as not <c>Nothing</c> or empty</param>
         public static void NotEmpty<T>(params T[] values)
@@ -121,16 +121,18 @@ namespace Ixritra.GX.Controls.Helpers.Sanity
         }
 
         /// <summary>
-        /// Throws an <see cref="System.ArgumentException"/> if the specified string <paramref name="values"/> are each <c>null</c> or empty.
+        /// Throws an <see cref="System.ArgumentException"/> if the specified <paramref name="values"/> array is <c>null</c> or empty, or holds a <c>null</c> or empty value.
         /// </summary>
         /// <param name="paramName">The name of the parameter.</param>
         /// <param name="values">The values to validate as not <c>Nothing</c> or empty.</param>
         public static void NotEmpty<T>(string paramName, params T[] values)
         {
-            // A null array passes, and an array of null or empty elements passes too; only a
-            // zero-length array throws.
-            if (values != null && values.Length == 0)
+            // A null or zero-length array throws, as does a null element or an empty string element.
+            if (values == null || values.Length == 0)
                 throw new ArgumentException(paramName);
+            foreach (T value in values)
+                if (value == null || string.Empty.Equals(value))
+                    throw new ArgumentException(paramName);
         }
     }
 
