@@ -433,7 +433,7 @@ namespace InstallResources
 			{
 				string customResourcePath = String.Empty;
 				bool enableCallback = false;
-				if (args.Length == 6)
+				if (args.Length >= 6)
 				{
 					customResourcePath = args[5];
 				}

@@ -27,9 +27,10 @@ namespace Ixritra.Tests.InstallerPrograms
             }
         }
 
-        // FULLINSTALL ResourcePath UserResourcePath ResourceFilePath CustomResourcePath: the custom pack is installed too.
+        // FULLINSTALL ResourcePath UserResourcePath ResourceFilePath CustomResourcePath, and INSTALL with
+        // CustomResourcePath and a log file: the custom pack is installed too.
         [Fact]
-        public void FullInstallInstallsTheCustomPack()
+        public void FullInstallAndInstallWithALogFileInstallTheCustomPack()
         {
             using (var folder = new ProgramFolder())
             {
@@ -40,6 +41,10 @@ namespace Ixritra.Tests.InstallerPrograms
                 Assert.Equal(0, folder.Run("InstallResources.exe", "FULLINSTALL", resources, records, files, folder.Path_("packs", "custom")));
                 Assert.Equal("a,b", File.ReadAllText(Path.Combine(files, "table.csv")));
                 Assert.True(File.Exists(Path.Combine(records, "mine", "user_catalog.xmlz")));
+
+                string records2 = folder.Path_("user2", "resources");
+                Assert.Equal(0, folder.Run("InstallResources.exe", "INSTALL", "", resources, records2, folder.Path_("files2"), folder.Path_("packs", "custom"), folder.Path_("setup.log")));
+                Assert.True(File.Exists(Path.Combine(records2, "mine", "user_catalog.xmlz")));
             }
         }
 
