@@ -47,7 +47,8 @@ internal sealed class CommandLineParser
                 switch (split.Length)
                 {
                     // A one-part result is the value for a pending keyword; with no keyword
-                    // pending it is dropped, not kept as uninterpretable.
+                    // pending a plain "/name" is stored as the flag "true" and a "-" argument is
+                    // dropped, not kept as uninterpretable.
                     case 1:
                         if (keyword != null)
                         {
@@ -60,6 +61,8 @@ internal sealed class CommandLineParser
                             }
                             keyword = null;
                         }
+                        else if (command.StartsWith("/") && !this.arguments.ContainsKey(command.Substring(1)))
+                            this.arguments.Add(command.Substring(1), "true");
                         break;
 
                     // A new "/name:" arrives while another is pending, so the earlier one becomes
