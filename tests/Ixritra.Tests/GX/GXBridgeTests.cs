@@ -323,6 +323,17 @@ namespace TestGX
             Assert.Contains("  error: ", output);
         }
 
+        /// <summary>The resolver answers with the module path's assembly of the asked full name, and only with it.</summary>
+        [Fact]
+        public void The_assembly_resolver_gives_the_module_path_s_assembly_of_the_asked_name()
+        {
+            GXNetBridge.g_VoxiModulePath = AppDomain.CurrentDomain.BaseDirectory;
+            var bridge = typeof(GXNetBridge).Assembly;
+
+            Assert.Equal(bridge.FullName, GXNetBridge.ResolveAssemblyEventHandler(null, new ResolveEventArgs(bridge.FullName))?.FullName);
+            Assert.Null(GXNetBridge.ResolveAssemblyEventHandler(null, new ResolveEventArgs("OMDotNetBridge, Version=9.9.9.9, Culture=neutral, PublicKeyToken=null")));
+        }
+
         [Fact]
         public void A_command_without_qualifiers_is_refused()
         {

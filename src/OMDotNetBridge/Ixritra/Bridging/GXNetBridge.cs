@@ -468,7 +468,7 @@ namespace Ixritra.Bridging
             if (File.Exists(strTemp))
             {
                 Assembly myAssembly = Assembly.LoadFrom(strTemp);
-                if (String.Compare(myAssembly.FullName, args.Name) != 0)
+                if (String.Compare(myAssembly.FullName, args.Name) == 0)
                 {
                     return myAssembly;
                 }
