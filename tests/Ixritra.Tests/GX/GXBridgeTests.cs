@@ -207,7 +207,7 @@ namespace TestGX
         }
 
         [Fact]
-        public void A_cs_gx_is_compiled_on_the_fly_and_reads_and_writes_parameters()
+        public unsafe void A_cs_gx_is_compiled_on_the_fly_from_its_file_or_its_text_and_reads_and_writes_parameters()
         {
             CSYS.SetInteractive(0);
             CSYS.SetString("HELLO", "N", "21");
@@ -218,6 +218,13 @@ namespace TestGX
             string text = "";
             CSYS.GtString("HELLO", "TEXT", ref text);
             Assert.Equal("n=21", text);
+
+            // the source flag set: the strings are the source text itself
+            CSYS.SetString("HELLO", "N", "5");
+            bool bError = false;
+            m_Bridge.RunOnTheFlyGx(m_Session.GeoGXHandle.ToPointer(), null, new[] { HelloGX }, 1, "TestGX.Hello", "Run", true, &bError);
+            Assert.False(bError, Errors());
+            Assert.Equal(10, CSYS.iGetInt("HELLO", "TWICE"));
         }
 
         const string StoreGX = @"

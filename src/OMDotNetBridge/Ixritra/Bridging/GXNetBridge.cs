@@ -268,7 +268,7 @@ namespace Ixritra.Bridging
                 if (bSrc)
                 {
                     tempSource = pcSource;
-                    oCompilerResults = oCodeProvider.CompileAssemblyFromFile(xParameters, tempSource);
+                    oCompilerResults = oCodeProvider.CompileAssemblyFromSource(xParameters, tempSource);
                 }
                 else
                 {
