@@ -22,14 +22,14 @@ namespace Ixritra.GX.MathExpressionBuilder
             {
                 rtbInput.SelectedText = "";
                 int iStart = rtbInput.SelectionStart;
-                if (sWhiteSpace.Contains(Convert.ToString(rtbInput.GetCharFromPosition(rtbInput.GetPositionFromCharIndex(iStart - 1)))))
+                if (iStart > 0 && sWhiteSpace.Contains(Convert.ToString(rtbInput.GetCharFromPosition(rtbInput.GetPositionFromCharIndex(iStart - 1)))))
                 {
-                    while (sWhiteSpace.Contains(Convert.ToString(rtbInput.GetCharFromPosition(rtbInput.GetPositionFromCharIndex(iStart - 1)))))
+                    while (iStart > 0 && sWhiteSpace.Contains(Convert.ToString(rtbInput.GetCharFromPosition(rtbInput.GetPositionFromCharIndex(iStart - 1)))))
                         iStart--;
                 }
                 rtbInput.Select(iStart, rtbInput.SelectionStart - iStart);
 
-                if (!rtbInput.GetCharFromPosition(rtbInput.GetPositionFromCharIndex(iStart - 1)).Equals(';'))
+                if (iStart > 0 && !rtbInput.GetCharFromPosition(rtbInput.GetPositionFromCharIndex(iStart - 1)).Equals(';'))
                     rtbInput.SelectedText = ";";
             }
         }

@@ -202,6 +202,28 @@ namespace Ixritra.Tests.GeogxData
             Assert.Equal(new[] { "5.2", "-6.8" }, Channel(db, "out"));
         }
 
+        /// <summary>Enter ends a statement with a semicolon in place of the blanks before the caret; after only blanks it adds none.</summary>
+        [Fact]
+        public void Enter_in_the_expression_builder_ends_a_statement_and_after_only_blanks_adds_nothing()
+        {
+            using (var form = new Ixritra.GX.MathExpressionBuilder.MathExpressionBuilder())
+            {
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                var input = (System.Windows.Forms.RichTextBox)form.GetType().GetField("rtbInput", flags).GetValue(form);
+                IntPtr handle = input.Handle; // the box lays out its text once it has a window, as on a shown form
+                Action<string> enter = text =>
+                {
+                    input.Text = text;
+                    input.SelectionStart = text.Length;
+                    form.GetType().GetMethod("rtbInput_KeyDown", flags).Invoke(form, new object[] { input, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Return) });
+                };
+                enter("out = 1  ");
+                Assert.Equal("out = 1;", input.Text);
+                enter("  ");
+                Assert.Equal("  ", input.Text);
+            }
+        }
+
         [Fact]
         public void A_survey_design_run_without_its_dialog_numbers_the_samples_from_the_initial_sample_setting()
         {
