@@ -145,8 +145,8 @@ namespace Ixritra.GX.Database
             {
                 try
                 {
-                    // Execute handles its own errors. This catch only covers errors that escape
-                    // it.
+                    // Execute handles its own errors in interactive mode. This catch covers its
+                    // batch-mode failures and errors that escape it.
                     Execute();
                 }
                 catch(Exception x)
@@ -1052,9 +1052,14 @@ namespace Ixritra.GX.Database
             }
             catch (Exception ex)
             {
-                // Failures are shown only in interactive mode. An empty message is not shown. The
-                // error state is then cleared so the caller sees no GX error.
-                if (!string.IsNullOrEmpty(ex.Message) && CSYS.iInteractive() != 0)
+                // In batch mode the failure goes on to Run, which reports it to the host. In
+                // interactive mode it is shown (an empty message is not shown), and the error
+                // state is then cleared so the caller sees no GX error.
+                if (CSYS.iInteractive() == 0)
+                {
+                    throw;
+                }
+                if (!string.IsNullOrEmpty(ex.Message))
                 {
                     MessageBox.Show(@_("ASEG-ESF import failed: ") + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }

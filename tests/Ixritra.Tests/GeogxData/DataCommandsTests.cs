@@ -163,6 +163,14 @@ namespace Ixritra.Tests.GeogxData
         }
 
         [Fact]
+        public void An_ASEG_ESF_import_run_without_its_dialog_reports_a_file_that_is_not_ASEG_ESF()
+        {
+            File.WriteAllLines("survey.dat", new[] { "LINE 10 1 2" });
+            Assert.True(RunGx("Ixritra.GX.Database.ImportAsegEsf;Run", "ASEGESF.FILE=survey.dat"));
+            Assert.Contains("VER is not present", Errors());
+        }
+
+        [Fact]
         public void The_IGRF_command_writes_its_table_of_the_field()
         {
             Assert.False(RunGx("Ixritra.GX.Igrf.Igrfpt;Run", "IGRFPT.OUTPUT_FILE=igrf.txt", "IGRFPT.DATE=2015/06/01"), Errors());
