@@ -282,6 +282,7 @@ namespace Ixritra.GX.Geochemistry
             FileStream stream = null;
             string name = "";
             string strTableName = "";
+            bool bBatch = CSYS.iInteractive() == 0;
 
             try
             {
@@ -567,6 +568,11 @@ namespace Ixritra.GX.Geochemistry
             }
             catch (Exception eX)
             {
+                // A run started in batch mode passes the failure or cancel on to Execute, which
+                // reports it to the host.
+                if (bBatch)
+                    throw;
+
                 // An exception without a message is treated as a quiet cancel: nothing is shown,
                 // but the error state is cleared and the dialog is kept from closing.
                 if (!string.IsNullOrEmpty(eX.Message))
@@ -577,17 +583,19 @@ namespace Ixritra.GX.Geochemistry
                 CSYS.iClearErrAP();
                 DialogResult = DialogResult.None;
             }
+            finally
+            {
+                // The archive stream is closed before the extracted files are deleted, and cleanup
+                // runs whether the import succeeded or failed.
+                if (stream != null)
+                    stream.Close();
 
-            // The archive stream is closed before the extracted files are deleted, and cleanup
-            // runs whether the import succeeded or failed.
-            if (stream != null)
-                stream.Close();
-
-            // Clean up the dump if it was successfull
-            if (!string.IsNullOrEmpty(dataFilePath))
-                File.Delete(dataFilePath);
-            if (!string.IsNullOrEmpty(metaFilePath))
-                File.Delete(metaFilePath);
+                // Clean up the dump if it was successfull
+                if (!string.IsNullOrEmpty(dataFilePath))
+                    File.Delete(dataFilePath);
+                if (!string.IsNullOrEmpty(metaFilePath))
+                    File.Delete(metaFilePath);
+            }
         }
 
         private void m_btnOK_Click(object sender, System.EventArgs e)

@@ -171,6 +171,14 @@ namespace Ixritra.Tests.GeogxData
         }
 
         [Fact]
+        public void An_ioGAS_import_run_without_its_dialog_reports_an_archive_without_its_data()
+        {
+            using (var zip = System.IO.Compression.ZipFile.Open("survey.zip", System.IO.Compression.ZipArchiveMode.Create))
+                zip.CreateEntry("metadata.xml");
+            Assert.True(RunGx("Ixritra.GX.Geochemistry.ImportIoGAS;Run", "IOGAS.FILE=survey.zip"), Errors());
+        }
+
+        [Fact]
         public void The_IGRF_command_writes_its_table_of_the_field()
         {
             Assert.False(RunGx("Ixritra.GX.Igrf.Igrfpt;Run", "IGRFPT.OUTPUT_FILE=igrf.txt", "IGRFPT.DATE=2015/06/01"), Errors());
