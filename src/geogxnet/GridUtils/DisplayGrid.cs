@@ -473,7 +473,7 @@ namespace Ixritra.GX.GridUtils
             {
                 if (shadeGrid && wetLookHSV.Checked)
                 {
-                    if (CSYSGX.iFindPathEx(_n(Strings.Str_hsvgTbl), FIND_LOCAL_IXRITRA, GEO_DIRECTORY_TBL, ref strUrl) == (int)BOOL.YES)
+                    if (CSYSGX.iFindPathEx(_n(Strings.Str_hsvcTbl), FIND_LOCAL_IXRITRA, GEO_DIRECTORY_TBL, ref strUrl) == (int)BOOL.YES)
                         CSYSGX.Abort(_("Unable to find \"hsvc.tbl\""));
                 }
                 else

@@ -34,6 +34,7 @@ namespace Ixritra.GX.GridUtils
 
         public const string Str_sclgrd_gx = "sclgrd.gx";
         public const string Str_map_ext = ".map";
+        public const string Str_hsvcTbl = "hsvc.tbl";
         public const string Str_hsvgTbl = "hsvg.tbl";
         public const string Str_Data = "Data";
 

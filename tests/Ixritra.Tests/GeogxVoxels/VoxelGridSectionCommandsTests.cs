@@ -60,6 +60,20 @@ namespace Ixritra.Tests.GeogxVoxels
         }
 
         [Fact]
+        public void Wet_look_shading_colours_the_grid_with_the_hsvc_table()
+        {
+            string[] settings = { "GRIDIMG1.GRID=mag.grd", "GRIDIMG1.SHADOW=1", "GRIDIMG1.SHADING_TYPE=1" };
+            Assert.True(RunGx("Ixritra.GX.GridUtils.DisplayGrid;Run", settings));
+            Assert.Contains("\"hsvc.tbl\"", Errors());
+
+            // with the colour table here, the run goes on past it (to the map and the grey shading table)
+            File.WriteAllText("hsvc.tbl", "");
+            CSYS.iClearErrAP();
+            Assert.True(RunGx("Ixritra.GX.GridUtils.DisplayGrid;Run", settings));
+            Assert.DoesNotContain("\"hsvc.tbl\"", Errors());
+        }
+
+        [Fact]
         public void The_grid_expansion_form_opens_and_its_OK_runs_the_expansion()
         {
             string title = WithFormAccepted(() =>
