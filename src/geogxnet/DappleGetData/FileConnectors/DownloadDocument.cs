@@ -109,7 +109,7 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
 		private void DisplayAsDatabase()
 		{
 			// For any client type other than these three, a database is not opened.
-			if (clientType == Options.Client.ClientType.Oasis)
+			if (clientType == Options.Client.ClientType.OasisMontaj)
 				SystemConstant.CEDB.Load(documentFileName);
 			else if (clientType == Options.Client.ClientType.ArcMAP)
 			{
@@ -127,7 +127,7 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
 
 		private void DisplayAsMap()
 		{
-			if (clientType == Options.Client.ClientType.Oasis)
+			if (clientType == Options.Client.ClientType.OasisMontaj)
 				SystemConstant.CEMAP.Load(documentFileName);
 			else if (clientType == Options.Client.ClientType.ArcMAP)
 			{

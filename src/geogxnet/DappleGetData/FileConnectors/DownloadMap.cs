@@ -128,7 +128,7 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
 	    {
 			switch (clientType)
 			{
-				case Options.Client.ClientType.Oasis:
+				case Options.Client.ClientType.OasisMontaj:
 					DisplayInOasis();
 					break;
 				case Options.Client.ClientType.ArcMAP:

@@ -143,7 +143,7 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
 		{
 			switch (clientType)
 			{
-				case ClientType.Oasis:
+				case ClientType.OasisMontaj:
 					DisplayInOasis();
 					break;
 				case ClientType.ArcMAP:

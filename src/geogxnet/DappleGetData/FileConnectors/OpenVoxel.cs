@@ -74,7 +74,7 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
 				                             new BoundingBox(dMaxX, dMaxY, dMaxZ, dMinX, dMinY, dMinZ));
 				
 				loadedMapHandle = SystemConstant.CEMAP.Load(mapFilename);
-				if (clientType == Options.Client.ClientType.Oasis)
+				if (clientType == Options.Client.ClientType.OasisMontaj)
 					loadedMapHandle.GetDisplayAreaRaw(ref dMapMinX, ref dMapMinY, ref dMapWidth, ref dMapHeight);
 				// Locked only after the display area has been read from the loaded map.
 				mapHandle = loadedMapHandle.Lock();
@@ -97,7 +97,7 @@ namespace Ixritra.GX.DappleGetData.FileConnectors
 
 				// Oasis adds the voxel to the project as "Voxel", ArcMap loads the map, and
 				// MapInfo gets nothing further.
-				if (clientType == Options.Client.ClientType.Oasis)
+				if (clientType == Options.Client.ClientType.OasisMontaj)
 					SystemConstant.CPROJ.iAddDocument(voxelFilename, _("Voxel"));
 				else if (clientType == Options.Client.ClientType.ArcMAP)
 					DownloadHelpers.LoadMapInArcMAP(loadedMapHandle, mapHandle, mapFilename);
