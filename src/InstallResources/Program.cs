@@ -242,6 +242,7 @@ namespace InstallResources
 				SearchOption.AllDirectories))
 				{
 					string path = newPath.Replace(archivePath, resourceFilePath);
+					Directory.CreateDirectory(Path.GetDirectoryName(path));
 					// Existing files win; recovery only fills in files that are missing.
 					if (!File.Exists(path))
 						File.Copy(newPath, path);

@@ -98,5 +98,21 @@ namespace Ixritra.Tests.InstallerPrograms
                 Assert.True(File.Exists(Path.Combine(files, "table.csv")));
             }
         }
+
+        // RECOVER ResourceFilePath ArchivePath: an archived file whose folder the resource folder no longer has is put back.
+        [Fact]
+        public void RecoverPutsBackAFileOfAFolderNoLongerInTheResourceFolder()
+        {
+            using (var folder = new ProgramFolder())
+            {
+                string files = folder.Path_("files"), archive = folder.Path_("archive");
+                Directory.CreateDirectory(files);
+                Directory.CreateDirectory(Path.Combine(archive, "mine"));
+                File.WriteAllText(Path.Combine(archive, "mine", "note.txt"), "kept");
+
+                Assert.Equal(0, folder.Run("InstallResources.exe", "RECOVER", files, archive));
+                Assert.Equal("kept", File.ReadAllText(Path.Combine(files, "mine", "note.txt")));
+            }
+        }
     }
 }
