@@ -199,6 +199,7 @@ namespace InstallResources
 
 					HashSet<string> filesInstalled = GetFilesInstalledByResources(resourcePath, userResourcePath, resourceFilePath);
 
+					Directory.CreateDirectory(archivePath);
 					foreach (string dirPath in Directory.GetDirectories(resourceFilePath, "*", SearchOption.AllDirectories))
 					{
 						// Paths are mapped by plain string Replace, so resourceFilePath must

@@ -99,6 +99,21 @@ namespace Ixritra.Tests.InstallerPrograms
             }
         }
 
+        // ARCHIVE ResourcePath UserResourcePath ResourceFilePath ArchivePath: a user file at the top of a resource folder without subfolders is archived into a new folder.
+        [Fact]
+        public void ArchiveIntoANewFolderCopiesATopLevelUserFile()
+        {
+            using (var folder = new ProgramFolder())
+            {
+                string files = folder.Path_("files"), archive = folder.Path_("archive");
+                Directory.CreateDirectory(files);
+                File.WriteAllText(Path.Combine(files, "note.txt"), "kept");
+
+                Assert.Equal(0, folder.Run("InstallResources.exe", "ARCHIVE", folder.Path_("packs"), folder.Path_("user"), files, archive));
+                Assert.Equal("kept", File.ReadAllText(Path.Combine(archive, "note.txt")));
+            }
+        }
+
         // RECOVER ResourceFilePath ArchivePath: an archived file whose folder the resource folder no longer has is put back.
         [Fact]
         public void RecoverPutsBackAFileOfAFolderNoLongerInTheResourceFolder()
