@@ -547,8 +547,7 @@ namespace Ixritra.Geochemistry.Dao
                 }
                 else if (sampleattribute.DataType == typeof(DateTime))
                 {
-                    DateTime datetime = (DateTime)sampleattribute.Obj;
-                    irow.set_Value(index, datetime);
+                    irow.set_Value(index, sampleattribute.Obj);
                 }
             }
         }
@@ -682,8 +681,7 @@ namespace Ixritra.Geochemistry.Dao
                 }
                 else if (sampleattribute.DataType == typeof(DateTime))
                 {
-                    DateTime datetime = (DateTime)sampleattribute.Obj;
-                    irow.set_Value(iAttributeIndex[count], datetime);
+                    irow.set_Value(iAttributeIndex[count], sampleattribute.Obj);
                 }
                 count++;
             }
@@ -715,8 +713,8 @@ namespace Ixritra.Geochemistry.Dao
         /// Fills the element from every field of the row. Assay fields are matched by exact name
         /// against assaynamelist, which Initiate must fill first. A null assay becomes -1e+32, and
         /// a null integer becomes -2147483647, the same values the write paths turn back into
-        /// nulls. The target dictionaries must not already hold these keys, because Add throws on
-        /// duplicates.
+        /// nulls; a null date stays null. The target dictionaries must not already hold these keys,
+        /// because Add throws on duplicates.
         /// </summary>
         private void RowToObject(Element element, ITable table, IRow irow)
         {
@@ -845,9 +843,8 @@ namespace Ixritra.Geochemistry.Dao
                                 obj = irow.get_Value(i);
                                 if (obj == DBNull.Value)
                                 {
-                                    // A null date comes back as the current time, not as a null
-                                    // value.
-                                    sampleattrobj = new SampleAttributeObj(myfield.Name, typeof(DateTime), DateTime.Now, "data");
+                                    // A null date stays null, and the write paths store it so.
+                                    sampleattrobj = new SampleAttributeObj(myfield.Name, typeof(DateTime), DBNull.Value, "data");
                                 }
                                 else
                                 {

@@ -354,7 +354,8 @@ namespace Ixritra.Tests.Geochem
 
         // Extracting old-style duplicates (numbered pairs, the duplicate named after its reference
         // with a trailing D) into a QAQC table: the duplicate row leaves the survey table, the
-        // reference stays, and a single-precision column is copied with its values.
+        // reference stays, a single-precision column is copied with its values, and a date left
+        // empty stays empty in both tables.
         [Fact]
         public void ExtractingOldStyleDuplicatesRemovesTheDuplicateAndKeepsItsValues()
         {
@@ -368,6 +369,7 @@ namespace Ixritra.Tests.Geochem
                 fields.AddField(new FieldClass { Name = "BatchID", Type = esriFieldType.esriFieldTypeInteger });
                 fields.AddField(new FieldClass { Name = "duplicate", Type = esriFieldType.esriFieldTypeInteger });
                 fields.AddField(new FieldClass { Name = "Weight", Type = esriFieldType.esriFieldTypeSingle });
+                fields.AddField(new FieldClass { Name = "Sampled", Type = esriFieldType.esriFieldTypeDate });
                 ITable table = p.Workspace.FeatureWorkspace.CreateTable("Assays", fields, null, null, "");
                 foreach (object[] values in new[] { new object[] { "100", 1, 2.5f }, new object[] { "100D", 2, 3.5f } })
                 {
@@ -377,6 +379,7 @@ namespace Ixritra.Tests.Geochem
                     row.set_Value(table.FindField("BatchID"), batch.ID);
                     row.set_Value(table.FindField("duplicate"), values[1]);
                     row.set_Value(table.FindField("Weight"), values[2]);
+                    row.set_Value(table.FindField("Sampled"), DBNull.Value);
                     row.Store();
                 }
 
@@ -387,8 +390,13 @@ namespace Ixritra.Tests.Geochem
                 var weights = new List<object>();
                 ICursor cursor = qaqc.Search(null, false);
                 for (IRow row = cursor.NextRow(); row != null; row = cursor.NextRow())
+                {
                     weights.Add(row.get_Value(qaqc.FindField("Weight")));
+                    Assert.Equal(DBNull.Value, row.get_Value(qaqc.FindField("Sampled")));
+                }
                 Assert.Equal(new object[] { 2.5f, 3.5f }, weights);
+                IRow reference = table.Search(null, false).NextRow();
+                Assert.Equal(DBNull.Value, reference.get_Value(table.FindField("Sampled")));
             }
         }
 
