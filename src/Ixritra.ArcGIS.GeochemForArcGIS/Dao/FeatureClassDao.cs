@@ -160,7 +160,8 @@ namespace Ixritra.Geochemistry.Dao
         /// Creates the survey point class and loads it from the source table. Source fields are
         /// copied across, renamed through fieldmap. Returns a table of samples whose row threw
         /// while being loaded, with sample, x, y and z as strings. Samples skipped for a missing X
-        /// or Y, or rejected on insert, are not listed.
+        /// or Y, or rejected on insert, are not listed. A failed schema lock, cursor setup or Flush
+        /// is thrown to the caller.
         /// </summary>
         public DataTable CreateSurveyFeatureClassWithData(string classname, Dictionary<String, String> fieldmap, string spatialReferenceFilename, CoordinateTransformObj coordinatetransformobj, string sourcetablename, string idfield, HashSet<int> idset)
         {
@@ -289,8 +290,6 @@ namespace Ixritra.Geochemistry.Dao
             ISchemaLock schemaLock = (ISchemaLock)ifeatureclass;
             try
             {
-                try
-                {
                     schemaLock.ChangeSchemaLock(esriSchemaLock.esriExclusiveSchemaLock);
                     load.LoadOnlyMode = true;
                     IFeatureBuffer ifeaturebuffer = ifeatureclass.CreateFeatureBuffer();
@@ -473,31 +472,13 @@ namespace Ixritra.Geochemistry.Dao
                     }
                     try
                     {
-                        try
-                        {
-                            ifeaturecursor.Flush();
-                        }
-                        catch (COMException cex)
-                        {
-                            if (Ixritra.Engine.Core.SWIG.ISys.bTestingSystemMode())
-                            {
-                                throw cex;
-                            }
-                        }
+                        ifeaturecursor.Flush();
                     }
                     finally
                     {
                         // The insert cursor is released even if Flush throws.
                         if (System.Runtime.InteropServices.Marshal.IsComObject(ifeaturecursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(ifeaturecursor);
                     }
-                }
-                catch (COMException cex)
-                {
-                    if (Ixritra.Engine.Core.SWIG.ISys.bTestingSystemMode())
-                    {
-                        throw cex;
-                    }
-                }
             }
             finally
             {
