@@ -548,7 +548,8 @@ namespace Ixritra.Geochemistry.Dao
         /// <summary>
         /// Creates classname with the source's fields and copies features into it. An empty idset
         /// copies every feature; otherwise only those whose OID is in the set. Values are copied by
-        /// field position, relying on the target having the source's exact field order.
+        /// field position, relying on the target having the source's exact field order. A failed
+        /// schema lock, cursor setup, read or Flush is thrown to the caller.
         /// </summary>
         public void CopyFeatureClass(string classname, string sourcename, HashSet<int> idset)
         {
@@ -572,8 +573,6 @@ namespace Ixritra.Geochemistry.Dao
 
             try
             {
-                try
-                {
                     schemaLock.ChangeSchemaLock(esriSchemaLock.esriExclusiveSchemaLock);
                     load.LoadOnlyMode = true;
 
@@ -621,30 +620,12 @@ namespace Ixritra.Geochemistry.Dao
                     }
                     try
                     {
-                        try
-                        {
-                            ifeaturecursor.Flush();
-                        }
-                        catch (COMException cex)
-                        {
-                            if (Ixritra.Engine.Core.SWIG.ISys.bTestingSystemMode())
-                            {
-                                throw cex;
-                            }
-                        }
+                        ifeaturecursor.Flush();
                     }
                     finally
                     {
                         if (System.Runtime.InteropServices.Marshal.IsComObject(ifeaturecursor)) System.Runtime.InteropServices.Marshal.ReleaseComObject(ifeaturecursor);
                     }
-                }
-                catch (COMException cex)
-                {
-                    if (Ixritra.Engine.Core.SWIG.ISys.bTestingSystemMode())
-                    {
-                        throw cex;
-                    }
-                }
             }
             finally
             {
