@@ -757,13 +757,33 @@ namespace FTPUtil
             foreach (string info in listInfo)
             {
                 string v = info;
-                string dateCreated = v.Substring(0, 17);
-                v = v.Remove(0, 24);
-                string dirStr = v.Substring(0, 5);
-                bool isDir = dirStr.Equals("<dir>", StringComparison.InvariantCultureIgnoreCase);
-                v = v.Remove(0, 5);
-                v = v.Remove(0, 10);
-                string name = v;
+                string dateCreated;
+                bool isDir;
+                string name;
+                if (char.IsDigit(v[0]))
+                {
+                    // MS-DOS listing: "MM-dd-yy  hh:mmtt  <DIR>  name" in fixed columns
+                    dateCreated = v.Substring(0, 17);
+                    v = v.Remove(0, 24);
+                    string dirStr = v.Substring(0, 5);
+                    isDir = dirStr.Equals("<dir>", StringComparison.InvariantCultureIgnoreCase);
+                    v = v.Remove(0, 5);
+                    v = v.Remove(0, 10);
+                    name = v;
+                }
+                else
+                {
+                    // Unix listing: type and permissions, links, owner, group, size, three date fields, then the name (it may hold spaces)
+                    // (a shorter line, such as "total 8", names no item)
+                    string[] fields = v.Split(new char[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+                    if (fields.Length < 9 || fields[8] == "." || fields[8] == "..")
+                    {
+                        continue;
+                    }
+                    dateCreated = string.Join(" ", fields, 5, 3);
+                    isDir = v[0] == 'd';
+                    name = fields[8];
+                }
 
                 DirectoryItem di = new DirectoryItem();
                 di.BaseUri = new Uri(address);
@@ -799,13 +819,33 @@ namespace FTPUtil
             foreach (string info in listInfo)
             {
                 string v = info;
-                string dateCreated = v.Substring(0, 17);
-                v = v.Remove(0, 24);
-                string dirStr = v.Substring(0, 5);
-                bool isDir = dirStr.Equals("<dir>", StringComparison.InvariantCultureIgnoreCase);
-                v = v.Remove(0, 5);
-                v = v.Remove(0, 10);
-                string name = v;
+                string dateCreated;
+                bool isDir;
+                string name;
+                if (char.IsDigit(v[0]))
+                {
+                    // MS-DOS listing: "MM-dd-yy  hh:mmtt  <DIR>  name" in fixed columns
+                    dateCreated = v.Substring(0, 17);
+                    v = v.Remove(0, 24);
+                    string dirStr = v.Substring(0, 5);
+                    isDir = dirStr.Equals("<dir>", StringComparison.InvariantCultureIgnoreCase);
+                    v = v.Remove(0, 5);
+                    v = v.Remove(0, 10);
+                    name = v;
+                }
+                else
+                {
+                    // Unix listing: type and permissions, links, owner, group, size, three date fields, then the name (it may hold spaces)
+                    // (a shorter line, such as "total 8", names no item)
+                    string[] fields = v.Split(new char[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+                    if (fields.Length < 9 || fields[8] == "." || fields[8] == "..")
+                    {
+                        continue;
+                    }
+                    dateCreated = string.Join(" ", fields, 5, 3);
+                    isDir = v[0] == 'd';
+                    name = fields[8];
+                }
 
                 DirectoryItem di = new DirectoryItem();
                 di.BaseUri = request.RequestUri;

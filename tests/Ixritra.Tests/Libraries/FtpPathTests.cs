@@ -1,4 +1,9 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
 using FTPUtil;
+using FtpServer.Host;
 using Xunit;
 
 namespace Ixritra.Tests.Libraries
@@ -44,6 +49,33 @@ namespace Ixritra.Tests.Libraries
             FTP.GetFTPAndLastDirectory("/local/folder", ref host, ref last);
             Assert.Equal("unchanged", host);
             Assert.Equal("unchanged", last);
+        }
+
+        /// <summary>
+        /// The FTP server stand-in answers LIST with Unix-style lines: a folder's items keep their
+        /// names (spaces too) and subfolders are folders.
+        /// </summary>
+        [Fact]
+        public void DirectoryItemsOfAUnixStyleListing()
+        {
+            string strRoot = Path.Combine(Path.GetTempPath(), "ftptest_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(strRoot, "sub"));
+            File.WriteAllText(Path.Combine(strRoot, "my file.txt"), "x");
+            var oCallback = ServicePointManager.ServerCertificateValidationCallback;
+            try
+            {
+                using (var oServer = new FtpServerHost(strRoot, "user", "pass", 0))
+                {
+                    ServicePointManager.ServerCertificateValidationCallback = (s, c, ch, e) => c.GetCertHashString() == oServer.Certificate.Thumbprint;
+                    var items = new FTP(oServer.Url, "user", "pass").GetDirectoryInformationCurrentLevel(oServer.Url);
+                    Assert.Equal(new[] { "my file.txt:False", "sub:True" }, items.Select(i => i.Name + ":" + i.IsDirectory).OrderBy(n => n).ToArray());
+                }
+            }
+            finally
+            {
+                ServicePointManager.ServerCertificateValidationCallback = oCallback;
+                Directory.Delete(strRoot, true);
+            }
         }
     }
 }
