@@ -771,18 +771,9 @@ namespace FTPUtil
                     v = v.Remove(0, 10);
                     name = v;
                 }
-                else
+                else if (!ParseUnixListLine(v, out dateCreated, out isDir, out name))
                 {
-                    // Unix listing: type and permissions, links, owner, group, size, three date fields, then the name (it may hold spaces)
-                    // (a shorter line, such as "total 8", names no item)
-                    string[] fields = v.Split(new char[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
-                    if (fields.Length < 9 || fields[8] == "." || fields[8] == "..")
-                    {
-                        continue;
-                    }
-                    dateCreated = string.Join(" ", fields, 5, 3);
-                    isDir = v[0] == 'd';
-                    name = fields[8];
+                    continue;
                 }
 
                 DirectoryItem di = new DirectoryItem();
@@ -833,18 +824,9 @@ namespace FTPUtil
                     v = v.Remove(0, 10);
                     name = v;
                 }
-                else
+                else if (!ParseUnixListLine(v, out dateCreated, out isDir, out name))
                 {
-                    // Unix listing: type and permissions, links, owner, group, size, three date fields, then the name (it may hold spaces)
-                    // (a shorter line, such as "total 8", names no item)
-                    string[] fields = v.Split(new char[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
-                    if (fields.Length < 9 || fields[8] == "." || fields[8] == "..")
-                    {
-                        continue;
-                    }
-                    dateCreated = string.Join(" ", fields, 5, 3);
-                    isDir = v[0] == 'd';
-                    name = fields[8];
+                    continue;
                 }
 
                 DirectoryItem di = new DirectoryItem();
@@ -855,6 +837,19 @@ namespace FTPUtil
                 items.Add(di);
             }
             return items;
+        }
+
+        // Unix listing line: type and permissions, links, owner, group, size, three date fields,
+        // then the name (it may hold spaces). False for a line that names no item: a shorter line,
+        // such as "total 8", and the "." and ".." entries.
+        private static bool ParseUnixListLine(string v, out string dateCreated, out bool isDir, out string name)
+        {
+            string[] fields = v.Split(new char[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+            bool isItem = fields.Length == 9 && fields[8] != "." && fields[8] != "..";
+            dateCreated = isItem ? string.Join(" ", fields, 5, 3) : null;
+            isDir = v[0] == 'd';
+            name = isItem ? fields[8] : null;
+            return isItem;
         }
 
         // checks if a directory exists
